@@ -1,0 +1,15 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication
+{
+    /// <summary>
+    /// FailedOver and RemoteFailedOver tell apart a failover on this side from one on the remote
+    /// side.
+    /// </summary>
+    public enum SpbmReplicationState
+    {
+        Source,
+        Target,
+        FailedOver,
+        InTest,
+        RemoteFailedOver
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm
+{
+    /// <summary>
+    /// NOT inverts a rule's match, and NONE applies the rule as written.
+    /// </summary>
+    public enum SpbmOperatorType
+    {
+        NONE,
+        NOT
+    }
+}

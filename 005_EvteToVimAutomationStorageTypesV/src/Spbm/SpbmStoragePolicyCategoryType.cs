@@ -1,0 +1,11 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm
+{
+    /// <summary>
+    /// REQUIREMENT policies set demands on storage, and RESOURCE policies describe what it has.
+    /// </summary>
+    public enum SpbmStoragePolicyCategoryType
+    {
+        REQUIREMENT,
+        RESOURCE
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
+{
+    /// <summary>
+    /// Numbering follows declaration order.
+    /// </summary>
+    public enum CnsClusterType
+    {
+      Kubernetes,
+      Unknown,
+    }
+}

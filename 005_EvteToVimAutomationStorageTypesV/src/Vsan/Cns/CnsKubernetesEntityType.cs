@@ -1,0 +1,13 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
+{
+    /// <summary>
+    /// Unknown is the first member and therefore the default value.
+    /// </summary>
+    public enum CnsKubernetesEntityType
+    {
+      Unknown,
+      PersistentVolume,
+      PersistentVolumeClaim,
+      Pod,
+    }
+}

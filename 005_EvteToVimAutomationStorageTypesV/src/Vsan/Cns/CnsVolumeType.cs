@@ -1,0 +1,12 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
+{
+    /// <summary>
+    /// Numbering follows declaration order.
+    /// </summary>
+    public enum CnsVolumeType
+    {
+      Block,
+      File,
+      Unknown,
+    }
+}

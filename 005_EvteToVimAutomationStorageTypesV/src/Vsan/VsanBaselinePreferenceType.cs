@@ -1,0 +1,12 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
+{
+    /// <summary>
+    /// NoRecommendation means no update baseline is suggested.
+    /// </summary>
+    public enum VsanBaselinePreferenceType
+    {
+        LatestPatch,
+        LatestRelease,
+        NoRecommendation
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
+{
+    /// <summary>
+    /// Numbering follows declaration order; reordering changes the stored values.
+    /// </summary>
+    public enum VsanDiskGroupType
+    {
+      AllFlash,
+      Hybrid,
+    }
+}

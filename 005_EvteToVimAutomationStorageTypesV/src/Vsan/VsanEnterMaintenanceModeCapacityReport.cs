@@ -1,0 +1,14 @@
+namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
+{
+    /// <summary>
+    /// Adds per-host capacity checks to the base report.
+    /// </summary>
+    public interface VsanEnterMaintenanceModeCapacityReport : VsanEnterMaintenanceModeReport
+    {
+        VsanHostResourceCheckResult[] VsanHostResourceCheckResult
+        {
+            get;
+        }
+
+    }
+}

@@ -1,0 +1,22 @@
+using System.Linq;
+using System.Management.Automation;
+using EvteTo.VimAutomation.Sdk.Interop.V1.Diagnostics;
+
+namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
+{
+   /// <summary>
+   /// Hides parameter metadata when a CmdletInfo is formatted.
+   /// </summary>
+   internal class CmdletInfoFilter : IMemberFilter
+   {
+      public bool ShouldFilter(System.Type objecType, string memberName)
+      {
+         return objecType == typeof(CmdletInfo) && _propertiesToSkip.Contains(memberName);
+      }
+
+      /// <summary>
+      /// Insignificant large properties.
+      /// </summary>
+      private readonly string[] _propertiesToSkip = new[] { "Parameters", "ParameterSets" };
+   }
+}

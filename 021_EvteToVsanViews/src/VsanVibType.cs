@@ -1,0 +1,14 @@
+namespace EvteTo.Vsan.Views {
+   using EvteTo.Binding.Wcf;
+   using EvteTo.Binding.Wcf.ComponentModel;
+   using EvteTo.Vim;
+
+   /// <summary>
+   /// With tool first, a default-initialized field reads as tool, not driver.
+   /// </summary>
+   public enum VsanVibType {
+      tool,
+      driver,
+      VsanVibType_Unknown,
+   }
+}

@@ -1,0 +1,68 @@
+using System.CodeDom.Compiler;
+using System.Runtime.Serialization;
+
+namespace evteto.mirage.mit.query
+{
+  [DataContract(Name = "ClientState", Namespace = "evteto.mirage.mit.query")]
+  [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
+  public enum ClientState {
+  	[EnumMember] Idle = 0,
+  	[EnumMember] PendingReboot = 1,
+  	[EnumMember] ForceReboot = 2,
+  	[EnumMember] UploadInitializing = 3,
+  	[EnumMember] Uploading = 4,
+  	[EnumMember] Others = 5,
+  	[EnumMember] RestorePrefetch = 6,
+  	[EnumMember] RestoreStreaming = 7,
+  	[EnumMember] UpdateLayers = 8,
+  	[EnumMember] RebasePrefetching = 9,
+  	[EnumMember] Migration = 10,
+  	[EnumMember] DriverLibraryUpdate = 11,
+  	[EnumMember] RestoreUserData = 12,
+  	[EnumMember] DeviceProvisioning = 13,
+  	[EnumMember] AppLayerRecording = 14,
+  	[EnumMember] AppLayerCapture = 15,
+  	[EnumMember] Synchronizing = 16,
+  	[EnumMember] PendingUpgrade = 17,
+  	[EnumMember] PendingRestore = 18,
+  	[EnumMember] PendingAssignment = 19,
+  	[EnumMember] Suspended = 20,
+  	[EnumMember] WaitingForService = 21,
+  	[EnumMember] Throttled = 22,
+  	[EnumMember] PendingUserAuthentication = 23,
+  	[EnumMember] Snoozed = 24,
+  	[EnumMember] BranchReflectorIsBusy = 25,
+  	[EnumMember] WaitingDeviceProvisioning = 26,
+  	[EnumMember] RecordingAppLayer = 27,
+  	[EnumMember] NoPotentialBranchReflectors = 28,
+  	[EnumMember] BranchReflectorIsCaching = 29,
+  	[EnumMember] PendingGatewayLogin = 30,
+  	[EnumMember] PendingRebootStreaming = 31,
+  	[EnumMember] RestoreInitializing = 32,
+  	[EnumMember] UpdateLayersInitializing = 33,
+  	[EnumMember] RebasePrefetchInitializing = 34,
+  	[EnumMember] MigrationInitializing = 35,
+  	[EnumMember] DriverLibraryUpdateInitializing = 36,
+  	[EnumMember] RestoreUserDataInitializing = 37,
+  	[EnumMember] DeviceProvisoningInitializing = 38,
+  	[EnumMember] AppLayerRecordingInitializing = 39,
+  	[EnumMember] AppLayerCaptureInitializing = 40,
+  	[EnumMember] SynchronizingInitializing = 41,
+  	[EnumMember] RecordingAppLayerInitializing = 42,
+  	[EnumMember] RestoreStreamingInitializing = 43,
+  	[EnumMember] UploadChangesFinalizing = 44,
+  	[EnumMember] RestorePrefetchFinalizing = 45,
+  	[EnumMember] UpdateLayersFinalizing = 46,
+  	[EnumMember] RebasePrefetchFinalizing = 47,
+  	[EnumMember] MigrationFinalizing = 48,
+  	[EnumMember] DriverLibraryUpdateFinalizing = 49,
+  	[EnumMember] RestoreUserDataFinalizing = 50,
+  	[EnumMember] DeviceProvisioningFinalizing = 51,
+  	[EnumMember] AppLayerRecordingFinalizing = 52,
+  	[EnumMember] AppLayerCaptureFinalizing = 53,
+  	[EnumMember] RecordingAppLayerFinalizing = 54,
+  	[EnumMember] RestoreStreamingFinalizing = 55,
+  	[EnumMember] SynchronizingFinalizing = 56
+  }
+  
+}

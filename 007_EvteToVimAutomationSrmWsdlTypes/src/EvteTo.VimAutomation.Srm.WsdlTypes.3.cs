@@ -65,11 +65,11 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Error, is silently dropped.
         /// </summary>
         private void OnListProtectedVmsOperationCompleted(object arg) {
-            if ((this.be != null)) {
+            if ((this.ListProtectedVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results is read lazily by the event args, so a failed or cancelled call only
                 // throws when the result property is accessed.
-                this.be(this, new ListProtectedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListProtectedVmsCompleted(this, new ListProtectedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -123,11 +123,11 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Nothing is reported when the checked field is null, including errors.
         /// </summary>
         private void OnListProtectedDatastoresOperationCompleted(object arg) {
-            if ((this.bf != null)) {
+            if ((this.ListProtectedDatastoresCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Accessing the result on a failed call throws and carries the original error as
                 // the inner exception.
-                this.bf(this, new ListProtectedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListProtectedDatastoresCompleted(this, new ListProtectedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -178,9 +178,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnListAssociatedVmsOperationCompleted(object arg) {
-            if ((this.bg != null)) {
+            if ((this.ListAssociatedVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bg(this, new ListAssociatedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListAssociatedVmsCompleted(this, new ListAssociatedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -230,9 +230,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Errors are lost when the checked field is null.
         /// </summary>
         private void OnGetProtectionStateOperationCompleted(object arg) {
-            if ((this.bh != null)) {
+            if ((this.GetProtectionStateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new GetProtectionStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetProtectionStateCompleted(this, new GetProtectionStateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -284,9 +284,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Silently ignored when the checked field is null.
         /// </summary>
         private void OnProtectionGroupGetOperationalLocationOperationCompleted(object arg) {
-            if ((this.bi != null)) {
+            if ((this.ProtectionGroupGetOperationalLocationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new ProtectionGroupGetOperationalLocationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ProtectionGroupGetOperationalLocationCompleted(this, new ProtectionGroupGetOperationalLocationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -337,9 +337,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnProtectionGroupListRecoveryPlansOperationCompleted(object arg) {
-            if ((this.bj != null)) {
+            if ((this.ProtectionGroupListRecoveryPlansCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new ProtectionGroupListRecoveryPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ProtectionGroupListRecoveryPlansCompleted(this, new ProtectionGroupListRecoveryPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -398,9 +398,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnProtectionGroupQueryVmProtectionOperationCompleted(object arg) {
-            if ((this.bk != null)) {
+            if ((this.ProtectionGroupQueryVmProtectionCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new ProtectionGroupQueryVmProtectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ProtectionGroupQueryVmProtectionCompleted(this, new ProtectionGroupQueryVmProtectionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -455,9 +455,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnProtectVmsOperationCompleted(object arg) {
-            if ((this.bl != null)) {
+            if ((this.ProtectVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new ProtectVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ProtectVmsCompleted(this, new ProtectVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -512,9 +512,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnUnprotectVmsOperationCompleted(object arg) {
-            if ((this.bm != null)) {
+            if ((this.UnprotectVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new UnprotectVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UnprotectVmsCompleted(this, new UnprotectVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -564,11 +564,11 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnAssociateVmsOperationCompleted(object arg) {
-            if ((this.bn != null)) {
+            if ((this.AssociateVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Plain AsyncCompletedEventArgs is used because a void operation has no Results to
                 // expose. Callers must check Error themselves.
-                this.bn(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AssociateVmsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -617,10 +617,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnUnassociateVmsOperationCompleted(object arg) {
-            if ((this.bo != null)) {
+            if ((this.UnassociateVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // There are no results, so Error must be inspected directly.
-                this.bo(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UnassociateVmsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -672,9 +672,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnCheckConfiguredOperationCompleted(object arg) {
-            if ((this.bp != null)) {
+            if ((this.CheckConfiguredCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bp(this, new CheckConfiguredCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CheckConfiguredCompleted(this, new CheckConfiguredCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -725,9 +725,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Dropped when the checked field is null.
         /// </summary>
         private void OnListChildProtectionGroupFoldersOperationCompleted(object arg) {
-            if ((this.bq != null)) {
+            if ((this.ListChildProtectionGroupFoldersCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bq(this, new ListChildProtectionGroupFoldersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListChildProtectionGroupFoldersCompleted(this, new ListChildProtectionGroupFoldersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -8,7 +8,6 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes
 {
     [ServiceContract(Namespace = "urn:srm0", ConfigurationName = "EvteTo.VimAutomation.Srm.WsdlTypes.SrmPortType")]
     [XmlSerializerFormat(SupportFaults = true)]
-    [XmlSerializerAssembly]
     [GeneratedCode("System.ServiceModel", "4.0.0.0")]
     public interface SrmPortType
     {

@@ -470,13 +470,13 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// result, including any error, is dropped silently.
         /// </summary>
         private void OnIsCreateProtectionGroupCompleteOperationCompleted(object arg) {
-            if ((this.IsCreateProtectionGroupCompleteCompletedEvent != null)) {
+            if ((this.IsCreateProtectionGroupCompleteCompleted != null)) {
                 // The argument passed to the completion callback is the InvokeCompletedEventArgs
                 // prepared by the base class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The raw results array, the error, the cancelled flag and the user state are
                 // handed on unchanged. Typed access to the result is left to the event-args class.
-                this.IsCreateProtectionGroupCompleteCompletedEvent(this, new IsCreateProtectionGroupCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IsCreateProtectionGroupCompleteCompleted(this, new IsCreateProtectionGroupCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -528,9 +528,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// discarded.
         /// </summary>
         private void OnGetCreateProtectionGroupResultOperationCompleted(object arg) {
-            if ((this.GetCreateProtectionGroupResultCompletedEvent != null)) {
+            if ((this.GetCreateProtectionGroupResultCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetCreateProtectionGroupResultCompletedEvent(this, new GetCreateProtectionGroupResultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCreateProtectionGroupResultCompleted(this, new GetCreateProtectionGroupResultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -576,9 +576,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// As with the other completion handlers, nothing happens when the event has no subscriber.
         /// </summary>
         private void OnGetNewProtectionGroupOperationCompleted(object arg) {
-            if ((this.GetNewProtectionGroupCompletedEvent != null)) {
+            if ((this.GetNewProtectionGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetNewProtectionGroupCompletedEvent(this, new GetNewProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetNewProtectionGroupCompleted(this, new GetNewProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -624,9 +624,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// The completion is dropped when the event has no subscriber.
         /// </summary>
         private void OnIsCreateRecoveryPlanCompleteOperationCompleted(object arg) {
-            if ((this.IsCreateRecoveryPlanCompleteCompletedEvent != null)) {
+            if ((this.IsCreateRecoveryPlanCompleteCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.IsCreateRecoveryPlanCompleteCompletedEvent(this, new IsCreateRecoveryPlanCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IsCreateRecoveryPlanCompleteCompleted(this, new IsCreateRecoveryPlanCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -676,9 +676,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// The completion is discarded when there is no subscriber.
         /// </summary>
         private void OnGetCreateRecovryPlanFailureOperationCompleted(object arg) {
-            if ((this.GetCreateRecovryPlanFailureCompletedEvent != null)) {
+            if ((this.GetCreateRecovryPlanFailureCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetCreateRecovryPlanFailureCompletedEvent(this, new GetCreateRecovryPlanFailureCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCreateRecovryPlanFailureCompleted(this, new GetCreateRecovryPlanFailureCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

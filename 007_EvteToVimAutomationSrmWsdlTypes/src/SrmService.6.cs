@@ -66,13 +66,13 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         private void OnListReplicatedDatastoresOperationCompleted(object arg) {
             // When aq is null the outcome is discarded, including any error, and nothing reaches
             // the caller.
-            if ((this.aq != null)) {
+            if ((this.ListReplicatedDatastoresCompleted != null)) {
                 // arg always comes from the base class's asynchronous machinery, so the cast to
                 // InvokeCompletedEventArgs holds.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState pass through unchanged. Check Error and Cancelled
                 // before using the results, because Results carries no value on failure.
-                this.aq(this, new ListReplicatedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListReplicatedDatastoresCompleted(this, new ListReplicatedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -127,11 +127,11 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnListUnassignedReplicatedDatastoresOperationCompleted(object arg) {
             // If ar is null the completion, and any error it carries, is dropped.
-            if ((this.ar != null)) {
+            if ((this.ListUnassignedReplicatedDatastoresCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are forwarded without inspection. Callers must check them
                 // before using the result.
-                this.ar(this, new ListUnassignedReplicatedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListUnassignedReplicatedDatastoresCompleted(this, new ListUnassignedReplicatedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -184,11 +184,11 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnProtectionListProtectedDatastoresOperationCompleted(object arg) {
             // When at is null, both results and errors are discarded.
-            if ((this.at != null)) {
+            if ((this.ProtectionListProtectedDatastoresCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results are not unpacked here. The event args carry the raw array together with
                 // Error and Cancelled.
-                this.at(this, new ProtectionListProtectedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ProtectionListProtectedDatastoresCompleted(this, new ProtectionListProtectedDatastoresCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -239,10 +239,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnListProtectionGroupsOperationCompleted(object arg) {
             // If au is null, the outcome of the call is lost.
-            if ((this.au != null)) {
+            if ((this.ListProtectionGroupsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are passed along as they are. Check them first.
-                this.au(this, new ListProtectionGroupsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListProtectionGroupsCompleted(this, new ListProtectionGroupsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -293,10 +293,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnListInventoryMappingsOperationCompleted(object arg) {
             // With av null, the mapping result and any error are dropped.
-            if ((this.av != null)) {
+            if ((this.ListInventoryMappingsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results are forwarded unread, alongside Error and Cancelled.
-                this.av(this, new ListInventoryMappingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListInventoryMappingsCompleted(this, new ListInventoryMappingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -354,10 +354,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnListUnassignedReplicatedVmsOperationCompleted(object arg) {
             // When aw is null, the result is discarded silently.
-            if ((this.aw != null)) {
+            if ((this.ListUnassignedReplicatedVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled pass through. Read the results only when both show success.
-                this.aw(this, new ListUnassignedReplicatedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListUnassignedReplicatedVmsCompleted(this, new ListUnassignedReplicatedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -408,10 +408,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnProtectionListProtectedVmsOperationCompleted(object arg) {
             // If ax is null, nothing observes the outcome.
-            if ((this.ax != null)) {
+            if ((this.ProtectionListProtectedVmsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The raw results and error state are forwarded unchanged.
-                this.ax(this, new ProtectionListProtectedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ProtectionListProtectedVmsCompleted(this, new ProtectionListProtectedVmsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -478,10 +478,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnCreateAbrProtectionGroupOperationCompleted(object arg) {
             // If ay is null, the creation result and any error are lost.
-            if ((this.ay != null)) {
+            if ((this.CreateAbrProtectionGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The event args carry the raw result with Error and Cancelled. Check those first.
-                this.ay(this, new CreateAbrProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CreateAbrProtectionGroupCompleted(this, new CreateAbrProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -546,10 +546,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnCreateHbrProtectionGroupOperationCompleted(object arg) {
             // When az is null, the outcome is dropped.
-            if ((this.az != null)) {
+            if ((this.CreateHbrProtectionGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are forwarded without being examined.
-                this.az(this, new CreateHbrProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CreateHbrProtectionGroupCompleted(this, new CreateHbrProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -602,10 +602,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnRemoveProtectionGroupOperationCompleted(object arg) {
             // If ba is null, the result and any error are discarded.
-            if ((this.ba != null)) {
+            if ((this.RemoveProtectionGroupCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The results are passed through raw, together with Error and Cancelled.
-                this.ba(this, new RemoveProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RemoveProtectionGroupCompleted(this, new RemoveProtectionGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -655,10 +655,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnGetInfoOperationCompleted(object arg) {
             // When bb is null, the result is lost.
-            if ((this.bb != null)) {
+            if ((this.GetInfoCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are forwarded unchanged.
-                this.bb(this, new GetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetInfoCompleted(this, new GetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -708,10 +708,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnGetPeerOperationCompleted(object arg) {
             // If bc is null, the result is discarded.
-            if ((this.bc != null)) {
+            if ((this.GetPeerCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are passed through as received.
-                this.bc(this, new GetPeerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetPeerCompleted(this, new GetPeerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -761,10 +761,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// </summary>
         private void OnProtectionGroupGetParentFolderOperationCompleted(object arg) {
             // If bd is null, nothing receives the outcome.
-            if ((this.bd != null)) {
+            if ((this.ProtectionGroupGetParentFolderCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are forwarded unchanged with the raw result.
-                this.bd(this, new ProtectionGroupGetParentFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ProtectionGroupGetParentFolderCompleted(this, new ProtectionGroupGetParentFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -332,9 +332,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnGetRecoveryPlanRootFolderOperationCompleted(object arg) {
-            if ((this.GetRecoveryPlanRootFolderCompleted != null)) {
+            if ((this.bx != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetRecoveryPlanRootFolderCompleted(this, new GetRecoveryPlanRootFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bx(this, new GetRecoveryPlanRootFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -378,9 +378,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnListPlansOperationCompleted(object arg) {
-            if ((this.ListPlansCompleted != null)) {
+            if ((this.bz != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ListPlansCompleted(this, new ListPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bz(this, new ListPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -427,9 +427,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnGetHistoryOperationCompleted(object arg) {
-            if ((this.GetHistoryCompleted != null)) {
+            if ((this.ca != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetHistoryCompleted(this, new GetHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ca(this, new GetHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -500,9 +500,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// create request goes unnoticed.
         /// </summary>
         private void OnCreateRecoveryPlanOperationCompleted(object arg) {
-            if ((this.CreateRecoveryPlanCompleted != null)) {
+            if ((this.cb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CreateRecoveryPlanCompleted(this, new CreateRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cb(this, new CreateRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -552,9 +552,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnDeleteRecoveryPlanOperationCompleted(object arg) {
-            if ((this.DeleteRecoveryPlanCompleted != null)) {
+            if ((this.cc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DeleteRecoveryPlanCompleted(this, new DeleteRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cc(this, new DeleteRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -597,9 +597,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRecoveryPlanGetInfoOperationCompleted(object arg) {
-            if ((this.RecoveryPlanGetInfoCompleted != null)) {
+            if ((this.cd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RecoveryPlanGetInfoCompleted(this, new RecoveryPlanGetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cd(this, new RecoveryPlanGetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -642,9 +642,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRecoveryPlanGetParentFolderOperationCompleted(object arg) {
-            if ((this.RecoveryPlanGetParentFolderCompleted != null)) {
+            if ((this.ce != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RecoveryPlanGetParentFolderCompleted(this, new RecoveryPlanGetParentFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ce(this, new RecoveryPlanGetParentFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -689,9 +689,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// was cancelled.
         /// </summary>
         private void OnRecoveryPlanGetPeerOperationCompleted(object arg) {
-            if ((this.RecoveryPlanGetPeerCompleted != null)) {
+            if ((this.cf != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.RecoveryPlanGetPeerCompleted(this, new RecoveryPlanGetPeerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cf(this, new RecoveryPlanGetPeerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

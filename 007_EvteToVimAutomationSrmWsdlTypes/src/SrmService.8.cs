@@ -324,9 +324,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnIsRemoveProtectionGroupCompleteOperationCompleted(object arg) {
-            if ((this.da != null)) {
+            if ((this.IsRemoveProtectionGroupCompleteCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.da(this, new IsRemoveProtectionGroupCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.IsRemoveProtectionGroupCompleteCompletedEvent(this, new IsRemoveProtectionGroupCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -365,9 +365,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnGetRemoveProtectionGroupResultOperationCompleted(object arg) {
-            if ((this.db != null)) {
+            if ((this.GetRemoveProtectionGroupResultCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.db(this, new GetRemoveProtectionGroupResultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRemoveProtectionGroupResultCompletedEvent(this, new GetRemoveProtectionGroupResultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -406,9 +406,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnRetrieveContentOperationCompleted(object arg) {
-            if ((this.dc != null)) {
+            if ((this.RetrieveContentCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dc(this, new RetrieveContentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RetrieveContentCompletedEvent(this, new RetrieveContentCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -463,10 +463,10 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// Error to learn whether the login worked.
         /// </summary>
         private void OnSrmLoginLocaleOperationCompleted(object arg) {
-            if ((this.dd != null)) {
+            if ((this.SrmLoginLocaleCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // With no Results to carry, only Error, Cancelled and UserState reach the handler.
-                this.dd(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SrmLoginLocaleCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -509,9 +509,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnSrmLoginByTokenLocaleOperationCompleted(object arg) {
-            if ((this.de != null)) {
+            if ((this.SrmLoginByTokenLocaleCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.de(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SrmLoginByTokenLocaleCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -564,9 +564,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnSrmLoginSitesOperationCompleted(object arg) {
-            if ((this.df != null)) {
+            if ((this.SrmLoginSitesCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.df(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SrmLoginSitesCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -611,9 +611,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnSrmLoginSitesByTokenOperationCompleted(object arg) {
-            if ((this.dg != null)) {
+            if ((this.SrmLoginSitesByTokenCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dg(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SrmLoginSitesByTokenCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -658,9 +658,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnSrmLoginRemoteSiteOperationCompleted(object arg) {
-            if ((this.dh != null)) {
+            if ((this.SrmLoginRemoteSiteCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dh(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SrmLoginRemoteSiteCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

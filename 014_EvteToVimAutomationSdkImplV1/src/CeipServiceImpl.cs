@@ -12,11 +12,12 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
     /// </summary>
     class CeipServiceImpl : CeipService
     {
-        private Diagnostics.DiagnosticService Diagnostics
+        private Interop.V1.Diagnostics.DiagnosticService Diagnostics
         {
             get
             {
-                return CoreServiceFactory.CoreService.Diagnostics;
+                // Null while the core service is still being created.
+                return CoreServiceFactory.CoreService?.Diagnostics;
             }
         }
 
@@ -45,7 +46,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
             catch (Exception e)
             {
                 InitializationError = e;
-                Diagnostics.WriteInfo("Error while initializing Ceip", e);
+                Diagnostics?.WriteInfo("Error while initializing Ceip", e);
             }
         }
 
@@ -70,7 +71,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
             }
             catch (Exception e)
             {
-                Diagnostics.WriteInfo("Error while loading Ceip assemblies", e);
+                Diagnostics?.WriteInfo("Error while loading Ceip assemblies", e);
             }
         }
 

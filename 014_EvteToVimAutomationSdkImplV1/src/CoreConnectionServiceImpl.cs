@@ -19,7 +19,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
         ConnectionLifecycleEventHandler _connectionOpenedDelegate;
         ConnectionLifecycleEventHandler _connectionClosedDelegate;
 
-        private Diagnostics.DiagnosticService Diagnostics
+        private Interop.V1.Diagnostics.DiagnosticService Diagnostics
         {
             get
             {

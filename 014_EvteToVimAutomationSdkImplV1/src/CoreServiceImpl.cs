@@ -88,7 +88,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
             case OSPlatformID.Linux:
                Environment = new LinuxEnvironmentImpl();
                break;
-            case OSPlatformID.MacOS:
+            case OSPlatformID.OSX:
                Environment = new MacOsEnvironmentImpl();
                break;
             default:
@@ -521,7 +521,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
          // still runs on it, and the outcome depends on how ErrorService.ProcessError handles the
          // error.
          if (!DistinguishedName.IsDistinguishedName(uid))
-             ErrorService.ProcessError(new VimException("Sdk_CoreServiceImpl_GetProviderForUid_InvalidUidFormat", ErrorCategory.InvalidArgument, Strings.Sdk_CoreServiceImpl_GetProviderForUid_InvalidUidFormat, VimExceptionSeverity.UserInterventionRequired, uid));
+             ErrorService.ProcessError(new VimException("Sdk_CoreServiceImpl_GetProviderForUid_InvalidUidFormat", ErrorCategory.InvalidArgument, Strings.Sdk_CoreServiceImpl_GetProviderForUid_InvalidUidFormat, VimExceptionSeverity.Critical, uid));
 
          ObjectInteropCoreServiceProvider3[] validProviders = (from provider in providerList where provider.IsIdForSupportedObjectType(uid) select provider).ToArray<ObjectInteropCoreServiceProvider3>();
          if (validProviders.Length >= 1)
@@ -531,10 +531,10 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
             result = validProviders[0];
 
             if (validProviders.Length > 1)
-               ErrorService.ProcessError(new VimException("Sdk_CoreServiceImpl_GetProviderForUid_MultipleProvidersFound", ErrorCategory.InvalidArgument, Strings.Sdk_CoreServiceImpl_GetProviderForUid_MultipleProvidersFound, VimExceptionSeverity.UserInterventionRequired, uid));
+               ErrorService.ProcessError(new VimException("Sdk_CoreServiceImpl_GetProviderForUid_MultipleProvidersFound", ErrorCategory.InvalidArgument, Strings.Sdk_CoreServiceImpl_GetProviderForUid_MultipleProvidersFound, VimExceptionSeverity.Critical, uid));
          }
          else
-             ErrorService.ProcessError(new VimException("Sdk_CoreServiceImpl_GetProviderForUid_NoProviderFound", ErrorCategory.InvalidArgument, Strings.Sdk_CoreServiceImpl_GetProviderForUid_NoProviderFound, VimExceptionSeverity.UserInterventionRequired, uid));
+             ErrorService.ProcessError(new VimException("Sdk_CoreServiceImpl_GetProviderForUid_NoProviderFound", ErrorCategory.InvalidArgument, Strings.Sdk_CoreServiceImpl_GetProviderForUid_NoProviderFound, VimExceptionSeverity.Critical, uid));
 
          return result;
       }
@@ -636,6 +636,32 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1
          }
 
          return client;
+      }
+
+      public bool PopClient(string connectionId, bool force)
+      {
+         ClientType client;
+         if (!TryGetClient(connectionId, out client))
+         {
+            return false;
+         }
+
+         int refCount;
+         lock (client)
+         {
+            refCount = client.ReleaseRef();
+         }
+
+         // The client stays while other objects still use it, unless removal is forced.
+         if (refCount > 0 && !force)
+         {
+            return false;
+         }
+
+         _clients.TryRemove(client.ConnectionId, out _);
+         client.Disconnect();
+         CoreServiceFactory.CoreService.ConnectionService.UnregisterConnection(connectionId);
+         return true;
       }
 
       public bool TryGetClient(string connectionId, out ClientType client)

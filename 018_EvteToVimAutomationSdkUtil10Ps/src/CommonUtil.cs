@@ -12,7 +12,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps
 {
    using EvteTo.VimAutomation.Sdk.Util10Ps.Resources;
 
-   public class CommonUtil
+   public class CommonUtil : V1Util.CommonUtil
    {
       /// <summary>
       /// Creates a list of <see cref="WildcardPattern"/> objects from list of filter

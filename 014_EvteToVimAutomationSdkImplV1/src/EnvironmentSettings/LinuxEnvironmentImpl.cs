@@ -40,11 +40,11 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.EnvironmentSettings
             // SettingsManager for the Linux platform id.
             switch (folder)
             {
-               case SpecialFolder.Common:
+               case SpecialFolder.CommonApplicationData:
                   return "/var/opt/";
-               case SpecialFolder.AllUser:
+               case SpecialFolder.AllUsersSettings:
                   return SettingsManager.GetAllUserSettingsLocation(OSPlatformID.Linux);
-               case SpecialFolder.User:
+               case SpecialFolder.UserSettings:
                   return SettingsManager.GetUserSettingsLocation(OSPlatformID.Linux);
                default:
                   // Any SpecialFolder value not listed above ends here, so adding a member to the

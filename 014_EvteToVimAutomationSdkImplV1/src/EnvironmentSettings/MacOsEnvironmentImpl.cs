@@ -40,12 +40,12 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.EnvironmentSettings
             // SettingsManager for the OsX platform id.
             switch (folder)
             {
-               case SpecialFolder.Common:
+               case SpecialFolder.CommonApplicationData:
                   return "/Library/Preferences/";
-               case SpecialFolder.AllUser:
-                  return SettingsManager.GetAllUserSettingsLocation(OSPlatformID.OsX);
-               case SpecialFolder.User:
-                  return SettingsManager.GetUserSettingsLocation(OSPlatformID.OsX);
+               case SpecialFolder.AllUsersSettings:
+                  return SettingsManager.GetAllUserSettingsLocation(OSPlatformID.OSX);
+               case SpecialFolder.UserSettings:
+                  return SettingsManager.GetUserSettingsLocation(OSPlatformID.OSX);
                default:
                   // A SpecialFolder value with no case here throws, so a new enum member needs a
                   // case in every platform class.

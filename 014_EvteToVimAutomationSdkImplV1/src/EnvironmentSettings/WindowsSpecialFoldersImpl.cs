@@ -26,11 +26,11 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.EnvironmentSettings
          // from SettingsManager.
          switch (folder)
          {
-            case SpecialFolder.Common:
+            case SpecialFolder.CommonApplicationData:
                return System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
-            case SpecialFolder.AllUser:
+            case SpecialFolder.AllUsersSettings:
                return SettingsManager.GetAllUserSettingsLocation(OSPlatformID.Windows);
-            case SpecialFolder.User:
+            case SpecialFolder.UserSettings:
                return SettingsManager.GetUserSettingsLocation(OSPlatformID.Windows);
             default:
                // A SpecialFolder value with no case here throws, so a new enum member needs a case

@@ -164,9 +164,9 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Task
                      curTask.TerminatingError as VimException ??
                      new VimException(
                         "Sdk_ClientSideTaskCoreServiceProvider_CheckTaskCompletion_ClientSideTaskException",
-                        ErrorCategory.Unspecified,
+                        ErrorCategory.NotSpecified,
                         curTask.TerminatingError.Message,
-                        VimExceptionSeverity.Severe,
+                        VimExceptionSeverity.Critical,
                         curTask,
                         curTask.TerminatingError);
 

@@ -415,11 +415,11 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
                   {
                      String user = null;
                      System.Security.SecureString password = null;
-                     executor.PromptForCredential(
+                     ((UserPrompt)executor).PromptForCredential(
                            ((CredentialPromptRequest)outputItem).ConnectionId,
                            ((CredentialPromptRequest)outputItem).CredentialType,
-                           out user,
-                           out password);
+                           ref user,
+                           ref password);
                      ((CredentialPromptRequest)outputItem).User = user;
                      ((CredentialPromptRequest)outputItem).Password = password;
                   }

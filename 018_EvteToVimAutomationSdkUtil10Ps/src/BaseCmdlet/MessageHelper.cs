@@ -160,18 +160,18 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
          {
             // create an error message
             var sb = new StringBuilder();
-            // The rewritten Message becomes "<time>\t<command>\t<session>\t<original>\t" and ends
+            // The rewritten Message becomes "<time>\t<command>\t<connection>\t<original>\t" and ends
             // in a tab. Writing the same exception again prefixes it a second time.
             sb.Append(DateTime.Now.ToString() + "\t");
             sb.Append(_writer.GetInvocationDetails() + "\t");
-            sb.Append(ex.SessionId + "\t");
+            sb.Append(ex.ConnectionId + "\t");
             sb.Append(ex.Message + "\t");
 
             // Cache the extended message in Exception.Message.
-            ex.GetType().GetField("_message", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ex, sb.ToString());
+            typeof(Exception).GetField("_message", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ex, sb.ToString());
             AddParametersData(ex, _parameterBackupHelper.AllSavedParameters);
 
-            _writer.WriteError(ex.VimExceptionToErrorRecord());
+            _writer.WriteError(ExceptionHelper.VimExceptionToErrorRecord(ex));
 
             _nonTerminatingErrorsSent++;
             // IDs collect with a trailing separator, e.g. errors A then B give "A;B;".
@@ -185,7 +185,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
          // Critical.
          VimException error = new VimException(
             "Core_BaseCmdlet_UnknownError",
-            ErrorCategory.None,
+            ErrorCategory.NotSpecified,
             ex.Message ?? string.Format(Resources.Strings.Core_BaseCmdlet_UnknownError, _writer.GetInvocationDetails()),
             VimExceptionSeverity.Critical,
             null,
@@ -205,7 +205,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
          {
             error = new VimException(
                "Core_BaseCmdlet_UnknownError",
-               ErrorCategory.None,
+               ErrorCategory.NotSpecified,
                string.Format(Resources.Strings.Core_BaseCmdlet_UnknownError, _writer.GetInvocationDetails()),
                VimExceptionSeverity.Critical,
                null,
@@ -217,7 +217,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
          {
             error = new VimException(
                "Core_BaseCmdlet_UnknownError",
-               ErrorCategory.None,
+               ErrorCategory.NotSpecified,
                ex.Message,
                VimExceptionSeverity.Critical,
                null,
@@ -237,18 +237,18 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
             var sb = new StringBuilder();
             sb.Append(DateTime.Now.ToString() + "\t");
             sb.Append(_writer.GetInvocationDetails() + "\t");
-            sb.Append(ex.SessionId + "\t");
+            sb.Append(ex.ConnectionId + "\t");
             sb.Append(ex.Message + "\t");
 
             // Cache the extended message in Exception.Message.
-            ex.GetType().GetField("_message", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ex, sb.ToString());
+            typeof(Exception).GetField("_message", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ex, sb.ToString());
 
             AddParametersData(ex, _parameterBackupHelper.AllSavedParameters);
             // Counters are updated before the writer call, because under PowerShell that call does
             // not return.
             _terminatingErrors++;
             _terminatingErrorIDs.Append(ex.ErrorId + ";");
-            _writer.ThrowTerminatingError(ex.VimExceptionToErrorRecord());
+            _writer.ThrowTerminatingError(ExceptionHelper.VimExceptionToErrorRecord(ex));
 
             // We shouldn't get here as PowerShell will end the cmdlet. However if we 
             // are dispatching from one cmdlet to another we can get here

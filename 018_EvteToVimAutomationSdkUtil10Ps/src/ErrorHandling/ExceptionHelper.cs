@@ -19,7 +19,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.ErrorHandling
          return new ErrorRecord(
             vimException,
             vimException.ErrorId,
-            vimException.ErrorCategory,
+            (System.Management.Automation.ErrorCategory)vimException.ErrorCategory,
             vimException.TargetObject);
       }
 

@@ -51,7 +51,7 @@ namespace EvteTo.VimAutomation.Common.Util10
             handler.UseCookies = false;
          }
 
-         handler.UseProxy = SettingsManager.WebRequestDefaultProxyPolicy == ProxyPolicy.UseIeSettings;
+         handler.UseProxy = SettingsManager.WebRequestDefaultProxyPolicy == ProxyPolicy.UseSystemProxy;
 
          if (certificateValidationHandler != null)
          {
@@ -67,14 +67,14 @@ namespace EvteTo.VimAutomation.Common.Util10
          IServerCertificateValidationHandler certificateValidationHandler)
       {
          var action = certificateValidationHandler.BadCertificateAction;
-         if(action == BadCertificateAction.AppDefault)
+         if(action == BadCertificateAction.Unset)
          {
              action = BadCertificateAction.Ignore;
          }
 
          Func<HttpRequestMessage, System.Security.Cryptography.X509Certificates.X509Certificate2,
          System.Security.Cryptography.X509Certificates.X509Chain, System.Net.Security.SslPolicyErrors, bool> validationCallback;
-         if (action == BadCertificateAction.ContinuePowerCLISession)
+         if (action == BadCertificateAction.Ignore)
          {
             validationCallback = HttpClientHandler.DangerousAcceptAnyServerCertificateValidator;
          }
@@ -256,14 +256,14 @@ namespace EvteTo.VimAutomation.Common.Util10
          }
 
          var badCertificateAction = certificateValidationHandler.BadCertificateAction;
-         if(badCertificateAction == BadCertificateAction.AppDefault)
+         if(badCertificateAction == BadCertificateAction.Unset)
          {
              badCertificateAction = BadCertificateAction.Ignore;
          }
 
          Tuple<bool, Action<System.Security.Cryptography.X509Certificates.X509Certificate2>> validationSettings;
 
-         if (badCertificateAction == BadCertificateAction.ContinuePowerCLISession)
+         if (badCertificateAction == BadCertificateAction.Ignore)
          {
             validationSettings = new Tuple<bool, Action<System.Security.Cryptography.X509Certificates.X509Certificate2>>(true, null);
          }

@@ -43,7 +43,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
       /// </summary>
       private static readonly string ServersFilePath =
          Path.Combine(
-            CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.RoamingApplicationDirectory),
+            CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.UserSettings),
             "EvteTo",
             "PowerCLI",
             ServersFileName

@@ -79,7 +79,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
             // exception.
             var unknownEx = new VimException(
                "SdkUtil10_ThreadWorker_ThreadProcedure_UnknownError",
-               ErrorCategory.Other,
+               ErrorCategory.NotSpecified,
                ex.Message,
                VimExceptionSeverity.Critical,
                null,

@@ -27,7 +27,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          DefaultData = GetDefaultSettings();
          SessionData = new SettingsStore();
          UserData =
-            new FileSettingsStore(Path.Combine(folder.Get(SpecialFolder.LocalApplicationData),
+            new FileSettingsStore(Path.Combine(folder.Get(SpecialFolder.UserSettings),
                                                FileSettingsStore.DEFAULT_DIRECTORY,
                                                FILE_STORE_FILENAME));
          AllUsersData =

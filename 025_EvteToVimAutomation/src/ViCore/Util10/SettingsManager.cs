@@ -260,9 +260,9 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          T result = default(T);
          // The order sets precedence: session, then current user, then all users, then defaults.
          // The first store that reports the name wins and later stores are not consulted.
-         if (!(SessionSettings.GetSetting(setting, out result) ||
-               UserSettings.GetSetting(setting, out result) ||
-               AllUsersSettings.GetSetting(setting, out result)))
+         if (!(SessionSettings.GetSetting(setting, ref result) ||
+               UserSettings.GetSetting(setting, ref result) ||
+               AllUsersSettings.GetSetting(setting, ref result)))
          {
             result = DefaultSettings.GetSetting<T>(setting);
          }
@@ -344,9 +344,9 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          }
 
          /// <see cref="PowerCLISettings.GetSetting"/>
-         public bool GetSetting<T>(string name, out T setting)
+         public bool GetSetting<T>(string name, ref T setting)
          {
-            return this.Settings.GetSetting(name, out setting);
+            return this.Settings.GetSetting(name, ref setting);
          }
 
          public void Save()

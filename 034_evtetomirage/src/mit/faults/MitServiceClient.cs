@@ -41,18 +41,6 @@ public partial class MitServiceClient : System.ServiceModel.ClientBase<IMitServi
     public MitServiceClient() {
     }
     
-    public MitServiceClient(string endpointConfigurationName) : 
-            base(endpointConfigurationName) {
-    }
-    
-    public MitServiceClient(string endpointConfigurationName, string remoteAddress) : 
-            base(endpointConfigurationName, remoteAddress) {
-    }
-    
-    public MitServiceClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-            base(endpointConfigurationName, remoteAddress) {
-    }
-    
     public MitServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
             base(binding, remoteAddress) {
     }

@@ -19,7 +19,7 @@ namespace EvteTo.VimAutomation.Ceip
 	// Token: 0x02000007 RID: 7
 	internal class UsageDataManager : IDisposable
 	{
-		private static readonly string UsageDirectoryFullPath = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.ApplicationData), "EvteTo", "PowerCLI", "Usage");
+		private static readonly string UsageDirectoryFullPath = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.UserSettings), "EvteTo", "PowerCLI", "Usage");
 
 		// Token: 0x0600001D RID: 29 RVA: 0x0000294E File Offset: 0x00000B4E
 		internal UsageDataManager() : this(10000, 10, null)

@@ -85,12 +85,12 @@ namespace EvteTo.VimAutomation.Common.Util10.Certificate
             // The message format receives the expected host first and the actual host second.
             throw new VimException(
                nameof(Strings.Client20_BaseCertificateValidationHandler_AssertTargetHostMatch),
-               VimException.ErrorCategory.InvalidArgument,
+               ErrorCategory.InvalidArgument,
                string.Format(
                   Strings.Client20_BaseCertificateValidationHandler_AssertTargetHostMatch,
                   _targetUri.Host,
                   actualUri.Host),
-               VimException.VimExceptionSeverity.Error);
+               VimExceptionSeverity.Error);
          }
       }
    }

@@ -1,5 +1,4 @@
 using EvteTo.VimAutomation.ViCore.Interop.V1.Certificate;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Util10.Certificate;

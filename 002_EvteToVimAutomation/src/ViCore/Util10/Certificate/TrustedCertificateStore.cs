@@ -11,7 +11,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Certificate
 
          private static readonly string DIRECTORY = Path.Combine("EvteTo", "PowerCLI");
 
-         private static readonly string USER_DIR = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.ApplicationData), DIRECTORY);
+         private static readonly string USER_DIR = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.UserSettings), DIRECTORY);
          private static readonly string ALL_USERS_DIR = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.CommonApplicationData), DIRECTORY);
 
          private static object fileLockObject = new object();

@@ -62,7 +62,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10.Cryptography
          System.Security.Cryptography.RSA keyPair;
          try
          {
-            // A failure to create the key pair is reported as a NonTerminating VimException, with
+            // A failure to create the key pair is reported as a Critical VimException, with
             // the original exception kept as the inner exception.
             keyPair = System.Security.Cryptography.RSA.Create(KEY_SIZE);
          }
@@ -73,7 +73,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10.Cryptography
                ErrorCategory.NotSpecified,
                string.Format(Strings.Sdk_Util10_CertificateUtil_CreateSelfsignedCertificateInMemoryStore_RsaCreateFailed,
                   e.Message),
-               VimExceptionSeverity.NonTerminating,
+               VimExceptionSeverity.Critical,
                null,
                e);
          }

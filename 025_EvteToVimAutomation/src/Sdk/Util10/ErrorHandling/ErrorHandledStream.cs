@@ -86,11 +86,11 @@ namespace EvteTo.VimAutomation.Sdk.Util10.ErrorHandling
                      "SdkUtil10_ErrorHandledStream_GetWrappedEnumerable",
                      default(ErrorCategory),
                      exception.Message,
-                     VimExceptionSeverity.NonTerminating,
+                     VimExceptionSeverity.Critical,
                      null,
                      exception);
 
-                  // Any other exception is reported as NonTerminating with the default category,
+                  // Any other exception is reported as a Critical (non-terminating) error with the default category,
                   // and the original is kept as the inner exception.
                   CoreServiceFactory.CoreService.ErrorService.ProcessError(vimException);
 

@@ -45,7 +45,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10.ErrorHandling
       public static void WriteVerbose(string errorId, string message)
       {
          VimException.VimException ex = new VimException.VimException(errorId, VimException.ErrorCategory.NotSpecified,
-                                                                      message, VimExceptionSeverity.Informational,
+                                                                      message, VimExceptionSeverity.Information,
                                                                       null, null, null, null);
          CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
       }

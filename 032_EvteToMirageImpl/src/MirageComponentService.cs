@@ -33,7 +33,7 @@ namespace EvteTo.Mirage.Impl
       public MirageServer Connect(Uri serviceUri, string username, System.Security.SecureString password)
       {
          // basic HTTP is used for now
-         BasicHttpBinding basicBinding = BuildBinding();
+         BasicHttpBinding basicBinding = BuildBinding(serviceUri);
          basicBinding.SendTimeout = new TimeSpan(0, 5, 0);
 
          EndpointAddress endpoint = new EndpointAddress(serviceUri.AbsoluteUri);
@@ -129,7 +129,7 @@ namespace EvteTo.Mirage.Impl
          var client = mirageServer.Client;
          foreach (var ids in deviceId)
          {
-            var queryFilter = CreateIdQueryFilter(new evteto.mirage.mit.types.Id[] {ids}, evteto.mirage.mit.query.FilterField.DeviceId, otherFilter);
+            var queryFilter = CreateIdQueryFilter(new evteto.mirage.mit.types.Id[] {ids}, evteto.mirage.mit.query.FilterField.DEVICE_ID, otherFilter);
             var queryResult = Query<evteto.mirage.mit.types.DeviceDetails, DeviceInfo>(queryFilter, client.PendingDevice_Query, (deviceDetail) => { return new DeviceInfo(deviceDetail); });
             foreach (var deviceInfo in queryResult)
             {
@@ -267,7 +267,7 @@ namespace EvteTo.Mirage.Impl
             UpdateSuccessIdWithBatchResult(batchResult, cvdIds, failureType);
          }
 
-         return QueryCvdSplitIds(mirageServer, cvdIds.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return QueryCvdSplitIds(mirageServer, cvdIds.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       public IEnumerable<CvdInfo> CreateNewCvd(EvteTo.Mirage.Interop.MirageServer mirageServer,
@@ -419,7 +419,7 @@ namespace EvteTo.Mirage.Impl
                      var migration = new Types.MirageOsMigration
                      {
                         Cvd = cvdMap[id],
-                        Status = MigrationStatus.InProgress
+                        Status = MigrationStatus.Downloading
                      };
 
                      returnValues.Add(migration);
@@ -509,7 +509,7 @@ namespace EvteTo.Mirage.Impl
          {
             return this.QueryCvdSplitIds(mirageServer,
                                          returnCvdIds.ToArray(),
-                                         evteto.mirage.mit.query.FilterField.Id,
+                                         evteto.mirage.mit.query.FilterField.CVD_ID,
                                          null);
          }
          return new List<Types.CvdInfo>();
@@ -576,7 +576,7 @@ namespace EvteTo.Mirage.Impl
             var batchResult = client.Cvd_ApplyPolicy(cvdIdsInDevice, policy);
             UpdateSuccessIdWithBatchResult(batchResult, idCollection, Types.Utils.ConstantStrings.FailedToSetCvd);
          }
-         return this.QueryCvdSplitIds(mirageServer, idCollection.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, idCollection.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       public IEnumerable<PolicyInfo> QueryPolicy(EvteTo.Mirage.Interop.MirageServer mirageServer, evteto.mirage.mit.query.QueryFilter queryFilter)
@@ -600,7 +600,7 @@ namespace EvteTo.Mirage.Impl
             var batchResult = client.Cvd_Archive(cvdIdsInDevice);
             UpdateSuccessIdWithBatchResult(batchResult, idCollection, Types.Utils.ConstantStrings.FailedToArchiveCvd);
          }
-         return this.QueryCvdSplitIds(mirageServer, idCollection.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, idCollection.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       public IEnumerable<CvdInfo> SyncCvd(EvteTo.Mirage.Interop.MirageServer mirageServer, evteto.mirage.mit.types.Id[] cvdIds)
@@ -618,7 +618,7 @@ namespace EvteTo.Mirage.Impl
             var batchResult = client.Cvd_Sync(cvdIdsInDevice);
             UpdateSuccessIdWithBatchResult(batchResult, idCollection, Types.Utils.ConstantStrings.FailedToSyncCvd);
          }
-         return this.QueryCvdSplitIds(mirageServer, idCollection.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, idCollection.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       public IEnumerable<CvdCollectionInfo> QueryCvdCollection(EvteTo.Mirage.Interop.MirageServer mirageServer,
@@ -651,7 +651,7 @@ namespace EvteTo.Mirage.Impl
             var cvdId = ids.Take(200).ToArray();
             ids = ids.Skip(200).ToArray();
 
-            var queryFilter = CreateIdQueryFilter(cvdId, evteto.mirage.mit.query.FilterField.Id, statusFilter);
+            var queryFilter = CreateIdQueryFilter(cvdId, evteto.mirage.mit.query.FilterField.CVD_ID, statusFilter);
 
             var queryResult = QueryMigrationCvds(mirageServer, queryFilter);
             foreach (var migrationInfo in queryResult)
@@ -716,7 +716,7 @@ namespace EvteTo.Mirage.Impl
 
             processedCount += batchOperationMaximum;
          }
-         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       public IEnumerable<CvdInfo> AssignBaseLayerDownloadOnly(MirageServer mirageServer,
@@ -816,7 +816,7 @@ namespace EvteTo.Mirage.Impl
          {
             return this.QueryCvdSplitIds(mirageServer,
                                          returnCvdIds.Select(id => new evteto.mirage.mit.types.Id { IdValue = id }).ToArray(),
-                                         evteto.mirage.mit.query.FilterField.Id,
+                                         evteto.mirage.mit.query.FilterField.CVD_ID,
                                          null);
          }
          return new List<Types.CvdInfo>();
@@ -880,7 +880,7 @@ namespace EvteTo.Mirage.Impl
                   batchResult, successIds, Types.Utils.ConstantStrings.FailedToRestartCvd);
             processedCount += batchOperationMaximum;
          }
-         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       private IEnumerable<CvdInfo> AllowNetworkOperationsAndQueryRoutine(MirageServer mirageServer,
@@ -911,7 +911,7 @@ namespace EvteTo.Mirage.Impl
                   batchResult, successIds, Types.Utils.ConstantStrings.FailedToSetCvd);
             processedCount += batchOperationMaximum;
          }
-         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       private IEnumerable<CvdInfo> EnforceAllLayersAndQueryRoutine(MirageServer mirageServer,
@@ -942,7 +942,7 @@ namespace EvteTo.Mirage.Impl
                   batchResult, successIds, Types.Utils.ConstantStrings.FailedToResetCvd);
             processedCount += batchOperationMaximum;
          }
-         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
       private IEnumerable<CvdInfo> UpdateAppLayerAndQueryRoutine(MirageServer mirageServer, evteto.mirage.mit.types.Id[] cvdIds, evteto.mirage.mit.types.ImageId[] addLayerIds,
@@ -978,7 +978,7 @@ namespace EvteTo.Mirage.Impl
 
             processedCount += batchOperationMaximum;
          }
-         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.Id, null);
+         return this.QueryCvdSplitIds(mirageServer, successIds.ToArray(), evteto.mirage.mit.query.FilterField.CVD_ID, null);
       }
 
 
@@ -1082,13 +1082,13 @@ namespace EvteTo.Mirage.Impl
             return new List<AssignmentInfo>();
 
          // check CVDs applied with migration but not assigned base-layer
-         ISet<string> migrationCvdIds = new HashSet<string>(validAssignment.Where(a => a.Type == AssignmentType.Migration).Select(a => a.CvdId));
-         ISet<string> provisioningCvdIds = new HashSet<string>(validAssignment.Where(a => a.Type == AssignmentType.DeviceProvisioning).Select(a => a.CvdId));
+         ISet<string> migrationCvdIds = new HashSet<string>(validAssignment.Where(a => a.Type == AssignmentType.DownloadOnlyMigrationBaseLayer).Select(a => a.CvdId));
+         ISet<string> provisioningCvdIds = new HashSet<string>(validAssignment.Where(a => a.Type == AssignmentType.DeviceProvisioningBaseLayerDownloadOnly).Select(a => a.CvdId));
 
          IList<AssignmentInfo> transformedValidAssignments = new List<AssignmentInfo>();
          foreach(var assignment in validAssignment)
          {
-            if (assignment.TaskType == TaskType.UploadMigrationDownloadOnly && !migrationCvdIds.Contains(assignment.CvdId))
+            if (assignment.TaskType == TaskType.DownloadOnlyMigration && !migrationCvdIds.Contains(assignment.CvdId))
             {
                //get assignment without base-layer, not acceptable
                var exception = new VimException(
@@ -1104,7 +1104,7 @@ namespace EvteTo.Mirage.Impl
                transformedValidAssignments.Add(assignment);
             }
 
-            if (assignment.TaskType == TaskType.UploadProvisionTargetDownloadOnly && !provisioningCvdIds.Contains(assignment.CvdId))
+            if (assignment.TaskType == TaskType.DownloadOnlyDeviceProvisioning && !provisioningCvdIds.Contains(assignment.CvdId))
             {
                //get assignment without base-layer, not acceptable
                var exception = new VimException(
@@ -1164,7 +1164,7 @@ namespace EvteTo.Mirage.Impl
             var cvdIds = path.Select(d => d.CvdId).ToArray();
             var cvdIdToStatus = path.ToDictionary(d => d.CvdId.IdValue, d => d.DownloadOnlyMigrationStatus);
 
-            var queryFilter = CreateIdQueryFilter(cvdIds, evteto.mirage.mit.query.FilterField.Id, null);
+            var queryFilter = CreateIdQueryFilter(cvdIds, evteto.mirage.mit.query.FilterField.CVD_ID, null);
             var queryResult = Query<evteto.mirage.mit.types.CvdDetails, evteto.mirage.mit.types.CvdDetails>(queryFilter, client.Cvd_Query, cvd => cvd);
             foreach (var cvd in queryResult)
             {
@@ -1213,11 +1213,11 @@ namespace EvteTo.Mirage.Impl
          switch (status)
          {
             case "Complete":
-               return MigrationStatus.Complete;
+               return MigrationStatus.DownloadComplete;
             case "Failed":
-               return MigrationStatus.Failed;
+               return MigrationStatus.DownloadCancelled;
             case "Downloading":
-               return MigrationStatus.InProgress;
+               return MigrationStatus.Downloading;
          }
          return null;
       }
@@ -1286,7 +1286,7 @@ namespace EvteTo.Mirage.Impl
 
          return false;
       }
-      private BasicHttpBinding BuildBinding()
+      private BasicHttpBinding BuildBinding(Uri serviceUri)
       {
          BasicHttpBinding basic = new BasicHttpBinding()
          {
@@ -1296,7 +1296,7 @@ namespace EvteTo.Mirage.Impl
             MaxBufferPoolSize = (long)(30 * 1024 * 1024),
             MaxReceivedMessageSize = (long)(30 * 1024 * 1024),
          };
-         basic.Security.Mode = BasicHttpSecurityMode.Transport;
+         basic.Security.Mode = serviceUri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
          return basic;
       }
       #endregion

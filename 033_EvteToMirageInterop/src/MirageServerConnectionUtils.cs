@@ -25,7 +25,7 @@ namespace EvteTo.Mirage.Interop
             // user to the Connect cmdlet.
             throw new ViServerConnectionException(
                "No_Valid_Connection",
-               VimException.ErrorCategory.NotConnected,
+               ErrorCategory.NotConnected,
                "You are not currently connected to any servers. Please connect first using a Connect cmdlet.");
          }
       }

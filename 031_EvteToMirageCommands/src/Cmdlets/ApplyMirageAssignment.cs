@@ -27,7 +27,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
          // Force skips confirmation; declined assignments are dropped here, so the server call may
          // receive an empty array.
          AssignmentInfo[] assignmentInfo =
-            Assignment.Where(a => ((bool)Force || ShouldProcess(string.Format(Strings.ShouldProcessAssignment, a.LayerName, a.CvdId)))).ToArray();
+            Assignment.Where(a => ((bool)Force || ShouldProcess(string.Format(Resources.Strings.ShouldProcessAssignment, a.LayerName, a.CvdId)))).ToArray();
 
          IEnumerable<CvdInfo> cvds = MirageComponentServiceFactory.MirageComponentService.ApplyAssignment(mirageServer, assignmentInfo);
 

@@ -13,7 +13,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
    /// unless Force is given.
    /// </summary>
    [OutputType(typeof(CvdInfo))]
-   [Cmdlet(VerbsCommon.Dismount, CmdletNouns.MirageCvd, ConfirmImpact = ConfirmImpact.High, SupportsShouldProcess = true)]
+   [Cmdlet(VerbsData.Dismount, CmdletNouns.MirageCvd, ConfirmImpact = ConfirmImpact.High, SupportsShouldProcess = true)]
    public class ArchiveMirageCvd : MirageBaseCmdlet
    {
       [Parameter(Mandatory = true, Position = 0, ValueFromPipeline = true, ValueFromPipelineByPropertyName = true)]

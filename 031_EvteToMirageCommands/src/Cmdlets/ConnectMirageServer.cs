@@ -1,6 +1,5 @@
 using EvteTo.Mirage.Interop;
 using System.Management.Automation;
-using EvteTo.VimAutomation.Sdk.Util10.ProxyV1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using System;
 using System.Security;

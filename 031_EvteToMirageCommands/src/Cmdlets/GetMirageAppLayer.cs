@@ -65,8 +65,8 @@ namespace EvteTo.Mirage.Commands.Cmdlets
       /// </summary>
       private QueryFilter PreProcessFilter()
       {
-         var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.AppLayerName, Name);
-         var imageIdFilter = ImageIdFilterParser.GetFilters(FilterField.AppLayerImageId, FilterField.AppLayerImageVersion, ConstantStrings.App, ImageId);
+         var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.BASE_IMAGE_LAYER_NAME, Name);
+         var imageIdFilter = ImageIdFilterParser.GetFilters(FilterField.BASE_IMAGE_LAYER_IMAGEID, FilterField.BASE_IMAGE_LAYER_ID, ConstantStrings.App, ImageId);
          // With neither parameter given, the result is null rather than an empty AND, so the query
          // is left unfiltered.
          if (nameFilter == null && imageIdFilter == null) return null;

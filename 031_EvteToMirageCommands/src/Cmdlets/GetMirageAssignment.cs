@@ -50,10 +50,10 @@ namespace EvteTo.Mirage.Commands.Cmdlets
       /// </summary>
       private QueryFilter PreProcessFilter()
       {
-         QueryFilter filterByCVD = GetFilter(CVD, FilterField.AssignedIds, (CvdInfo c) => IdParser.GetId(c.Id, Constants.Cvd));
+         QueryFilter filterByCVD = GetFilter(CVD, FilterField.ASSIGNMENT_CVD_ID, (CvdInfo c) => IdParser.GetId(c.Id, Constants.Cvd));
          QueryFilter filterByStatue = GetStatusFilter();
-         QueryFilter filterByType = GetFilter(Type, FilterField.AssignmentType, AssignmentTypeUtils.ToTypeString);
-         QueryFilter filterByTaskType = GetFilter(TaskType, FilterField.TaskType, TaskTypeUtils.ToTaskTypeString);
+         QueryFilter filterByType = GetFilter(Type, FilterField.ASSIGNMENT_TYPE, AssignmentTypeUtils.ToTypeString);
+         QueryFilter filterByTaskType = GetFilter(TaskType, FilterField.ASSIGNMENT_TASK_NAME, TaskTypeUtils.ToTaskTypeString);
          QueryFilter[] allFilters = new QueryFilter[] { filterByCVD, filterByStatue, filterByType, filterByTaskType };
          // Unsupplied parameters yield null filters, which would otherwise end up inside the AND.
          QueryFilter[] filters = allFilters.Where(filter => !ReferenceEquals(filter, null)).ToArray();
@@ -91,7 +91,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
             }
          }
 
-         return GetFilter(statueSet.ToArray(), FilterField.AssignmentStatus, x => x);
+         return GetFilter(statueSet.ToArray(), FilterField.ASSIGNMENT_STATUS, x => x);
       }
 
       /// <summary>

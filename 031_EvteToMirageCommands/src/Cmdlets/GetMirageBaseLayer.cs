@@ -65,8 +65,8 @@ namespace EvteTo.Mirage.Commands.Cmdlets
       /// </summary>
       private QueryFilter PreProcessFilter()
       {
-         var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.BaseLayerName, Name);
-         var imageIdFilter = ImageIdFilterParser.GetFilters(FilterField.BaseLayerImageId, FilterField.BaseLayerImageVersion, ConstantStrings.Base, ImageId);
+         var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.BASE_IMAGE_LAYER_NAME, Name);
+         var imageIdFilter = ImageIdFilterParser.GetFilters(FilterField.BASE_IMAGE_LAYER_IMAGEID, FilterField.BASE_IMAGE_LAYER_ID, ConstantStrings.Base, ImageId);
          // When neither parameter is given, the result is null, which leaves the query unfiltered.
          if (nameFilter == null && imageIdFilter == null) return null;
          if (nameFilter != null && imageIdFilter == null) return nameFilter;

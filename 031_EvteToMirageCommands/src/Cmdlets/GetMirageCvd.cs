@@ -6,6 +6,8 @@ using evteto.mirage.mit.types;
 using EvteTo.Mirage.Interop;
 using EvteTo.Mirage.Types;
 using EvteTo.Mirage.Types.Utils;
+using ClientState = EvteTo.Mirage.Types.ClientState;
+using OsVersion = EvteTo.Mirage.Types.OsVersion;
 
 namespace EvteTo.Mirage.Commands.Cmdlets
 {
@@ -245,7 +247,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
                 var cvdIds = Id.Select(s => IdParser.GetId(s, Constants.Cvd)).ToArray();
                // The CVD id filter was left out of the query, because the ids travel in this list
                // and are matched on CollectionCvdId.
-               var cvdReadOutputInfo = MirageComponentServiceFactory.MirageComponentService.QueryCvd(mirageServer, collections, cvdIds, FilterField.CollectionCvdId, query);
+               var cvdReadOutputInfo = MirageComponentServiceFactory.MirageComponentService.QueryCvd(mirageServer, collections, cvdIds, FilterField.CVD_ID, query);
                 WriteObject(cvdReadOutputInfo, true);
             }
 
@@ -256,7 +258,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
                 // Device holds more than 200 entries on this path, so it is never null. The
                 // devices go in this list and are left out of the filter.
                 var deviceIds = Device.Select(d => IdParser.GetId(d.Id, Constants.Device)).ToArray();
-               var cvdReadOutputInfo = MirageComponentServiceFactory.MirageComponentService.QueryCvd(mirageServer, collections, deviceIds, FilterField.CollectionDeviceId, query);
+               var cvdReadOutputInfo = MirageComponentServiceFactory.MirageComponentService.QueryCvd(mirageServer, collections, deviceIds, FilterField.CVD_DEVICE_ID, query);
                 WriteObject(cvdReadOutputInfo, true);
             }
         }
@@ -272,7 +274,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
                 return null;
             }
 
-            return StringExpressionParser.GetStringArrFilter(FilterField.DeviceStatus, State.Select(cs => cs.ToString()).ToArray());
+            return StringExpressionParser.GetStringArrFilter(FilterField.CVD_CLIENT_STATE, State.Select(cs => cs.ToString()).ToArray());
         }
 
         /// <summary>
@@ -284,8 +286,8 @@ namespace EvteTo.Mirage.Commands.Cmdlets
             // All criteria are built independently, and each one yields null when its parameter
             // was not given.
             var devicestatusFilter = DeviceStatusFilter();
-            var connectedFilter = Connected.HasValue ? new QueryFilterEquals {Field = FilterField.CollectionDeviceIsConnected, Value = Connected.Value} : null;
-            var deviceIdFilter = excludeDeviceId ? null : DeviceInfoFilterParser.GetFilters(FilterField.CollectionDeviceId, Device);
+            var connectedFilter = Connected.HasValue ? new QueryFilterEquals {Field = FilterField.CVD_DEVICE_CONNECTION_STATE, Value = Connected.Value} : null;
+            var deviceIdFilter = excludeDeviceId ? null : DeviceInfoFilterParser.GetFilters(FilterField.CVD_DEVICE_ID, Device);
 
             // filter by IsArchived
             QueryFilter isArchivedFilter;
@@ -299,20 +301,20 @@ namespace EvteTo.Mirage.Commands.Cmdlets
             else if (Archived.Value)
             {
                 // If the archived flag is true, filter only archived cvds(i.e DeviceId is NULL)
-                isArchivedFilter = new QueryFilterEquals {Field = FilterField.CollectionDeviceId, Value = null};
+                isArchivedFilter = new QueryFilterEquals {Field = FilterField.CVD_DEVICE_ID, Value = null};
             }
             else
             {
                 // If the archived flag is false, filter only non-archived cvds(i.e DeviceId is NOT NULL)
-                isArchivedFilter = new QueryFilterNotEquals { Field = FilterField.CollectionDeviceId, Value = null };
+                isArchivedFilter = new QueryFilterNotEquals { Field = FilterField.CVD_DEVICE_ID, Value = null };
             }
 
             // The CVD id filter is kept unless the ids are being split into separate queries.
-            var cvdCollectionIdFilter = excludeCvdId ? null : IdFilterParser.GetFilters(FilterField.CollectionCvdId, Id);
-            var machineVersionFilter = ImageVersionFilterParser.GetFilters(FilterField.CollectionMachineImageVersion, MachineVersion);
-            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.CollectionDeviceName, Name);
-            var policyFilter = PolicyInfoFilterParser.GetFilters(FilterField.DeviceCvdPolicyId, Policy);
-            var userNameFilter = StringExpressionParser.GetStringArrFilter(FilterField.CollectionDeviceOwner, UserName);
+            var cvdCollectionIdFilter = excludeCvdId ? null : IdFilterParser.GetFilters(FilterField.CVD_ID, Id);
+            var machineVersionFilter = ImageVersionFilterParser.GetFilters(FilterField.CVD_MACHINE_VERSION, MachineVersion);
+            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.CVD_NAME, Name);
+            var policyFilter = PolicyInfoFilterParser.GetFilters(FilterField.CVD_POLICY_IMAGEID, Policy);
+            var userNameFilter = StringExpressionParser.GetStringArrFilter(FilterField.CVD_USER_NAME, UserName);
             var osFilter = GetOsFilter();
             // The order of this array decides the order of the AND terms, but it does not change
             // which CVDs match.
@@ -348,7 +350,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
             {
                 return null;
             }
-            return StringExpressionParser.GetStringArrFilter(FilterField.DeviceOperatingSystem, OS.Select(o => o.ToString()).ToArray());
+            return StringExpressionParser.GetStringArrFilter(FilterField.CVD_DEVICE_OS, OS.Select(o => o.ToString()).ToArray());
         }
     }
 }

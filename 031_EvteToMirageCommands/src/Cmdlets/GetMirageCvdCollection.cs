@@ -87,9 +87,9 @@ namespace EvteTo.Mirage.Commands.Cmdlets
          {
             // Each criterion is null when its parameter is absent; within one criterion, any of
             // the listed values may match.
-            var idFilter = IdFilterParser.GetFilters(FilterField.CollectionId, Id);
-            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.CollectionName, Name);
-            var descriptionFilter = StringExpressionParser.GetStringArrFilter(FilterField.CollectionDescription, Description);
+            var idFilter = IdFilterParser.GetFilters(FilterField.COLLECTION_ID, Id);
+            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.COLLECTION_NAME, Name);
+            var descriptionFilter = StringExpressionParser.GetStringArrFilter(FilterField.COLLECTION_DESCRIPTION, Description);
             var filters = new [] { idFilter, nameFilter, descriptionFilter};
             
             // Empty criteria are dropped, so the AND holds only the parameters the caller actually

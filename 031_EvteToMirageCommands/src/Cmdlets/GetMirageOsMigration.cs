@@ -89,7 +89,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
 
         // Statuses are matched by the strings produced below, so a status the converter does not
         // map becomes a null entry.
-        return StringExpressionParser.GetStringArrFilter(FilterField.OsMigrationStatus, Status.Select(MigrationStatusToStringConverter).ToArray());
+        return StringExpressionParser.GetStringArrFilter(FilterField.DOWNLOAD_ONLY_MIGRATION_STATUS, Status.Select(MigrationStatusToStringConverter).ToArray());
       }
 
       /// <summary>
@@ -102,9 +102,9 @@ namespace EvteTo.Mirage.Commands.Cmdlets
         {
           case MigrationStatus.Downloading:
             return "Downloading";
-          case MigrationStatus.Failed:
+          case MigrationStatus.DownloadCancelled:
             return "Failed";
-          case MigrationStatus.Complete:
+          case MigrationStatus.DownloadComplete:
             return "Complete";
           // Any other status value produces null, not a string.
           default:

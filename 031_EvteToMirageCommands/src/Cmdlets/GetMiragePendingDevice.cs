@@ -6,6 +6,7 @@ using evteto.mirage.mit.types;
 using EvteTo.Mirage.Interop;
 using EvteTo.Mirage.Types;
 using EvteTo.Mirage.Types.Utils;
+using OsVersion = EvteTo.Mirage.Types.OsVersion;
 
 namespace EvteTo.Mirage.Commands.Cmdlets
 {
@@ -173,16 +174,16 @@ namespace EvteTo.Mirage.Commands.Cmdlets
         private QueryFilter PreProcessFilter(bool excludeId)
         {
             // This is done once, rather than for each of the devices.
-            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.DeviceName, Name);
+            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.DEVICE_NAME, Name);
             // A connection filter is added only when Connected was given; leaving it out places no
             // constraint on connection.
-            var isConnected = Connected.HasValue ? new QueryFilterEquals { Field = FilterField.DeviceIsConnected, Value = Connected.Value } : null;
+            var isConnected = Connected.HasValue ? new QueryFilterEquals { Field = FilterField.DEVICE_CONNECTION_STATE, Value = Connected.Value } : null;
             // The id filter is skipped when the ids are being sent separately to the split query.
-            var idFilter = excludeId ? null : IdFilterParser.GetFilters(FilterField.DeviceId, Id);
-            var modelNameFilter = StringExpressionParser.GetStringArrFilter(FilterField.DeviceModel, ModelName);
+            var idFilter = excludeId ? null : IdFilterParser.GetFilters(FilterField.DEVICE_ID, Id);
+            var modelNameFilter = StringExpressionParser.GetStringArrFilter(FilterField.DEVICE_MODEL_NAME, ModelName);
             var osFilter = GetOsFilter();
-            var userNameFilter = StringExpressionParser.GetStringArrFilter(FilterField.DeviceUser, UserName);
-            var vendorFilter = StringExpressionParser.GetStringArrFilter(FilterField.DeviceVendorName, VendorName);
+            var userNameFilter = StringExpressionParser.GetStringArrFilter(FilterField.DEVICE_USER_NAME, UserName);
+            var vendorFilter = StringExpressionParser.GetStringArrFilter(FilterField.DEVICE_VENDOR_NAME, VendorName);
             // Absent parameters produce null entries here, and these are removed before the
             // filters are combined.
             var filters = new[] { nameFilter, isConnected, idFilter, modelNameFilter, osFilter, userNameFilter, vendorFilter };
@@ -217,7 +218,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
             {
                 return null;
             }
-            return StringExpressionParser.GetStringArrFilter(FilterField.PendingDeviceOperatingSystem, OS.Select(o => o.ToString()).ToArray());
+            return StringExpressionParser.GetStringArrFilter(FilterField.DEVICE_OS, OS.Select(o => o.ToString()).ToArray());
         }
     }
 }

@@ -80,8 +80,8 @@ namespace EvteTo.Mirage.Commands.Cmdlets
       /// </summary>
       private QueryFilter PreProcessFilter()
       {
-         var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.PolicyName, Name);
-         var imageIdFilter = ImageIdFilterParser.GetFilters(FilterField.PolicyImageId, FilterField.PolicyImageVersion, ConstantStrings.Policy, ImageId);
+         var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.POLICY_NAME, Name);
+         var imageIdFilter = ImageIdFilterParser.GetFilters(FilterField.POLICY_IMAGEID, FilterField.POLICY_ID, ConstantStrings.Policy, ImageId);
          // When neither parameter is given, the result is null, which leaves the query unfiltered.
          if (nameFilter == null && imageIdFilter == null) return null;
          if (nameFilter != null && imageIdFilter == null) return nameFilter;

@@ -93,9 +93,9 @@ namespace EvteTo.Mirage.Commands.Cmdlets
         {
             // Name and Path both accept '*' patterns, while Id is parsed as ids rather than as
             // patterns.
-            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.VolumeName, Name);
-            var pathFilter = StringExpressionParser.GetStringArrFilter(FilterField.VolumeStorePath, Path);
-            var idFilter = IdFilterParser.GetFilters(FilterField.VolumeId, Id);
+            var nameFilter = StringExpressionParser.GetStringArrFilter(FilterField.VOLUME_NAME, Name);
+            var pathFilter = StringExpressionParser.GetStringArrFilter(FilterField.VOLUME_PATH, Path);
+            var idFilter = IdFilterParser.GetFilters(FilterField.VOLUME_ID, Id);
             var filters = new [] { nameFilter, pathFilter, idFilter};
             
             // Criteria that were not given are dropped, so only the supplied parameters limit the

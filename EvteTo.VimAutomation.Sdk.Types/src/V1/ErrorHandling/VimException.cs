@@ -11,7 +11,17 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException
       InvalidOperation, InvalidResult, InvalidType, MetadataError, NotImplemented, NotInstalled, ObjectNotFound,
       OperationStopped, OperationTimeout, SyntaxError, ParserError, PermissionDenied, ResourceBusy,
       ResourceExists, ResourceUnavailable, ReadError, WriteError, FromStdErr, SecurityError, ProtocolError,
-      ConnectionError, AuthenticationError, LimitsExceeded, QuotaExceeded, NotEnabled
+      ConnectionError, AuthenticationError, LimitsExceeded, QuotaExceeded, NotEnabled,
+
+      // Other names the callers use for the same categories.
+      NotFound = ObjectNotFound, ClientError = InvalidOperation, NotSupported = NotImplemented,
+      BackendError = InvalidResult, Fault = InvalidResult, ServerError = InvalidResult,
+      ServerOperationFailed = InvalidResult, ExternalError = InvalidResult, InternalError = NotSpecified,
+      Internal = NotSpecified, LocalizedUserFriendly = NotSpecified, InvalidValue = InvalidArgument,
+      WrongArguments = InvalidArgument, ArgumentOutOfRange = InvalidArgument, ResourceInUse = ResourceBusy,
+      ResourceConflict = ResourceBusy, Resource = ResourceUnavailable, NotConnected = ConnectionError,
+      NotAuthenticated = AuthenticationError, UserAuthentication = AuthenticationError,
+      ExternalAuthentication = AuthenticationError
    }
 
    public enum VimExceptionSeverity
@@ -21,7 +31,16 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException
       Warning,
       Information,
       Advisory,
-      Debug
+      Debug,
+
+      // Other names the callers use: an error to report is Critical, the only one written as an error.
+      CRITICAL = Critical, Terminating = Critical, NonTerminating = Critical, Fatal = Critical,
+      Halt = Critical, Severe = Critical, Major = Critical, Minor = Critical, ExtraMedium = Critical,
+      Recoverable = Critical, RecoverableError = Critical, ImpossibleToRecover = Critical,
+      NonRecoverable = Critical, NonRecoverableError = Critical, NotRecoverable = Critical,
+      Unrecoverable = Critical, SystemError = Critical, FullError = Critical, CommandError = Critical,
+      UserInterventionRequired = Critical, WarningBlocking = Warning, Informational = Information,
+      None = Information
    }
 
    public class VimException : ApplicationException

@@ -1,4 +1,3 @@
-using EvteTo.VimAutomation.Cis.Core.Types.V1.Service;
 using EvteTo.VimAutomation.Cis.Core.Util10.Service;
 using EvteTo.VimAutomation.Cis.Core.Interop.V1;
 using System;

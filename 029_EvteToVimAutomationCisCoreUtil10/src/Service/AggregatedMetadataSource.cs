@@ -2,7 +2,6 @@ using EvteTo.VimAutomation.Cis.Core.Interop.V1.Service;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using EvteTo.VimAutomation.Cis.Core.Types.V1.Service;
 using evteto.vapi.metadata.metamodel;
 using vmwme = evteto.vapi.metadata.metamodel;
 

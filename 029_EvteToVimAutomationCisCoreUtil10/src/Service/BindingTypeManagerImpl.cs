@@ -13,7 +13,7 @@ using EvteTo.VimAutomation.Cis.Core.Types.V1;
 using EvteTo.VimAutomation.Cis.Core.Util10.ServicePSObject;
 using EvteTo.VimAutomation.Cis.Core.Util10.ServicePSObject.ParameterHelpObject;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10Ps.ObjectCustomization;
 
 using Type = evteto.vapi.metadata.metamodel.Type;

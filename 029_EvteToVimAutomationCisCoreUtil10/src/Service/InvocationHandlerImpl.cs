@@ -12,8 +12,9 @@ using EvteTo.VimAutomation.Cis.Core.Util10.ServicePSObject.CreateInstanceOutputT
 using EvteTo.VimAutomation.Cis.Core.Util10.UserInput;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Diagnostics;
-using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using evteto.vapi.bindings.convert;
 using evteto.vapi.bindings.convert.impl;
 using evteto.vapi.core;

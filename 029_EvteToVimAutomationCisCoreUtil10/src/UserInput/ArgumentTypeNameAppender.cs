@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using EvteTo.VimAutomation.Cis.Core.Types.V1.Service;
 using EvteTo.VimAutomation.Cis.Core.Interop.V1;
 using evteto.vapi.metadata.metamodel;
 using Type = evteto.vapi.metadata.metamodel.Type;

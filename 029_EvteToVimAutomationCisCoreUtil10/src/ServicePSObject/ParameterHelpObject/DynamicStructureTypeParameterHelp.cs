@@ -15,6 +15,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10.ServicePSObject.ParameterHelpObje
     using EvteTo.VimAutomation.Cis.Core.Util10.ServiceHelpPSObject.ParameterHelpObject.DynamicContract;
     using EvteTo.VimAutomation.Cis.Core.Util10.ServicePSObject.CreateInstanceOutputTypes;
     using EvteTo.VimAutomation.Sdk.Util10;
+    using evteto.vapi.std;
     using EvteTo.VimAutomation.Sdk.Util10Ps.ObjectCustomization;
     using System;
 

@@ -1,7 +1,7 @@
 using EvteTo.VimAutomation.Cis.Core.Interop.V1;
 using EvteTo.VimAutomation.Cis.Core.Interop.V1.Service;
 using EvteTo.VimAutomation.Cis.Core.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Cis.Core.Util10.ServicePSObject.CreateInstanceOutputTypes;
 using vapimetadata = evteto.vapi.metadata.metamodel;
 

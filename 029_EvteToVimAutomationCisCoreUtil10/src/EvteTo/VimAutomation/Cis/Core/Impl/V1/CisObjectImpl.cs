@@ -48,6 +48,8 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1
          }
       }
 
+      public string Id => Uid;
+
       #region VersionedObjectInterop overrides
 
       /// <summary>

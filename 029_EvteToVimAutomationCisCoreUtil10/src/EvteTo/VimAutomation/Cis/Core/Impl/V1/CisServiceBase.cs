@@ -20,5 +20,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1
       public string Uid { get; private set; }
 
       public string Name { get; private set; }
+
+      public string Id => Uid;
    }
 }

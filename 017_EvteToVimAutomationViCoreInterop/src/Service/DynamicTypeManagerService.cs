@@ -11,7 +11,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
    /// </summary>
    public interface DynamicTypeManagerService
    {
-      EsxCli GetEsxCli(VMHostInterop host);
+      Types.V1.EsxCli.EsxCli GetEsxCli(VMHostInterop host);
 
       /// <summary>
       /// Elements are read from the manager whose id is given, not from a host object.

@@ -15,7 +15,6 @@ using NetworkType = EvteTo.VimAutomation.ViCore.Types.V1.Network.NetworkType;
 using EventCategory = EvteTo.VimAutomation.ViCore.Types.V1.EventCategory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Types.V1.AnnotationManagement;
-using EvteTo.VimAutomation.ViCore.Types.V1.Utils;
 
 using V1PermissionManagement = EvteTo.VimAutomation.ViCore.Interop.V1.PermissionManagement;
 
@@ -535,7 +534,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// </summary>
       IEnumerable<VMHost> GetHAPrimaryVMHostStream(ClusterInterop[] clusters);
 
-      VMHost[] GetHAPrimaryVMHost(Cluster cluster);
+      VMHost[] GetHAPrimaryVMHost(Types.V1.Inventory.Cluster cluster);
 
       /// <summary>
       /// The search matches typeName or any of the additional names passed through params. T is

@@ -42,7 +42,10 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1
       Queued,
       Running,
       Success,
-      Error
+      Error,
+
+      // Other names the callers use for the same states.
+      Started = Running, Finished = Success, Failed = Error, Aborted = Error
    }
 
    public interface Task : VIObject

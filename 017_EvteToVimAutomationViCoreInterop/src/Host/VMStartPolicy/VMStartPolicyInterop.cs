@@ -5,7 +5,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.VMStartPolicy
     /// <summary>
     /// Per-VM start policy contract extended with the VM name and the host id.
     /// </summary>
-    public interface VMStartPolicyInterop : VIObjectCoreInterop, VMStartPolicy
+    public interface VMStartPolicyInterop : VIObjectCoreInterop, Types.V1.Host.VMStartPolicy.VMStartPolicy
     {
         #region Public properties
 

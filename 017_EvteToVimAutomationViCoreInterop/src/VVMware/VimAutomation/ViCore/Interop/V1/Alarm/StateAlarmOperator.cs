@@ -1,4 +1,4 @@
-namespace VVMware.VimAutomation.ViCore.Interop.V1.Alarm
+namespace EvteTo.VimAutomation.ViCore.Interop.V1.Alarm
 {
    /// <summary>
    /// Operator of the Alarm condition. Applicable only for a State condition.

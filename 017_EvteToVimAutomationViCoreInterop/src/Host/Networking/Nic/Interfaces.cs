@@ -1,0 +1,18 @@
+namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic
+{
+   public interface HostNicInterop : V1.VIObjectInterop
+   {
+   }
+
+   public interface HostVirtualNicInterop : HostNicInterop, Types.V1.Host.Networking.Nic.HostVirtualNic
+   {
+   }
+
+   public interface PhysicalNicInterop : HostNicInterop, Types.V1.Host.Networking.Nic.PhysicalNic
+   {
+   }
+
+   public interface NicTeamingPolicyInterop
+   {
+   }
+}

@@ -1,0 +1,10 @@
+namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage.Scsi
+{
+   public interface ScsiLunInterop : V1.VIObjectInterop, Types.V1.Host.Storage.Scsi.ScsiLun
+   {
+   }
+
+   public interface ScsiLunPathInterop : V1.VIObjectInterop
+   {
+   }
+}

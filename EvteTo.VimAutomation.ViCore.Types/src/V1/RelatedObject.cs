@@ -1,0 +1,16 @@
+using EvteTo.VimAutomation.Sdk.Types.V1;
+
+namespace EvteTo.VimAutomation.ViCore.Types.V1.RelatedObject
+{
+   public interface NetworkAdapterRelatedObjectBase
+   {
+   }
+
+   public interface VMHostRelatedObjectBase
+   {
+   }
+
+   public interface VMHostRelatedObject : VMHostRelatedObjectBase
+   {
+   }
+}

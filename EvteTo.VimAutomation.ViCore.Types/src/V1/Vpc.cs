@@ -1,0 +1,8 @@
+using EvteTo.VimAutomation.Sdk.Types.V1;
+
+namespace EvteTo.VimAutomation.ViCore.Types.V1.Vpc
+{
+   public interface Subnet
+   {
+   }
+}

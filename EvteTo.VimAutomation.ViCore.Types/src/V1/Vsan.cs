@@ -1,0 +1,15 @@
+using EvteTo.VimAutomation.Sdk.Types.V1;
+
+namespace EvteTo.VimAutomation.ViCore.Types.V1.Vsan
+{
+   public enum VsanDataMigrationMode
+   {
+      EnsureAccessibility,
+      Full,
+      NoDataMigration
+   }
+
+   public enum VsanDiskClaimMode
+   {
+   }
+}

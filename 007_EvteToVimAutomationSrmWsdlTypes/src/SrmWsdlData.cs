@@ -76,7 +76,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         [XmlElement(Order=5)] public ManagedObjectReference entity;
         [XmlElement(Order=6)] public string entityName;
         [XmlElement("locked", Order=7)] public ManagedObjectReference[] locked;
-        [XmlElement(Order=8)] public string state;
+        [XmlElement(Order=8)] public TaskInfoState state;
         [XmlElement(Order=9)] public bool cancelled;
         [XmlElement(Order=10)] public bool cancelable;
         [XmlElement(Order=11)] public LocalizedMethodFault error;
@@ -164,9 +164,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(Namespace="urn:srm0")]
     public partial class SrmProtectionGroupRecoveryLocationSettings : DynamicData {
-        [XmlElement(Order=0)] public int changeVersion;
-        [XmlElement("protectedDevices", Order=1)] public VirtualDevice[] protectedDevices;
-        [XmlElement("excludedDevices", Order=2)] public VirtualDevice[] excludedDevices;
+        [XmlElement(Order=0)] public string changeVersion;
+        [XmlElement("protectedDevices", Order=1)] public SrmProtectionGroupDeviceInfo[] protectedDevices;
+        [XmlElement("excludedDevices", Order=2)] public SrmProtectionGroupDeviceInfo[] excludedDevices;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -186,11 +186,11 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(Namespace="urn:srm0")]
     public partial class SrmRecoverySettings : DynamicData {
-        [XmlElement(Order=0)] public int changeVersion;
+        [XmlElement(Order=0)] public long changeVersion;
         [XmlIgnore] public bool changeVersionSpecified;
         [XmlElement(Order=1)] public string recoveryPriority;
         [XmlElement(Order=2)] public bool skipGuestShutdown;
-        [XmlElement(Order=3)] public string finalPowerState;
+        [XmlElement(Order=3)] public VirtualMachinePowerState finalPowerState;
         [XmlElement(Order=4)] public string status;
     }
 
@@ -202,8 +202,8 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(Namespace="urn:srm0")]
     public partial class SrmAdapterConnectionSpec : DynamicData {
-        [XmlElement(Order=0)] public string key;
-        [XmlElement(Order=1)] public string address;
+        [XmlElement(Order=0)] public SrmDataPrompt key;
+        [XmlElement("address", Order=1)] public SrmDataPrompt[] address;
         [XmlElement(Order=2)] public string username;
         [XmlElement(Order=3)] public string password;
     }
@@ -213,7 +213,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         [XmlElement(Order=0)] public string name;
         [XmlElement(Order=1)] public string description;
         [XmlElement(Order=2)] public string uuid;
-        [XmlElement(Order=3)] public string state;
+        [XmlElement(Order=3)] public SrmApiRecoveryState state;
     }
 
     [XmlType(Namespace="urn:srm0")]

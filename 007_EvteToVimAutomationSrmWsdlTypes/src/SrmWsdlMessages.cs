@@ -11,9 +11,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public QueryReplicatedArrayPairsRequest(QueryReplicatedArrayPairsRequestType QueryReplicatedArrayPairs) { this.QueryReplicatedArrayPairs = QueryReplicatedArrayPairs; }
     }
 
-    [MessageContract(WrapperName="QueryReplicatedArrayPairsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class QueryReplicatedArrayPairsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="QueryReplicatedArrayPairsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] QueryReplicatedArrayPairsResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -25,7 +25,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class ReadInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmArrayManagerArrayManagerInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -40,9 +40,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetArrayInfoRequest(GetArrayInfoRequestType GetArrayInfo) { this.GetArrayInfo = GetArrayInfo; }
     }
 
-    [MessageContract(WrapperName="GetArrayInfoResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetArrayInfoResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetArrayInfoResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmArrayInfo[] GetArrayInfoResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -54,7 +54,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetAdapterResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -71,7 +71,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class AddArrayPair_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -88,7 +88,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class RemoveArrayPair_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -105,7 +105,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class DiscoverArrays_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -122,7 +122,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class ArrayManagerReconfigure_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -139,7 +139,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetArrayDiscoveryStatusResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmArrayManagerArrayDiscoveryStatus returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -173,7 +173,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetAutoprotectUserResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public string returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -207,7 +207,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class IsActiveResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public bool returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -491,9 +491,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListRecoveryPlansRequest(ListRecoveryPlansRequestType ListRecoveryPlans) { this.ListRecoveryPlans = ListRecoveryPlans; }
     }
 
-    [MessageContract(WrapperName="ListRecoveryPlansResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListRecoveryPlansResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public string[] returnval;
+        [MessageBodyMember(Name="ListRecoveryPlansResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public string[] ListRecoveryPlansResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -645,9 +645,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetFinalStatusRequest(GetFinalStatusRequestType GetFinalStatus) { this.GetFinalStatus = GetFinalStatus; }
     }
 
-    [MessageContract(WrapperName="GetFinalStatusResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetFinalStatusResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public string[] returnval;
+        [MessageBodyMember(Name="GetFinalStatusResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public string[] GetFinalStatusResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -684,9 +684,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetDiscoverDevicesTaskFailuresRequest(GetDiscoverDevicesTaskFailuresRequestType GetDiscoverDevicesTaskFailures) { this.GetDiscoverDevicesTaskFailures = GetDiscoverDevicesTaskFailures; }
     }
 
-    [MessageContract(WrapperName="GetDiscoverDevicesTaskFailuresResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetDiscoverDevicesTaskFailuresResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public SrmDiscoverDevicesTaskDiscoverDevicesFailure[] returnval;
+        [MessageBodyMember(Name="GetDiscoverDevicesTaskFailuresResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmDiscoverDevicesTaskDiscoverDevicesFailure[] GetDiscoverDevicesTaskFailuresResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -745,9 +745,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetChildTypeRequest(GetChildTypeRequestType GetChildType) { this.GetChildType = GetChildType; }
     }
 
-    [MessageContract(WrapperName="GetChildTypeResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetChildTypeResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetChildTypeResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public string[] GetChildTypeResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -764,7 +764,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class SrmFolder_CreateFolder_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -786,7 +786,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class MoveFolder_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -808,7 +808,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class DestroyFolder_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -830,7 +830,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class RenameFolder_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1030,9 +1030,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetFolderMappingsRequest(GetFolderMappingsRequestType GetFolderMappings) { this.GetFolderMappings = GetFolderMappings; }
     }
 
-    [MessageContract(WrapperName="GetFolderMappingsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetFolderMappingsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetFolderMappingsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmInventoryMappingFolderMapping[] GetFolderMappingsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1047,9 +1047,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetNetworkMappingsRequest(GetNetworkMappingsRequestType GetNetworkMappings) { this.GetNetworkMappings = GetNetworkMappings; }
     }
 
-    [MessageContract(WrapperName="GetNetworkMappingsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetNetworkMappingsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetNetworkMappingsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmInventoryMappingNetworkMapping[] GetNetworkMappingsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1064,9 +1064,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetTestNetworkMappingsRequest(GetTestNetworkMappingsRequestType GetTestNetworkMappings) { this.GetTestNetworkMappings = GetTestNetworkMappings; }
     }
 
-    [MessageContract(WrapperName="GetTestNetworkMappingsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetTestNetworkMappingsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetTestNetworkMappingsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmInventoryMappingTestNetworkMapping[] GetTestNetworkMappingsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1081,9 +1081,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetResourcePoolMappingsRequest(GetResourcePoolMappingsRequestType GetResourcePoolMappings) { this.GetResourcePoolMappings = GetResourcePoolMappings; }
     }
 
-    [MessageContract(WrapperName="GetResourcePoolMappingsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetResourcePoolMappingsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetResourcePoolMappingsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmInventoryMappingResourcePoolMapping[] GetResourcePoolMappingsResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1093,9 +1093,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetIpSubnetMappingsRequest(GetIpSubnetMappingsRequestType GetIpSubnetMappings) { this.GetIpSubnetMappings = GetIpSubnetMappings; }
     }
 
-    [MessageContract(WrapperName="GetIpSubnetMappingsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetIpSubnetMappingsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetIpSubnetMappingsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmIpSubnetMapperIPSubnetMapping[] GetIpSubnetMappingsResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1141,7 +1141,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class AddDatastore_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1158,7 +1158,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class SrmPlaceholderDatastoreManager_RemoveDatastore_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1173,9 +1173,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetPlaceholderDatastoresRequest(GetPlaceholderDatastoresRequestType GetPlaceholderDatastores) { this.GetPlaceholderDatastores = GetPlaceholderDatastores; }
     }
 
-    [MessageContract(WrapperName="GetPlaceholderDatastoresResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetPlaceholderDatastoresResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetPlaceholderDatastoresResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmPlaceholderDatastoreManagerPlaceholderDatastoreInfo[] GetPlaceholderDatastoresResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1212,9 +1212,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListReplicatedDatastoresRequest(ListReplicatedDatastoresRequestType ListReplicatedDatastores) { this.ListReplicatedDatastores = ListReplicatedDatastores; }
     }
 
-    [MessageContract(WrapperName="ListReplicatedDatastoresResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListReplicatedDatastoresResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListReplicatedDatastoresResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListReplicatedDatastoresResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1229,9 +1229,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListUnassignedReplicatedDatastoresRequest(ListUnassignedReplicatedDatastoresRequestType ListUnassignedReplicatedDatastores) { this.ListUnassignedReplicatedDatastores = ListUnassignedReplicatedDatastores; }
     }
 
-    [MessageContract(WrapperName="ListUnassignedReplicatedDatastoresResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListUnassignedReplicatedDatastoresResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListUnassignedReplicatedDatastoresResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListUnassignedReplicatedDatastoresResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1246,9 +1246,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ProtectionListProtectedDatastoresRequest(ProtectionListProtectedDatastoresRequestType ProtectionListProtectedDatastores) { this.ProtectionListProtectedDatastores = ProtectionListProtectedDatastores; }
     }
 
-    [MessageContract(WrapperName="ProtectionListProtectedDatastoresResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ProtectionListProtectedDatastoresResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ProtectionListProtectedDatastoresResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ProtectionListProtectedDatastoresResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1263,9 +1263,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListProtectionGroupsRequest(ListProtectionGroupsRequestType ListProtectionGroups) { this.ListProtectionGroups = ListProtectionGroups; }
     }
 
-    [MessageContract(WrapperName="ListProtectionGroupsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListProtectionGroupsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListProtectionGroupsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListProtectionGroupsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1303,9 +1303,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListUnassignedReplicatedVmsRequest(ListUnassignedReplicatedVmsRequestType ListUnassignedReplicatedVms) { this.ListUnassignedReplicatedVms = ListUnassignedReplicatedVms; }
     }
 
-    [MessageContract(WrapperName="ListUnassignedReplicatedVmsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListUnassignedReplicatedVmsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListUnassignedReplicatedVmsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListUnassignedReplicatedVmsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1320,9 +1320,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ProtectionListProtectedVmsRequest(ProtectionListProtectedVmsRequestType ProtectionListProtectedVms) { this.ProtectionListProtectedVms = ProtectionListProtectedVms; }
     }
 
-    [MessageContract(WrapperName="ProtectionListProtectedVmsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ProtectionListProtectedVmsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ProtectionListProtectedVmsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ProtectionListProtectedVmsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1386,7 +1386,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class CreateHbrProtectionGroup2Response {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1403,7 +1403,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class CreateVvolProtectionGroupResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1506,9 +1506,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListProtectedVmsRequest(ListProtectedVmsRequestType ListProtectedVms) { this.ListProtectedVms = ListProtectedVms; }
     }
 
-    [MessageContract(WrapperName="ListProtectedVmsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListProtectedVmsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public SrmProtectionGroupProtectedVm[] returnval;
+        [MessageBodyMember(Name="ListProtectedVmsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmProtectionGroupProtectedVm[] ListProtectedVmsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1523,9 +1523,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListProtectedDatastoresRequest(ListProtectedDatastoresRequestType ListProtectedDatastores) { this.ListProtectedDatastores = ListProtectedDatastores; }
     }
 
-    [MessageContract(WrapperName="ListProtectedDatastoresResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListProtectedDatastoresResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListProtectedDatastoresResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListProtectedDatastoresResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1540,9 +1540,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListAssociatedVmsRequest(ListAssociatedVmsRequestType ListAssociatedVms) { this.ListAssociatedVms = ListAssociatedVms; }
     }
 
-    [MessageContract(WrapperName="ListAssociatedVmsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListAssociatedVmsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListAssociatedVmsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListAssociatedVmsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1596,9 +1596,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ProtectionGroupListRecoveryPlansRequest(ProtectionGroupListRecoveryPlansRequestType ProtectionGroupListRecoveryPlans) { this.ProtectionGroupListRecoveryPlans = ProtectionGroupListRecoveryPlans; }
     }
 
-    [MessageContract(WrapperName="ProtectionGroupListRecoveryPlansResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ProtectionGroupListRecoveryPlansResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ProtectionGroupListRecoveryPlansResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ProtectionGroupListRecoveryPlansResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -1614,9 +1614,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ProtectionGroupQueryVmProtectionRequest(ProtectionGroupQueryVmProtectionRequestType ProtectionGroupQueryVmProtection) { this.ProtectionGroupQueryVmProtection = ProtectionGroupQueryVmProtection; }
     }
 
-    [MessageContract(WrapperName="ProtectionGroupQueryVmProtectionResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ProtectionGroupQueryVmProtectionResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public SrmProtectionGroupVmProtectionInfo[] returnval;
+        [MessageBodyMember(Name="ProtectionGroupQueryVmProtectionResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmProtectionGroupVmProtectionInfo[] ProtectionGroupQueryVmProtectionResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1689,7 +1689,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetVvolGroupDetailsResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmVvolGroupDetails returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1711,7 +1711,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetAbrGroupDetailsResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmStorageProviderGroupDetails returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1765,7 +1765,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class MoveProtectionGroup_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1853,7 +1853,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetPlaceholderVmInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmProtectionGroupPlaceholderVmInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1875,7 +1875,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class RecreatePlaceholder_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1897,7 +1897,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetRecoveryLocationSettingsResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmProtectionGroupRecoveryLocationSettings returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1919,7 +1919,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class ReconfigureRecoveryLocationSettings_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1934,9 +1934,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListChildProtectionGroupFoldersRequest(ListChildProtectionGroupFoldersRequestType ListChildProtectionGroupFolders) { this.ListChildProtectionGroupFolders = ListChildProtectionGroupFolders; }
     }
 
-    [MessageContract(WrapperName="ListChildProtectionGroupFoldersResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListChildProtectionGroupFoldersResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListChildProtectionGroupFoldersResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListChildProtectionGroupFoldersResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1946,9 +1946,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListChildProtectionGroupsRequest(ListChildProtectionGroupsRequestType ListChildProtectionGroups) { this.ListChildProtectionGroups = ListChildProtectionGroups; }
     }
 
-    [MessageContract(WrapperName="ListChildProtectionGroupsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListChildProtectionGroupsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListChildProtectionGroupsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListChildProtectionGroupsResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -1975,9 +1975,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetTasksRequest(GetTasksRequestType GetTasks) { this.GetTasks = GetTasks; }
     }
 
-    [MessageContract(WrapperName="GetTasksResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetTasksResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public SrmProtectionTaskVmTask[] returnval;
+        [MessageBodyMember(Name="GetTasksResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmProtectionTaskVmTask[] GetTasksResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2004,9 +2004,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetResultRequest(GetResultRequestType GetResult) { this.GetResult = GetResult; }
     }
 
-    [MessageContract(WrapperName="GetResultResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetResultResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public TaskInfo[] returnval;
+        [MessageBodyMember(Name="GetResultResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public TaskInfo[] GetResultResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2016,9 +2016,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetProtectionStatusRequest(GetProtectionStatusRequestType GetProtectionStatus) { this.GetProtectionStatus = GetProtectionStatus; }
     }
 
-    [MessageContract(WrapperName="GetProtectionStatusResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetProtectionStatusResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public SrmProtectionGroupVmProtectionInfo[] returnval;
+        [MessageBodyMember(Name="GetProtectionStatusResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmProtectionGroupVmProtectionInfo[] GetProtectionStatusResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2045,9 +2045,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListPlansRequest(ListPlansRequestType ListPlans) { this.ListPlans = ListPlans; }
     }
 
-    [MessageContract(WrapperName="ListPlansResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListPlansResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListPlansResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListPlansResponse1;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2081,7 +2081,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class MovePlan_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2241,7 +2241,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class StartEx_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2305,9 +2305,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListPromptsRequest(ListPromptsRequestType ListPrompts) { this.ListPrompts = ListPrompts; }
     }
 
-    [MessageContract(WrapperName="ListPromptsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListPromptsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public SrmRecoveryPlanRecoveryPrompt[] returnval;
+        [MessageBodyMember(Name="ListPromptsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmRecoveryPlanRecoveryPrompt[] ListPromptsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2503,9 +2503,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListChildRecoveryPlanFoldersRequest(ListChildRecoveryPlanFoldersRequestType ListChildRecoveryPlanFolders) { this.ListChildRecoveryPlanFolders = ListChildRecoveryPlanFolders; }
     }
 
-    [MessageContract(WrapperName="ListChildRecoveryPlanFoldersResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListChildRecoveryPlanFoldersResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListChildRecoveryPlanFoldersResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListChildRecoveryPlanFoldersResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2520,9 +2520,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ListChildRecoveryPlansRequest(ListChildRecoveryPlansRequestType ListChildRecoveryPlans) { this.ListChildRecoveryPlans = ListChildRecoveryPlans; }
     }
 
-    [MessageContract(WrapperName="ListChildRecoveryPlansResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ListChildRecoveryPlansResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public ManagedObjectReference[] returnval;
+        [MessageBodyMember(Name="ListChildRecoveryPlansResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] ListChildRecoveryPlansResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2583,15 +2583,15 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetRecoveryResultRequest(GetRecoveryResultRequestType GetRecoveryResult) { this.GetRecoveryResult = GetRecoveryResult; }
     }
 
-    [MessageContract(WrapperName="GetRecoveryResultResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetRecoveryResultResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public SrmRecoveryResult[] returnval;
+        [MessageBodyMember(Name="GetRecoveryResultResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmRecoveryResult[] GetRecoveryResultResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
     public partial class GetResultLengthRequestType {
         [XmlElement(Order=0)] public ManagedObjectReference _this;
-        [XmlElement(Order=1)] public int key;
+        [XmlElement(Order=1)] public long key;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2614,7 +2614,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
     [XmlType(Namespace="urn:srm0")]
     public partial class RetrieveStatusRequestType {
         [XmlElement(Order=0)] public ManagedObjectReference _this;
-        [XmlElement(Order=1)] public int key;
+        [XmlElement(Order=1)] public long key;
         [XmlElement(Order=2)] public int offset;
         [XmlElement(Order=3)] public int maxLines;
     }
@@ -2626,9 +2626,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public RetrieveStatusRequest(RetrieveStatusRequestType RetrieveStatus) { this.RetrieveStatus = RetrieveStatus; }
     }
 
-    [MessageContract(WrapperName="RetrieveStatusResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class RetrieveStatusResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public string[] returnval;
+        [MessageBodyMember(Name="RetrieveStatusResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public string[] RetrieveStatusResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2665,9 +2665,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetRemoveProtectionGroupResultRequest(GetRemoveProtectionGroupResultRequestType GetRemoveProtectionGroupResult) { this.GetRemoveProtectionGroupResult = GetRemoveProtectionGroupResult; }
     }
 
-    [MessageContract(WrapperName="GetRemoveProtectionGroupResultResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetRemoveProtectionGroupResultResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] [XmlElement("returnval")] public TaskInfo[] returnval;
+        [MessageBodyMember(Name="GetRemoveProtectionGroupResultResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public TaskInfo[] GetRemoveProtectionGroupResultResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2684,7 +2684,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetOwnerResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2704,9 +2704,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public QueryReplicatedRdmsRequest(QueryReplicatedRdmsRequestType QueryReplicatedRdms) { this.QueryReplicatedRdms = QueryReplicatedRdms; }
     }
 
-    [MessageContract(WrapperName="QueryReplicatedRdmsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class QueryReplicatedRdmsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="QueryReplicatedRdmsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmReplicatedArrayPairReplicatedRdmInfo[] QueryReplicatedRdmsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2721,9 +2721,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetDevicesRequest(GetDevicesRequestType GetDevices) { this.GetDevices = GetDevices; }
     }
 
-    [MessageContract(WrapperName="GetDevicesResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetDevicesResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetDevicesResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmStorageDevice[] GetDevicesResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2738,9 +2738,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetDeviceGroupsRequest(GetDeviceGroupsRequestType GetDeviceGroups) { this.GetDeviceGroups = GetDeviceGroups; }
     }
 
-    [MessageContract(WrapperName="GetDeviceGroupsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetDeviceGroupsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetDeviceGroupsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmStorageDeviceGroup[] GetDeviceGroupsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2755,9 +2755,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetReplicatedDatastoresRequest(GetReplicatedDatastoresRequestType GetReplicatedDatastores) { this.GetReplicatedDatastores = GetReplicatedDatastores; }
     }
 
-    [MessageContract(WrapperName="GetReplicatedDatastoresResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetReplicatedDatastoresResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetReplicatedDatastoresResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmReplicatedDatastore[] GetReplicatedDatastoresResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -2774,7 +2774,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetDeviceDiscoveryStatusResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmReplicatedArrayPairDeviceDiscoveryStatus returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -2984,7 +2984,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetSolutionUserInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmSolutionUserInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3006,7 +3006,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetPairedSiteResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmRemoteSite returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3028,7 +3028,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetPairedSiteSolutionUserInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmSolutionUserInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3050,7 +3050,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetSiteNameResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public string returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3072,7 +3072,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetLocalSiteInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmLocalSiteInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3094,7 +3094,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetLicenseInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmLicenseInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3114,9 +3114,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public ProbeSslRequest(ProbeSslRequestType ProbeSsl) { this.ProbeSsl = ProbeSsl; }
     }
 
-    [MessageContract(WrapperName="ProbeSslResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class ProbeSslResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="ProbeSslResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmSiteHostThumbprintInfo[] ProbeSslResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -3133,7 +3133,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class PairSrm_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3155,7 +3155,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class BreakPairing_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3177,7 +3177,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class ReconfigureConnection_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3199,7 +3199,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class DiscoverDevicesResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3219,9 +3219,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public QueryArrayManagersRequest(QueryArrayManagersRequestType QueryArrayManagers) { this.QueryArrayManagers = QueryArrayManagers; }
     }
 
-    [MessageContract(WrapperName="QueryArrayManagersResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class QueryArrayManagersResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="QueryArrayManagersResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] QueryArrayManagersResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -3238,7 +3238,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class CreateArrayManager_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3258,9 +3258,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public QueryStorageAdaptersRequest(QueryStorageAdaptersRequestType QueryStorageAdapters) { this.QueryStorageAdapters = QueryStorageAdapters; }
     }
 
-    [MessageContract(WrapperName="QueryStorageAdaptersResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class QueryStorageAdaptersResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="QueryStorageAdaptersResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public ManagedObjectReference[] QueryStorageAdaptersResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -3277,7 +3277,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class RemoveArrayManager_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3299,7 +3299,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class ReloadAdapters_TaskResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3321,7 +3321,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class FetchInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public SrmStorageAdapterInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3341,9 +3341,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetAdapterConnectionSpecRequest(GetAdapterConnectionSpecRequestType GetAdapterConnectionSpec) { this.GetAdapterConnectionSpec = GetAdapterConnectionSpec; }
     }
 
-    [MessageContract(WrapperName="GetAdapterConnectionSpecResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetAdapterConnectionSpecResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetAdapterConnectionSpecResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmAdapterConnectionSpec[] GetAdapterConnectionSpecResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -3360,7 +3360,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class IsSrmExtApiTaskCompleteResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public bool returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3382,7 +3382,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class GetSrmExtApiTaskInfoResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public TaskInfo returnval;
     }
 
     [MessageContract(IsWrapped=false)]
@@ -3402,9 +3402,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetDomainsRequest(GetDomainsRequestType GetDomains) { this.GetDomains = GetDomains; }
     }
 
-    [MessageContract(WrapperName="GetDomainsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetDomainsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetDomainsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmVvolDomainInfo[] GetDomainsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -3419,9 +3419,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         public GetUnprotectedVmsRequest(GetUnprotectedVmsRequestType GetUnprotectedVms) { this.GetUnprotectedVms = GetUnprotectedVms; }
     }
 
-    [MessageContract(WrapperName="GetUnprotectedVmsResponse", WrapperNamespace="urn:srm0", IsWrapped=true)]
+    [MessageContract(IsWrapped=false)]
     public partial class GetUnprotectedVmsResponse {
-        [MessageBodyMember(Namespace="urn:srm0", Order=0)] public object returnval;
+        [MessageBodyMember(Name="GetUnprotectedVmsResponse", Namespace="urn:srm0", Order=0)] [XmlArrayItem("returnval", IsNullable=false)] public SrmVvolUnprotectedVmInfo[] GetUnprotectedVmsResponse1;
     }
 
     [XmlType(Namespace="urn:srm0")]
@@ -3438,7 +3438,7 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
     [XmlType(AnonymousType=true, Namespace="urn:srm0")]
     public partial class RescanResponse {
-        [XmlElement(Order=0)] public object returnval;
+        [XmlElement(Order=0)] public ManagedObjectReference returnval;
     }
 
     [MessageContract(IsWrapped=false)]

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EvteTo.VimAutomation.Srm.WsdlTypes;
 
-namespace EvteTo.VimAutomation.Srm.Views
+namespace EvteTo.VimAutomation.Srm.Views.Utils
 {
     /// <summary>
     /// Runs server calls and turns WSDL results into view objects bound to the calling client.
@@ -47,7 +47,7 @@ namespace EvteTo.VimAutomation.Srm.Views
             return t;
         }
 
-        public static TOut ConvertOutputForManagedObject<TOut>(ManagedObjectReference moRef, SrmClient client) where TOut : SrmManagedObject, new()
+        public static TOut ConvertOutputForManagedObject<TOut>(this ManagedObjectReference moRef, SrmClient client) where TOut : SrmManagedObject, new()
         {
             TOut managedObject;
             TOut t;
@@ -113,7 +113,7 @@ namespace EvteTo.VimAutomation.Srm.Views
         /// Each element's view class comes from its runtime WSDL type, falling back to TOut. A null
         /// list yields null.
         /// </summary>
-        public static List<TOut> ConvertOutputForDataObjectList<TIn, TOut>(IList<TIn> wsdlObjectList, SrmClient client) where TOut : SrmObject, MapsToWsdl<TIn>, new()
+        public static List<TOut> ConvertOutputForDataObjectList<TIn, TOut>(this IList<TIn> wsdlObjectList, SrmClient client) where TOut : SrmObject, MapsToWsdl<TIn>, new()
         {
             List<TOut> tOuts;
             if (wsdlObjectList == null)

@@ -1,7 +1,7 @@
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 
-namespace EvteTo.VimAutomation.Srm.Views
+namespace EvteTo.VimAutomation.Srm.Views.Utils
 {
     /// <summary>
     /// Only the client side is used. Each client runtime gets a SoapActionHeaderInterceptor bound

@@ -29,7 +29,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.GetInfoRequest requestWrapper = new WsdlTypes.GetInfoRequest();
             requestWrapper.GetInfo = new WsdlTypes.GetInfoRequestType();
             requestWrapper.GetInfo._this = this.This;
-            WsdlTypes.GetInfoResponse response = Client.SrmService.GetInfo(requestWrapper);
+            var response = Client.SrmService.GetInfo(requestWrapper);
         
             WsdlTypes.SrmProtectionGroupInfo result = response.GetInfoResponse.returnval;
             return result == null ? null : new SrmProtectionGroupInfo(result, Client);
@@ -45,7 +45,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.GetPeerRequest requestWrapper = new WsdlTypes.GetPeerRequest();
             requestWrapper.GetPeer = new WsdlTypes.GetPeerRequestType();
             requestWrapper.GetPeer._this = this.This;
-            WsdlTypes.GetPeerResponse response = Client.SrmService.GetPeer(requestWrapper);
+            var response = Client.SrmService.GetPeer(requestWrapper);
         
             WsdlTypes.SrmProtectionGroupPeer result = response.GetPeerResponse.returnval;
             // As with GetInfo, a null peer from the service yields null.
@@ -114,7 +114,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.GetProtectionStateRequest requestWrapper = new WsdlTypes.GetProtectionStateRequest();
             requestWrapper.GetProtectionState = new WsdlTypes.GetProtectionStateRequestType();
             requestWrapper.GetProtectionState._this = this.This;
-            WsdlTypes.GetProtectionStateResponse response = Client.SrmService.GetProtectionState(requestWrapper);
+            var response = Client.SrmService.GetProtectionState(requestWrapper);
         
             WsdlTypes.SrmProtectionGroupProtectionState result = response.GetProtectionStateResponse.returnval;
             // The service enum is mapped to the view enum by the shared converter; a service value
@@ -182,7 +182,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
                   requestWrapper.ProtectVms.vms[i].vm = Utils.Convert.ToWsdl(vms[i].Vm);
                };
             };
-            WsdlTypes.ProtectVmsResponse response = Client.SrmService.ProtectVms(requestWrapper);
+            var response = Client.SrmService.ProtectVms(requestWrapper);
 
             WsdlTypes.ManagedObjectReference result = response.ProtectVmsResponse.returnval;
             return InvokeServer.ConvertOutputForManagedObject<SrmProtectionTask>(result, Client);
@@ -201,7 +201,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.UnprotectVms = new WsdlTypes.UnprotectVmsRequestType();
             requestWrapper.UnprotectVms._this = this.This;
             requestWrapper.UnprotectVms.vms = Utils.Convert.ToWsdl(vms);
-            WsdlTypes.UnprotectVmsResponse response = Client.SrmService.UnprotectVms(requestWrapper);
+            var response = Client.SrmService.UnprotectVms(requestWrapper);
 
             WsdlTypes.ManagedObjectReference result = response.UnprotectVmsResponse.returnval;
             return InvokeServer.ConvertOutputForManagedObject<SrmProtectionTask>(result, Client);
@@ -217,7 +217,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.AssociateVms._this = this.This;
             requestWrapper.AssociateVms.vms = Utils.Convert.ToWsdl(vms);
             // The response is ignored; success is signalled only by the absence of an exception.
-            WsdlTypes.AssociateVmsResponse response = Client.SrmService.AssociateVms(requestWrapper);
+            var response = Client.SrmService.AssociateVms(requestWrapper);
 
          } catch(System.Exception e) {
             throw Client.ProcessException(e, "AssociateVms");
@@ -230,7 +230,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.UnassociateVms = new WsdlTypes.UnassociateVmsRequestType();
             requestWrapper.UnassociateVms._this = this.This;
             requestWrapper.UnassociateVms.vms = Utils.Convert.ToWsdl(vms);
-            WsdlTypes.UnassociateVmsResponse response = Client.SrmService.UnassociateVms(requestWrapper);
+            var response = Client.SrmService.UnassociateVms(requestWrapper);
 
          } catch(System.Exception e) {
             throw Client.ProcessException(e, "UnassociateVms");
@@ -247,7 +247,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.AddDatastores = new WsdlTypes.AddDatastoresRequestType();
             requestWrapper.AddDatastores._this = this.This;
             requestWrapper.AddDatastores.datastores = Utils.Convert.ToWsdl(datastores);
-            WsdlTypes.AddDatastoresResponse response = Client.SrmService.AddDatastores(requestWrapper);
+            var response = Client.SrmService.AddDatastores(requestWrapper);
 
          } catch(System.Exception e) {
             throw Client.ProcessException(e, "AddDatastores");
@@ -264,7 +264,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.RemoveDatastores = new WsdlTypes.RemoveDatastoresRequestType();
             requestWrapper.RemoveDatastores._this = this.This;
             requestWrapper.RemoveDatastores.datastores = Utils.Convert.ToWsdl(datastores);
-            WsdlTypes.RemoveDatastoresResponse response = Client.SrmService.RemoveDatastores(requestWrapper);
+            var response = Client.SrmService.RemoveDatastores(requestWrapper);
 
          } catch(System.Exception e) {
             throw Client.ProcessException(e, "RemoveDatastores");
@@ -284,7 +284,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.ProtectionGroupGetParentFolderRequest requestWrapper = new WsdlTypes.ProtectionGroupGetParentFolderRequest();
             requestWrapper.ProtectionGroupGetParentFolder = new WsdlTypes.ProtectionGroupGetParentFolderRequestType();
             requestWrapper.ProtectionGroupGetParentFolder._this = this.This;
-            WsdlTypes.ProtectionGroupGetParentFolderResponse response = Client.SrmService.ProtectionGroupGetParentFolder(requestWrapper);
+            var response = Client.SrmService.ProtectionGroupGetParentFolder(requestWrapper);
 
             WsdlTypes.ManagedObjectReference result = response.ProtectionGroupGetParentFolderResponse.returnval;
             return InvokeServer.ConvertOutputForManagedObject<SrmProtectionGroupFolder>(result, Client);
@@ -303,7 +303,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.ProtectionGroupGetOperationalLocationRequest requestWrapper = new WsdlTypes.ProtectionGroupGetOperationalLocationRequest();
             requestWrapper.ProtectionGroupGetOperationalLocation = new WsdlTypes.ProtectionGroupGetOperationalLocationRequestType();
             requestWrapper.ProtectionGroupGetOperationalLocation._this = this.This;
-            WsdlTypes.ProtectionGroupGetOperationalLocationResponse response = Client.SrmService.ProtectionGroupGetOperationalLocation(requestWrapper);
+            var response = Client.SrmService.ProtectionGroupGetOperationalLocation(requestWrapper);
 
             System.String result = response.ProtectionGroupGetOperationalLocationResponse.returnval;
             return result;
@@ -322,7 +322,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.CheckConfiguredRequest requestWrapper = new WsdlTypes.CheckConfiguredRequest();
             requestWrapper.CheckConfigured = new WsdlTypes.CheckConfiguredRequestType();
             requestWrapper.CheckConfigured._this = this.This;
-            WsdlTypes.CheckConfiguredResponse response = Client.SrmService.CheckConfigured(requestWrapper);
+            var response = Client.SrmService.CheckConfigured(requestWrapper);
 
             System.Boolean result = response.CheckConfiguredResponse.returnval;
             return result;
@@ -349,7 +349,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             // Select, which is then passed through ProcessException. A null element throws when
             // its ToWsdl is called.
             requestWrapper.ReconfigureVvolProtectionGroup.replicationGroups = replicationGroups.Select(s => s.ToWsdl()).ToArray();
-            WsdlTypes.ReconfigureVvolProtectionGroupResponse response = Client.SrmService.ReconfigureVvolProtectionGroup(requestWrapper);
+            var response = Client.SrmService.ReconfigureVvolProtectionGroup(requestWrapper);
 
          } catch(System.Exception e) {
             throw Client.ProcessException(e, "ReconfigureVvolProtectionGroup");
@@ -366,7 +366,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.GetAbrGroupDetailsRequest requestWrapper = new WsdlTypes.GetAbrGroupDetailsRequest();
             requestWrapper.GetAbrGroupDetails = new WsdlTypes.GetAbrGroupDetailsRequestType();
             requestWrapper.GetAbrGroupDetails._this = this.This;
-            WsdlTypes.GetAbrGroupDetailsResponse response = Client.SrmService.GetAbrGroupDetails(requestWrapper);
+            var response = Client.SrmService.GetAbrGroupDetails(requestWrapper);
 
             WsdlTypes.SrmStorageProviderGroupDetails result = response.GetAbrGroupDetailsResponse.returnval;
             return InvokeServer.ConvertOutputForDataObject<WsdlTypes.SrmStorageProviderGroupDetails, SrmStorageProviderGroupDetails>(result, Client);
@@ -385,7 +385,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.GetVvolGroupDetailsRequest requestWrapper = new WsdlTypes.GetVvolGroupDetailsRequest();
             requestWrapper.GetVvolGroupDetails = new WsdlTypes.GetVvolGroupDetailsRequestType();
             requestWrapper.GetVvolGroupDetails._this = this.This;
-            WsdlTypes.GetVvolGroupDetailsResponse response = Client.SrmService.GetVvolGroupDetails(requestWrapper);
+            var response = Client.SrmService.GetVvolGroupDetails(requestWrapper);
 
             WsdlTypes.SrmVvolGroupDetails result = response.GetVvolGroupDetailsResponse.returnval;
             return InvokeServer.ConvertOutputForDataObject<WsdlTypes.SrmVvolGroupDetails, SrmVvolGroupDetails>(result, Client);
@@ -405,7 +405,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.MoveProtectionGroup_Task = new WsdlTypes.MoveProtectionGroupRequestType();
             requestWrapper.MoveProtectionGroup_Task._this = this.This;
             requestWrapper.MoveProtectionGroup_Task.destination = Utils.Convert.ToWsdl(destination);
-            WsdlTypes.MoveProtectionGroup_TaskResponse response = Client.SrmService.MoveProtectionGroup_Task(requestWrapper);
+            var response = Client.SrmService.MoveProtectionGroup_Task(requestWrapper);
 
             WsdlTypes.ManagedObjectReference result = response.MoveProtectionGroup_TaskResponse.returnval;
             return InvokeServer.ConvertOutputForManagedObject<SrmExtApiTask>(result, Client);
@@ -429,7 +429,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             // protectedVm is converted back to its service form, so it should come from
             // ListProtectedVms on this group.
             requestWrapper.GetPlaceholderVmInfo.protectedVm = Utils.Convert.ToWsdl(protectedVm);
-            WsdlTypes.GetPlaceholderVmInfoResponse response = Client.SrmService.GetPlaceholderVmInfo(requestWrapper);
+            var response = Client.SrmService.GetPlaceholderVmInfo(requestWrapper);
 
             WsdlTypes.SrmProtectionGroupPlaceholderVmInfo result = response.GetPlaceholderVmInfoResponse.returnval;
             return InvokeServer.ConvertOutputForDataObject<WsdlTypes.SrmProtectionGroupPlaceholderVmInfo, SrmProtectionGroupPlaceholderVmInfo>(result, Client);
@@ -452,7 +452,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             // order.
             requestWrapper.RecreatePlaceholder_Task.placeholderVmLocation = Utils.Convert.ToWsdl(placeholderVmLocation);
             requestWrapper.RecreatePlaceholder_Task.protectedVm = Utils.Convert.ToWsdl(protectedVm);
-            WsdlTypes.RecreatePlaceholder_TaskResponse response = Client.SrmService.RecreatePlaceholder_Task(requestWrapper);
+            var response = Client.SrmService.RecreatePlaceholder_Task(requestWrapper);
 
             WsdlTypes.ManagedObjectReference result = response.RecreatePlaceholder_TaskResponse.returnval;
             return InvokeServer.ConvertOutputForManagedObject<SrmExtApiTask>(result, Client);
@@ -472,7 +472,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.GetRecoveryLocationSettings = new WsdlTypes.GetRecoveryLocationSettingsRequestType();
             requestWrapper.GetRecoveryLocationSettings._this = this.This;
             requestWrapper.GetRecoveryLocationSettings.protectedVm = Utils.Convert.ToWsdl(protectedVm);
-            WsdlTypes.GetRecoveryLocationSettingsResponse response = Client.SrmService.GetRecoveryLocationSettings(requestWrapper);
+            var response = Client.SrmService.GetRecoveryLocationSettings(requestWrapper);
 
             WsdlTypes.SrmProtectionGroupRecoveryLocationSettings result = response.GetRecoveryLocationSettingsResponse.returnval;
             return InvokeServer.ConvertOutputForDataObject<WsdlTypes.SrmProtectionGroupRecoveryLocationSettings, SrmProtectionGroupRecoveryLocationSettings>(result, Client);
@@ -495,7 +495,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             // same protectedVm, then changed and sent back.
             requestWrapper.ReconfigureRecoveryLocationSettings_Task.recoveryLocationSettings = Utils.Convert.ToWsdl(recoveryLocationSettings);
             requestWrapper.ReconfigureRecoveryLocationSettings_Task.protectedVm = Utils.Convert.ToWsdl(protectedVm);
-            WsdlTypes.ReconfigureRecoveryLocationSettings_TaskResponse response = Client.SrmService.ReconfigureRecoveryLocationSettings_Task(requestWrapper);
+            var response = Client.SrmService.ReconfigureRecoveryLocationSettings_Task(requestWrapper);
 
             WsdlTypes.ManagedObjectReference result = response.ReconfigureRecoveryLocationSettings_TaskResponse.returnval;
             return InvokeServer.ConvertOutputForManagedObject<SrmExtApiTask>(result, Client);

@@ -33,7 +33,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             requestWrapper.GetProtectionGroup = new WsdlTypes.GetProtectionGroupRequestType();
             requestWrapper.GetProtectionGroup._this = this.This;
             requestWrapper.GetProtectionGroup.name = name;
-            WsdlTypes.GetProtectionGroupResponse response = Client.SrmService.GetProtectionGroup(requestWrapper);
+            var response = Client.SrmService.GetProtectionGroup(requestWrapper);
 
             WsdlTypes.ManagedObjectReference result = response.GetProtectionGroupResponse.returnval;
             return InvokeServer.ConvertOutputForManagedObject<SrmProtectionGroup>(result, Client);

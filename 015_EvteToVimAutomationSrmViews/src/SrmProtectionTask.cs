@@ -41,7 +41,7 @@ namespace EvteTo.VimAutomation.Srm.Views {
             WsdlTypes.IsCompleteRequest requestWrapper = new WsdlTypes.IsCompleteRequest();
             requestWrapper.IsComplete = new WsdlTypes.IsCompleteRequestType();
             requestWrapper.IsComplete._this = this.This;
-            WsdlTypes.IsCompleteResponse response = Client.SrmService.IsComplete(requestWrapper);
+            var response = Client.SrmService.IsComplete(requestWrapper);
         
             System.Boolean result = response.IsCompleteResponse.returnval;
             return result;

@@ -7,7 +7,7 @@ using System.Xml;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Srm.Views.Resources;
 
-namespace EvteTo.VimAutomation.Srm.Views
+namespace EvteTo.VimAutomation.Srm.Views.Utils
 {
     /// <summary>
     /// Implements VimClient by forwarding every member to a client resolved on first use.

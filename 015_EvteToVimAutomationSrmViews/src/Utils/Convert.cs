@@ -16,7 +16,7 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
       /// Copies the type and value of an object reference. Null gives null, so optional references
       /// stay absent.
       /// </summary>
-      public static ManagedObjectReference ToView(WsdlTypes.ManagedObjectReference apiMoRef)
+      public static ManagedObjectReference ToView(this WsdlTypes.ManagedObjectReference apiMoRef)
       {
          if (apiMoRef == null)
          {
@@ -465,7 +465,7 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
       /// <summary>
       /// The reverse of ToView for object references. Null gives null.
       /// </summary>
-      public static WsdlTypes.ManagedObjectReference ToWsdl(ManagedObjectReference moRef)
+      public static WsdlTypes.ManagedObjectReference ToWsdl(this ManagedObjectReference moRef)
       {
          if (moRef == null)
          {
@@ -485,7 +485,7 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
       /// Null list gives null. The output array has the same length and order as the input, and
       /// null entries stay null.
       /// </summary>
-      public static WsdlTypes.ManagedObjectReference[] ToWsdl(IList<ManagedObjectReference> moRefList)
+      public static WsdlTypes.ManagedObjectReference[] ToWsdl(this IList<ManagedObjectReference> moRefList)
       {
          if (moRefList == null)
          {
@@ -1663,7 +1663,7 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
       /// Builds the view task record from the wire record. Nested objects are converted with the
       /// null-preserving helpers, so a missing field stays null.
       /// </summary>
-      public static SrmTaskInfo ToView(WsdlTypes.TaskInfo wsdlObject)
+      public static SrmTaskInfo ToView(this WsdlTypes.TaskInfo wsdlObject)
       {
          if (wsdlObject == null)
          {
@@ -1753,7 +1753,7 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
       /// FormatException, and a part above int.MaxValue raises OverflowException; each of these
       /// yields null.
       /// </summary>
-      public static Version ToVersion(string version)
+      public static Version ToVersion(this string version)
       {
          Version v = null;
 

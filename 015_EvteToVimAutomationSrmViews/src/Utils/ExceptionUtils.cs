@@ -202,6 +202,17 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
     }
 
     /// <summary>
+    /// Gives the fault serializer generated for the SRM port type; null for any other contract.
+    /// </summary>
+    internal static class MethodFaultXmlSerializer<TFault>
+    {
+        public static XmlSerializer GetPregeneratedSerializer(Type contract)
+        {
+            return contract == typeof(SrmPortType) ? new FaultXmlSerializer() : null;
+        }
+    }
+
+    /// <summary>
     /// Serializer that reads method faults through the generated reader
     /// </summary>
     internal class FaultXmlSerializer : Microsoft.Xml.Serialization.GeneratedAssembly.XmlSerializer1

@@ -1,6 +1,7 @@
 using System;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Srm.WsdlTypes;
+using ManagedObjectReference = EvteTo.Vim.ManagedObjectReference;
 
 namespace EvteTo.VimAutomation.Srm.Views.Views
 {

@@ -96,5 +96,9 @@ namespace EvteTo.Vim
       {
          MethodFault = fault;
       }
+
+      public VimException(string message, Exception inner) : this(message, null, inner)
+      {
+      }
    }
 }

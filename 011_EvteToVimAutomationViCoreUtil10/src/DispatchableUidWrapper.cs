@@ -14,6 +14,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
       }
 
       public string Uid { [DebuggerStepThrough] get { return _uid; } }
+      public string Id { [DebuggerStepThrough] get { return DistinguishedName.GetRdnValue(_uid); } }
 
       public VIAutomation GetClient()
       {

@@ -50,7 +50,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                 failedObject: null,
                 innerException: null,
                 errorDetails: errorDetail,
-                targetObjectId: null,
+                serverConnection: null,
                 vsphereFault: null,
                 errorMessageExtended: null,
                 parameterName: parameterName);
@@ -93,7 +93,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                 failedObject: null,
                 innerException: innerException,
                 errorDetails: errorDetail,
-                targetObjectId: null,
+                serverConnection: null,
                 vsphereFault: null,
                 errorMessageExtended: null,
                 parameterName: parameterName);
@@ -193,10 +193,10 @@ namespace EvteTo.VimAutomation.ViCore.Util10
             // this error id must exist in this assembly's Strings table.
             return CreateClientSideException(
                 "Client20_ConnectivityServiceImpl_TryVerifyIsConnected_NotConnected",
-                Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument,
+                Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidArgument, null, null,
                 exceptionType: typeof(Sdk.Types.V1.ErrorHandling.VimException.ViServerConnectionException),
-                resourceService: ResourceHelper.ResourceService,
-                messageArgs: new object[] { host },
+                resourceServiceToLoadMessage: ResourceHelper.ResourceService,
+                messageParams: new object[] { host },
                 connectionId: connectionId);
         }
 
@@ -223,11 +223,11 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                 CreateClientSideException(
                     "ViCore_Util10_ExceptionHelper_ServerCapabilityUnavailable",
                     Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.NotImplemented,
-                    targetObject,
+                    targetObject, null,
                     exceptionType: typeof(Sdk.Types.V1.ErrorHandling.VimException.ViError),
-                    resourceService: ResourceHelper.ResourceService,
+                    resourceServiceToLoadMessage: ResourceHelper.ResourceService,
                     connectionId: connectionId,
-                    messageArgs: new object[] { capabilityName });
+                    messageParams: new object[] { capabilityName });
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                 failedObject: null,
                 innerException: null,
                 errorDetails: errorDetail,
-                targetObjectId: null,
+                serverConnection: null,
                 vsphereFault: null,
                 errorMessageExtended: null,
                 parameterName: parameterName);
@@ -282,7 +282,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                 failedObject: null,
                 innerException: innerException,
                 errorDetails: errorDetail,
-                targetObjectId: null,
+                serverConnection: null,
                 vsphereFault: null,
                 errorMessageExtended: null,
                 parameterName: parameterName);

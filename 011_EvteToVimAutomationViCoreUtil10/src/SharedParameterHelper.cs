@@ -26,10 +26,11 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Account;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Host;
 using EvteTo.VimAutomation.ViCore.Util10.Common;
 using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;
 using EvteTo.VimAutomation.ViCore.Types.V1.Cluster;
+using VIObjectInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectInterop;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.ViCore.Util10
 {
@@ -271,7 +272,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          // family check. A '/' is refused outright when prefixes are not accepted. At most one '/'
          // is allowed, and the prefix must be an integer from 0 to 128. With prefixes accepted,
          // "fe80::1/64" passes, while "fe80::1/129" and "fe80::1/64/1" fail.
-         if (address.IsNullOrEmpty() || !IPAddress.TryParse(parts[0], out ip) || 
+         if (string.IsNullOrEmpty(address) || !IPAddress.TryParse(parts[0], out ip) || 
              ip.AddressFamily != AddressFamily.InterNetworkV6 || 
              ((!acceptPrefixLength && address.Contains('/')) || 
              (parts.Length > 2 || (parts.Length == 2 && (!int.TryParse(parts[1],out prefixLength) 
@@ -537,7 +538,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
           if (hostView.Runtime != null)
           {
               // The mapping is by enum member name, so both enums must keep matching names.
-              res = hostView.Runtime.ConnectionState.ConvertEnumNameBased<VMHostState>();
+              res = CommonUtil.ConvertEnumNameBased<VMHostState>(hostView.Runtime.ConnectionState);
 
               // Maintenance replaces only Connected. A disconnected host in maintenance mode keeps
               // its connection state.
@@ -645,7 +646,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          domain = null;
          name = string.Empty;
 
-         if (!fullname.IsNullOrEmpty())
+         if (!string.IsNullOrEmpty(fullname))
          {
             name = fullname;
             // '@' is tried first and wins over '\\'. "a@b\\c" yields name "a" and domain "b\\c".
@@ -688,7 +689,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
       {
          // True only when ParseAccountFullName found a separator. "user" and "user@" differ: the
          // latter yields an empty domain, which also counts as none.
-         return !GetAccountDomainName(account).IsNullOrEmpty();
+         return !string.IsNullOrEmpty(GetAccountDomainName(account));
       }
 
 
@@ -1819,7 +1820,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                                   null,
                                   null,
                                   typeof(ViError),
-                                  ResourceHelper.ResourceService));
+                                  ResourceHelper.ResourceService, null));
       }
 
       public static void ThrowVCenterServerConnectionIsRequiredError()
@@ -1885,7 +1886,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                   null,
                   null,
                   typeof(VimException),
-                  ResourceHelper.ResourceService);
+                  ResourceHelper.ResourceService, null);
           }
 
           return clients.FirstOrDefault();

@@ -7,6 +7,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.EsxCli;
 using System;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Sdk.Util10;
+using MethodInfo = EvteTo.VimAutomation.ViCore.Interop.V1.MethodInfo;
 
 namespace EvteTo.VimAutomation.ViCore.Util10Ps
 {

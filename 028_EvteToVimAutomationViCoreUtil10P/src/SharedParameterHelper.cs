@@ -2,12 +2,8 @@ using System;
 using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Services;
-using EvteTo.VimAutomation.ViCore.Impl.V1;
 using EvteTo.VimAutomation.ViCore.Util10Ps.Resources;
 using EvteTo.VimAutomation.ViCore.Util10;
-using EvteTo.VimAutomation.Sdk.Types.V1.Util;
-using EvteTo.VimAutomation.ViCore.Util10.Logging;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 
 namespace EvteTo.VimAutomation.ViCore.Util10Ps
@@ -118,7 +114,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
 		{
 			// On servers supporting the 5.0 interface, credentials are checked only if the caller
 			// gave some; older servers always require them.
-			bool isVI5Supported = client.ConnectivityService.IsApiVersionSupported(5, ViBaseConnection.WebServicesInterfaceVersionType.VI5_0);
+			bool isVI5Supported = client.ConnectivityService.IsApiVersionSupported(5, 0);
 
 			TryValidateGuestCmdletsSupport(client);
 
@@ -134,7 +130,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
 		{
 			// Older servers need a 32-bit process for guest operations; any failure of the
 			// architecture check becomes the same invalid-argument error.
-			if (!client.ConnectivityService.IsApiVersionSupported(5, ViBaseConnection.WebServicesInterfaceVersionType.VI5_0))
+			if (!client.ConnectivityService.IsApiVersionSupported(5, 0))
 			{
 				try
 				{

@@ -4,6 +4,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
    using System.Linq;
    using EvteTo.VimAutomation.ViCore.Interop.V1;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Security;
+   using EvteTo.VimAutomation.ViCore.Types.V1.Security;
    using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
    using Vim = global::EvteTo.Vim;
 

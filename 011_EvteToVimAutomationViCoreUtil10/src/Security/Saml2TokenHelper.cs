@@ -35,7 +35,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
             throw new VimException(
                errorId: "ViCore_Util10_Saml2TokenHelper_NoSaml2ConditionsElement",
                errorCategory: ErrorCategory.InternalError,
-               defaultMessage: Strings.ViCore_Util10_Saml2TokenHelper_NoSaml2ConditionsElement,
+               message: Strings.ViCore_Util10_Saml2TokenHelper_NoSaml2ConditionsElement,
                severity: VimExceptionSeverity.Critical,
                targetObject: assertion);
          }
@@ -48,7 +48,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
             throw new VimException(
                errorId: "ViCore_Util10_Saml2TokenHelper_NotOnOrAfterAttributeReadError",
                errorCategory: ErrorCategory.InternalError,
-               defaultMessage: Strings.ViCore_Util10_Saml2TokenHelper_NotOnOrAfterAttributeReadError,
+               message: Strings.ViCore_Util10_Saml2TokenHelper_NotOnOrAfterAttributeReadError,
                severity: VimExceptionSeverity.Critical,
                targetObject: conditions);
          }
@@ -62,7 +62,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
             throw new VimException(
                errorId: "ViCore_Util10_Saml2TokenHelper_NotBeforeAttributeReadError",
                errorCategory: ErrorCategory.InternalError,
-               defaultMessage: Strings.ViCore_Util10_Saml2TokenHelper_NotBeforeAttributeReadError,
+               message: Strings.ViCore_Util10_Saml2TokenHelper_NotBeforeAttributeReadError,
                severity: VimExceptionSeverity.Critical,
                targetObject: conditions);
          }

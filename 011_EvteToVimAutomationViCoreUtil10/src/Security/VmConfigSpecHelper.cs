@@ -281,7 +281,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
             if (cryptoSpec != null
                && !EncryptionServiceHelper.IsValidHardDiskTypeForEncryption(harddisk))
             {
-               BaseCmdlet.MessageHelper.WriteWarning(
+               Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteWarning(
                   string.Format(Strings.ViCore_Util10_VmConfigSpecHelper_UnsupportedDiskType, harddisk.Name));
                continue;
             }
@@ -320,7 +320,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
             if (tmpSpec is CryptoSpecEncrypt
                && !EncryptionServiceHelper.IsValidHardDiskForEncryption(hardDisk, _client, false))
             {
-               BaseCmdlet.MessageHelper.WriteWarning(
+               Sdk.Util10Ps.BaseCmdlet.MessageHelper.WriteWarning(
                   string.Format(Strings.ViCore_Util10_VmConfigSpecHelper_UnsupportedDiskType, hardDisk.Name));
                // If the harddisk is invalid, no need to change the crypto spec(also no need to add profile,
                // the vm profile should be changed by user request).

@@ -35,7 +35,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
       /// the exception the caller sees.
       /// </summary>
       protected override System.Exception ConvertServerSideException(string errorId,
-                                                                     VimException.ErrorCategory errorCategory,
+                                                                     Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory errorCategory,
                                                                      System.Exception ex,
                                                                      string connectionId)
       {

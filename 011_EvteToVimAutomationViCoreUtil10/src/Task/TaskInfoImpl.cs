@@ -35,7 +35,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
          // Object references are flattened to "Type-Value". For example, Type "Task" and Value
          // "task-42" give "Task-task-42".
          _task = string.Concat(apiInfo.Task.Type, "-", apiInfo.Task.Value);
-         _state = apiInfo.State;
+         _state = Sdk.Util10.CommonUtil.ConvertEnumNameBased<Sdk.Types.V1.TaskState>(apiInfo.State);
          // Times are converted to local time. A start or complete time that is absent stays null.
          _startTime = apiInfo.StartTime.HasValue ? (DateTime?)apiInfo.StartTime.Value.ToLocalTime() : null;
          _result = apiInfo.Result;

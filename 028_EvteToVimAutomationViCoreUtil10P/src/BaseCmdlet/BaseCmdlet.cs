@@ -160,7 +160,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
 
                 // This uses TryGetClient, and the result is used without a null check, so it
                 // relies on the connection still having a registered client.
-                var client = SharedParameterHelper.TryGetClient(connection.Id);
+                var client = Util10.SharedParameterHelper.TryGetClient(connection.Id);
 
                 if (isDowncastingRequired)
                 {

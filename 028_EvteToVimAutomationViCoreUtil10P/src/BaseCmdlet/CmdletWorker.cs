@@ -46,7 +46,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
         protected EvteTo.VimAutomation.ViCore.Interop.V1.VIAutomation Client
         {
             // The client is looked up by connection id on every access, not cached.
-            get { return SharedParameterHelper.TryGetClient(ConnectionId); }
+            get { return Util10.SharedParameterHelper.TryGetClient(ConnectionId); }
         }
 
         #endregion

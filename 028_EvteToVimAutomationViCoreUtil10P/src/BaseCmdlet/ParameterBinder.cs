@@ -104,7 +104,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
         {
             foreach (PropertyInfo propertyInfo in Cmdlet.GetType().GetProperties())
             {
-                var attributes = propertyInfo.GetAttributeList<ProviderContextAttribute>();
+                var attributes = CommonUtil.GetAttributeList<ProviderContextAttribute>(propertyInfo);
                 var viParameterAttribute = ViParameterAttribute.GetViParameterAttribute(Cmdlet, propertyInfo);
 
                 // Only properties with a ProviderContext attribute that still hold the default
@@ -258,7 +258,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
             {
                 // Only properties that carry the attribute, are still null, and belong to the
                 // active parameter set are filled.
-                if (bindedParam.GetAttribute<VmHostContextParameterAttribute>() != null &&
+                if (CommonUtil.GetAttribute<VmHostContextParameterAttribute>(bindedParam) != null &&
                     bindedParam.GetValue(Cmdlet, null) == null &&
                     _parameterHelper.IsParameterInCurrentParameterSet(bindedParam) &&
                     ShouldBindHostContextParameter())
@@ -274,7 +274,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
                                 // Hosts are fetched only from connected servers whose API type is
                                 // VC. Other default servers are skipped silently.
                                 if (client.ConnectivityService.IsConnected
-                                    && client.ConnectivityService.GetApiInfo().ApiType == ApiType.VC)
+                                    && client.ConnectivityService.GetApiInfo().ApiType == ApiType.VirtualCenter)
                                 {
                                     // Inside this scope, errors from the host query are made
                                     // terminating, so a failed query stops binding instead of
@@ -295,7 +295,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
 
                             if (client != null && client.ConnectivityService.IsConnected)
                             {
-                                if (client.ConnectivityService.GetApiInfo().ApiType == ApiType.VC)
+                                if (client.ConnectivityService.GetApiInfo().ApiType == ApiType.VirtualCenter)
                                 {
                                     using (var errorCallbackScope = new ErrorCallbackScope(new StandardErrorCallback(null).SetTerminatingType(typeof(Exception))))
                                     {
@@ -309,7 +309,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.BaseCmdlet
                                 // produces a non-terminating error naming its connection id, and
                                 // binding goes on for the others.
                                 CoreServiceFactory.CoreService.ErrorService.ProcessErrorEnsureNonTerminating(
-                                    ExceptionHelper.CreateClientSideException(
+                                    Sdk.Util10.ErrorHandling.ExceptionHelper.CreateClientSideException(
                                         "Core_ParameterBinder_TrySetVmHostParameter_NotConected",
                                         Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidOperation,
                                         null,

@@ -382,5 +382,33 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.Resources {
 				return ResourceManager.GetString("Util10Ps_SharedParameterHelper_TryValidateGuestCmdletsSupport_UnsupportedArchitecture", resourceCulture);
 			}
 		}
+		
+		internal static string Core_InvalidCertificate_Warning { get { return ResourceManager.GetString("Core_InvalidCertificate_Warning", resourceCulture); } }
+		
+		internal static string Core_InvalidCertificate_UnsetAction { get { return ResourceManager.GetString("Core_InvalidCertificate_UnsetAction", resourceCulture); } }
+		
+		internal static string Core_InvalidCertificate_InvalidUserChoice { get { return ResourceManager.GetString("Core_InvalidCertificate_InvalidUserChoice", resourceCulture); } }
+		
+		internal static string Core_InvalidCertificate_Fail { get { return ResourceManager.GetString("Core_InvalidCertificate_Fail", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_Title { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_Title", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_Deny { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_Deny", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_Deny_Help { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_Deny_Help", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptOnce { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptOnce", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptOnce_Help { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptOnce_Help", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptPermanently { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptPermanently", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptPermanently_Help { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptPermanently_Help", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptForAllUsers { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptForAllUsers", resourceCulture); } }
+		
+		internal static string Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptForAllUsers_Help { get { return ResourceManager.GetString("Common_SharedCertificateHelper_PromptForInvalidCertificate_AcceptForAllUsers_Help", resourceCulture); } }
 	}
 }

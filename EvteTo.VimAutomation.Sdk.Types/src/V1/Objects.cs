@@ -43,9 +43,10 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1
       Running,
       Success,
       Error,
+      Aborted,
 
       // Other names the callers use for the same states.
-      Started = Running, Finished = Success, Failed = Error, Aborted = Error
+      Started = Running, Finished = Success, Failed = Error
    }
 
    public interface Task : VIObject

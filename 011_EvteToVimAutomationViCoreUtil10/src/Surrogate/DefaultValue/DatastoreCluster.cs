@@ -82,6 +82,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Surrogate.DefaultValue
         public string Name { get; }
 
         public string Uid { get; }
+        public string Id { get; }
 
         public object ExtensionData { get; }
 
@@ -122,6 +123,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Surrogate.DefaultValue
         public string Name { get; }
 
         public string Uid { get; }
+        public string Id { get; }
 
         public object ExtensionData { get; }
 
@@ -155,6 +157,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Surrogate.DefaultValue
         #region ExtensionDataObject and DrsVMHostRule Implementation
 
         public string Uid { get; }
+        public string Id { get; }
         
         public object ExtensionData { get; }
 

@@ -54,6 +54,10 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Surrogate.DefaultValue
       {
          get { throw new NotImplementedException(); }
       }
+      public string Id
+      {
+         get { throw new NotImplementedException(); }
+      }
       public string Uid
       {
          get { throw new NotImplementedException(); }

@@ -19,6 +19,10 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Surrogate.DefaultValue
       {
       }
 
+      public string Id
+      {
+         get { throw new NotImplementedException(); }
+      }
       public string Uid
       {
          // All getters and lock methods below throw the same way. Callers must not read details

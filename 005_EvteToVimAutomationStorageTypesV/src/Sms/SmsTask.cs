@@ -1,6 +1,6 @@
 using System;
 
-using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 
 
 namespace EvteTo.VimAutomation.Storage.Types.V1.Sms

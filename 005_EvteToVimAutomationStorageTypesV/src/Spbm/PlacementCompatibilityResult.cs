@@ -1,5 +1,5 @@
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 
 namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm

@@ -1,4 +1,5 @@
 using EvteTo.Vim;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
@@ -7,6 +8,7 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 
+using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 using TaskInfo = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInfo;
 
 namespace EvteTo.VimAutomation.Vds.Impl.V1

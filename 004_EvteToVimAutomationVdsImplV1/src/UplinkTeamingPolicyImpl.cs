@@ -3,6 +3,7 @@ using EvteTo.VimAutomation.Vds.Types.V1;
 using System;
 using EvteTo.VimAutomation.Vds.Impl.Resources;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 namespace EvteTo.VimAutomation.Vds.Impl.V1
 {

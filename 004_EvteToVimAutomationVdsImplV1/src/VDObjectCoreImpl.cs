@@ -52,6 +52,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1
             // The uid combines the connection id, the type key and the object id, so the same
             // server object reached over two connections gets two different uids.
             _uid = Sdk.Types.V1.DistinguishedName.AppendRdn(_connectionId, distinguishedNameKey, id);
+            Id = id;
         }
 
         #endregion
@@ -114,6 +115,11 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1
         {
             get { return _uid; }
         }
+
+        /// <summary>
+        /// Gets the id of the VDS object.
+        /// </summary>
+        public string Id { get; private set; }
 
         #endregion
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using EvteTo.VimAutomation.Vds.Types.V1;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using Sdk = EvteTo.VimAutomation.Sdk;
 using Impl = EvteTo.VimAutomation.Vds.Impl;

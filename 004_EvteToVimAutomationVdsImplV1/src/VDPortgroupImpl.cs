@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using EvteTo.Vim;
+using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Vds.Impl.Resources;
@@ -14,6 +16,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Util10;
 using VimInventory = EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 namespace EvteTo.VimAutomation.Vds.Impl.V1
 {
@@ -246,6 +249,8 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1
                 return _virtualSwitch;
             }
         }
+
+        VirtualSwitchBase DistributedPortGroup.VirtualSwitch => ((VirtualPortGroupBase)this).VirtualSwitch;
 
         ViCore.Interop.V1.Task.TaskInterop ViCore.Interop.V1.Host.Networking.VirtualPortGroupBaseInterop.AttachNetworkAdapter(ViCore.Interop.V1.VirtualDevice.NetworkAdapterInterop adapter)
         {

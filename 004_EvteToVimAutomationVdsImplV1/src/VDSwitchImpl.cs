@@ -3,7 +3,6 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Vds.Interop.V1;
-using EvteTo.VimAutomation.Vds.Interop.V1.Inventory;
 
 namespace EvteTo.VimAutomation.Vds.Impl.V1
 {

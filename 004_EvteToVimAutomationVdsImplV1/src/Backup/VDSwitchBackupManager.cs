@@ -5,7 +5,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using Types = global::EvteTo.Vim;
 using EvteTo.VimAutomation.Vds.Impl.Resources;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
@@ -13,6 +12,10 @@ using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 
 namespace EvteTo.VimAutomation.Vds.Impl.V1.Backup
 {
+   using EvteTo.VimAutomation.Vds.Impl.V1.Schema;
+   using Types = global::EvteTo.Vim;
+   using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+
    /// <summary>
    /// Manages VDS backup related operations.
    /// </summary>
@@ -343,7 +346,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Backup
                      VimException.ErrorCategory.NotImplemented,
                      string.Format(Strings.VDS_Impl_VDSwitchBackupManager_FindSwitchView_UnsupportedSwitchType, entityBackupKv.Value.Name),
                      VimException.VimExceptionSeverity.Error,
-                     entityBackupKv.Value, null, null, null, null, null);
+                     entityBackupKv.Value, null, null, null);
                }
             }
          }

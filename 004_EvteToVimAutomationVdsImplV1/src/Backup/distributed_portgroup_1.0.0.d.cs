@@ -1,5 +1,6 @@
 namespace EvteTo.VimAutomation.Vds.Impl.V1.Backup {
     using System.Xml.Serialization;
+    using EvteTo.VimAutomation.Vds.Impl.V1.Schema;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]

@@ -376,7 +376,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                // across connections.
                lock (this._obnCache)
                {
-                  if (!this._obnCache.TryGetObjectList(client.VIClient, objectInterfaceType, context, ref objectListFromCache))
+                  if (!this._obnCache.TryGetObjectList(client.VIClient, objectInterfaceType, context, out objectListFromCache))
                   {
                      objectListFromCache = this.GetObjectListFromServer(client, objectInterfaceType, context);
                      this._obnCache.InsertObjectList(client.VIClient, objectInterfaceType, context, objectListFromCache);
@@ -434,9 +434,9 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
       {
          // Turns off the core provider's handling of these types so that name lookups do not
          // return duplicate results from two providers.
-         obnProvider.DisableObjectTypeSupport(
+         obnProvider.DisableObjectTypeSupport(new[] {
             typeof(DistributedPortGroup),
-            typeof(DistributedSwitch));
+            typeof(DistributedSwitch) });
       }
 
       ///<inheritdoc/>

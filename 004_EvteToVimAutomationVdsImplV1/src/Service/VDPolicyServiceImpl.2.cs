@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvteTo.VimAutomation.ViCore.Interop.Util10.Cmdlet;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 

@@ -100,57 +100,6 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         #region UplinkTeamingPolicyService Implementation
 
         /// <summary>
-        /// Gets the port group uplink teaming policy.
-        /// </summary>
-        /// <param name="portgroup"> Port Group interop objects whose uplink teaming policy to retrieve.</param>
-        /// <returns>
-        /// dvSwitch VDPortgroupUplinkTeamingPolicy objects.
-        /// </returns>
-        public IEnumerable<VDPortgroupPolicy> GetVDPortgroupUplinkTeamingPolicy(VDPortgroupInterop[] portgroup)
-        {
-            // The version check runs only when the caller first enumerates the result, because
-            // this method is an iterator.
-            _client.VIClient.ConnectivityService.TryValidateApiVersionSupported(4, 0);
-
-            foreach (var dvPortgroup in portgroup)
-            {
-                // Each port group must carry a DistributedVirtualPortgroup view; refreshing only
-                // the default port config keeps the read small and current.
-                var config = (DistributedVirtualPortgroup)((ExtensionData)dvPortgroup).ExtensionData;
-                config.UpdateViewData(new[] { "Config.DefaultPortConfig" });
-
-                var dvPortConfig = (EvteToDVSPortSetting)config.Config.DefaultPortConfig;
-                var policy = dvPortConfig.UplinkTeamingPolicy;
-
-                // CheckBeacon true maps to beacon probing, and false or missing maps to link
-                // status. Every missing API value falls back to false or an empty list, so the
-                // result never holds null settings.
-                var genericPolicy = new VDPortgroupUplinkTeamingPolicyImpl(
-                    _client.VIClient,
-                    (VDPortgroupImpl)dvPortgroup,
-                    (policy.FailureCriteria != null && policy.FailureCriteria.CheckBeacon != null &&
-                     policy.FailureCriteria.CheckBeacon.Value != null
-                        ? policy.FailureCriteria.CheckBeacon.Value.Value
-                        : false)
-                        ? NetworkFailoverDetectionPolicy.BeaconProbing
-                        : NetworkFailoverDetectionPolicy.LinkStatus,
-                    (TriState)(policy.FailureCriteria != null && policy.FailureCriteria.CheckBeacon != null && policy.FailureCriteria.CheckBeacon.Value != null && policy.FailureCriteria.CheckBeacon.Value.Inherited),
-                    policy.RollingOrder != null && policy.RollingOrder.Value != null ? !policy.RollingOrder.Value.Value : false,
-                    (TriState)(policy.RollingOrder != null && policy.RollingOrder.Value != null && policy.RollingOrder.Value.Inherited),
-                    (policy.UplinkPortOrder != null && policy.UplinkPortOrder.ActiveUplinkPort != null ? policy.UplinkPortOrder.ActiveUplinkPort : new string[] { }),
-                    (policy.UplinkPortOrder != null && policy.UplinkPortOrder.StandbyUplinkPort != null ? policy.UplinkPortOrder.StandbyUplinkPort : new string[] { }),
-                    new string[] { },
-                    LoadBalancingPolicyToClient(policy.Policy != null ? policy.Policy.Value : null),
-                    (TriState)(policy.Policy != null && policy.Policy.Inherited),
-                    policy.NotifySwitches != null && policy.NotifySwitches.Value != null ? policy.NotifySwitches.Value.Value : false,
-                    (TriState)(policy.NotifySwitches != null && policy.NotifySwitches.Value != null && policy.NotifySwitches.Value.Inherited),
-                    (TriState)policy.UplinkPortOrder.Inherited);
-                yield return
-                    genericPolicy;
-            }
-        }
-
-        /// <summary>
         /// Gets the port uplink teaming policy.
         /// </summary>
         /// <param name="ports">dvSwitch VDPort whose uplink teaming policy to retrieve.</param>
@@ -159,55 +108,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// </returns>
         public IEnumerable<VDPortPolicy> GetVDPortUplinkTeamingPolicy(VDPortInterop[] ports)
         {
-            // The version check runs only when the caller first enumerates the result, because
-            // this method is an iterator.
-            _client.VIClient.ConnectivityService.TryValidateApiVersionSupported(4, 0);
-
-            foreach (var port in ports)
-            {
-                var dvSwitch = (DistributedVirtualSwitch)((ExtensionData)port.Switch).ExtensionData;
-                // This assumes the port key exists on the switch. An empty result throws on the
-                // [0] index.
-                var portConfig =
-                    dvSwitch.FetchDVPorts(
-                        new DistributedVirtualSwitchPortCriteria {
-                            PortKey = new[] { port.Key }
-                        }
-                    )[0];
-
-                // A port reads its own setting rather than a default config, so an inherited value
-                // comes back as whatever the port currently resolves to.
-                var policy = (EvteToDVSPortSetting)portConfig.Config.Setting;
-                var networkingPolicy = policy.UplinkTeamingPolicy;
-
-                var genericPolicy = new VDPortUplinkTeamingPolicyImpl(
-                    _client.VIClient,
-                    port.Key,
-                    port.Switch,
-                    (networkingPolicy.FailureCriteria != null && networkingPolicy.FailureCriteria.CheckBeacon != null &&
-                     networkingPolicy.FailureCriteria.CheckBeacon.Value != null
-                        ? networkingPolicy.FailureCriteria.CheckBeacon.Value.Value
-                        : false)
-                        ? NetworkFailoverDetectionPolicy.BeaconProbing
-                        : NetworkFailoverDetectionPolicy.LinkStatus,
-                    (TriState)(networkingPolicy.FailureCriteria != null && networkingPolicy.FailureCriteria.CheckBeacon != null && networkingPolicy.FailureCriteria.CheckBeacon.Value != null && networkingPolicy.FailureCriteria.CheckBeacon.Value.Inherited),
-                    networkingPolicy.RollingOrder != null && networkingPolicy.RollingOrder.Value != null ? !networkingPolicy.RollingOrder.Value.Value : false,
-                    networkingPolicy.UplinkPortOrder != null ? (TriState)networkingPolicy.UplinkPortOrder.Inherited : (TriState)networkingPolicy.Inherited,
-                    (networkingPolicy.UplinkPortOrder != null && networkingPolicy.UplinkPortOrder.ActiveUplinkPort != null
-                        ? networkingPolicy.UplinkPortOrder.ActiveUplinkPort
-                        : new string[] { }),
-                    (networkingPolicy.UplinkPortOrder != null && networkingPolicy.UplinkPortOrder.StandbyUplinkPort != null
-                        ? networkingPolicy.UplinkPortOrder.StandbyUplinkPort
-                        : new string[] { }),
-                    new string[] { },
-                    LoadBalancingPolicyToClient(networkingPolicy.Policy != null ? networkingPolicy.Policy.Value : null),
-                    (TriState)(networkingPolicy.Policy != null && networkingPolicy.Policy.Inherited),
-                    networkingPolicy.NotifySwitches != null && networkingPolicy.NotifySwitches.Value != null &&
-                     networkingPolicy.NotifySwitches.Value.Value,
-                    (TriState)(networkingPolicy.NotifySwitches != null && networkingPolicy.NotifySwitches.Value != null && networkingPolicy.NotifySwitches.Value.Inherited));
-
-                yield return genericPolicy;
-            }
+            return ((VDPortPolicyProvider)this).GetUplinkTeamingPolicy(ports);
         }
 
         /// <summary>
@@ -217,32 +118,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// <returns>Distributed Switch uplink teaming policy objects.</returns>
         public IEnumerable<VDSwitchPolicy> GetVDSwitchUplinkTeamingPolicy(VDSwitchInterop[] vdSwitches)
         {
-            // The version check runs only when the caller first enumerates the result, because
-            // this method is an iterator.
-            _client.VIClient.ConnectivityService.TryValidateApiVersionSupported(4, 0);
-
-            foreach (var vdSwitch in vdSwitches)
-            {
-                var config = (DistributedVirtualSwitch)((ExtensionData)vdSwitch).ExtensionData;
-                config.UpdateViewData(new string[] {"Config.DefaultPortConfig"});
-
-                var dvPortConfig = (EvteToDVSPortSetting)config.Config.DefaultPortConfig;
-                var policy = dvPortConfig.UplinkTeamingPolicy;
-                
-                // Switch policies sit at the top of the hierarchy, so no inherited flags are read.
-                // As elsewhere, failback is the inverse of rolling order.
-                yield return new VDSwitchUplinkTeamingPolicyImpl(
-                    _client.VIClient,
-                    (VDSwitchImpl) vdSwitch,
-                    (policy.FailureCriteria != null && policy.FailureCriteria.CheckBeacon != null && policy.FailureCriteria.CheckBeacon.Value != null ?
-                        policy.FailureCriteria.CheckBeacon.Value.Value : false) ? NetworkFailoverDetectionPolicy.BeaconProbing : NetworkFailoverDetectionPolicy.LinkStatus,
-                    policy.RollingOrder != null && policy.RollingOrder.Value != null ? !policy.RollingOrder.Value.Value : false,
-                    policy.UplinkPortOrder != null && policy.UplinkPortOrder.ActiveUplinkPort != null ? policy.UplinkPortOrder.ActiveUplinkPort : new string[]{},
-                    policy.UplinkPortOrder != null && policy.UplinkPortOrder.StandbyUplinkPort != null ? policy.UplinkPortOrder.StandbyUplinkPort : new string[]{},
-                    new string[]{},
-                    LoadBalancingPolicyToClient(policy.Policy != null ? policy.Policy.Value : null),
-                    policy.NotifySwitches != null && policy.NotifySwitches.Value != null ? policy.NotifySwitches.Value.Value : false);
-            }
+            return GetVdSwitchUplinkTeamingPolicyImpl(vdSwitches);
         }
 
         /// <summary>

@@ -4,19 +4,13 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
     using System.Collections.Generic;
     using EvteTo.Vim;
     using EvteTo.VimAutomation.Sdk.Interop.V1;
-    using EvteTo.VimAutomation.Vds.Impl.V1.ErrorHandling;
     using EvteTo.VimAutomation.Vds.Impl.V1.Policy;
     using EvteTo.VimAutomation.Vds.Interop.V1;
     using EvteTo.VimAutomation.Vds.Interop.V1.Service;
-    using EvteTo.VimAutomation.Vds.Types.Interop.V1.Policy;
-    using EvteTo.VimAutomation.Vds.Types.Interop.V1.Service;
     using EvteTo.VimAutomation.Vds.Types.V1;
     using EvteTo.VimAutomation.Vds.Types.V1.Policy;
-    using EvteTo.VimAutomation.Vds.Types.V1.Service;
     using EvteTo.VimAutomation.ViCore.Util10;
-    using FT = EvteTo.VimAutomation.ViCore.Types.V1.Fault;
     using NET = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
-    using VdsFt = EvteTo.VimAutomation.Vds.Types.V1.Fault;
     using VimPolicy = EvteTo.Vim.EvteToDVSPortSetting;
 
     #region Implementation
@@ -35,7 +29,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// Returns the security policy of each given switch. Enumeration is deferred, so the null
         /// check, version check and assertion run only when the caller starts iterating.
         /// </summary>
-        public override IEnumerable<VDSwitchPolicy> GetVDSwitchSecurityPolicy(VDSwitchInterop[] switches)
+        public IEnumerable<VDSwitchPolicy> GetVDSwitchSecurityPolicy(VDSwitchInterop[] switches)
         {
             if (switches == null)
             {
@@ -78,7 +72,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// Returns the same security fields for port groups. The implementation assertion checks
         /// the switch that owns each port group.
         /// </summary>
-        public override IEnumerable<VDPortgroupPolicy> GetVDPortgroupSecurityPolicy(VDPortgroupInterop[] portgroups)
+        public IEnumerable<VDPortgroupPolicy> GetVDPortgroupSecurityPolicy(VDPortgroupInterop[] portgroups)
         {
             if (portgroups == null)
             {
@@ -87,7 +81,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
             _client.VIClient.ConnectivityService.TryValidateApiVersionSupported(4, 0);
 
-            VDSwitchServiceImpl.AssertEvtetoImplementation(Array.ConvertAll<VDPortgroupInterop, VDSwitchInterop>(portgroups, x => x.VDSwitch));
+            VDSwitchServiceImpl.AssertEvtetoImplementation(Array.ConvertAll<VDPortgroupInterop, VDSwitchInterop>(portgroups, x => (VDSwitchInterop)x.VDSwitch));
 
             var configToViObject = GetPortSettings(portgroups);
 
@@ -114,7 +108,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// performs no API version check or implementation assertion, and it reads each port group
         /// on its own, so one failure does not stop the rest.
         /// </summary>
-        public override IEnumerable<VDPortgroupPolicy> GetVDPortgroupUplinkTeamingPolicy(VDPortgroupInterop[] portgroup)
+        public IEnumerable<VDPortgroupPolicy> GetVDPortgroupUplinkTeamingPolicy(VDPortgroupInterop[] portgroup)
         {
             if (portgroup == null)
             {
@@ -189,7 +183,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// Returns which settings ports in each port group may override, along with whether port
         /// config is reset when a port disconnects.
         /// </summary>
-        public override IEnumerable<VDPortgroupPolicy> GetVDPortgroupOverridePolicy(VDPortgroupInterop[] portgroups)
+        public IEnumerable<VDPortgroupPolicy> GetVDPortgroupOverridePolicy(VDPortgroupInterop[] portgroups)
         {
             if (portgroups == null)
             {
@@ -198,7 +192,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
             _client.VIClient.ConnectivityService.TryValidateApiVersionSupported(4, 0);
 
-            VDSwitchServiceImpl.AssertEvtetoImplementation(Array.ConvertAll<VDPortgroupInterop, VDSwitchInterop>(portgroups, x => x.VDSwitch));
+            VDSwitchServiceImpl.AssertEvtetoImplementation(Array.ConvertAll<VDPortgroupInterop, VDSwitchInterop>(portgroups, x => (VDSwitchInterop)x.VDSwitch));
 
             var configToViObject = GetPortSettings(portgroups);
 

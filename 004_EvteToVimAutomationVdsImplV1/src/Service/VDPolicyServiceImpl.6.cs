@@ -5,15 +5,12 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Vds.Impl.V1.Policy;
-using EvteTo.VimAutomation.Vds.Impl.V1.Utils;
 using EvteTo.VimAutomation.Vds.Interop.V1;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;
 using EvteTo.VimAutomation.Vds.Types.V1;
-using EvteTo.VimAutomation.Vds.Types.V1.Event;
 using EvteTo.VimAutomation.Vds.Types.V1.Policy;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Util10;
-using EvteTo.VimAutomation.ViCore.Util10.VersionAgnostic;
 
 using Task = System.Threading.Tasks.Task;
 using VimServices = EvteTo.VimAutomation.Vds.Interop.V1;
@@ -98,21 +95,21 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                   // Create policy
                   vdSwitchTeamingPolicy = new VDSwitchUplinkTeamingPolicyImpl(
                      id: Guid.NewGuid().ToString("N"),
-                     name: "VDSwitchUplinkTeamingPolicy",
+                     distinguishedNameKey: "VDSwitchUplinkTeamingPolicy",
                      connectionId: ConnectionId,
 
-                     activeUplinkPorts: activeUplinkPorts,
-                     isFailBack: !teamingPolicy.RollingOrder.Value.HasValue || !teamingPolicy.RollingOrder.Value.Value,
-                     isFailBackInherited: teamingPolicy.RollingOrder.Inherited,
-                     networkFailoverDetectionPolicy: netFailoverDetectionPolicy,
-                     isNetworkFailoverDetectionPolicyInherited: teamingPolicy.FailureCriteria.CheckBeacon.Inherited,
+                     activeUplinkPort: activeUplinkPorts,
+                     failBack: !teamingPolicy.RollingOrder.Value.HasValue || !teamingPolicy.RollingOrder.Value.Value,
+                     failBackInherited: teamingPolicy.RollingOrder.Inherited,
+                     failoverDetectionPolicy: netFailoverDetectionPolicy,
+                     failoverDetectionPolicyInherited: teamingPolicy.FailureCriteria.CheckBeacon.Inherited,
                      loadBalancingPolicy: loadBalancingPolicy,
-                     isLoadBalancingPolicyInherited: teamingPolicy.Policy.Inherited,
-                     isNotifySwitches: teamingPolicy.NotifySwitches != null ? teamingPolicy.NotifySwitches.Value.Value : false,
-                     isNotifySwitchesInherited: teamingPolicy.NotifySwitches.Inherited,
-                     standbyUplinkPorts: allUplinkPorts,
-                     unusedUplinkPorts: unusedUplinkPorts,
-                     isUplinkPortOrderInherited: teamingPolicy.UplinkPortOrder.Inherited,
+                     loadBalancingPolicyInherited: teamingPolicy.Policy.Inherited,
+                     notifySwitches: teamingPolicy.NotifySwitches != null ? teamingPolicy.NotifySwitches.Value.Value : false,
+                     notifySwitchesInherited: teamingPolicy.NotifySwitches.Inherited,
+                     standbyUplinkPort: allUplinkPorts,
+                     unusedUplinkPort: unusedUplinkPorts,
+                     uplinkPortOrderInherited: teamingPolicy.UplinkPortOrder.Inherited,
                      vdSwitch: vdSwitch
                   );
                }
@@ -122,7 +119,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                // Any failure for one switch, including a bad cast or a null part of the config, is
                // reported through the error service and that switch is skipped, so the remaining
                // switches are still read.
-               VimException.ViError error = _client.VIClient.ErrorService.ConvertRawServerException("Vds_Impl_VDPolicyServiceImpl_GetVDSwitchUplinkTeamingPolicy_Switches_Error", e);
+               ViError error = _client.VIClient.ErrorService.ConvertRawServerException("Vds_Impl_VDPolicyServiceImpl_GetVDSwitchUplinkTeamingPolicy_Switches_Error", e);
                EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
             }
 

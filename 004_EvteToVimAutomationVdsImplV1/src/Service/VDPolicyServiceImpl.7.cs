@@ -9,9 +9,6 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
    using EvteTo.VimAutomation.Vds.Interop.V1;
    using EvteTo.VimAutomation.Vds.Types.V1;
    using Vim;
-   using VimAutomation.ViCore.Interop.V1.Logging;
-   using VimAutomation.ViCore.Interop.V1.Server;
-   using VimAutomation.ViCore.Interop.V1.Utils;
    using VimAutomation.ViCore.Types.V1;
 
    internal partial class VDPolicyServiceImpl : VDPolicyService

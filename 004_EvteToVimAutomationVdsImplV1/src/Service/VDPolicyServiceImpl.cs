@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvteTo.VimAutomation.Vds.Impl.V1.Policy;
 using EvteTo.VimAutomation.Vds.Interop.V1.Service;
-using VDPolicySpec = EvteTo.VimAutomation.Vds.Impl.Helpers.VDPolicySpec;
 using EvteTo.VimAutomation.Vds.Interop.V1;
 using EvteTo.VimAutomation.Vds.Types.V1;
 using EvteTo.VimAutomation.Vds.Types.V1.Policy;
@@ -137,49 +136,19 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// <see cref="VDPolicyService.GetVDBlockedPolicy(VDSwitchInterop[])"/>
         public IEnumerable<VDSwitchPolicy> GetVDBlockedPolicy(VDSwitchInterop[] switches)
         {
-            // The three false flags ask only for the blocked setting, not for traffic shaping or
-            // security data.
-            var policySpecs = VDPolicySpec.GetVDSwitchPolicySpec(switches, false, false, false);
-
-            // This retriever is not disposed, unlike the one in the security and traffic shaping
-            // getters.
-            var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient);
-            policyRetriever.Begin(policySpecs);
-
-            // Because this method is an iterator, nothing is fetched until the caller starts
-            // enumerating the result.
-            foreach (var vdPolicyType in GetPolicyValue(policyRetriever, switches))
-            {
-                yield return new VDSwitchBlockedPolicyImpl(_client, vdPolicyType.Policy.Blocked, null);
-            }
+            return ((VDSwitchPolicyProvider)this).GetPolicy(switches);
         }
 
         /// <see cref="VDPolicyService.GetVDBlockedPolicy(VDPortgroupInterop[])"/>
         public IEnumerable<VDPortgroupPolicy> GetVDBlockedPolicy(VDPortgroupInterop[] portgroups)
         {
-            var policySpecs = VDPolicySpec.GetVDPortgroupPolicySpec(portgroups, false, false, false);
-
-            var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient);
-            policyRetriever.Begin(policySpecs);
-
-            foreach (var vdPolicyType in GetPolicyValue(policyRetriever, portgroups))
-            {
-                yield return new VDPortgroupBlockedPolicyImpl(_client, vdPolicyType.Policy.Blocked, null);
-            }
+            return ((VDPortgroupPolicyProvider)this).GetPolicy(portgroups);
         }
 
         /// <see cref="VDPolicyService.GetVDBlockedPolicy(VDPortInterop[])"/>
         public IEnumerable<VDPortPolicy> GetVDBlockedPolicy(VDPortInterop[] ports)
         {
-            var policySpecs = VDPolicySpec.GetVDPortPolicySpec(ports, false, false, false);
-
-            var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient);
-            policyRetriever.Begin(policySpecs);
-
-            foreach (var vdPolicyType in GetPolicyValue(policyRetriever, ports))
-            {
-                yield return new VDPortBlockedPolicyImpl(_client, vdPolicyType.Policy.Blocked, null);
-            }
+            return ((VDPortPolicyProvider)this).GetPolicy(ports);
         }
 
         /// <summary>
@@ -227,7 +196,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 // The policy is read back so the result shows what the server stored, including
                 // values resolved through inheritance.
-                configuredPolicy = ReGetBlockedPolicy(vdPortPolicy);
+                configuredPolicy = (BlockedPolicy)ReGetBlockedPolicy(vdPortPolicy);
             }
             else if (blockedPolicy is VDPortgroupBlockedPolicyImpl)
             {
@@ -242,7 +211,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 vdPortgroup.ReconfigureDVPortgroup(configSpec);
 
-                configuredPolicy = ReGetBlockedPolicy(vdPortgroupPolicy);
+                configuredPolicy = (BlockedPolicy)ReGetBlockedPolicy(vdPortgroupPolicy);
             }
             else if (blockedPolicy is VDSwitchBlockedPolicyImpl)
             {
@@ -257,7 +226,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 vds.ReconfigureDvs(configSpec);
 
-                configuredPolicy = ReGetBlockedPolicy(vdSwitchPolicy);
+                configuredPolicy = (BlockedPolicy)ReGetBlockedPolicy(vdSwitchPolicy);
             }
             else
             {
@@ -302,55 +271,19 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// <see cref="VDPolicyService.GetVDSecurityPolicy(VDSwitchInterop[])"/>
         public IEnumerable<VDSwitchPolicy> GetVDSecurityPolicy(VDSwitchInterop[] switches)
         {
-            // The two true flags request the security data that the Security property read below
-            // depends on.
-            var policySpecs = VDPolicySpec.GetVDSwitchPolicySpec(switches, false, true, true);
-
-            // The using block ends only when enumeration finishes or the caller stops early, so
-            // the retriever lives as long as the enumerator.
-            using (var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient))
-            {
-                policyRetriever.Begin(policySpecs);
-
-                foreach (var vdPolicyType in GetPolicyValue(policyRetriever, switches))
-                {
-                    // The server policy nests a security object inside another, so
-                    // Security.Security is the inner value.
-                    yield return new VDSwitchSecurityPolicyImpl(_client, vdPolicyType.Policy.Security.Security, null);
-                }
-            }
+            return GetVDSwitchSecurityPolicy(switches);
         }
 
         /// <see cref="VDPolicyService.GetVDSecurityPolicy(VDPortgroupInterop[])"/>
         public IEnumerable<VDPortgroupPolicy> GetVDSecurityPolicy(VDPortgroupInterop[] portgroups)
         {
-            var policySpecs = VDPolicySpec.GetVDPortgroupPolicySpec(portgroups, false, true, true);
-
-            using (var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient))
-            {
-                policyRetriever.Begin(policySpecs);
-
-                foreach (var vdPolicyType in GetPolicyValue(policyRetriever, portgroups))
-                {
-                    yield return new VDPortgroupSecurityPolicyImpl(_client, vdPolicyType.Policy.Security.Security, null);
-                }
-            }
+            return GetVDPortgroupSecurityPolicy(portgroups);
         }
 
         /// <see cref="VDPolicyService.GetVDSecurityPolicy(VDPortInterop[])"/>
         public IEnumerable<VDPortPolicy> GetVDSecurityPolicy(VDPortInterop[] ports)
         {
-            var policySpecs = VDPolicySpec.GetVDPortPolicySpec(ports, false, true, true);
-
-            using (var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient))
-            {
-                policyRetriever.Begin(policySpecs);
-
-                foreach (var vdPolicyType in GetPolicyValue(policyRetriever, ports))
-                {
-                    yield return new VDPortSecurityPolicyImpl(_client, vdPolicyType.Policy.Security.Security, null);
-                }
-            }
+            return GetVdPortSecurityPolicyImpl(ports);
         }
 
         #endregion // Security Policy Operations
@@ -360,99 +293,19 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// <see cref="VDPolicyService.GetVDTrafficShapingPolicyPolicy(VDSwitchInterop[], TrafficDirection)"/>
         public IEnumerable<VDSwitchPolicy> GetVDTrafficShapingPolicyPolicy(VDSwitchInterop[] switches, TrafficDirection direction)
         {
-            // Only the traffic shaping data is requested; the flags for the other policy parts are
-            // false.
-            var policySpecs = VDPolicySpec.GetVDSwitchPolicySpec(switches, true, false, false);
-
-            using (var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient))
-            {
-                policyRetriever.Begin(policySpecs);
-
-                foreach (var vdPolicyType in GetPolicyValue(policyRetriever, switches))
-                {
-                    TrafficShapingPolicy effectivePolicy;
-
-                    // The direction is checked per item, so an invalid value raises its error only
-                    // once the first result is enumerated, and only if there is at least one item.
-                    switch (direction)
-                    {
-                        // Outgoing traffic maps to egress shaping and incoming traffic to ingress
-                        // shaping.
-                        case TrafficDirection.out_:
-                            effectivePolicy = vdPolicyType.Policy.TrafficShapingPolicy.EgressShaping;
-                            break;
-                        case TrafficDirection.in_:
-                            effectivePolicy = vdPolicyType.Policy.TrafficShapingPolicy.IngressShaping;
-                            break;
-                        default:
-                            throw new ArgumentException("Invalid enum value for direction.", "direction");
-                    }
-
-                    yield return new VDSwitchTrafficShapingPolicyImpl(_client, effectivePolicy, null, direction);
-                }
-            }
+            return GetTrafficShapingImpl(direction, switches);
         }
 
         /// <see cref="VDPolicyService.GetVDTrafficShapingPolicyPolicy(VDPortgroupInterop[], TrafficDirection)"/>
         public IEnumerable<VDPortgroupPolicy> GetVDTrafficShapingPolicyPolicy(VDPortgroupInterop[] portgroups, TrafficDirection direction)
         {
-            var policySpecs = VDPolicySpec.GetVDPortgroupPolicySpec(portgroups, true, false, false);
-
-            using (var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient))
-            {
-                policyRetriever.Begin(policySpecs);
-
-                foreach (var vdPolicyType in GetPolicyValue(policyRetriever, portgroups))
-                {
-                    TrafficShapingPolicy effectivePolicy;
-
-                    // The same direction mapping as for switches: out to egress, in to ingress.
-                    switch (direction)
-                    {
-                        case TrafficDirection.out_:
-                            effectivePolicy = vdPolicyType.Policy.TrafficShapingPolicy.EgressShaping;
-                            break;
-                        case TrafficDirection.in_:
-                            effectivePolicy = vdPolicyType.Policy.TrafficShapingPolicy.IngressShaping;
-                            break;
-                        default:
-                            throw new ArgumentException("Invalid enum value for direction.", "direction");
-                    }
-
-                    yield return new VDPortgroupTrafficShapingPolicyImpl(_client, effectivePolicy, null, direction);
-                }
-            }
+            return GetTrafficShapingImpl(direction, portgroups);
         }
 
         /// <see cref="VDPolicyService.GetVDTrafficShapingPolicyPolicy(VDPortInterop[], TrafficDirection)"/>
         public IEnumerable<VDPortPolicy> GetVDTrafficShapingPolicyPolicy(VDPortInterop[] ports, TrafficDirection direction)
         {
-            var policySpecs = VDPolicySpec.GetVDPortPolicySpec(ports, true, false, false);
-
-            using (var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient))
-            {
-                policyRetriever.Begin(policySpecs);
-
-                foreach (var vdPolicyType in GetPolicyValue(policyRetriever, ports))
-                {
-                    TrafficShapingPolicy effectivePolicy;
-
-                    // The same direction mapping as for switches and port groups.
-                    switch (direction)
-                    {
-                        case TrafficDirection.out_:
-                            effectivePolicy = vdPolicyType.Policy.TrafficShapingPolicy.EgressShaping;
-                            break;
-                        case TrafficDirection.in_:
-                            effectivePolicy = vdPolicyType.Policy.TrafficShapingPolicy.IngressShaping;
-                            break;
-                        default:
-                            throw new ArgumentException("Invalid enum value for direction.", "direction");
-                    }
-
-                    yield return new VDPortTrafficShapingPolicyImpl(_client, effectivePolicy, null, direction);
-                }
-            }
+            return GetTrafficShapingImpl(direction, ports);
         }
        
         /// <summary>
@@ -515,7 +368,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 // The policy is read back so the result shows the values the server applied to the
                 // port.
-                configuredPolicy = ReGetTrafficShapingPolicy(vdPortPolicy);
+                configuredPolicy = (TrafficShapingPolicy)ReGetTrafficShapingPolicy(vdPortPolicy);
             }
             else if (trafficShapingPolicy is VDPortgroupTrafficShapingPolicyImpl)
             {
@@ -530,7 +383,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 vdPortgroup.ReconfigureDVPortgroup(configSpec);
 
-                configuredPolicy = ReGetTrafficShapingPolicy(vdPortgroupPolicy);
+                configuredPolicy = (TrafficShapingPolicy)ReGetTrafficShapingPolicy(vdPortgroupPolicy);
             }
             else if (trafficShapingPolicy is VDSwitchTrafficShapingPolicyImpl)
             {
@@ -545,7 +398,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 vds.ReconfigureDvs(configSpec);
 
-                configuredPolicy = ReGetTrafficShapingPolicy(vdSwitchPolicy);
+                configuredPolicy = (TrafficShapingPolicy)ReGetTrafficShapingPolicy(vdSwitchPolicy);
             }
             else
             {
@@ -564,45 +417,19 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
         /// <see cref="VDPolicyService.GetVDUplinkLacpPolicy(VDSwitchInterop[])"/>
         public IEnumerable<VDSwitchPolicy> GetVDUplinkLacpPolicy(VDSwitchInterop[] switches)
         {
-            // The fifth flag requests the LACP data; the blocked, security and shaping flags stay
-            // false.
-            var policySpecs = VDPolicySpec.GetVDSwitchPolicySpec(switches, false, false, false, true);
-
-            var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient);
-            policyRetriever.Begin(policySpecs);
-
-            foreach (var vdPolicyType in GetPolicyValue(policyRetriever, switches))
-            {
-                yield return new VDSwitchUplinkLacpPolicyImpl(_client, vdPolicyType.Policy.UplinkLacpPolicy, null);
-            }
+            return ToSwitchPolicy(switches);
         }
 
         /// <see cref="VDPolicyService.GetVDUplinkLacpPolicy(VDPortgroupInterop[])"/>
         public IEnumerable<VDPortgroupPolicy> GetVDUplinkLacpPolicy(VDPortgroupInterop[] portgroups)
         {
-            var policySpecs = VDPolicySpec.GetVDPortgroupPolicySpec(portgroups, false, false, false, true);
-
-            var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient);
-            policyRetriever.Begin(policySpecs);
-
-            foreach (var vdPolicyType in GetPolicyValue(policyRetriever, portgroups))
-            {
-                yield return new VDPortgroupUplinkLacpPolicyImpl(_client, vdPolicyType.Policy.UplinkLacpPolicy, null);
-            }
+            return ToPortgroupPolicy(portgroups);
         }
 
         /// <see cref="VDPolicyService.GetVDUplinkLacpPolicy(VDPortInterop[])"/>
         public IEnumerable<VDPortPolicy> GetVDUplinkLacpPolicy(VDPortInterop[] ports)
         {
-            var policySpecs = VDPolicySpec.GetVDPortPolicySpec(ports, false, false, false, true);
-
-            var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient);
-            policyRetriever.Begin(policySpecs);
-
-            foreach (var vdPolicyType in GetPolicyValue(policyRetriever, ports))
-            {
-                yield return new VDPortUplinkLacpPolicyImpl(_client, vdPolicyType.Policy.UplinkLacpPolicy, null);
-            }
+            return ToPortPolicy(ports);
         }
 
         /// <summary>
@@ -653,7 +480,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                 var vds = (DistributedVirtualSwitch)vdPortPolicy.VDPort.Switch.ExtensionData;
                 vds.ReconfigureDVPort(new[] { configSpec });
 
-                configuredPolicy = ReGetUplinkLacpPolicy(vdPortPolicy);
+                configuredPolicy = (UplinkLacpPolicy)ReGetUplinkLacpPolicy(vdPortPolicy);
             }
             else if (uplinkLacpPolicy is VDPortgroupUplinkLacpPolicyImpl)
             {
@@ -668,7 +495,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 vdPortgroup.ReconfigureDVPortgroup(configSpec);
 
-                configuredPolicy = ReGetUplinkLacpPolicy(vdPortgroupPolicy);
+                configuredPolicy = (UplinkLacpPolicy)ReGetUplinkLacpPolicy(vdPortgroupPolicy);
             }
             else if (uplinkLacpPolicy is VDSwitchUplinkLacpPolicyImpl)
             {
@@ -683,7 +510,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
                 vds.ReconfigureDvs(configSpec);
 
-                configuredPolicy = ReGetUplinkLacpPolicy(vdSwitchPolicy);
+                configuredPolicy = (UplinkLacpPolicy)ReGetUplinkLacpPolicy(vdSwitchPolicy);
             }
             else
             {
@@ -696,31 +523,5 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
         #endregion //Uplink LACP Operations
 
-        #region PortgroupOverride
-
-        /// <summary>
-        /// Returns the override policy of each port group. All flags are true so every part of the
-        /// policy is fetched at once.
-        /// </summary>
-        public IEnumerable<VDPortgroupPolicy> GetVDPortgroupOverridePolicy(VDPortgroupInterop[] portgroups)
-        {
-            var policySpecs = VDPolicySpec.GetVDPortgroupPolicySpec(portgroups, true, true, true, true, true,
-                                                                    true, true, true, true, true, true,
-                                                                    true, true, true, true, true, true, true);
-
-            using (var policyRetriever = new VDPolicyRetriever(_client.VIClient, ConnectionId, _client.VdsVimClient))
-            {
-                policyRetriever.Begin(policySpecs);
-
-                foreach (var vdPolicyType in GetPolicyValue(policyRetriever, portgroups))
-                {
-                    // The whole policy is passed on, not one part of it, since overrides cover
-                    // every setting.
-                    yield return new VDPortgroupOverridePolicyImpl(_client, vdPolicyType.Policy);
-                }
-            }
-        }
-
-        #endregion //PortgroupOverride
     }
 }

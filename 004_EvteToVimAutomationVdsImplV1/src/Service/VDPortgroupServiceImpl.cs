@@ -7,6 +7,9 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
    using System.IO;
 
    using EvteTo.VimAutomation.Sdk.Interop.V1;
+   using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+   using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
+   using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
    using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
    using EvteTo.VimAutomation.Vds.Interop.V1.Service;
    using EvteTo.VimAutomation.Vds.Types.V1;
@@ -14,11 +17,9 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
    using SdkTypes = EvteTo.VimAutomation.Sdk.Types.V1;
 
    using EvteTo.Vim;
-   using EvteTo.VimAutomation.Vds.Impl.V1.Data;
    using EvteTo.VimAutomation.Vds.Interop.V1;
    using EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice;
    using EvteTo.VimAutomation.Vds.Impl.Resources;
-   using EvteTo.VimAutomation.Vds.Impl.V1.ReconfigureSpecWrapper.Host;
    using EvteTo.VimAutomation.Vds.Impl.V1.Util;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -308,7 +309,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
          string id = MoHelper.ConvertToStringId(portgroupView.MoRef);
          string description = null;
          int numPorts = default(int);
-         DistributedPortGroupPortBinding portBinding = DistributedPortGroupPortBinding.unknown;
+         DistributedPortGroupPortBinding portBinding = DistributedPortGroupPortBinding.Unknown;
          VDSwitchInterop switchObject = null;
          VlanConfiguration vlanConfig = null;
 
@@ -423,7 +424,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
             HostSystem parentHostView;
             try
             {
-               parentHostView = _client.VIClient.MoService.GetViNetView<HostSystem>(parentHostId, "config.network.consoleVnic", "config.network.vnic");
+               parentHostView = _client.VIClient.MoService.GetViNetView<HostSystem>(parentHostId, new[] { "config.network.consoleVnic", "config.network.vnic" });
             }
             catch (Exception exception)
             {
@@ -544,7 +545,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
             try
             {
                virtualMachineView = _client.VIClient.MoService.GetViNetView<VirtualMachine>(
-                  parentVmId, "config.hardware.device");
+                  parentVmId, new[] { "config.hardware.device" });
             }
             catch (Exception exception)
             {
@@ -710,7 +711,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                pg.Destroy_Task();
 
             // The server task is wrapped and returned; removal completes asynchronously.
-            task = _client.VIClient.TaskService.GetTaskById(_client.VIClient.MoService.MoRefToUid(taskMor));            
+            task = _client.VIClient.TaskService.GetTaskById(_client.VIClient.MoService.MoRefToUid(taskMor, "Task"), null);            
          }
          catch (Exception exception)
          {
@@ -1401,7 +1402,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
       {
          // Unknown is rejected, but null is allowed and leaves the binding type unset, which on
          // reconfigure keeps the current binding.
-         if (portBinding == EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.DistributedPortGroupPortBinding.unknown)
+         if (portBinding == EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.DistributedPortGroupPortBinding.Unknown)
          {
             throw new ArgumentException("Port binding cannot be unknown.");
          }
@@ -1446,7 +1447,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                taskMor = targetSwitchView.CreateDVPortgroup_Task(creationSpec);
                task =
                   _client.VIClient.TaskService.GetTaskById(
-                     _client.VIClient.MoService.MoRefToUid(taskMor));
+                     _client.VIClient.MoService.MoRefToUid(taskMor, "Task"), null);
             }
             else
             {
@@ -1459,7 +1460,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                   targetSwitchView.AddDVPortgroup_Task(new[] { creationSpec });
                TaskInterop networkTask =
                   _client.VIClient.TaskService.GetTaskById(
-                     _client.VIClient.MoService.MoRefToUid(taskMor));
+                     _client.VIClient.MoService.MoRefToUid(taskMor, "Task"), null);
 
                task = ClientSideTaskImpl.Run(
                   networkTask.Name,
@@ -1611,7 +1612,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
             task =
                _client.VIClient.TaskService.GetTaskById(
                   _client.VIClient.MoService.MoRefToUid(
-                     portGroupView.ReconfigureDVPortgroup_Task(reconfigureSpec)));
+                     portGroupView.ReconfigureDVPortgroup_Task(reconfigureSpec), "Task"), null);
          }
          catch (Exception exception)
          {
@@ -1640,7 +1641,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
             task =
                _client.VIClient.TaskService.GetTaskById(
                   _client.VIClient.MoService.MoRefToUid(
-                     portGroupView.ReconfigureDVPortgroup_Task(reconfigureSpec)));
+                     portGroupView.ReconfigureDVPortgroup_Task(reconfigureSpec), "Task"), null);
          }
          catch (Exception exception)
          {

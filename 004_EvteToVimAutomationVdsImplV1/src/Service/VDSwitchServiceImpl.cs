@@ -12,7 +12,6 @@ using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Util10.ErrorHandling;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
@@ -30,13 +29,13 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.Vds.Impl.Resources;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
-using EvteTo.VimAutomation.ViCore.Util10.Logging;
 using ManagedObjectNotFound = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.ManagedObjectNotFound;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 using VimExceptionUtil = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using ExceptionHelper = EvteTo.VimAutomation.ViCore.Util10.ExceptionHelper;
 using Folder = EvteTo.Vim.Folder;
 using Datacenter = EvteTo.Vim.Datacenter;
+using VirtualMachine = EvteTo.Vim.VirtualMachine;
 using InventoryFolder = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Folder;
 using InventoryDatacenter = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Datacenter;
 using PhysicalNic = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic.PhysicalNic;
@@ -128,7 +127,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
 
             var taskReference = networkFolder.CreateDVS_Task(dvsCreateSpec);
             task = _client.VIClient.TaskService.GetTaskById(
-               _client.VIClient.MoService.MoRefToUid(taskReference, "Task"));
+               _client.VIClient.MoService.MoRefToUid(taskReference, "Task"), null);
          }
          catch(Exception ex)
          {
@@ -242,7 +241,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                task =
                   _client.VIClient.TaskService.GetTaskById(
                      _client.VIClient.MoService.MoRefToUid(
-                        vdSwitchView.ReconfigureDvs_Task(restoreConfigSpec), "Task"));
+                        vdSwitchView.ReconfigureDvs_Task(restoreConfigSpec), "Task"), null);
             }
          }
          catch(Exception ex)
@@ -818,7 +817,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
          try
          {
             var vdsView = new DistributedVirtualSwitch(_client.VdsVimClient, vds.Id.ConvertToViNetMoRef()).Destroy_Task();
-            task = _client.VIClient.TaskService.GetTaskById(_client.VIClient.MoService.MoRefToUid(vdsView, "Task"));
+            task = _client.VIClient.TaskService.GetTaskById(_client.VIClient.MoService.MoRefToUid(vdsView, "Task"), null);
          }
          catch(Exception ex)
          {

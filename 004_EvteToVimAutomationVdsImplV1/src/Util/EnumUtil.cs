@@ -1,6 +1,7 @@
 using System;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking;
+using EvteTo.VimAutomation.Vds.Types.V1;
 
 namespace EvteTo.VimAutomation.Vds.Impl.V1.Util
 {
@@ -39,7 +40,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Util
             return false;
         }
 
-        public static DistributedPortGroupPortBinding ToDistributedPortGroupPortBinding(string portgroupType)
+        public static DistributedPortGroupPortBinding ToDistributedPortGroupPortBinding(this string portgroupType)
         {
             DistributedVirtualPortgroupPortgroupType spgType;
             // Null, unknown or differently cased values fall through to Unknown.
@@ -79,7 +80,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Util
             return PrivateVlanType.Unknown;
         }
 
-        public static DistributedVirtualPortgroupPortgroupType ToApiEnum(DistributedPortGroupPortBinding value)
+        public static DistributedVirtualPortgroupPortgroupType ToApiEnum(this DistributedPortGroupPortBinding value)
         {
             switch (value)
             {

@@ -6,7 +6,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Inventory
     /// <summary>
     /// Datacenter contract that gives access to its host and VM root folders.
     /// </summary>
-    public interface DatacenterInterop : FolderContainerInterop, Datacenter
+    public interface DatacenterInterop : FolderContainerInterop, InventoryItemInterop, Datacenter
     {
         #region Public Methods
         /// <summary>

@@ -18,6 +18,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.VirtualDevice
 
    public interface NetworkAdapterInterop : VirtualDeviceInterop
    {
+      string ParentId { get; }
    }
 
    public interface PassThroughDeviceInterop : VirtualDeviceInterop

@@ -13,4 +13,9 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.RelatedObject
    public interface VMHostRelatedObject : VMHostRelatedObjectBase
    {
    }
+
+   public interface VmRelatedObject
+   {
+      System.Collections.Generic.IEnumerable<Inventory.VirtualMachine> ToVirtualMachine();
+   }
 }

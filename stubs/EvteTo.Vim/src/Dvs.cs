@@ -5,7 +5,7 @@ namespace EvteTo.Vim
 {
    // Both spellings: the callers use both.
    public enum EntityType { distributedVirtualSwitch, distributedVirtualPortgroup, DistributedVirtualSwitch = distributedVirtualSwitch, DistributedVirtualPortgroup = distributedVirtualPortgroup }
-   public enum EntityImportType { createEntityWithNewIdentifier, createEntityWithOriginalIdentifier, applyToEntitySpecified }
+   public enum EntityImportType { createEntityWithNewIdentifier, createEntityWithOriginalIdentifier, applyToEntitySpecified, applyToExistingEntity, applyEntityConfiguration }
    public enum DistributedVirtualPortgroupPortgroupType { earlyBinding, lateBinding, ephemeral }
    public enum DistributedVirtualSwitchPortConnecteeConnecteeType { pnic, vmVnic, hostConsoleVnic, hostVmkVnic, systemCrxVnic }
    public enum ConfigSpecOperation { add, edit, remove }
@@ -299,7 +299,8 @@ namespace EvteTo.Vim
       public string Key { get; set; }
       public LocalizedMethodFault Fault { get; set; }
    }
-   public class DvsOperationBulkFault : DvsFault { }
+   public class DvsOperationBulkFault : DvsFault { public DvsOperationBulkFaultFaultOnHost[] HostFault { get; set; } }
+   public class DvsOperationBulkFaultFaultOnHost : DynamicData { public ManagedObjectReference Host { get; set; } public LocalizedMethodFault Fault { get; set; } }
    public class DvsFault : VimFault { }
    public class VirtualEthernetCardDistributedVirtualPortBackingInfo : VirtualDeviceBackingInfo
    {

@@ -150,6 +150,7 @@ namespace EvteTo.Vim
       public DistributedVirtualSwitch_LinkedView LinkedView { get; set; }
       public ManagedObjectReference ReconfigureDvs_Task(DVSConfigSpec spec) => (ManagedObjectReference)Invoke("ReconfigureDvs_Task", spec);
       public void ReconfigureDvs(DVSConfigSpec spec) => Client.WaitForTask(ReconfigureDvs_Task(spec));
+      public void PerformDvsProductSpecOperation(string operation, DistributedVirtualSwitchProductSpec productSpec) => Client.WaitForTask((ManagedObjectReference)Invoke("PerformDvsProductSpecOperation_Task", operation, productSpec));
       public ManagedObjectReference CreateDVPortgroup_Task(DVPortgroupConfigSpec spec) => AddDVPortgroup_Task(new[] { spec });
       public ManagedObjectReference AddDVPortgroup_Task(DVPortgroupConfigSpec[] spec) => (ManagedObjectReference)Invoke("AddDVPortgroup_Task", (object)spec);
       public DistributedVirtualPort[] FetchDVPorts(DistributedVirtualSwitchPortCriteria criteria) => (DistributedVirtualPort[])Invoke("FetchDVPorts", criteria);

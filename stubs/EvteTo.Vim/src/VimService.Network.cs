@@ -174,6 +174,13 @@ namespace EvteTo.Vim
          return null;
       });
 
+      private ManagedObjectReference PerformDvsProductSpecOperation_Task(DistributedVirtualSwitch dvs, string operation, DistributedVirtualSwitchProductSpec productSpec) => RunTask(dvs, "PerformDvsProductSpecOperation_Task", () =>
+      {
+         if (operation != "upgrade") throw Fault("Unsupported operation " + operation + ".", new NotSupported());
+         dvs.Config.ProductInfo.Version = productSpec.Version;
+         return null;
+      });
+
       private ManagedObjectReference[] AddPortgroups(DistributedVirtualSwitch dvs, DVPortgroupConfigSpec[] specs)
       {
          var added = specs.Select(s =>
@@ -328,7 +335,14 @@ namespace EvteTo.Vim
             try
             {
                var b = JsonSerializer.Deserialize<Backup>(e.ConfigBlob);
-               if (Enum.Parse<EntityType>(e.EntityType, true) == EntityType.distributedVirtualSwitch)
+               if (importType == "applyToExistingEntity" || importType == "applyEntityConfiguration")
+               {
+                  var existingSwitch = All<DistributedVirtualSwitch>().FirstOrDefault(d => d.Uuid == e.Key);
+                  if (existingSwitch != null) Reconfigure(existingSwitch, new EvteToDVSConfigSpec { MaxPorts = b.Ports, Description = b.Description });
+                  else ReconfigurePortgroup(All<DistributedVirtualPortgroup>().FirstOrDefault(p => p.Key == e.Key) ?? throw Fault("No port group has the key " + e.Key + ".", new NotFound()),
+                     new DVPortgroupConfigSpec { NumPorts = b.Ports, Description = b.Description, Type = b.Type });
+               }
+               else if (Enum.Parse<EntityType>(e.EntityType, true) == EntityType.distributedVirtualSwitch)
                {
                   var folder = (Folder)State(e.Container ?? All<Datacenter>().First().NetworkFolder);
                   created = (DistributedVirtualSwitch)State((ManagedObjectReference)CreateDVSNow(folder, new DVSCreateSpec { ConfigSpec = new EvteToDVSConfigSpec { Name = e.Name, MaxPorts = b.Ports, Description = b.Description } }));

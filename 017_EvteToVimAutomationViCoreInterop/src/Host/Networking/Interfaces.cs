@@ -16,7 +16,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking
    {
    }
 
-   public interface DistributedSwitchInterop : VirtualSwitchBaseInterop
+   public interface DistributedSwitchInterop : VirtualSwitchBaseInterop, Types.V1.Host.Networking.DistributedSwitch
    {
    }
 

@@ -85,6 +85,24 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling
       }
    }
 
+   public class AlreadyExists : MethodFault
+   {
+      public AlreadyExists(string errorId, ErrorCategory category, string errorMessage, VimExceptionSeverity severity,
+         object failedObject = null, Exception innerException = null, string errorDetails = null, string serverConnection = null)
+         : base(errorId, category, errorMessage, severity, failedObject, innerException, errorDetails, serverConnection)
+      {
+      }
+   }
+
+   public class InvalidDeviceOperation : MethodFault
+   {
+      public InvalidDeviceOperation(string errorId, ErrorCategory category, string errorMessage, VimExceptionSeverity severity,
+         object failedObject = null, Exception innerException = null, string errorDetails = null, string serverConnection = null)
+         : base(errorId, category, errorMessage, severity, failedObject, innerException, errorDetails, serverConnection)
+      {
+      }
+   }
+
    public class NotSupported : MethodFault
    {
       public NotSupported(string errorId, ErrorCategory category, string errorMessage, VimExceptionSeverity severity,

@@ -19,6 +19,18 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking
 
    public interface UplinkTeamingPolicy
    {
+      bool EnableFailback { get; }
+      NetworkFailoverDetectionPolicy FailoverDetectionPolicy { get; }
+      LoadBalancingPolicy LoadBalancingPolicy { get; }
+      bool NotifySwitches { get; }
+      string[] ActiveUplinkPort { get; }
+      string[] StandbyUplinkPort { get; }
+   }
+
+   public interface DistributedSwitch : VirtualSwitchBase
+   {
+      string Key { get; }
+      V1.Inventory.Datacenter Datacenter { get; }
    }
 
    public enum NetworkFailoverDetectionPolicy

@@ -21,6 +21,7 @@ using EvteTo.Security.CredentialStore;
 using EvteTo.VimAutomation.ViCore.Util10.Certificate;
 using System.IO;
 using VimErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
+using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 
 namespace EvteTo.VimAutomation.Cis.Core.Util10Ps
 {
@@ -156,7 +157,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10Ps
             {
                // Credentials are prompted for only in an interactive host and without -Force; a
                // failure here skips this server but keeps the loop going.
-               ExtractCredentials(server, CommonUtil.InInteractiveMode(Host.UI) && !Force);
+               ExtractCredentials(server, Sdk.Util10Ps.CommonUtil.InInteractiveMode(Host.UI) && !Force);
             }
             catch (CisException ex)
             {
@@ -295,7 +296,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10Ps
 
             if (storedPass != null)
             {
-               pass = storedPass.ConvertStringToSecureString();
+               pass = CommonUtil.ConvertStringToSecureString(storedPass);
                // The plain char array from the store is zeroed once copied into the SecureString.
                Array.Clear(storedPass, 0, storedPass.Length);
             }
@@ -315,7 +316,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10Ps
 
          string u = null;
          SecureString p = null;
-         CommonUtil.PromptForCredential(ref u,
+         Sdk.Util10Ps.CommonUtil.PromptForCredential(ref u,
                                         ref p,
                                         "server",
                                         Host.UI);
@@ -434,7 +435,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10Ps
                CredentialStoreFactory.CreateCredentialStore()
                                      .AddPassword(serverAddress,
                                                   LastExtractedCredential.UserName,
-                                                  LastExtractedCredential.Password.ConvertSecureStringToString()
+                                                  CommonUtil.ConvertSecureStringToString(LastExtractedCredential.Password)
                                                                          .ToCharArray());
             }
 

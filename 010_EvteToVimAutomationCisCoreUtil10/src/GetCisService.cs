@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using EvteTo.VimAutomation.Cis.Core.Interop.V1;
+using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Util10;

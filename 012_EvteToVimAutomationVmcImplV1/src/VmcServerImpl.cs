@@ -119,7 +119,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1
 
         bool VIConnection.IsConnected => base.IsConnected;
 
-        string VIObject.Id => base.Id;
+        string VIObjectCore.Id => base.Id;
 
         PSObject CisExtensionData.CisResource => base.CisResource;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Sdk.Util10.Logging;
 
 using EvteTo.VimAutomation.Cis.Core.Interop.V1;
 

@@ -9,7 +9,7 @@ using vmweic = EvteTo.VimAutomation.Common.Interop.V1.Certificate;
 
 namespace EvteTo.VimAutomation.Cis.Core.Util10
 {
-   public class VApiRuntimeHelper
+   public static class VApiRuntimeHelper
    {
       public static string POWERCLI_CIS_PRODUCT_NAME = "PowerCLI.Cis";
 
@@ -27,7 +27,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10
             .GetConfig();
       }
 
-      public static HttpClient CreateHttpClient(IServerCertificateValidationHandler certificateValidationHandler)
+      public static HttpClient CreateHttpClient(this IServerCertificateValidationHandler certificateValidationHandler)
       {
          HttpClient httpClient = HttpClientUtil.CreateHttpClient(certificateValidationHandler, null);
 

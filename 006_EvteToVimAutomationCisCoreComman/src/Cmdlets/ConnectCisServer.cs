@@ -7,6 +7,7 @@ using EvteTo.VimAutomation.Cis.Core.Commands.Resources;
 using EvteTo.VimAutomation.Cis.Core.Util10Ps;
 using EvteTo.VimAutomation.Common.Interop.V1.Certificate;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 
 using CisCoreServiceFactory = EvteTo.VimAutomation.Cis.Core.Interop.V1.CisServiceFactory;
@@ -214,7 +215,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Commands.Cmdlets
             // Any other exception is wrapped as a CisException. Its message and the inner
             // exception are kept.
             result.Exception = new CisException("EvteTo.VimAutomation.Cis.Core.Commands.Cmdlets.ConnectCisServer.ConnectSingleServer_GeneralError",
-               VimException.ErrorCategory.NotSpecified, argexception.Message, ex: argexception);
+               VimException.ErrorCategory.NotSpecified, argexception.Message, innerException: argexception);
          }
          return result;
       }

@@ -8,10 +8,11 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.CmdletOutput
     /// </summary>
     internal class VmcSddcGroupTransitGatewayImpl : VmcObjectImpl, VmcSddcGroupTransitGatewayInterop
     {
-        /// <summary>
-        /// Region is get-only with no setter in this class, so the value must be assigned by a base
-        /// or reflective path; ToString dereferences it and fails when it stays null.
-        /// </summary>
+        public VmcSddcGroupTransitGatewayImpl(string id, string region, string connectionId) : base(id, "TransitGateway", connectionId)
+        {
+            Region = new VmcRegionImpl(region, connectionId);
+        }
+
         public VmcRegion Region { get; }
         public override string ToString()
         {

@@ -10,7 +10,6 @@ using EvteTo.VimAutomation.Vmc.Interop.V1.CmdletObject;
 using EvteTo.VimAutomation.Vmc.Interop.V1.CmdletService;
 using EvteTo.VimAutomation.Vmc.Types.V1.CmdletObject;
 using evteto.api.orgs.sddcs.clusters;
-using VimConstants = EvteTo.VimAutomation.Sdk.Types.V1.Constants;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 using VmcView = evteto.model;
 

@@ -106,7 +106,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.CmdletService
             return ApiUtil.UnwindApiPages(currentPage =>
                _apiClient.GetOutpostsSummariesByOrg(
                OrganizationId,
-               page: currentPage, size: PageSize, sort: sort));
+               pageNumber: currentPage, pageSize: PageSize, sortAsc: sort));
          }
 
          public OutpostsSummary GetOutpostsSummary(string vmcOutpostId)

@@ -8,6 +8,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.CmdletService
    using evteto.vmc.model;
    using evteto.vmc.orgs;
    using evteto.vmc.orgs.sddcs;
+   using Task = evteto.vmc.model.Task;
    using EvteTo.VimAutomation.Common.Util10.Action;
    using EvteTo.VimAutomation.Sdk.Interop.V1;
    using EvteTo.VimAutomation.Sdk.Interop.V1.Task;

@@ -1,5 +1,6 @@
 using System;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Cis.Core.Types.V1;
 
 namespace EvteTo.VimAutomation.Vmc.Impl.V1.ErrorHandling
@@ -26,7 +27,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.ErrorHandling
             // The original exception is attached whole, so the wrapped inner exceptions stay
             // reachable.
             return new CisException(errorId, VimException.ErrorCategory.NotSpecified, message, VimException.VimExceptionSeverity.Halt,
-                exception: apiException);
+                innerException: apiException);
         }
     }
 }

@@ -7,13 +7,13 @@ using EvteTo.VimAutomation.Vmc.Types.V1.Enums;
 
 namespace EvteTo.VimAutomation.Vmc.Impl.V1.Utils
 {
-   internal class SddcUtils
+   internal static class SddcUtils
    {
       /// <summary>
       /// Maps a host type to its API name, or returns null when no type is given so the field can
       /// be left out of the request.
       /// </summary>
-      internal static String ToApiHostType(VmcHostTypeEnum? hostType)
+      internal static String ToApiHostType(this VmcHostTypeEnum? hostType)
       {
           String apiHostType = null;
 

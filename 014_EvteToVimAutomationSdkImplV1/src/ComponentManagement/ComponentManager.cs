@@ -37,13 +37,18 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.ComponentManagement
             Assembly assembly = Assembly.LoadFrom(path);
             component = (ComponentInterop)Activator.CreateInstance(assembly.GetType(componentTypeName, true));
             component.Initialize();
-            ComponentServiceInterop[] provided = component.ProvidedServices ?? new ComponentServiceInterop[0];
-            foreach (ComponentServiceInterop service in provided)
+            foreach (ComponentServiceInterop service in component.ProvidedServices ?? new ComponentServiceInterop[0])
             {
                _services[service.Name] = service;
             }
 
             component.OnComponentsInitialized(new Dictionary<string, ComponentServiceInterop>(_services));
+            // A component may make some of its services only once it knows the others.
+            ComponentServiceInterop[] provided = component.ProvidedServices ?? new ComponentServiceInterop[0];
+            foreach (ComponentServiceInterop service in provided)
+            {
+               _services[service.Name] = service;
+            }
             _components.Add(componentTypeName, component);
             AssemblyName assemblyName = assembly.GetName();
             _descriptors.Add(componentTypeName, new ComponentDescriptor(componentTypeName, false,

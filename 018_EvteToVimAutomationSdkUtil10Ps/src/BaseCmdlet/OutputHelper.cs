@@ -97,6 +97,11 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
         /// results are returned before the processing has finished and the output helper is destroyed.
         /// </summary>
         /// <param name="nameProperty">The name property of the object.</param>
+        public void ReportErrorIfNotFound(IList<string> nameFilterList)
+        {
+            ReportErrorIfNotFound(nameFilterList, typeof(EvteTo.VimAutomation.Sdk.Types.V1.NamedObject).GetProperty("Name"));
+        }
+
         public void ReportErrorIfNotFound(IList<string> nameFilterList, PropertyInfo nameProperty)
         {
             ReportErrorIfNotFound(nameFilterList, nameProperty, _outputCache.Values);

@@ -16,6 +16,7 @@ namespace evteto.vapi.data
    {
       public StringValue(string value) { Value = value; }
       public string Value { get; }
+      public override string ToString() => Value;
       public DataType GetDataType() => DataType.STRING;
    }
 

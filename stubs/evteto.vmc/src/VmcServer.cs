@@ -220,7 +220,8 @@ namespace evteto.vmc.standin
             if (rest == "core/network-connectivity-configs")
                return new JsonArray(groups.Where(g => g.Id == query["group_id"]).Select(g => (JsonNode)new JsonObject { ["id"] = "ncc-" + g.Id, ["group_id"] = g.Id, ["name"] = g.Name,
                   ["traits"] = new JsonObject { ["AwsRealizedSddcConnectivityTrait"] = new JsonObject { ["provider_assigned_group_id"] = g.Id,
-                     ["sddcs"] = new JsonArray(g.Members.Select(s => (JsonNode)new JsonObject { ["sddc_id"] = s, ["status"] = "CONNECTED" }).ToArray()) } } }).ToArray());
+                     ["sddcs"] = new JsonArray(g.Members.Select(s => (JsonNode)new JsonObject { ["sddc_id"] = s, ["state"] = "CONNECTED" }).ToArray()) } },
+                  ["state"] = new JsonObject { ["name"] = "CONNECTED" } }).ToArray());
             if ((p = Regex.Match(rest, "^core/linkconfigs/([^/]+)$")).Success)
             {
                var g = Group(p.Groups[1].Value);

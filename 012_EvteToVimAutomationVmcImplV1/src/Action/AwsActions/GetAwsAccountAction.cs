@@ -13,6 +13,7 @@ using evteto.vmc.model;
 
 namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.AwsActions
 {
+    using Util = EvteTo.VimAutomation.Common.Util10.Util;
     /// <summary>
     /// Wraps the account contract so callers get interop objects and exceptions converted by
     /// ToCisException.

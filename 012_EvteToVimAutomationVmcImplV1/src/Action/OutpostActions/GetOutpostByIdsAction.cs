@@ -50,5 +50,9 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.OutpostActions
                 yield return outpost;
             }
         }
+
+        public interface Contract : GetOutpostBySingleIdAction.Contract, Common.Util10.Action.IReportNonTerminatingError
+        {
+        }
     }
 }

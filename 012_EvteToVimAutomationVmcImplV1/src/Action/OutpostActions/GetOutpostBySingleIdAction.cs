@@ -51,7 +51,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.OutpostActions
                                        VimExceptionSeverity.Terminating,
                                        targetObject: null,
                                        innerException: notFound,
-                                       recommendedActions: null,
+                                       recommendedAction: null,
                                        connectionId: _contract.ConnectionId);
             }
             catch (VmcRestApiException e)

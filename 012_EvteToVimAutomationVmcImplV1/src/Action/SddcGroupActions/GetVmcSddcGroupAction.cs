@@ -1,5 +1,6 @@
 namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcGroupActions
 {
+    using Util = EvteTo.VimAutomation.Common.Util10.Util;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -9,6 +10,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcGroupActions
     using VimAutomation.Sdk.Util10Ps;
     using Interop.V1.CmdletObject;
     using Types.V1.Enums;
+    using ErrorCategory = VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
     using VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
     using Api.Inventory;
     using Api.MultiSddc;

@@ -8,6 +8,7 @@ using EvteTo.VimAutomation.Vmc.Types.V1.CmdletObject;
 
 namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SiteRecoveryActions
 {
+    using Util = EvteTo.VimAutomation.Common.Util10.Util;
     /// <summary>
     /// Lists the site recovery add-on of an SDDC and its recovery nodes, returning an empty list
     /// rather than failing when nothing is provisioned.

@@ -8,6 +8,7 @@ using EvteTo.VimAutomation.Vmc.Types.V1.CmdletObject;
 
 namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SiteRecoveryActions
 {
+    using Util = EvteTo.VimAutomation.Common.Util10.Util;
     public class RemoveVmcSddcSiteRecoveryInstanceAction
     {
         public interface IRemoveVmcSddcSiteRecoveryInstanceContract : IVmcDraasTaskConverter

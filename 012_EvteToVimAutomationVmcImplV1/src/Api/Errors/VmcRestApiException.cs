@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Vmc.Interop.V1.Data;
 
 namespace EvteTo.VimAutomation.Vmc.Impl.V1.Api.Errors
 {

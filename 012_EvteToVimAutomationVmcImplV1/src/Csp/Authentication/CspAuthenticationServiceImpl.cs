@@ -12,6 +12,7 @@ using EvteTo.VimAutomation.Common.Interop.V1.Certificate;
 using EvteTo.VimAutomation.Common.Interop.V1.Service;
 using EvteTo.VimAutomation.Common.Types.V1.Authentication;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Vmc.Impl.Resources;
 using EvteTo.VimAutomation.Vmc.Interop.V1;

@@ -2,6 +2,7 @@ using System;
 using System.Security;
 using System.Text;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Vmc.Impl.Resources;
 using EvteTo.VimAutomation.Vmc.Interop.V1;

@@ -27,10 +27,10 @@ using EvteTo.VimAutomation.Cis.Nsxt.Impl.Resources;
 using EvteTo.VimAutomation.Cis.Nsxt.Interop.V1.Service;
 using EvteTo.VimAutomation.Cis.Nsxt.Types.V1;
 using EvteTo.VimAutomation.Common.Interop.V1.Certificate;
-using EvteTo.VimAutomation.Common.Interop.V1.Common;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Diagnostics;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 
@@ -238,7 +238,7 @@ namespace EvteTo.VimAutomation.Cis.Nsxt.Impl.V1.Service
          {
             throw Client.Components.InvocationHandler
                         .ConvertServerException(
-                           ex.FindInner(innerEx => innerEx is System.Net.WebException) ?? ex,
+                           ExceptionHelper.FindInner(ex, innerEx => innerEx is System.Net.WebException) ?? ex,
                            null, null, VimException.VimExceptionSeverity.Fatal);
          }
 

@@ -3,13 +3,10 @@ using System.Management.Automation;
 
 using EvteTo.VimAutomation.Cis.Core.Types.V1;
 using EvteTo.VimAutomation.Cis.Core.Util10Ps;
-using EvteTo.VimAutomation.Sdk.Types.V1.Authentication;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Types.V1.Logging;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Vmc.Commands.Resources;
-using EvteTo.VimAutomation.Vmc.Interop.V1.VmcService.VmcClient.REST.Types;
 using EvteTo.VimAutomation.Vmc.Interop.V1.CmdletService;
 using EvteTo.VimAutomation.Vmc.Types.V1.CmdletObject;
 

@@ -10,6 +10,10 @@ namespace EvteTo.VimAutomation.Sdk.Util10
    {
       public static bool HasValue(this IEnumerable collection) => CommonUtil.HasValue(collection);
 
+      public static string ConvertSecureStringToString(this System.Security.SecureString secureString) => CommonUtil.ConvertSecureStringToString(secureString);
+
+      public static System.Security.SecureString ConvertStringToSecureString(this string str) => CommonUtil.ConvertStringToSecureString(str);
+
       public static T[] CollectStreamToArray<T>(this IEnumerable<T> collection) => CommonUtil.CollectStreamToArray(collection);
 
       public static List<TargetType> DowncastList<BaseType, TargetType>(this IEnumerable<BaseType> objectList) where TargetType : BaseType

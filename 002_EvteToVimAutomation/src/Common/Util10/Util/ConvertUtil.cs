@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace EvteTo.VimAutomation.Common.Util10.Util
 {
-   public class ConvertUtil
+   public static class ConvertUtil
    {
       public static string AllUpperToPascal(string allUpper)
       {
@@ -20,14 +20,14 @@ namespace EvteTo.VimAutomation.Common.Util10.Util
       /// Converts the text representation of the name of a constant
       /// to an object of an enumerated type.
       /// </summary>
-      public static TEnum StringToEnum<TEnum>(string str) where TEnum : struct
+      public static TEnum StringToEnum<TEnum>(this string str) where TEnum : struct
       {
          TEnum result;
          var converted = Enum.TryParse(str, ignoreCase: true, result: out result);
          return converted ? result : default(TEnum);
       }
 
-      public static TEnum? StringToEnumNullable<TEnum>(string str) where TEnum : struct
+      public static TEnum? StringToEnumNullable<TEnum>(this string str) where TEnum : struct
       {
          return str == null ? (TEnum?)null : StringToEnum<TEnum>(str);
       }

@@ -4,7 +4,6 @@ using System.Security;
 
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
-using EvteTo.VimAutomation.Common.Interop.V1.Authentication;
 using EvteTo.VimAutomation.Common.Util10;
 
 using EvteTo.VimAutomation.Cis.Core.Types.V1;
@@ -12,7 +11,6 @@ using EvteTo.VimAutomation.Cis.Core.Util10Ps;
 
 using EvteTo.VimAutomation.Vmc.Commands.Resources;
 using EvteTo.VimAutomation.Vmc.Interop.V1;
-using EvteTo.VimAutomation.Vmc.Interop.V1.VmcService;
 using EvteTo.VimAutomation.Vmc.Types.V1;
 
 using EvteTo.VimAutomation.Common.Types.V1.Authentication;

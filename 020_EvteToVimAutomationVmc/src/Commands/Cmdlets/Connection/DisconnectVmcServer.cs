@@ -9,7 +9,6 @@ using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 using EvteTo.VimAutomation.Vmc.Types.V1;
 using EvteTo.VimAutomation.Vmc.Interop.V1;
-using EvteTo.VimAutomation.Vmc.Interop.V1.VmcService;
 
 namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Connection {
 

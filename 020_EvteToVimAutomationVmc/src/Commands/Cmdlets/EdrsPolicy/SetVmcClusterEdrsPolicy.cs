@@ -68,7 +68,7 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.EdrsPolicy {
     public SwitchParameter Disable { get; set; }
 
     protected override MoListParameters GetMoListFromCmdletParameter() {
-      var moListParams = new MoListParameters(vmParameterSetHasViObject: true);
+      var moListParams = new MoListParameters(isServerParameterObnOnly: true);
       // The cluster objects are registered under the VmcSddcCluster type name so the base class
       // resolves them into moList.
       moListParams.Add(nameof(VMPC.VmcSddcCluster), this.Cluster);

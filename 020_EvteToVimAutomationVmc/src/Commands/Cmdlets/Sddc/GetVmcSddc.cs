@@ -64,7 +64,7 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Sddc
       // the base is expected to tolerate.
       protected override MoListParameters GetMoListFromCmdletParameter()
       {
-         var parameters = new MoListParameters(isConvertNeeded: true);
+         var parameters = new MoListParameters(isServerParameterObnOnly: true);
          parameters.Add("SddcGroup", SddcGroup);
          return parameters;
       }

@@ -44,7 +44,7 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Sddc
 
       protected override MoListParameters GetMoListFromCmdletParameter()
       {
-         var parameters = new MoListParameters(isConvertNeeded: true);
+         var parameters = new MoListParameters(isServerParameterObnOnly: true);
          parameters.Add("Sddc", Sddc);
          return parameters;
       }

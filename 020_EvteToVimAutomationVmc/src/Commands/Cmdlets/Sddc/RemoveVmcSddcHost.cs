@@ -59,7 +59,7 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Sddc
       /// </summary>
       protected override MoListParameters GetMoListFromCmdletParameter()
       {
-         var parameters = new MoListParameters(isConvertNeeded: true);
+         var parameters = new MoListParameters(isServerParameterObnOnly: true);
          parameters.Add("Sddc", Sddc);
          return parameters;
       }

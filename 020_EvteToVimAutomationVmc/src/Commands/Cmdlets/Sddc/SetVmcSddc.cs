@@ -123,7 +123,7 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Sddc {
     protected override MoListParameters GetMoListFromCmdletParameter() {
       // The Sddc values are passed to the base class under this key so it can resolve them into
       // the interop objects that DoWork receives as moList.
-      var moListParams = new MoListParameters(vmParameterSetHasViObject: true);
+      var moListParams = new MoListParameters(isServerParameterObnOnly: true);
       moListParams.Add($"Sddc", Sddc);
       return moListParams;
     }

@@ -1,0 +1,75 @@
+using System.Linq;
+using Xunit;
+
+namespace EvteTo.VimAutomation.Tests
+{
+   /// <summary>
+   /// Each job of the CIS module against the CIS stand-in behind the vAPI runtime stub (stubs/evteto.vapi), a fresh server per test.
+   /// </summary>
+   public class CisTests
+   {
+      private static string[] Cis(string body)
+      {
+         var script = $$"""
+            Add-Type -Path '{{PowerShellHost.OutDir}}/evteto.vapi.dll'
+            $name = "cis-$([guid]::NewGuid().ToString('N')).local"
+            [EvteTo.Cis.Server.CisServer]::Register($name, 'admin', 'secret') | Out-Null
+            $server = Connect-CisServer -Server $name -User admin -Password secret
+            """ + "\n" + body;
+         return PowerShellHost.Run(script, "EvteTo.VimAutomation.Cis.Core.Commands.psd1").Select(o => o?.ToString()).ToArray();
+      }
+
+      [Fact]
+      public void ConnectCisServer_BecomesDefaultServer()
+      {
+         var result = Cis("""
+            "$($server.IsConnected) $($server.User) $($server.Port)"
+            $global:DefaultCisServers.Name -eq $name
+            """);
+         Assert.Equal(new[] { "True admin 443", "True" }, result);
+      }
+
+      [Fact]
+      public void ConnectCisServer_WrongPasswordRefused()
+      {
+         var result = Cis("""
+            try { Connect-CisServer -Server $name -User admin -Password bad -ErrorAction Stop; 'connected' } catch { $_.Exception.Message }
+            """);
+         Assert.Contains("the user name or password is incorrect", Assert.Single(result));
+      }
+
+      [Fact]
+      public void GetCisService_ListsFiltersAndRunsOperations()
+      {
+         var result = Cis("""
+            (Get-CisService | % Name) -join ','
+            $items = Get-CisService -Name *.items
+            $items.Help.create.Definition
+            $spec = $items.Help.create.spec.Create(); $spec.name = 'one'
+            $one = $items.create($spec)
+            $two = $items.create(@{ name = 'two'; description = 'second' })
+            ($items.list() | % name | Sort-Object) -join ','
+            $items.get($two).description
+            $null = $items.delete($one)
+            ($items.list() | % name) -join ','
+            """);
+         Assert.Equal(new[]
+         {
+            "com.evteto.cis.session,com.evteto.stub.items,com.evteto.stub.tags",
+            "string create(com.evteto.stub.items.create_spec spec)", "one,two", "second", "two"
+         }, result);
+      }
+
+      [Fact]
+      public void DisconnectCisServer_EndsSession()
+      {
+         var result = Cis("""
+            Disconnect-CisServer -Confirm:$false
+            $server.IsConnected
+            try { Get-CisService -ErrorAction Stop; 'listed' } catch { $_.Exception.Message }
+            """);
+         Assert.Equal("False", result[0]);
+         Assert.StartsWith("Not connected to any servers.", result[1]);
+      }
+   }
+}

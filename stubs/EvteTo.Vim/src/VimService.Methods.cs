@@ -161,6 +161,7 @@ namespace EvteTo.Vim
             if (spec.NumCPUs != null) hw.NumCPU = spec.NumCPUs.Value;
             if (spec.MemoryMB != null) hw.MemoryMB = (int)spec.MemoryMB.Value;
             if (spec.Crypto != null) vm.Config.KeyId = Key(spec.Crypto, vm.Config.KeyId);
+            Associate(vm, spec);
             return null;
          });
       }

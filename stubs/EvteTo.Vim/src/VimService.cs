@@ -76,6 +76,7 @@ namespace EvteTo.Vim
             IoFilterManager = Add(new IoFilterManager(null, Mo("IoFilterManager", "IoFilterManager"))).MoRef,
          };
          foreach (var d in root.GetProperty("datacenters").EnumerateArray()) Seed(rootFolder, d);
+         SeedSpbm();
       }
 
       private void Seed(Folder rootFolder, JsonElement d)

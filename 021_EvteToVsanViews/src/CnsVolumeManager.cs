@@ -1,7 +1,6 @@
 using System;
 using EvteTo.Vsan.Views;
 using EvteTo.Vim;
-using VsanApi = global::EvteTo.Vsan.VsanApiImpl;
 
 namespace EvteTo.Vsan.Views
 {

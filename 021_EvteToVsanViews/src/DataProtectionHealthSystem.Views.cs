@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using VsanApi = VsanService;
 using EvteTo.Vsan;
 using EvteTo.Vim;
 

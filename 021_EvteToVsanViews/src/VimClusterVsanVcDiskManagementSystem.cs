@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using VsanApi_650 = VsanApi.Vsan650v1;
 
 
 namespace EvteTo.Vsan.Views

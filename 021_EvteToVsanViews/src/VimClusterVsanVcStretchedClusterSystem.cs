@@ -3,8 +3,6 @@ using System.Web;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using EvteTo.Vim;
-using VsanApi = EvteTo.Vsan.Views.Vsan200;
-using VsanApi_650 = EvteTo.Vsan.Views.Vsan65;
 
 #pragma warning disable 1591
 

@@ -1,8 +1,8 @@
 using System;
 using System.ServiceModel;
-using Binding = VsanApi;
 using EvteTo.Vim;
 namespace EvteTo.Vsan.Views {
+   using Binding = VsanApi;
    /// <summary>
    /// Client-side view over a server file service object. Every operation checks the client's API
    /// version, then the namespace, then builds a binding request whose _this is this view's MoRef

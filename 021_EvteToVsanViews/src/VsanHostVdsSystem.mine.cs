@@ -1,9 +1,7 @@
 namespace EvteTo.Vsan.Views {
     using System;
     using System.ServiceModel;
-    using EvteTo.Binding.Stats;
     using EvteTo.Vim;
-    using VsanApi = EvteTo.Binding.VsanService;
 
 
     /// <summary>

@@ -1,9 +1,7 @@
 namespace EvteTo.Vsan.Views {
     using System;
     using System.ServiceModel;
-    using EvteTo.Binding.Stats;
     using EvteTo.Vim;
-    using VsanApi = EvteTo.Binding.VsanService;
 
 
 
@@ -59,7 +57,7 @@ namespace EvteTo.Vsan.Views {
                 // null handling is up to that conversion and the service.
                 request.targetHosts = (VsanApi.ManagedObjectReference[])ToBindingType(targetHosts);
                 request.targetVMs = (VsanApi.ManagedObjectReference[])ToBindingType(targetVMs);
-                EvteTo.Binding.VsanService.StartIoInsightResponse1 startIoInsightResponse = ((VsanApi.VsanhealthPortType)base.ServiceProxy).StartIoInsight(new VsanApi.StartIoInsightRequest(request));
+                VsanApi.StartIoInsightResponse1 startIoInsightResponse = ((VsanApi.VsanhealthPortType)base.ServiceProxy).StartIoInsight(new VsanApi.StartIoInsightRequest(request));
                 VsanApi.ManagedObjectReference retVal = (VsanApi.ManagedObjectReference)startIoInsightResponse.StartIoInsightResponse.returnval;
                 // The binding reference is converted back to the view type so callers never hold
                 // binding objects.
@@ -96,7 +94,7 @@ namespace EvteTo.Vsan.Views {
                 request.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
                 request.runName = runName;
                 request.hostsIoInsightInfos = (VsanApi.VsanHostIoInsightInfo[])ToBindingType(hostsIoInsightInfos);
-                EvteTo.Binding.VsanService.StopIoInsightResponse1 stopIoInsightResponse = ((VsanApi.VsanhealthPortType)base.ServiceProxy).StopIoInsight(new VsanApi.StopIoInsightRequest(request));
+                VsanApi.StopIoInsightResponse1 stopIoInsightResponse = ((VsanApi.VsanhealthPortType)base.ServiceProxy).StopIoInsight(new VsanApi.StopIoInsightRequest(request));
                 VsanApi.ManagedObjectReference retVal = (VsanApi.ManagedObjectReference)stopIoInsightResponse.StopIoInsightResponse.returnval;
                 return (EvteTo.Vim.ManagedObjectReference)ToViewType(retVal);
             }
@@ -130,7 +128,7 @@ namespace EvteTo.Vsan.Views {
                 request._this = (VsanApi.ManagedObjectReference)ToBindingType(MoRef);
                 request.querySpec = (VsanApi.VsanIoInsightInstanceQuerySpec)ToBindingType(querySpec);
                 request.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
-                EvteTo.Binding.VsanService.QueryIoInsightInstancesResponse1 queryIoInsightInstancesResponse = ((VsanApi.VsanhealthPortType)base.ServiceProxy).QueryIoInsightInstances(new VsanApi.QueryIoInsightInstancesRequest(request));
+                VsanApi.QueryIoInsightInstancesResponse queryIoInsightInstancesResponse = ((VsanApi.VsanhealthPortType)base.ServiceProxy).QueryIoInsightInstances(new VsanApi.QueryIoInsightInstancesRequest(request));
                 // The array is read from the response wrapper's QueryIoInsightInstancesResponse1
                 // member rather than a returnval field, unlike the start and stop calls.
                 VsanApi.VsanIoInsightInstance[] retVal = (VsanApi.VsanIoInsightInstance[])queryIoInsightInstancesResponse.QueryIoInsightInstancesResponse1;

@@ -1,8 +1,6 @@
 using System;
 using EvteTo.Vim;
 using VmodlTypes = EvteTo.Vim;
-using VsanApi = EvteTo.Vsan.Views.VsanService;
-using VsanApi_650 = EvteTo.Vsan.Views.Vsan65Service;
 namespace EvteTo.Vsan.Views {
   //--------------------------------------------------------------------------
   public class VsanIscsiTargetSystem : VsanView {
@@ -22,7 +20,7 @@ namespace EvteTo.Vsan.Views {
         req._this = (VsanApi.ManagedObjectReference)ToBindingType(MoRef);
         // ServiceProxy is cast to the port type of the matching namespace. Mixing a VsanApi
         // request with the VsanApi_650 proxy type will not compile.
-        VsanApi.VsanVitQueryIscsiTargetServiceVersionResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitQueryIscsiTargetServiceVersion(new VsanApi.VsanVitQueryIscsiTargetServiceVersionRequest(req));
+        VsanApi.VsanVitQueryIscsiTargetServiceVersionResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitQueryIscsiTargetServiceVersion(new VsanApi.VsanVitQueryIscsiTargetServiceVersionRequest(req));
         // The version string is returned as sent, without going through ToViewType, because a
         // string needs no conversion.
         return response.VsanVitQueryIscsiTargetServiceVersionResponse.returnval;
@@ -30,7 +28,7 @@ namespace EvteTo.Vsan.Views {
       else {
         VsanApi_650.VsanVitQueryIscsiTargetServiceVersionRequestType req = new VsanApi_650.VsanVitQueryIscsiTargetServiceVersionRequestType();
         req._this = (VsanApi_650.ManagedObjectReference)ToBindingType(MoRef);
-        VsanApi_650.VsanVitQueryIscsiTargetServiceVersionResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitQueryIscsiTargetServiceVersion(new VsanApi_650.VsanVitQueryIscsiTargetServiceVersionRequest(req));
+        VsanApi_650.VsanVitQueryIscsiTargetServiceVersionResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitQueryIscsiTargetServiceVersion(new VsanApi_650.VsanVitQueryIscsiTargetServiceVersionRequest(req));
         return response.VsanVitQueryIscsiTargetServiceVersionResponse.returnval;
       }
     }
@@ -40,7 +38,7 @@ namespace EvteTo.Vsan.Views {
         VsanApi.VsanVitGetHomeObjectRequestType req = new VsanApi.VsanVitGetHomeObjectRequestType();
         req._this = (VsanApi.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
-        VsanApi.VsanVitGetHomeObjectResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetHomeObject(new VsanApi.VsanVitGetHomeObjectRequest(req));
+        VsanApi.VsanVitGetHomeObjectResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetHomeObject(new VsanApi.VsanVitGetHomeObjectRequest(req));
         // The binding result is converted back to the view type. Callers never see VsanApi or
         // VsanApi_650 classes.
         VsanApi.VsanObjectInformation tempRet = response.VsanVitGetHomeObjectResponse.returnval;
@@ -50,7 +48,7 @@ namespace EvteTo.Vsan.Views {
         VsanApi_650.VsanVitGetHomeObjectRequestType req = new VsanApi_650.VsanVitGetHomeObjectRequestType();
         req._this = (VsanApi_650.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
-        VsanApi_650.VsanVitGetHomeObjectResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetHomeObject(new VsanApi_650.VsanVitGetHomeObjectRequest(req));
+        VsanApi_650.VsanVitGetHomeObjectResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetHomeObject(new VsanApi_650.VsanVitGetHomeObjectRequest(req));
         VsanApi_650.VsanObjectInformation tempRet = response.VsanVitGetHomeObjectResponse.returnval;
         return (VsanObjectInformation)ToViewType(tempRet);
       }
@@ -88,7 +86,7 @@ namespace EvteTo.Vsan.Views {
         // The target is named by its alias string, not by a managed object reference. The string
         // goes into the request unchanged, with no checks on this side.
         req.targetAlias = targetAlias;
-        VsanApi.VsanVitGetIscsiTargetResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiTarget(new VsanApi.VsanVitGetIscsiTargetRequest(req));
+        VsanApi.VsanVitGetIscsiTargetResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiTarget(new VsanApi.VsanVitGetIscsiTargetRequest(req));
         VsanApi.VsanIscsiTarget tempRet = response.VsanVitGetIscsiTargetResponse.returnval;
         return (VsanIscsiTarget)ToViewType(tempRet);
       }
@@ -97,7 +95,7 @@ namespace EvteTo.Vsan.Views {
         req._this = (VsanApi_650.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetAlias = targetAlias;
-        VsanApi_650.VsanVitGetIscsiTargetResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiTarget(new VsanApi_650.VsanVitGetIscsiTargetRequest(req));
+        VsanApi_650.VsanVitGetIscsiTargetResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiTarget(new VsanApi_650.VsanVitGetIscsiTargetRequest(req));
         VsanApi_650.VsanIscsiTarget tempRet = response.VsanVitGetIscsiTargetResponse.returnval;
         return (VsanIscsiTarget)ToViewType(tempRet);
       }
@@ -111,7 +109,7 @@ namespace EvteTo.Vsan.Views {
         // The spec is converted into the binding type of this branch before sending. A view spec
         // must never be assigned here directly.
         req.targetSpec = (VsanApi.VsanIscsiTargetSpec)ToBindingType(targetSpec);
-        VsanApi.VsanVitAddIscsiTargetResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiTarget(new VsanApi.VsanVitAddIscsiTargetRequest(req));
+        VsanApi.VsanVitAddIscsiTargetResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiTarget(new VsanApi.VsanVitAddIscsiTargetRequest(req));
         // Add, edit and remove calls return a managed object reference from the server, which is
         // converted back to the view type before it is returned.
         VsanApi.ManagedObjectReference tempRet = response.VsanVitAddIscsiTargetResponse.returnval;
@@ -122,7 +120,7 @@ namespace EvteTo.Vsan.Views {
         req._this = (VsanApi_650.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetSpec = (VsanApi_650.VsanIscsiTargetSpec)ToBindingType(targetSpec);
-        VsanApi_650.VsanVitAddIscsiTargetResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiTarget(new VsanApi_650.VsanVitAddIscsiTargetRequest(req));
+        VsanApi_650.VsanVitAddIscsiTargetResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiTarget(new VsanApi_650.VsanVitAddIscsiTargetRequest(req));
         VsanApi_650.ManagedObjectReference tempRet = response.VsanVitAddIscsiTargetResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -136,7 +134,7 @@ namespace EvteTo.Vsan.Views {
         // Edit sends a full target spec, the same type that Add uses. Which target it changes
         // depends on what the spec holds, since no alias is passed on its own.
         req.targetSpec = (VsanApi.VsanIscsiTargetSpec)ToBindingType(targetSpec);
-        VsanApi.VsanVitEditIscsiTargetResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiTarget(new VsanApi.VsanVitEditIscsiTargetRequest(req));
+        VsanApi.VsanVitEditIscsiTargetResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiTarget(new VsanApi.VsanVitEditIscsiTargetRequest(req));
         VsanApi.ManagedObjectReference tempRet = response.VsanVitEditIscsiTargetResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -145,7 +143,7 @@ namespace EvteTo.Vsan.Views {
         req._this = (VsanApi_650.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetSpec = (VsanApi_650.VsanIscsiTargetSpec)ToBindingType(targetSpec);
-        VsanApi_650.VsanVitEditIscsiTargetResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiTarget(new VsanApi_650.VsanVitEditIscsiTargetRequest(req));
+        VsanApi_650.VsanVitEditIscsiTargetResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiTarget(new VsanApi_650.VsanVitEditIscsiTargetRequest(req));
         VsanApi_650.ManagedObjectReference tempRet = response.VsanVitEditIscsiTargetResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -158,7 +156,7 @@ namespace EvteTo.Vsan.Views {
         req.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
         // Removal is keyed by alias alone, passed together with the cluster.
         req.targetAlias = targetAlias;
-        VsanApi.VsanVitRemoveIscsiTargetResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiTarget(new VsanApi.VsanVitRemoveIscsiTargetRequest(req));
+        VsanApi.VsanVitRemoveIscsiTargetResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiTarget(new VsanApi.VsanVitRemoveIscsiTargetRequest(req));
         VsanApi.ManagedObjectReference tempRet = response.VsanVitRemoveIscsiTargetResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -167,7 +165,7 @@ namespace EvteTo.Vsan.Views {
         req._this = (VsanApi_650.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetAlias = targetAlias;
-        VsanApi_650.VsanVitRemoveIscsiTargetResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiTarget(new VsanApi_650.VsanVitRemoveIscsiTargetRequest(req));
+        VsanApi_650.VsanVitRemoveIscsiTargetResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiTarget(new VsanApi_650.VsanVitRemoveIscsiTargetRequest(req));
         VsanApi_650.ManagedObjectReference tempRet = response.VsanVitRemoveIscsiTargetResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -205,7 +203,7 @@ namespace EvteTo.Vsan.Views {
         // The LUN id is sent as given, and no range check is made on this side. The same int is
         // used by get and by remove.
         req.lunId = lunId;
-        VsanApi.VsanVitGetIscsiLUNResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiLUN(new VsanApi.VsanVitGetIscsiLUNRequest(req));
+        VsanApi.VsanVitGetIscsiLUNResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiLUN(new VsanApi.VsanVitGetIscsiLUNRequest(req));
         VsanApi.VsanIscsiLUN tempRet = response.VsanVitGetIscsiLUNResponse.returnval;
         return (VsanIscsiLUN)ToViewType(tempRet);
       }
@@ -215,7 +213,7 @@ namespace EvteTo.Vsan.Views {
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetAlias = targetAlias;
         req.lunId = lunId;
-        VsanApi_650.VsanVitGetIscsiLUNResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiLUN(new VsanApi_650.VsanVitGetIscsiLUNRequest(req));
+        VsanApi_650.VsanVitGetIscsiLUNResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiLUN(new VsanApi_650.VsanVitGetIscsiLUNRequest(req));
         VsanApi_650.VsanIscsiLUN tempRet = response.VsanVitGetIscsiLUNResponse.returnval;
         return (VsanIscsiLUN)ToViewType(tempRet);
       }
@@ -230,7 +228,7 @@ namespace EvteTo.Vsan.Views {
         // A LUN spec goes under a target alias. The target is named separately from the spec,
         // unlike target edits.
         req.lunSpec = (VsanApi.VsanIscsiLUNSpec)ToBindingType(lunSpec);
-        VsanApi.VsanVitAddIscsiLUNResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiLUN(new VsanApi.VsanVitAddIscsiLUNRequest(req));
+        VsanApi.VsanVitAddIscsiLUNResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiLUN(new VsanApi.VsanVitAddIscsiLUNRequest(req));
         VsanApi.ManagedObjectReference tempRet = response.VsanVitAddIscsiLUNResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -240,7 +238,7 @@ namespace EvteTo.Vsan.Views {
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetAlias = targetAlias;
         req.lunSpec = (VsanApi_650.VsanIscsiLUNSpec)ToBindingType(lunSpec);
-        VsanApi_650.VsanVitAddIscsiLUNResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiLUN(new VsanApi_650.VsanVitAddIscsiLUNRequest(req));
+        VsanApi_650.VsanVitAddIscsiLUNResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitAddIscsiLUN(new VsanApi_650.VsanVitAddIscsiLUNRequest(req));
         VsanApi_650.ManagedObjectReference tempRet = response.VsanVitAddIscsiLUNResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -254,7 +252,7 @@ namespace EvteTo.Vsan.Views {
         req.targetAlias = targetAlias;
         // LUN edit names the target by alias and the LUN through the spec.
         req.lunSpec = (VsanApi.VsanIscsiLUNSpec)ToBindingType(lunSpec);
-        VsanApi.VsanVitEditIscsiLUNResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiLUN(new VsanApi.VsanVitEditIscsiLUNRequest(req));
+        VsanApi.VsanVitEditIscsiLUNResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiLUN(new VsanApi.VsanVitEditIscsiLUNRequest(req));
         VsanApi.ManagedObjectReference tempRet = response.VsanVitEditIscsiLUNResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -264,7 +262,7 @@ namespace EvteTo.Vsan.Views {
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetAlias = targetAlias;
         req.lunSpec = (VsanApi_650.VsanIscsiLUNSpec)ToBindingType(lunSpec);
-        VsanApi_650.VsanVitEditIscsiLUNResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiLUN(new VsanApi_650.VsanVitEditIscsiLUNRequest(req));
+        VsanApi_650.VsanVitEditIscsiLUNResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitEditIscsiLUN(new VsanApi_650.VsanVitEditIscsiLUNRequest(req));
         VsanApi_650.ManagedObjectReference tempRet = response.VsanVitEditIscsiLUNResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -278,7 +276,7 @@ namespace EvteTo.Vsan.Views {
         req.targetAlias = targetAlias;
         // A LUN is picked out by the pair of target alias and lunId, not by lunId alone.
         req.lunId = lunId;
-        VsanApi.VsanVitRemoveIscsiLUNResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiLUN(new VsanApi.VsanVitRemoveIscsiLUNRequest(req));
+        VsanApi.VsanVitRemoveIscsiLUNResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiLUN(new VsanApi.VsanVitRemoveIscsiLUNRequest(req));
         VsanApi.ManagedObjectReference tempRet = response.VsanVitRemoveIscsiLUNResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -288,7 +286,7 @@ namespace EvteTo.Vsan.Views {
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.targetAlias = targetAlias;
         req.lunId = lunId;
-        VsanApi_650.VsanVitRemoveIscsiLUNResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiLUN(new VsanApi_650.VsanVitRemoveIscsiLUNRequest(req));
+        VsanApi_650.VsanVitRemoveIscsiLUNResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitRemoveIscsiLUN(new VsanApi_650.VsanVitRemoveIscsiLUNRequest(req));
         VsanApi_650.ManagedObjectReference tempRet = response.VsanVitRemoveIscsiLUNResponse.returnval;
         return (ManagedObjectReference)ToViewType(tempRet);
       }
@@ -366,7 +364,7 @@ namespace EvteTo.Vsan.Views {
         // Initiator groups are named by a plain string. There is no reference type for a group in
         // these calls.
         req.initiatorGroupName = initiatorGroupName;
-        VsanApi.VsanVitGetIscsiInitiatorGroupResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiInitiatorGroup(new VsanApi.VsanVitGetIscsiInitiatorGroupRequest(req));
+        VsanApi.VsanVitGetIscsiInitiatorGroupResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiInitiatorGroup(new VsanApi.VsanVitGetIscsiInitiatorGroupRequest(req));
         VsanApi.VsanIscsiInitiatorGroup tempRet = response.VsanVitGetIscsiInitiatorGroupResponse.returnval;
         return (VsanIscsiInitiatorGroup)ToViewType(tempRet);
       }
@@ -375,7 +373,7 @@ namespace EvteTo.Vsan.Views {
         req._this = (VsanApi_650.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi_650.ManagedObjectReference)ToBindingType(cluster);
         req.initiatorGroupName = initiatorGroupName;
-        VsanApi_650.VsanVitGetIscsiInitiatorGroupResponse response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiInitiatorGroup(new VsanApi_650.VsanVitGetIscsiInitiatorGroupRequest(req));
+        VsanApi_650.VsanVitGetIscsiInitiatorGroupResponse1 response = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanVitGetIscsiInitiatorGroup(new VsanApi_650.VsanVitGetIscsiInitiatorGroupRequest(req));
         VsanApi_650.VsanIscsiInitiatorGroup tempRet = response.VsanVitGetIscsiInitiatorGroupResponse.returnval;
         return (VsanIscsiInitiatorGroup)ToViewType(tempRet);
       }
@@ -538,7 +536,7 @@ namespace EvteTo.Vsan.Views {
         VsanApi.VsanRemediateIscsiLunsRuntimeStatusRequestType req = new VsanApi.VsanRemediateIscsiLunsRuntimeStatusRequestType();
         req._this = (VsanApi.ManagedObjectReference)ToBindingType(MoRef);
         req.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
-        VsanApi.VsanRemediateIscsiLunsRuntimeStatusResponse response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanRemediateIscsiLunsRuntimeStatus(new VsanApi.VsanRemediateIscsiLunsRuntimeStatusRequest(req));
+        VsanApi.VsanRemediateIscsiLunsRuntimeStatusResponse1 response = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanRemediateIscsiLunsRuntimeStatus(new VsanApi.VsanRemediateIscsiLunsRuntimeStatusRequest(req));
         // A single reference comes back through returnval and is converted to the view type, the
         // same way as the LUN add, edit and remove calls.
         VsanApi.ManagedObjectReference tempRet = response.VsanRemediateIscsiLunsRuntimeStatusResponse.returnval;

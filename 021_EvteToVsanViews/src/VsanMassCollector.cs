@@ -1,7 +1,5 @@
 using System;
 using EvteTo.Vim;
-using VsanApi = EvteTo.Vsan.Views.VsanProxy;
-using VsanApi_650 = EvteTo.Vsan.Views.Vsan_650.VsanProxy;
 
 namespace EvteTo.Vsan.Views
 {

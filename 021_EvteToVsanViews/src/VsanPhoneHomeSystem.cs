@@ -2,8 +2,7 @@ using System;
 using Vim = EvteTo.Vim;
 
 namespace EvteTo.Vsan.Views {
-   using Vsan65Api = Vsan65Service;
-   using VsanApi = VsanService;
+   using Vsan65Api = VsanApi_650;
 
    /// <summary>
    /// Thin client wrapper over the health service endpoint of one server-side object. Every query

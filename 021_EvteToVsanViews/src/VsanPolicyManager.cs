@@ -1,8 +1,7 @@
 using Vim = EvteTo.Vim;
 
 namespace EvteTo.Vsan.Views {
-    using Vsan65Api = Vsan65Service;
-    using VsanApi = VsanService;
+    using Vsan65Api = VsanApi_650;
 
     /// <summary>
     /// Server-side policy manager wrapper. It only binds the client and object reference through

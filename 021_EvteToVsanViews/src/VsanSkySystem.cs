@@ -4,7 +4,6 @@ namespace EvteTo.Vsan.Views {
   using Vimtype = EvteTo.Vim;
   using VmodlTypes = EvteTo.Vim;
   using VimApi = EvteTo.Vim;
-  using VsanApi = EvteTo.Vsan;
 
   /// <summary>
   /// View over a server-side managed object; every call is sent for this object's MoRef and goes

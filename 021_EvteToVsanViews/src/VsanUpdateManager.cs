@@ -1,6 +1,5 @@
 using System;
 
-using VsanApi      = VsanService;
 
 namespace EvteTo.Vsan.Views{
 

@@ -1,7 +1,5 @@
 using System;
 
-using VsanApi      = VsanService;
-using VsanApi_650  = Vsan65Service;
 
 namespace EvteTo.Vsan.Views{
 

@@ -1,9 +1,8 @@
 using EvteTo.Vim;
 using VimApi = EvteTo.Vim;
-using VsanApi = EvteTo.VsanSdk;
 
 #if !VSAN_SDK_BACKCOMPAT
-using Vsan65Api = EvteTo.Vsan65Sdk;
+using Vsan65Api = VsanApi_650;
 #endif
 using System;
 
@@ -11,7 +10,7 @@ using vSphere = EvteTo.Vsan.Views;
 
 namespace EvteTo.Vsan.Views
 {
-   using VsanConfigureVcgNotificationService_Task = EvteTo.VsanSdk.VsanConfigureVcgNotificationServiceRequestType;
+   using VsanConfigureVcgNotificationService_Task = VsanApi.VsanConfigureVcgNotificationServiceRequestType;
 
    /// <summary>
    /// VsanVcgNotificationSystem managed object
@@ -80,13 +79,13 @@ namespace EvteTo.Vsan.Views
 
          if (IsVsanNamespace)
          {
-            var _this = (VsanApi::ManagedObjectReference)ToBindingType(MoRef);
-            var specReq = (VsanApi::VsanVcgNotificationConfigSpec[])ToBindingType(spec);
+            var _this = (VsanApi.ManagedObjectReference)ToBindingType(MoRef);
+            var specReq = (VsanApi.VsanVcgNotificationConfigSpec[])ToBindingType(spec);
             var req = new VsanConfigureVcgNotificationService_Task();
             req._this = _this;
             req.spec = specReq;
 
-            VsanApi::ManagedObjectReference task =
+            VsanApi.ManagedObjectReference task =
                 ((VsanApi.VsanhealthPortType)ServiceProxy).VsanConfigureVcgNotificationService(new VsanApi.VsanConfigureVcgNotificationServiceRequest(req)).VsanConfigureVcgNotificationServiceResponse.returnval;
             var result = (VimApi::ManagedObjectReference)ToViewType(task);
             return result;

@@ -1,14 +1,11 @@
 namespace EvteTo.Vsan.Views {
 	using System;
 	using VsanVapi   = VsanApi;
-	using VsanVdsVapi= VsanService;
+	using VsanVdsVapi= VsanApi;
 	using Vsan65Api  = VsanApi_650;
 	using Vsan65         = EvteTo.Vsan.Views;
-	using Context        = EvteTo.VimAutomation.Common.RemoteContext;
-	using EvteTo.VimAutomation.Types;
 	using EvteTo.VimAutomation.Common.Types.V1;
 	using EvteTo.VimAutomation.Common.Util10;
-	using EvteTo.VimAutomation.Cis.Core.Types.V1;
 
 	public class VsanVcsaDeployerSystem : VsanView
 	{

@@ -1,6 +1,5 @@
 namespace EvteTo.Vsan.Views {
    using EvteTo.Binding.Wcf;
-   using EvteTo.Binding.Wcf.ComponentModel;
    using EvteTo.Vim;
 
    /// <summary>

@@ -180,6 +180,23 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
 
         IEnumerable<ViCore.Interop.V1.Security.KeyProviderInterop> GetKeyProviderById(string[] id);
 
+        IEnumerable<ViCore.Interop.V1.Security.KmsClusterInterop> GetKmsCluster(string[] name);
+
+        IEnumerable<ViCore.Interop.V1.Security.KmsClusterInterop> GetKmsClusterById(string[] id);
+
+        IEnumerable<ViCore.Interop.V1.Security.KmsClusterInterop> SetKmsCluster(ViCore.Types.V1.Security.KmsCluster[] kmsClusters,
+            bool markDefault,
+            string selfSignedClientCertificate);
+
+        IEnumerable<ViCore.Interop.V1.Security.KmsClusterInterop> SetKmsClusterKmsSignedCert(ViCore.Types.V1.Security.KmsCluster[] kmsClusters,
+            bool markDefault,
+            string kmsSignedClientCertificate);
+
+        IEnumerable<ViCore.Interop.V1.Security.KmsClusterInterop> SetKmsCluster(ViCore.Types.V1.Security.KmsCluster[] kmsClusters,
+            bool markDefault,
+            string kmsProvidedClientCertificate,
+            SecureString clientCertificatePrivateKey);
+
         /// <summary>
         /// Marks the provider as default only when markDefault is true; null leaves the default
         /// flag unchanged.

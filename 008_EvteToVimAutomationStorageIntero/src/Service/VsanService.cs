@@ -8,23 +8,19 @@ using Host = EvteTo.VimAutomation.ViCore.Interop.V1.Host;
 using EvteTo.VimAutomation.Sdk.Interop;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Trace;
 
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Impl.V1.Client;
 
 using EvteTo.VimAutomation.ViCore.Types.V1.Security;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 
-using VIProperties = EvteTo.VimAutomation.ViCore.Interop.V1.Util.VIProperties;
 using EvacuationMode = EvteTo.VimAutomation.ViCore.Types.V1.Vsan.VsanDataMigrationMode;
 using Cluster = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Cluster;
 using VMHost = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VMHost;
 using VirtualMachine = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine;
 using Datastore = EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement.Datastore;
 using Network = EvteTo.VimAutomation.ViCore.Types.V1.Network.Network;
-using EvteTo.VimAutomation.Storage.Interop.V1.Impl;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using System.Collections;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
@@ -44,6 +40,12 @@ using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Performance;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Performance;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Health;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health;
+using VsanStoragePoolDisk = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStoragePoolDisk;
+using RemoteVsanServerClusterConfig = EvteTo.VimAutomation.Storage.Types.V1.Vsan.RemoteVsanServerClusterConfig;
+using VsanBaselinePreferenceType = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanBaselinePreferenceType;
+using VsanCapacityReservationState = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanCapacityReservationState;
+using VsanStorageWorkloadType = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStorageWorkloadType;
+using VsanFileShareAccessType = EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService.VsanFileShareAccessType;
 
 namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
 {
@@ -60,7 +62,11 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// <param name="task">Vim task object type, which contains the result object</param>
         /// <param name="taskInfo">Interop task info object type</param>
         /// <param name="convertedResult">The converted out-put object</param>
-        bool VsanTaskResultConverter(Task.TaskInterop task, TaskInfo taskInfo, out Object convertedResult);
+        bool VsanTaskResultConverter(ViCore.Interop.V1.Task.TaskInterop task, Sdk.Interop.V1.Task.TaskInfo taskInfo, out Object convertedResult);
+
+        bool InitializeDisksResultConverter(ViCore.Interop.V1.Task.TaskInterop task, Sdk.Interop.V1.Task.TaskInfo taskInfo, out object convertedResult);
+
+        bool RemoveDiskResultConverter(TaskInterop task, Sdk.Interop.V1.Task.TaskInfo taskInfo, out object convertedResult);
 
         IEnumerable<VsanPerformanceContributorInterop> GetVsanPerformanceContributor(Cluster cluster, DateTime startTime, DateTime endTime, VsanPerfContributorEntityType entity, VsanPerfContributorMetricIdType metricId, int? entityCountLimit);
 

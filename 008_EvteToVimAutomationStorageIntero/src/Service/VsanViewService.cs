@@ -43,6 +43,8 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// <returns>The vSAN view.</returns>
         IVsanView GetVsanViewById(string moRefId);
 
+        VimClusterVsanVcStretchedClusterSystem GetStretchedClusterSystemView(ManagedObjectReference moRef);
+
         /// <summary>
         /// Checks if a specific vSAN Management API version is supported for the connected service.
         /// </summary>

@@ -1,5 +1,5 @@
 // Stand-in for the maker's WCF helper library: a factory of SOAP 1.1 channels over HTTP(S) with
-// cookies, timeout, proxy, certificate check, user agent and extra endpoint behaviors.
+// cookies, the VI session, timeout, proxy, certificate check, user agent and extra endpoint behaviors.
 using System;
 using System.Collections.Generic;
 using System.IdentityModel.Selectors;
@@ -15,7 +15,11 @@ namespace EvteTo.Binding.Wcf
 {
    public class ClientFactory
    {
+      /// <summary>Cookie that carries the VI session to the other endpoints of the same server.</summary>
+      private const string SessionCookieName = "evteto_soap_session";
+
       public string Url { get; set; }
+      public string SessionSecret { get; set; }
       public int Timeout { get; set; }
       public bool UseSystemProxy { get; set; }
       public Action<X509Certificate2> CertificateValidationHandler { get; set; }
@@ -44,8 +48,11 @@ namespace EvteTo.Binding.Wcf
                CustomCertificateValidator = new HandlerValidator(IgnoreServerCertificateErrors ? null : CertificateValidationHandler)
             };
          var channel = factory.CreateChannel();
-         if (CookieContainer != null)
-            ((IChannel)channel).GetProperty<IHttpCookieContainerManager>().CookieContainer = CookieContainer;
+         var cookies = CookieContainer ?? (SessionSecret != null ? new CookieContainer() : null);
+         if (SessionSecret != null)
+            cookies.Add(uri, new Cookie(SessionCookieName, SessionSecret));
+         if (cookies != null)
+            ((IChannel)channel).GetProperty<IHttpCookieContainerManager>().CookieContainer = cookies;
          return channel;
       }
 

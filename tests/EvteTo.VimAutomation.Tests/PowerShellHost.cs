@@ -5,6 +5,9 @@ using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
 
+// The modules' core service, connections and stand-ins are one per process: the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvteTo.VimAutomation.Tests
 {
    /// <summary>Runs script in a fresh runspace with the named modules imported from out/.</summary>

@@ -31,7 +31,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.CmdletService
       /// Builds one action per call and passes the client's default organization, so the policy is
       /// looked up in that organization. Each cluster in the array is handled by the action.
       /// </summary>
-      public IVmcEdrsPolicy GetVmcEdrsPolicyByCluster(VmcSddcCluster[] cluster)
+      public System.Collections.Generic.IEnumerable<IVmcEdrsPolicy> GetVmcEdrsPolicyByCluster(VmcSddcCluster[] cluster)
       {
          var action = new GetEdrsPolicyByClusterAction(new VmcEdrsPolicyIGetByClusterIdContract(_edrsPolicyClusterApi, _cmdletClient));
          return action.GetVmcEdrsPolicyByCluster(cluster, _cmdletClient.DefaultOrganization);

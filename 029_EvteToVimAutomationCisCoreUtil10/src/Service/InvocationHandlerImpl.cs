@@ -1300,7 +1300,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10.Service
                break;
 
             case Type.BuiltinType.Values.DYNAMIC_STRUCTURE:
-               convertedValue = ConvertUserDefinedTypeValue(typeDefinition, dataValue);
+               convertedValue = ConvertDynamicStructureTypeValue(dataValue, discriminatorFieldName);
                break;
 
             case Type.BuiltinType.Values.BLOB:

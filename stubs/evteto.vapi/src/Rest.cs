@@ -162,7 +162,7 @@ namespace evteto.vapi.inner.protocol.client.rest
             .Select(p => (p.Key, Value: Text(input?.GetFieldValue(p.Value))))
             .Where(p => p.Value != null)
             .Select(p => p.Key + "=" + Uri.EscapeDataString(p.Value));
-         var url = new Uri(new Uri(_serviceUri), path).ToString();
+         var url = _serviceUri.TrimEnd('/') + path;
          if (query.Any())
          {
             url += (url.Contains('?') ? "&" : "?") + string.Join("&", query);

@@ -1,13 +1,16 @@
 // Stand-in for the maker's CSP sign-in service and the HTTP face of its VMC service, on 127.0.0.1.
 // CSP exchanges an API token (or a service app's id and secret) from vmc-seed.json for a
-// short-lived access token and refuses any other; the VMC paths (vAPI REST operations, SDDC groups
-// and outposts) take only access tokens issued here, the operations' metadata is open. One port
-// answers plain HTTP and HTTPS (a self-signed certificate made at start).
+// short-lived access token and refuses any other; the VMC paths (vAPI REST operations, SDDC groups,
+// outposts, and each SDDC's NSX-T manager, an NSX-T stand-in of its own behind
+// /orgs/{org}/sddcs/{sddc}/sks-nsxt-manager) take only access tokens issued here, the operations'
+// metadata is open. One port answers plain HTTP and HTTPS (a self-signed certificate made at start).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -28,6 +31,8 @@ namespace evteto.vmc.standin
       private static TcpListener _listener;
       private static X509Certificate2 _certificate;
       private static readonly Dictionary<string, (string User, string Org, DateTime Expiry)> _accessTokens = new Dictionary<string, (string, string, DateTime)>();
+      private static readonly Dictionary<string, (EvteTo.Cis.Server.NsxtServer, string)> _nsxManagers = new Dictionary<string, (EvteTo.Cis.Server.NsxtServer, string)>();
+      private static readonly HttpClient _nsxClient = new HttpClient(new HttpClientHandler { ServerCertificateCustomValidationCallback = (m, c, h, e) => true });
       public const int TokenLifetimeSeconds = 1799;
 
       /// <summary>The port while started; 0 otherwise.</summary>
@@ -35,6 +40,12 @@ namespace evteto.vmc.standin
 
       /// <summary>The value for $VmcAuthenticationUrl.</summary>
       public static string AuthenticationUrl => $"http://127.0.0.1:{Port}/csp/gateway/am/api/auth/api-tokens/authorize";
+
+      /// <summary>The value for $VmcSddcNetworkApiBaseUrl: the NSX-T manager of an SDDC, reached through this service.</summary>
+      public static string SddcNetworkApiBaseUrl => $"https://127.0.0.1:{Port}/orgs/{{OrgId}}/sddcs/{{SddcId}}/sks-nsxt-manager";
+
+      /// <summary>The value for $VmcSddcNetworkApiMetadataUrl: the policy API metadata of that manager.</summary>
+      public const string SddcNetworkApiMetadataUrl = "{VmcSddcNetworkApiUrl}/policy/api/v1/spec/cli/nsx-policy-cli-metadata";
 
       /// <summary>The value for $VmcApiMetadataUrl.</summary>
       public static string MetadataUrl => $"http://127.0.0.1:{Port}/rest/com/evteto/vapi/metadata.json";
@@ -139,6 +150,8 @@ namespace evteto.vmc.standin
             if (path == "/rest/com/evteto/vapi/metadata.json") return (200, VmcApiProvider.MetadataJson());
             var token = headers.TryGetValue("authorization", out var value) && value.StartsWith("Bearer ") ? value.Substring(7) : null;
             var user = Verify(token).User;
+            var nsx = Regex.Match(path, "^/orgs/([^/]+)/sddcs/([^/]+)/sks-nsxt-manager(/.*)$");
+            if (nsx.Success) return Nsx(method, nsx, url.Query, body);
             var query = HttpUtility.ParseQueryString(url.Query);
             foreach (var op in VmcApiProvider.Operations.Where(o => o.Method == method))
             {
@@ -177,6 +190,27 @@ namespace evteto.vmc.standin
          var token = Issue(grant.Value.User, grant.Value.Org);
          return (200, JsonSerializer.Serialize(new Dictionary<string, object> { ["access_token"] = token, ["id_token"] = token, ["token_type"] = "bearer",
             ["expires_in"] = TokenLifetimeSeconds, ["scope"] = "openid", ["refresh_token"] = form["api_token"] ?? form["refresh_token"] }));
+      }
+
+      /// <summary>Hands a call on an SDDC's NSX-T manager path, as the access token allows it, to that SDDC's own NSX-T
+      /// stand-in (started on first use with an account of its own), signed in as its administrator.</summary>
+      private static (int, string) Nsx(string method, Match path, string query, byte[] body)
+      {
+         var sddc = VmcService.Instance.Locked(() => VmcService.Instance.Sddc(path.Groups[1].Value, path.Groups[2].Value)).id;
+         (EvteTo.Cis.Server.NsxtServer Server, string Password) manager;
+         lock (_nsxManagers)
+         {
+            if (!_nsxManagers.TryGetValue(sddc, out manager))
+            {
+               var password = Guid.NewGuid().ToString("N");
+               _nsxManagers[sddc] = manager = (EvteTo.Cis.Server.NsxtServer.Start("admin", password), password);
+            }
+         }
+         var request = new HttpRequestMessage(new HttpMethod(method), $"https://127.0.0.1:{manager.Server.Port}{path.Groups[3].Value}{query}") { Content = new ByteArrayContent(body) };
+         request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
+         request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes("admin:" + manager.Password)));
+         using var response = _nsxClient.Send(request);
+         return ((int)response.StatusCode, response.Content.ReadAsStringAsync().Result);
       }
 
       /// <summary>An unsigned JWT whose claims carry the user and the organization.</summary>
@@ -228,7 +262,16 @@ namespace evteto.vmc.standin
                return new JsonObject { ["org_id"] = org, ["group_id"] = g.Id, ["status"] = "SUCCEEDED", ["is_linked"] = true,
                   ["vcenter_info"] = new JsonArray(g.Members.Select(s => (JsonNode)new JsonObject { ["sddc_id"] = s, ["sddc_name"] = vmc.Sddc(org, s).name, ["status"] = "LINKED" }).ToArray()) };
             }
-            if (rest == "vmc-outposts/outposts/summaries/outposts-summary") return Page(new JsonArray());
+            var outposts = vmc.Outposts.Where(o => o.Org == org).Select(o => o.Summary).OrderBy(o => (long)o["creation_time"]).ToList();
+            JsonObject Outpost(string id) => outposts.FirstOrDefault(o => (string)o["vmc_outpost_id"] == id) ?? throw VmcService.NotFound("Outpost", id);
+            if (rest == "vmc-outposts/outposts/summaries/outposts-summary") return Page(new JsonArray(outposts.Select(o => o.DeepClone()).ToArray()));
+            if ((p = Regex.Match(rest, "^vmc-outposts/outposts/([^/]+)/summaries/outposts-summary$")).Success) return Outpost(p.Groups[1].Value).DeepClone();
+            if ((p = Regex.Match(rest, "^vmc-outposts/outposts/([^/]+)/summaries/core-summary$")).Success)
+            {
+               var o = Outpost(p.Groups[1].Value);
+               return new JsonObject(new[] { "vmc_outpost_id", "aws_outpost_id", "aws_outpost_name", "aws_availability_zone", "aws_region" }
+                  .Select(k => KeyValuePair.Create(k, o[k]?.DeepClone())).Append(KeyValuePair.Create("org_id", (JsonNode)org)));
+            }
             throw VmcService.NotFound("Path", path);
          });
       }

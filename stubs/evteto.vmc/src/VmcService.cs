@@ -1,5 +1,5 @@
 // Stand-in for the maker's VMC service: organizations, SDDCs with clusters and hosts, SDDC groups,
-// site recovery, AWS accounts and their subnets, kept in memory and seeded from vmc-seed.json.
+// site recovery, AWS accounts and their subnets, outposts, kept in memory and seeded from vmc-seed.json.
 // A change runs as a task: the call starts it, and the first look-up of the task completes it,
 // applying the change.
 using System;
@@ -33,6 +33,7 @@ namespace evteto.vmc.standin
       internal readonly List<(string Id, string Secret, string Org)> Apps;
       internal readonly List<Organization> Orgs = new List<Organization>();
       internal readonly List<Sddc> Sddcs = new List<Sddc>();
+      internal readonly List<(string Org, JsonObject Summary)> Outposts = new List<(string, JsonObject)>();
       internal readonly List<(string Org, string Id, string Name, List<string> Members)> SddcGroups = new List<(string, string, string, List<string>)>();
       private readonly Dictionary<string, Draas.SiteRecovery> _siteRecoveries = new Dictionary<string, Draas.SiteRecovery>();
       private readonly Dictionary<string, EdrsPolicy> _edrsPolicies = new Dictionary<string, EdrsPolicy>();
@@ -61,6 +62,7 @@ namespace evteto.vmc.standin
                   AddCluster(sddc, (string)c["id"], (int)c["hosts"], "READY", null);
                if ((bool?)s["site_recovery"] == true) ActivateSiteRecovery(sddc, null, "seed");
             }
+            Outposts.AddRange(o["outposts"].AsArray().Select(p => (org, p.AsObject())));
             foreach (var g in o["sddc_groups"].AsArray())
                SddcGroups.Add((org, (string)g["id"], (string)g["name"], g["members"].AsArray().Select(m => (string)m).ToList()));
          }
@@ -156,7 +158,8 @@ namespace evteto.vmc.standin
          sddc.provider = config.provider ?? "AWS";
          sddc.sddc_type = config.sddc_type ?? "DEFAULT";
          sddc.account_link_state = config.account_link_sddc_config == null ? "DELAYED" : "ACTIVE";
-         if (config.outpost_id != null) sddc.resource_config.outpost_config = new OutpostConfig { outpost_id = config.outpost_id };
+         if (config.outpost_id != null) sddc.resource_config.outpost_config = new OutpostConfig { outpost_id =
+            (string)Outposts.FirstOrDefault(p => p.Org == org && (string)p.Summary["aws_outpost_id"] == config.outpost_id).Summary?["vmc_outpost_id"] ?? throw NotFound("Outpost", config.outpost_id) };
          var cluster = AddCluster(sddc, NewId(), (int)config.num_hosts, "DEPLOYING", null);
          var type = config.deployment_type == "MultiAZ" ? "MULTI-AZ-SDDC-PROVISION" : "SDDC-PROVISION";
          return NewTask<Task>(org, TaskKind.Inventory, type, sddc.id, null, user, () =>
@@ -286,7 +289,7 @@ namespace evteto.vmc.standin
 
       public Draas.SiteRecovery GetSiteRecovery(string org, string sddcId) => Locked(() =>
       {
-         var sddc = Sddc(org, sddcId);
+         var sddc = Sddcs.FirstOrDefault(s => s.org_id == Org(org).id && s.id == sddcId) ?? throw NotFound("SDDC", sddcId);
          if (!_siteRecoveries.TryGetValue(sddcId, out var recovery))
             _siteRecoveries[sddcId] = recovery = new Draas.SiteRecovery { id = sddcId, site_recovery_state = "DEACTIVATED", version = 1,
                created = sddc.created, updated = sddc.created, user_id = sddc.user_id, user_name = sddc.user_name,

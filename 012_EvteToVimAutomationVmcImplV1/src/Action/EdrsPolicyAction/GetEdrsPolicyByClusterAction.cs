@@ -18,21 +18,21 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.EdrsPolicyAction
         }
 
         /// <summary>
-        /// Fetches the policy for every cluster, reporting failures softly, but returns only the
-        /// last one that succeeded.
+        /// Fetches the policy for every cluster, reporting failures softly, and returns those that
+        /// succeeded.
         /// </summary>
-        internal IVmcEdrsPolicyInterop GetVmcEdrsPolicyByCluster(VmcSddcCluster[] clusters, string organization)
+        internal System.Collections.Generic.List<IVmcEdrsPolicyInterop> GetVmcEdrsPolicyByCluster(VmcSddcCluster[] clusters, string organization)
         {
             ParameterValidator.ValidateNotNullOrEmpty(clusters, nameof(clusters));
             ParameterValidator.ValidateNotNullOrEmpty(organization, nameof(organization));
 
-            IVmcEdrsPolicyInterop output = null;
+            var output = new System.Collections.Generic.List<IVmcEdrsPolicyInterop>();
             foreach (var cluster in clusters)
             {
                 try
                 {
                     var edrspolicy = _contract.GetEdrsPolicy(cluster, organization);
-                    output = _contract.CreateVmcEdrsPolicyInstance(edrspolicy, cluster);
+                    output.Add(_contract.CreateVmcEdrsPolicyInstance(edrspolicy, cluster));
                 }
                 catch (Exception e)
                 {
@@ -40,7 +40,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.EdrsPolicyAction
                 }
             }
             
-            // Null if the lookup failed for every cluster.
+            // Empty if the lookup failed for every cluster.
             return output;
         }
 

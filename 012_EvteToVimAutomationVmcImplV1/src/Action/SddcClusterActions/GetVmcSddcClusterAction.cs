@@ -155,16 +155,16 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcClusterActions
         #region Private methods
 
         /// <summary>
-        /// Lazy iterator over the already-fetched data centers. It yields at most one cluster per
-        /// data center: the first whose ID is in the list.
+        /// Lazy iterator over the already-fetched data centers. It yields every cluster whose ID
+        /// is in the list.
         /// </summary>
         private IEnumerable<VmcSddcClusterInterop> GetVmcSddcClusterById(List<evteto.vmc.model.Sddc> sddcs, string[] clusterIdList)
         {
             foreach (var sddc in sddcs)
             {
-                var cluster = sddc?.GetResourceConfig()?.GetClusters()?.FirstOrDefault(c => clusterIdList.Contains(c.GetClusterId()));
+                var clusters = sddc?.GetResourceConfig()?.GetClusters()?.Where(c => clusterIdList.Contains(c.GetClusterId()));
                 
-                if (cluster != null)
+                foreach (var cluster in clusters ?? Enumerable.Empty<evteto.vmc.model.Cluster>())
                 {
                     VmcSddcInterop vmcSddcInt = _contract.CreateVmcSddcInstance(sddc);
                     VmcSddcClusterInterop cluserView = _contract.CreateVmcSddcClusterInstance(vmcSddcInt, cluster);

@@ -99,7 +99,7 @@ namespace EvteTo.VimAutomation.Vmc.Interop.V1.CmdletService
 
    public interface IEdrsPolicyService
    {
-      IVmcEdrsPolicy GetVmcEdrsPolicyByCluster(VmcSddcCluster[] cluster);
+      IEnumerable<IVmcEdrsPolicy> GetVmcEdrsPolicyByCluster(VmcSddcCluster[] cluster);
       TaskInterop SetVmcEdrsPolicy(VmcSddcCluster cluster, string edrsPolicyType, int maxHostCount, int minHostCount, int? scaleUpHostIncrement);
       TaskInterop SetVmcEdrsPolicy(VmcSddcCluster cluster, bool disable);
    }

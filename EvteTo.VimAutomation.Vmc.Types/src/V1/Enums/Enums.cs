@@ -62,11 +62,14 @@ namespace EvteTo.VimAutomation.Vmc.Types.V1.Enums
 
    public enum AwsConnectionStatus
    {
-      Unknown
+      Unknown,
+      Connected,
+      Disconnected
    }
 
    public enum VmcOutpostReadiness
    {
-      Unknown
+      Unknown,
+      Ready
    }
 }

@@ -28,8 +28,23 @@ namespace EvteTo.Binding.Wcf
       public CookieContainer CookieContainer { get; set; }
       public IEnumerable<IEndpointBehavior> EndpointBehaviors { get; set; }
 
+      /// <summary>In-process stand-ins of the servers, keyed by contract type, served instead of a WCF channel.</summary>
+      private static readonly Dictionary<Type, Func<ClientFactory, object>> InProcess = new Dictionary<Type, Func<ClientFactory, object>>();
+
+      public static void RegisterInProcess<T>(Func<ClientFactory, T> create)
+      {
+         lock (InProcess)
+            InProcess[typeof(T)] = factory => create(factory);
+      }
+
       public T CreateChannel<T>()
       {
+         System.Runtime.CompilerServices.RuntimeHelpers.RunModuleConstructor(typeof(T).Module.ModuleHandle);
+         Func<ClientFactory, object> create;
+         lock (InProcess)
+            InProcess.TryGetValue(typeof(T), out create);
+         if (create != null)
+            return (T)create(this);
          var uri = new Uri(Url);
          var timeout = Timeout > 0 ? TimeSpan.FromMilliseconds(Timeout) : TimeSpan.FromMinutes(1);
          var binding = new BasicHttpBinding(uri.Scheme == "https" ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None)

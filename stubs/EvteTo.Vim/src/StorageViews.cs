@@ -42,6 +42,7 @@ namespace EvteTo.Vim
    public class HostVsanInternalSystem : ViewBase
    {
       public HostVsanInternalSystem(VimClient client, ManagedObjectReference moRef) : base(client, moRef) { }
+      public VsanHostDiskMapping[] QueryDisksForVsan(string[] canonicalName) => (VsanHostDiskMapping[])Invoke("QueryDiskMappingsForVsan", (object)canonicalName);
       public string QueryPhysicalVsanDisks(string[] props) => (string)Invoke("QueryPhysicalVsanDisks", (object)props);
       public string QueryObjectsOnPhysicalVsanDisk(string[] disks) => (string)Invoke("QueryObjectsOnPhysicalVsanDisk", (object)disks);
       public string QueryVsanObjects(string[] uuids) => (string)Invoke("QueryVsanObjects", (object)uuids);

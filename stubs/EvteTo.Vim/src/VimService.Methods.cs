@@ -20,6 +20,12 @@ namespace EvteTo.Vim
 
       private static VimException Fault(string message, MethodFault fault) => new VimException(message, fault);
 
+      /// <summary>Runs work of another service of this server (such as vSAN's) as a task of the entity.</summary>
+      public ManagedObjectReference RunTask(ManagedObjectReference entity, string name, Func<object> work)
+      {
+         lock (this) return RunTask(State(entity), name, work);
+      }
+
       /// <summary>Runs the work as a task of the entity; tasks of the stand-in finish before this returns.</summary>
       private ManagedObjectReference RunTask(ViewBase entity, string name, Func<object> work)
       {
@@ -255,10 +261,13 @@ namespace EvteTo.Vim
             {
                var disks = new[] { Disk(host, m.Ssd) }.Concat((m.NonSsd ?? new HostScsiDisk[0]).Select(d => Disk(host, d))).ToArray();
                if (disks[0].Ssd != true) throw Fault("The cache disk " + disks[0].CanonicalName + " is not a flash disk.", new InvalidArgument { InvalidProperty = "mapping.ssd" });
-               if (disks.Any(d => d.VsanDiskInfo != null)) throw Fault("A disk of the mapping is already in use by vSAN.", new InvalidArgument { InvalidProperty = "mapping" });
-               foreach (var d in disks) d.VsanDiskInfo = new VsanHostVsanDiskInfo { VsanUuid = Guid.NewGuid().ToString(), FormatVersion = 15 };
-               var added = new VsanHostDiskMapping { Ssd = disks[0], NonSsd = disks.Skip(1).ToArray() };
-               storage.DiskMapping = storage.DiskMapping.Append(added).ToArray();
+               // A mapping whose cache disk already heads a disk group adds its capacity disks to that group.
+               var group = storage.DiskMapping.FirstOrDefault(g => g.Ssd == disks[0]);
+               if (disks.Skip(group != null ? 1 : 0).Any(d => d.VsanDiskInfo != null)) throw Fault("A disk of the mapping is already in use by vSAN.", new InvalidArgument { InvalidProperty = "mapping" });
+               foreach (var d in disks.Where(d => d.VsanDiskInfo == null)) d.VsanDiskInfo = new VsanHostVsanDiskInfo { VsanUuid = Guid.NewGuid().ToString(), FormatVersion = 15 };
+               var added = group ?? new VsanHostDiskMapping { Ssd = disks[0], NonSsd = new HostScsiDisk[0] };
+               added.NonSsd = added.NonSsd.Concat(disks.Skip(1)).ToArray();
+               if (group == null) storage.DiskMapping = storage.DiskMapping.Append(added).ToArray();
                return new VsanHostDiskMapResult { Mapping = added, DiskResult = disks.Select(d => new VsanHostDiskResult { Disk = d, State = VsanHostDiskResultState.inUse.ToString(), VsanUuid = d.VsanDiskInfo.VsanUuid }).ToArray() };
             }).ToArray();
          });
@@ -300,6 +309,10 @@ namespace EvteTo.Vim
       }
 
       /// <summary>The vSAN disks of the host as JSON keyed by vSAN UUID, with the requested fields; no vSAN objects are stored, so nothing of a disk is used.</summary>
+      // The disk groups of the host that hold any of the named disks (all when no names are given).
+      private VsanHostDiskMapping[] QueryDiskMappingsForVsan(HostVsanInternalSystem system, string[] canonicalName) =>
+         HostOf(system).Config.VsanHostConfig.StorageInfo.DiskMapping.Where(m => canonicalName == null || m.NonSsd.Append(m.Ssd).Any(d => canonicalName.Contains(d.CanonicalName))).ToArray();
+
       private string QueryPhysicalVsanDisks(HostVsanInternalSystem system, string[] props)
       {
          var disks = HostOf(system).Config.StorageDevice.ScsiLun.OfType<HostScsiDisk>().Where(d => d.VsanDiskInfo != null).ToDictionary(d => d.VsanDiskInfo.VsanUuid, d =>

@@ -21,6 +21,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1
 
         string ServerUri { get; }
 
+        /// <summary>
+        /// Where a long operation names the step it is on.
+        /// </summary>
+        ProgressReporter ProgressReporter { get; }
+
         #region - REST Services -
 
         ComputeResourceService ComputeResourceService { get; }
@@ -60,5 +65,10 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1
         VirtualNetworkService VirtualNetworkService { get; }
 
         #endregion SOAP Services
+    }
+
+    public interface ProgressReporter
+    {
+        string Activity { get; set; }
     }
 }

@@ -548,6 +548,9 @@ namespace EvteTo.Vsan.Views {
                 this.spbmProfileNameField = value;
             }
         }
+        
+        /// <remarks/>
+        public string Version { get; set; }
     }
     
     /// <summary>Vmknic attached to a host for traffic types like vMotion, vSan, etc.</summary>

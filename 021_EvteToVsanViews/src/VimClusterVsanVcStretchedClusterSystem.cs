@@ -226,6 +226,23 @@ namespace EvteTo.Vsan.Views {
       }
 
       /// <summary>
+      /// The effective capacity of the cluster, as space usage with the given storage policies
+      /// (null for the cluster's own). Only the VsanApi binding serves it.
+      /// </summary>
+      public VsanSpaceUsage[] VsanVcDiskManagementSystemGetEffectiveCapacity(EvteTo.Vim.ManagedObjectReference cluster, VirtualMachineProfileSpec[] storagePolicies)
+      {
+         if (IsVsanNamespace) {
+            VsanApi.VsanVcDiskManagementSystemGetEffectiveCapacityRequestType requestMessage = new VsanApi.VsanVcDiskManagementSystemGetEffectiveCapacityRequestType();
+            requestMessage._this = (VsanApi.ManagedObjectReference)ToBindingType(this.MoRef);
+            requestMessage.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
+            requestMessage.storagePolicies = (VsanApi.VirtualMachineProfileSpec[])ToBindingType(storagePolicies);
+            VsanApi.VsanSpaceUsage[] retVal = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanVcDiskManagementSystemGetEffectiveCapacity(new VsanApi.VsanVcDiskManagementSystemGetEffectiveCapacityRequest(requestMessage)).VsanVcDiskManagementSystemGetEffectiveCapacityResponse1;
+            return (VsanSpaceUsage[])ToViewType(retVal);
+         }
+         throw new NotSupportedException(string.Format(Resources.MethodNotSupported, Client.ApiVersion));
+      }
+
+      /// <summary>
       /// Get witness hosts
       /// </summary>
       /// <param name="cluster">vSAN stretched cluster</param>

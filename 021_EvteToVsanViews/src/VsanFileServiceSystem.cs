@@ -79,6 +79,21 @@ namespace EvteTo.Vsan.Views {
          }
       }
       /// <summary>
+      /// Returns the file service OVFs the server offers, with their provider, version and download
+      /// URL, read from the Response1 member as for VsanQueryFileServiceOvfs.
+      /// </summary>
+      public VsanFileServiceOvfDownloadInfo[] VsanGetFileServiceOvfInfo() {
+         if(IsVsanNamespace) {
+            Binding.VsanGetFileServiceOvfInfoRequestType param1 = new Binding.VsanGetFileServiceOvfInfoRequestType();
+            param1._this = (Binding.ManagedObjectReference)ToBindingType(this.MoRef);
+            Binding.VsanFileServiceOvfDownloadInfo[] retVal = ((Binding.VsanhealthPortType)ServiceProxy).VsanGetFileServiceOvfInfo(new Binding.VsanGetFileServiceOvfInfoRequest(param1)).VsanGetFileServiceOvfInfoResponse1;
+            return (VsanFileServiceOvfDownloadInfo[])this.ToViewType(retVal);
+         }
+         else {
+            throw new NotSupportedException(String.Format(Resources.MethodNotSupported, Client.ApiVersion ));
+         }
+      }
+      /// <summary>
       /// Passes the cluster reference through and returns the string reply unchanged, with no view
       /// conversion since it is already a plain type.
       /// </summary>

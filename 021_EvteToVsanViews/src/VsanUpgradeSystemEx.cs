@@ -105,6 +105,10 @@ public class VsanUpgradeSystemEx: VsanView{
     * @return the disk format conversion check result.
     */
 
+   public VsanDiskFormatConversionCheckResult PerformVsanUpgradePreflightCheckEx(EvteTo.Vim.ManagedObjectReference cluster) {
+      return PerformVsanUpgradePreflightCheckEx(cluster, null, null);
+   }
+
    public VsanDiskFormatConversionCheckResult PerformVsanUpgradePreflightCheckEx(EvteTo.Vim.ManagedObjectReference cluster, bool? downgradeFormat, VsanDiskFormatConversionSpec spec) {
       if (IsVsanNamespace) {
          VsanApi.PerformVsanUpgradePreflightCheckExRequestType requestParams =

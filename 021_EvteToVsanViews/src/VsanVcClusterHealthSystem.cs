@@ -640,6 +640,14 @@ namespace EvteTo.Vsan.Views
         }
 
         /// <summary>
+        /// Forwards a null count to the overload with a count.
+        /// </summary>
+        public VsanClusterCreateVmHealthTestResult[] VsanQueryVcClusterCreateVmHealthHistoryTest(ManagedObjectReference cluster)
+        {
+            return VsanQueryVcClusterCreateVmHealthHistoryTest(cluster, null);
+        }
+
+        /// <summary>
         /// Forwards a null datastore to the full overload.
         /// </summary>
         public VsanClusterCreateVmHealthTestResult[] VsanQueryVcClusterCreateVmHealthHistoryTest(ManagedObjectReference cluster, int? count)
@@ -674,6 +682,14 @@ namespace EvteTo.Vsan.Views
         }
 
         /// <summary>
+        /// Forwards a null count to the overload with a count.
+        /// </summary>
+        public VsanClusterNetworkLoadTestResult[] VsanQueryVcClusterNetworkPerfHistoryTest(ManagedObjectReference cluster)
+        {
+            return VsanQueryVcClusterNetworkPerfHistoryTest(cluster, null);
+        }
+
+        /// <summary>
         /// Forwards a null spec to the full overload.
         /// </summary>
         public VsanClusterNetworkLoadTestResult[] VsanQueryVcClusterNetworkPerfHistoryTest(ManagedObjectReference cluster, int? count)
@@ -702,6 +718,40 @@ namespace EvteTo.Vsan.Views
             request650.countSpecified = count.HasValue;
             var resultToViewType = ((VsanApi_650.VsanhealthPortType)ServiceProxy).VsanQueryVcClusterNetworkPerfHistoryTest(new VsanApi_650.VsanQueryVcClusterNetworkPerfHistoryTestRequest(request650)).VsanQueryVcClusterNetworkPerfHistoryTestResponse1;
             return (VsanClusterNetworkLoadTestResult[])ToViewType(resultToViewType);
+        }
+
+        /// <summary>
+        /// The resync overview of the cluster's objects; a null filter leaves it unset. Only the
+        /// VsanApi binding serves it.
+        /// </summary>
+        public VsanClusterResyncOverview VsanQueryVcClusterResyncOverview(ManagedObjectReference cluster, VsanSyncingObjectFilter filter)
+        {
+            if (IsVsanNamespace)
+            {
+                var request = new VsanApi.VsanQueryVcClusterResyncOverviewRequestType();
+                request._this = (VsanApi.ManagedObjectReference)ToBindingType(MoRef);
+                request.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
+                request.filter = (VsanApi.VsanSyncingObjectFilter)ToBindingType(filter);
+                var result = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanQueryVcClusterResyncOverview(new VsanApi.VsanQueryVcClusterResyncOverviewRequest(request)).VsanQueryVcClusterResyncOverviewResponse.returnval;
+                return (VsanClusterResyncOverview)ToViewType(result);
+            }
+            throw new NotSupportedException(string.Format(EvteTo.Vsan.Views.Properties.Resources.MethodNotSupported, Client.ApiVersion));
+        }
+
+        /// <summary>
+        /// The resync overview of the cluster's HCI mesh objects. Only the VsanApi binding serves it.
+        /// </summary>
+        public VsanClusterResyncOverview VsanQueryHcmResyncOverview(ManagedObjectReference cluster)
+        {
+            if (IsVsanNamespace)
+            {
+                var request = new VsanApi.VsanQueryHcmResyncOverviewRequestType();
+                request._this = (VsanApi.ManagedObjectReference)ToBindingType(MoRef);
+                request.cluster = (VsanApi.ManagedObjectReference)ToBindingType(cluster);
+                var result = ((VsanApi.VsanhealthPortType)ServiceProxy).VsanQueryHcmResyncOverview(new VsanApi.VsanQueryHcmResyncOverviewRequest(request)).VsanQueryHcmResyncOverviewResponse.returnval;
+                return (VsanClusterResyncOverview)ToViewType(result);
+            }
+            throw new NotSupportedException(string.Format(EvteTo.Vsan.Views.Properties.Resources.MethodNotSupported, Client.ApiVersion));
         }
 
         /// <summary>

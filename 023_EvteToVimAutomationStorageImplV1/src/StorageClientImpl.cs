@@ -321,6 +321,18 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1
          }
       }
 
+      internal VsanDataProtectionServiceImpl VsanDataProtectionService
+      {
+         get
+         {
+            if (_vsanDataProtectionService == null)
+            {
+               _vsanDataProtectionService = new VsanDataProtectionServiceImpl(this);
+            }
+            return _vsanDataProtectionService;
+         }
+      }
+
       EncryptionService StorageClient.EncryptionService
       {
          [System.Diagnostics.DebuggerStepThrough]
@@ -440,17 +452,17 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1
          _smsServiceProxy = CreateSmsClientChannel();
 
          // The service instance is addressed by a fixed type and value, with no prior lookup.
-         var smsServiceInstance = new EvteTo.VimAutomation.Storage.Impl.V1.SmsApi.ManagedObjectReference()
+         var smsServiceInstance = new SmsApi.ManagedObjectReference()
          {
             type = SmsServiceInstanceType,
             Value = ServiceInstanceValue
          };
-         EvteTo.VimAutomation.Storage.Impl.V1.SmsApi.ManagedObjectReference storageManager = null;
+         SmsApi.ManagedObjectReference storageManager = null;
          try
          {
-            var queryStorageManagerRequestType = new EvteTo.VimAutomation.Storage.Impl.V1.SmsApi.QueryStorageManagerRequestType();
+            var queryStorageManagerRequestType = new SmsApi.QueryStorageManagerRequestType();
             queryStorageManagerRequestType._this = smsServiceInstance;
-            var queryStorageManagerResponse = _smsServiceProxy.QueryStorageManager(new EvteTo.VimAutomation.Storage.Impl.V1.SmsApi.QueryStorageManagerRequest(queryStorageManagerRequestType));
+            var queryStorageManagerResponse = _smsServiceProxy.QueryStorageManager(new SmsApi.QueryStorageManagerRequest(queryStorageManagerRequestType));
             // we will use StorageManager instance to build the model
             storageManager = queryStorageManagerResponse.QueryStorageManagerResponse.returnval;
          }
@@ -668,6 +680,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1
       private EncryptionServiceImpl _encryptionService;
       private IEndpointBehavior _smsSoapInterceptor;
       private CnsServiceImpl _cnsService;
+      private VsanDataProtectionServiceImpl _vsanDataProtectionService;
       #endregion
    }
 

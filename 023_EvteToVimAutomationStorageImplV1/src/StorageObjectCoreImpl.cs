@@ -17,6 +17,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1
       private readonly string _uid;
       private readonly string _connectionId;
 
+      public virtual string Id { get; }
+
       public virtual string Uid
       {
          get
@@ -27,6 +29,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1
 
       protected StorageObjectCoreImpl(string id, string distinguishedNameKey, string connectionId)
       {
+         Id = id;
          _connectionId = connectionId;
          // Appends the key/id pair below the connection id, so the Uid always carries the
          // connection it came from.

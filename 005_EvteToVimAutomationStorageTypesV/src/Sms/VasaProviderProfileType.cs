@@ -9,6 +9,11 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Sms
         ProfileBasedManagementProfile,
         ReplicationProfile,
         ObjectStorageProfile,
-        Unknown
+        Unknown,
+
+        // Other names the callers use for the same values.
+        PROFILE_BASED_MANAGEMENT_PROFILE = ProfileBasedManagementProfile,
+        REPLICATION_PROFILE = ReplicationProfile, ReplicationGroup = ReplicationProfile,
+        OBJECT_STORAGE_PROFILE = ObjectStorageProfile, UNKNOWN = Unknown
     }
 }

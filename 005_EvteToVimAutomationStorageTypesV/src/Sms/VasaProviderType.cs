@@ -17,6 +17,9 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Sms
         /// </summary>
         Persistence,
         DataService,
-        Unknown
+        Unknown,
+
+        // Other names the callers use for the same values.
+        PERSISTENCE = Persistence, DATASERVICE = DataService, UNKNOWN = Unknown
     }
 }

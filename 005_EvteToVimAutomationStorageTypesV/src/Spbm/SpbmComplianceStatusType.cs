@@ -11,6 +11,9 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm
         notApplicable,
         unknown,
         outOfDate,
-        none
+        none,
+
+        // Other names the callers use for the same values.
+        NonCompliant = nonCompliant, NotApplicable = notApplicable, Unknown = unknown
     }
 }

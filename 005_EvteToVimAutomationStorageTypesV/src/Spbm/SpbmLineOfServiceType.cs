@@ -13,6 +13,9 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm
         Replication,
         Caching,
         DataProvider,
-        DatastoreIoControl
+        DatastoreIoControl,
+        None,
+        DataService,
+        IOFilter
     }
 }

@@ -6,6 +6,9 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm
     public enum SpbmOperatorType
     {
         NONE,
-        NOT
+        NOT,
+
+        // Other names the callers use for the same values.
+        Equal = NONE
     }
 }

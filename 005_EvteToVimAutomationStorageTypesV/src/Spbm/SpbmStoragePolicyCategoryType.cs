@@ -6,6 +6,10 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm
     public enum SpbmStoragePolicyCategoryType
     {
         REQUIREMENT,
-        RESOURCE
+        RESOURCE,
+        Unknown,
+
+        // Other names the callers use for the same values.
+        STORAGE = REQUIREMENT, REPLICATION = RESOURCE
     }
 }

@@ -23,6 +23,21 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
         HaEnabled,
         InfraVMsRecorded,
         HostsInfraVMsPoweredoff,
-        HostsInfraVMsPoweredon
+        HostsInfraVMsPoweredon,
+
+        // Other names the callers use for the same values.
+        CLUSTER_POWERED_ON = ClusterPoweredOn, HA_DISABLED = HaDisabled,
+        HOSTS_INFRA_VMS_POWERED_OFF = SupportedVMsPoweredOff,
+        HOST_INFRA_VMS_POWERED_OFF = VcVMPoweredOff,
+        HOST_MEMBERSHIP_UPDATE_DISABLED = VsanMemberShipUpdateDisabled,
+        HOST_POWER_OPS_DISABLED = VsanDOMPauseAllCCPsSet, HOSTS_IN_MM = HostsInMM,
+        HOSTS_POWERED_OFF = HostsPoweredOff, CLUSTER_POWERED_OFF = ClusterPoweredOff,
+        HOSTS_POWERED_ON = HostsOutOfMM,
+        HOST_MEMBERSHIP_UPDATE_ENABLED = VsanMemberShipUpdateEnabled,
+        HOST_POWER_OPS_ENABLED = VsanDOMPauseAllCCPsUnset, HOST_INFRA_VMS_POWERED_ON = VcVMPoweredOn,
+        HOSTS_INFRA_VMS_POWERED_ON = SupportedVMsPoweredOn, HA_ENABLED = HaEnabled,
+        INFRA_VMS_RECORDED = InfraVMsRecorded,
+        HOSTS_RECORDED_INFRA_VM_POWERED_OFF = HostsInfraVMsPoweredoff,
+        HOSTS_RECORDED_INFRA_VMS_POWERED_ON = HostsInfraVMsPoweredon
     }
 }

@@ -7,6 +7,9 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
     {
         LatestPatch,
         LatestRelease,
-        NoRecommendation
+        NoRecommendation,
+
+        // Other names the callers use for the same values.
+        LATEST_PATCH = LatestPatch, LATEST_RELEASE = LatestRelease
     }
 }

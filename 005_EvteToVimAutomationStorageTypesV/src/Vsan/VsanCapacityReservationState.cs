@@ -12,6 +12,10 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
         Enforced = 1,
         Reported = 2,
         Unsupported = 3,
-        Unknown = 4
+        Unknown = 4,
+
+        // Other names the callers use for the same values.
+        DISABLED = Disabled, ENFORCED = Enforced, REPORTED = Reported, UNSUPPORTED = Unsupported,
+        STATE_UNKNOWN = Unknown
     }
 }

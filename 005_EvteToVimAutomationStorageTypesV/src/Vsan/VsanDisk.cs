@@ -20,6 +20,11 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
         }
 
         /// <summary>
+        /// The id of the host that holds this disk.
+        /// </summary>
+        string VMHostId => VsanDiskGroup.VMHost.Id;
+
+        /// <summary>
         /// Canonical name of the device.
         /// </summary>
         string CanonicalName

@@ -18,6 +18,11 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
         }
 
         /// <summary>
+        /// The id of the host this disk group belongs to.
+        /// </summary>
+        string VMHostId => VMHost.Id;
+
+        /// <summary>
         /// The vSAN internal UUID.
         /// </summary>
         string Uuid

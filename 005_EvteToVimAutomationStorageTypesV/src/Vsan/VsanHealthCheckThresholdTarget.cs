@@ -8,5 +8,9 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
       VsanDatastore,
       VsanDirectDatastore,
       VsanPmemDatastore,
+
+      // Other names the callers use for the same values.
+      DISKSPACE_VSAN_DATASTORE = VsanDatastore, DISKSPACE_VSAN_DIRECT = VsanDirectDatastore,
+      DISKSPACE_VSAN_PMEM = VsanPmemDatastore
     }
 }

@@ -9,5 +9,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
     {
       Symmetric,
       Asymmetric,
+      HCIMESH
     }
 }

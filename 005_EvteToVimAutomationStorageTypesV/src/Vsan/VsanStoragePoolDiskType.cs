@@ -8,5 +8,8 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
     {
       singleTier,
       storagePoolDiskTypeUnknown,
+
+      // Other names the callers use for the same values.
+      All = singleTier, ExcludeSingleTier = storagePoolDiskTypeUnknown
     }
 }

@@ -17,5 +17,16 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
       HundredPercentReadLowRcHitRateAllFlash,
       HundredPercentStreamingReads,
       HundredPercentStreamingWrites,
+      PerfForecast,
+      CBRC,
+      OLTP,
+      CSR,
+      VDI,
+      DVDLE,
+      VSI,
+      Analytics,
+      SEQREAD,
+      SEQREAD512K,
+      SEQWRITE512K
     }
 }

@@ -56,7 +56,10 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.VsanDataProtection
         /// <summary>
         /// Create a new standalone virtual machine.
         /// </summary>
-        Independent
+        Independent,
+
+        // Other names the callers use for the same values.
+        FullClone = Independent
     }
 
     /// <summary>

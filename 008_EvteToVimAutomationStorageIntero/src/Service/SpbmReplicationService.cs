@@ -27,17 +27,17 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// Selects fault domains by name and by the VASA providers that expose them.
         /// </summary>
         IEnumerable<SpbmFaultDomainInterop> GetSpbmFaultDomain(
-            string[] name,
-            VasaProvider[] provider);
+            string[] name = null,
+            VasaProvider[] provider = null);
 
         /// <summary>
         /// The optional isFailedOver flag defaults to false, so callers that omit it keep the
         /// default selection.
         /// </summary>
         IEnumerable<SpbmReplicationGroupInterop> GetSpbmReplicationGroup(
-            string[] name,
-            SpbmFaultDomain[] faultDomains,
-            VasaProvider[] providers,
+            string[] name = null,
+            SpbmFaultDomain[] faultDomains = null,
+            VasaProvider[] providers = null,
             bool isFailedOver = false);
 
         /// <summary>

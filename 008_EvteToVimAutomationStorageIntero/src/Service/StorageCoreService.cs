@@ -100,9 +100,9 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// <summary>
         /// Get a CNS volume
         /// </summary>
-        IEnumerable<CnsVolumeInterop> GetCnsVolume(string[] names,
-            CnsVolumeType[] cnsVolumeType,
-            Datastore[] datastore);
+        IEnumerable<CnsVolumeInterop> GetCnsVolume(string[] names = null,
+            CnsVolumeType[] cnsVolumeType = null,
+            Datastore[] datastore = null);
 
         /// <summary>
         /// Get a CNS volume by its Id
@@ -155,9 +155,9 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
 
         void RemoveKeyManagementServer(KeyManagementServer[] kmServers);
 
-        IEnumerable<KeyManagementServerInterop> GetKeyManagementServer(string[] name,
-            string[] address,
-            ViCore.Types.V1.Security.KeyProvider[] keyProvider);
+        IEnumerable<KeyManagementServerInterop> GetKeyManagementServer(string[] name = null,
+            string[] address = null,
+            ViCore.Types.V1.Security.KeyProvider[] keyProvider = null);
 
         /// <summary>
         /// Nullable and null arguments mean the matching setting is left unchanged on every server
@@ -170,7 +170,7 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
 
         IEnumerable<KeyManagementServerInterop> GetKeyManagementServerById(string[] id);
 
-        IEnumerable<ViCore.Interop.V1.Security.KeyProviderInterop> GetKeyProvider(string[] name);
+        IEnumerable<ViCore.Interop.V1.Security.KeyProviderInterop> GetKeyProvider(string[] name = null);
 
         /// <summary>
         /// Like GetKeyProvider, but also filters by provider type.
@@ -290,17 +290,17 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         IEnumerable<VasaStorageArrayInterop> GetVasaStorageArrayByLun(ViCore.Types.V1.Host.Storage.Scsi.ScsiLun[] lun,
             bool refresh);
 
-        IEnumerable<VasaStorageArrayInterop> GetVasaStorageArray(string[] name,
-            VasaProvider[] provider,
-            VvolStorageContainer[] storageContainer,
-            bool refresh);
+        IEnumerable<VasaStorageArrayInterop> GetVasaStorageArray(string[] name = null,
+            VasaProvider[] provider = null,
+            VvolStorageContainer[] storageContainer = null,
+            bool refresh = false);
 
         IEnumerable<VasaProviderInterop> GetVasaProviderById(string[] id,
             bool refresh);
 
-        IEnumerable<VasaProviderInterop> GetVasaProviderByName(string[] name,
-            VvolStorageContainer[] storageContainer,
-            bool refresh);
+        IEnumerable<VasaProviderInterop> GetVasaProviderByName(string[] name = null,
+            VvolStorageContainer[] storageContainer = null,
+            bool refresh = false);
 
         /// <summary>
         /// certificate and force are passed through so registration can proceed against a provider
@@ -316,9 +316,9 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
 
         void UnregisterVasaProvider(VasaProvider vasaProvider);
 
-        IEnumerable<VvolStorageContainerInterop> GetVvolStorageContainer(string[] name,
-            VasaProvider[] providers,
-            VasaStorageArray[] storageArrays);
+        IEnumerable<VvolStorageContainerInterop> GetVvolStorageContainer(string[] name = null,
+            VasaProvider[] providers = null,
+            VasaStorageArray[] storageArrays = null);
 
         IEnumerable<VvolStorageContainerInterop> GetVvolStorageContainerById(string[] Id);
     }
@@ -408,12 +408,12 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// arrays filter the result.
         /// </summary>
         IEnumerable<SpbmStoragePolicyInterop> GetStoragePolicy(
-            bool requirement,
-            bool resource,
-            string[] nameList,
-            string[] namespaceList,
-            SpbmCapability[] capabilityList,
-            ViCore.Types.V1.Tagging.Tag[] tagList);
+            bool requirement = false,
+            bool resource = false,
+            string[] nameList = null,
+            string[] namespaceList = null,
+            SpbmCapability[] capabilityList = null,
+            ViCore.Types.V1.Tagging.Tag[] tagList = null);
 
         IEnumerable<string> GetStoragePolicyId(
         SpbmStoragePolicyCategoryType? profileCategory);
@@ -460,8 +460,8 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         IEnumerable<SpbmProfileOperationResultInterop> RemoveSpbmStoragePolicy(SpbmStoragePolicy[] policy);
 
         IEnumerable<SpbmCapabilityInterop> GetSpbmCapability(
-            string[] nameList,
-            string[] categoryList,
+            string[] nameList = null,
+            string[] categoryList = null,
             SpbmLineOfServiceType[] lineOfService = null);
 
         SpbmStoragePolicyInterop GetAssociatedStoragePolicy(

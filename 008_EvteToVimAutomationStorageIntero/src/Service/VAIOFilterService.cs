@@ -46,8 +46,8 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// Overload that filters by clusters, names and ids together, where the single-cluster
         /// overload takes only one cluster.
         /// </summary>
-        IEnumerable<VAIOFilterInterop> GetIOFilter(Cluster[] clusterList,
-                                       string[] nameList,
-                                       string[] idList);
+        IEnumerable<VAIOFilterInterop> GetIOFilter(Cluster[] clusterList = null,
+                                       string[] nameList = null,
+                                       string[] idList = null);
     }
 }

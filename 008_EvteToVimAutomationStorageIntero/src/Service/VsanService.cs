@@ -282,7 +282,7 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// All three filters are optional and combine to narrow the result: by cluster, by member
         /// host and by domain name.
         /// </summary>
-        IEnumerable<VsanFaultDomainInterop> GetVsanFaultDomain(ClusterInterop[] cluster, VMHostInterop[] vmHost, string[] name);
+        IEnumerable<VsanFaultDomainInterop> GetVsanFaultDomain(ClusterInterop[] cluster = null, VMHostInterop[] vmHost = null, string[] name = null);
         /// <summary>
         /// Lookup by identifier, with no cluster scope.
         /// </summary>
@@ -324,7 +324,7 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// Reads the current configuration of each cluster given. The element type here is the
         /// inventory Cluster type, not ClusterInterop.
         /// </summary>
-        IEnumerable<VsanClusterConfigurationInterop> GetVsanClusterConfiguration(Cluster[] cluster);
+        IEnumerable<VsanClusterConfigurationInterop> GetVsanClusterConfiguration(Cluster[] cluster = null);
 
         /// <summary>
         /// Every nullable or reference parameter left null means "leave this setting unchanged".
@@ -431,7 +431,7 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// Targets can be filtered by cluster, by alias name and by iSCSI qualified name. The
         /// filters combine.
         /// </summary>
-        IEnumerable<VsanIscsiTargetInterop> GetVsanIscsiTarget(ClusterInterop[] cluster, string[] names, string[] iscsiQualifiedNames);
+        IEnumerable<VsanIscsiTargetInterop> GetVsanIscsiTarget(ClusterInterop[] cluster = null, string[] names = null, string[] iscsiQualifiedNames = null);
 
         /// <summary>
         /// Lookup by identifier, with no cluster scope.
@@ -490,7 +490,7 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Service
         /// <summary>
         /// Initiator groups can be filtered by cluster and by name.
         /// </summary>
-        IEnumerable<VsanIscsiInitiatorGroupInterop> GetVsanIscsiInitiatorGroup(ClusterInterop[] clusters, string[] names);
+        IEnumerable<VsanIscsiInitiatorGroupInterop> GetVsanIscsiInitiatorGroup(ClusterInterop[] clusters = null, string[] names = null);
 
         /// <summary>
         /// Lookup by identifier, with no cluster scope.

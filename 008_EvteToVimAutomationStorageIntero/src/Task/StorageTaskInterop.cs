@@ -13,4 +13,11 @@ namespace EvteTo.VimAutomation.Storage.Interop.V1.Task
         /// </summary>
         StorageCmdletTaskInfo CmdletTaskInfo { get; set; }
     }
+
+    /// <summary>
+    /// The task service provider of the Storage module's own tasks (SMS tasks).
+    /// </summary>
+    public interface StorageTaskServiceProvider : Sdk.Interop.V1.Task.TaskCoreServiceProvider
+    {
+    }
 }

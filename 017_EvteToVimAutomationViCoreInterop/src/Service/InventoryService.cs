@@ -136,12 +136,12 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       VirtualMachineInterop CreateLazyVM(string id);
 
       List<VirtualMachineInterop> GetVM(string[] id,
-                                         string[] persistentId,
-                                         string[] name,
-                                         List<VIContainerInterop> containers,
-                                         bool recurse,
-                                         DatastoreInterop[] datastoreList,
-                                         List<DistributedSwitchInterop> distributedSwitchList);
+                                         string[] persistentId = null,
+                                         string[] name = null,
+                                         List<VIContainerInterop> containers = null,
+                                         bool recurse = true,
+                                         DatastoreInterop[] datastoreList = null,
+                                         List<DistributedSwitchInterop> distributedSwitchList = null);
 
       /// <summary>
       /// This overload lacks the distributed switch list. Its replacement above is identical apart
@@ -161,10 +161,10 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// converting it.
       /// </summary>
       IEnumerable<VirtualMachineInterop> GetVMStream(string[] id,
-                                                      string[] persistentId,
-                                                      string[] name,
-                                                      List<VIObjectInterop> containers,
-                                                      bool recurse);
+                                                      string[] persistentId = null,
+                                                      string[] name = null,
+                                                      List<VIObjectInterop> containers = null,
+                                                      bool recurse = true);
 
       /// <summary>
       /// This VM stream has no id or persistentId filter and accepts tags as IList rather than
@@ -216,11 +216,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
                                      IList<string> name,
                                      IList<VIContainerInterop> containers,
                                      bool recurse,
-                                     IList<DatastoreInterop> datastoreList,
-                                     IList<Types.V1.Host.VMHostState> hostStateList,
-                                     IList<ResourcePoolInterop> poolList,
-                                     IList<VirtualMachineInterop> vmList,
-                                     List<DistributedSwitchInterop> distributedSwitchList);
+                                     IList<DatastoreInterop> datastoreList = null,
+                                     IList<Types.V1.Host.VMHostState> hostStateList = null,
+                                     IList<ResourcePoolInterop> poolList = null,
+                                     IList<VirtualMachineInterop> vmList = null,
+                                     List<DistributedSwitchInterop> distributedSwitchList = null);
 
       /// <summary>
       /// This is deprecated because datastoreList is typed IList&lt;DatastoreInterop&gt;. The
@@ -317,11 +317,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
                                        VirtualMachineInterop[] vmList);
 
       IEnumerable<ClusterInterop> GetClusterStream(string[] id,
-                                                    string[] name,
-                                                    List<VIContainerInterop> containers,
-                                                    bool recurse,
-                                                    VMHostInterop[] host,
-                                                    VirtualMachineInterop[] vmList);
+                                                    string[] name = null,
+                                                    List<VIContainerInterop> containers = null,
+                                                    bool recurse = true,
+                                                    VMHostInterop[] host = null,
+                                                    VirtualMachineInterop[] vmList = null);
 
       IEnumerable<ClusterInterop> GetClusterStream(string[] id,
                                                     string[] name,

@@ -116,7 +116,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
 
         VMHostDiskPartition FormatVMHostDiskPartition(string volumeName, VMHostDiskPartitionInterop partition);
 
-        ScsiLunInterop[] GetScsiLun(VMHost host, string[] key, string[] canonicalName, string[] lunType);
+        ScsiLunInterop[] GetScsiLun(VMHost host, string[] key, string[] canonicalName, string[] lunType = null);
 
         ScsiLunInterop[] GetScsiLun(HbaInterop hba, string[] key, string[] canonicalName, string[] lunType);
 

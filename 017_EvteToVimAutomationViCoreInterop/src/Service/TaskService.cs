@@ -57,7 +57,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
       /// <param name="uid">The task's unique identifier on the server.</param>
       /// <param name="cmdletTaskInfoProvider">Provides helpers for tracking cmdlet task</param>
       /// <returns> An interop object representing the task on the server e.g. TaskImpl</returns>
-      TaskInterop GetTaskById(string uid, CmdletTaskInfoProvider cmdletTaskInfoProvider);
+      TaskInterop GetTaskById(string uid, CmdletTaskInfoProvider cmdletTaskInfoProvider = null);
 
       #endregion
 

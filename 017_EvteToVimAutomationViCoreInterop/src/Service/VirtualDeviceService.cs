@@ -246,11 +246,11 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Service
         IEnumerable<HardDiskInterop> GetVirtualHardDisk(IEnumerable<string> parentUidList,
                                                  IEnumerable<string> dnFilterList,
                                                  string[] idFilterList,
-                                                 IList<DatastoreInterop> datastore,
-                                                 IList<string> datastorePath,
-                                                 IList<DatastoreItemInterop> datastoreItem,
-                                                 IList<DiskType> diskTypeFilterList,
-                                                 string[] nameFilter);
+                                                 IList<DatastoreInterop> datastore = null,
+                                                 IList<string> datastorePath = null,
+                                                 IList<DatastoreItemInterop> datastoreItem = null,
+                                                 IList<DiskType> diskTypeFilterList = null,
+                                                 string[] nameFilter = null);
 
         /// <summary>
         /// sizeKB is in kilobytes, so 1 GB is 1048576 KB.

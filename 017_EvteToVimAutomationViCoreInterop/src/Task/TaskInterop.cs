@@ -13,5 +13,12 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Task
       /// Redeclared with new because both base interfaces expose CmdletTaskInfo.
       /// </summary>
       new EvteTo.VimAutomation.Sdk.Interop.V1.Task.CmdletTaskInfo CmdletTaskInfo { get; set; }
+
+      V1.VIAutomation GetClient();
+
+      /// <summary>
+      /// The connection the task runs on.
+      /// </summary>
+      V1.VIAutomation Client => GetClient();
    }
 }

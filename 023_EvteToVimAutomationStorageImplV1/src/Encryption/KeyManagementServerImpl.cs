@@ -2,6 +2,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Encryption
 {
     using System;
     using Sdk.Util10Ps;
+    using BaseCmdlet = Sdk.Util10Ps.BaseCmdlet;
     using Vim;
     using ViCore.Interop.V1.Security;
     using ViCore.Types.V1.Inventory;

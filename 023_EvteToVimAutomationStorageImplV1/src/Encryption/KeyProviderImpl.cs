@@ -30,7 +30,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Encryption
         private readonly bool? _isActive;
 
         internal KeyProviderImpl(StorageClientImpl client, KmipClusterInfo kmipClusterInfo, bool? isKmsClusterActive,
-            bool? isRegistered, string clientCertificate, KmipCertificateInfo clientCertificateInfo, KeyProviderConstraint constraint)
+            bool? isRegistered, string clientCertificate, KmipCertificateInfo clientCertificateInfo, KeyProviderConstraint constraint = null)
             : base(client, kmipClusterInfo.ClusterId.Id, kmipClusterInfo.ManagementType, constraint) 
         {
             _client = client;

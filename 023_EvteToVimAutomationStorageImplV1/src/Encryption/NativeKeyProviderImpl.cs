@@ -6,6 +6,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Encryption
     using ViCore.Types.V1.Security;
     using Sdk.Util10;
     using Vim;
+    using LocalizableMessage = ViCore.Types.V1.Security.LocalizableMessage;
     using static evteto.vcenter.crypto_manager.kms.ProvidersTypes;
 
     /// <summary>

@@ -39,6 +39,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Nfs
             get { return _username; }
         }
 
+        public string Id
+        {
+            get { return GetId(_vmHost.Id, _username); }
+        }
+
         public string Uid
         {
             get { return _uid; }

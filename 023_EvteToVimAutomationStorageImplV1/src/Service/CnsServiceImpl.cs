@@ -248,7 +248,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          return new CnsVolumeMetadataImpl(cnsEntityMetadata, containerCluster);
       }
 
-      public TaskInterop NewCnsBlockVolume(string name, VDisk vDisk, CnsVolumeMetadata cnsVolumeMetadata)
+      public TaskInterop NewCnsBlockVolume(string name, ViCore.Types.V1.Storage.VDisk.VDisk vDisk, CnsVolumeMetadata cnsVolumeMetadata)
       {
          // Takes the part after the first colon of the disk id, for example "x:y" gives "y". An id
          // without a colon throws IndexOutOfRangeException.

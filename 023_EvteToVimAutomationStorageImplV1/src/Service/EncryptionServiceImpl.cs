@@ -10,6 +10,7 @@ using EvteTo.VimAutomation.Cis.Core.Types.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
 using EvteTo.VimAutomation.Storage.Impl.V1.Encryption;
@@ -586,6 +587,45 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 var error = _client.VIClient.ErrorService.ConvertRawServerException("Encryption_RemoveEntityDefaultKeyProvider_Failed", ex);
                 CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
             }
+        }
+
+        public IEnumerable<KmsClusterInterop> GetKmsCluster(string[] name)
+        {
+            return GetKeyProvider(name).Select(ToKmsCluster);
+        }
+
+        public IEnumerable<KmsClusterInterop> GetKmsClusterById(string[] id)
+        {
+            return GetKeyProviderById(id).Select(ToKmsCluster);
+        }
+
+        public IEnumerable<KmsClusterInterop> SetKmsCluster(ViCore.Types.V1.Security.KmsCluster[] kmsClusters, bool markDefault, string selfSignedClientCertificate)
+        {
+            return SetKmsCluster(kmsClusters, markDefault, false, selfSignedClientCertificate, null);
+        }
+
+        public IEnumerable<KmsClusterInterop> SetKmsClusterKmsSignedCert(ViCore.Types.V1.Security.KmsCluster[] kmsClusters, bool markDefault, string kmsSignedClientCertificate)
+        {
+            return SetKmsCluster(kmsClusters, markDefault, true, kmsSignedClientCertificate, null);
+        }
+
+        public IEnumerable<KmsClusterInterop> SetKmsCluster(ViCore.Types.V1.Security.KmsCluster[] kmsClusters, bool markDefault, string kmsProvidedClientCertificate, SecureString clientCertificatePrivateKey)
+        {
+            return SetKmsCluster(kmsClusters, markDefault, false, kmsProvidedClientCertificate, clientCertificatePrivateKey);
+        }
+
+        /// <summary>
+        /// A KMS cluster is the key provider of the same id; markDefault false leaves the default unchanged.
+        /// </summary>
+        private IEnumerable<KmsClusterInterop> SetKmsCluster(ViCore.Types.V1.Security.KmsCluster[] kmsClusters, bool markDefault, bool isKmsSignedCertificate, string clientCertificate, SecureString privateKey)
+        {
+            return kmsClusters.Select(c => SetKeyProvider(GetKeyProviderById(new[] { c.Id }).First(), markDefault ? true : null,
+                isKmsSignedCertificate, clientCertificate, privateKey)).Where(p => p != null).Select(ToKmsCluster).ToList();
+        }
+
+        private KmsClusterInterop ToKmsCluster(KeyProviderInterop keyProvider)
+        {
+            return new KmsClusterImpl(_client, (KmipClusterInfo)keyProvider.ExtensionData, keyProvider.ClientCertificate, keyProvider.ClientCertificateInfo);
         }
 
         #endregion Encryption Key Provider

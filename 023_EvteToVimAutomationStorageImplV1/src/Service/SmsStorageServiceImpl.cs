@@ -5,8 +5,6 @@ using System.Security;
 using System.ServiceModel;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage.Hba;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage.Scsi;
 using System.Threading;
 using EvteTo.VimAutomation.Storage.Interop.V1;
@@ -15,16 +13,15 @@ using EvteTo.VimAutomation.Storage.Interop.V1.Sms;
 using EvteTo.VimAutomation.Storage.Types.V1.Sms;
 using EvteTo.VimAutomation.Storage.Impl.V1.Sms;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
-using Resources = EvteTo.VimAutomation.Storage.Impl.Resources.Strings;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
-using EvteTo.Vim.Utils;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
+   using Resources = EvteTo.VimAutomation.Storage.Impl.Resources.Strings;
    internal class SmsStorageServiceImpl : SmsStorageService
    {
       #region Fields

@@ -13,7 +13,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
    using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
    using EvteTo.Spbm.Views;
-   using EvteTo.VimAutomation.Sdk.Types.Interop;
    using StorageInterop = EvteTo.VimAutomation.Storage.Interop;
    using ViCore.Interop.V1.Inventory;
    /// <summary>
@@ -159,6 +158,34 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                }
             }
          }
+      }
+
+      /// <summary>
+      /// Names the first replication group that a datastore compatible with the policy offers,
+      /// or returns null when none offers one.
+      /// </summary>
+      internal Vim.ReplicationSpec GetAutoReplicationGroupSpec(SpbmEntityConfiguration configuration,
+                                                              SpbmStoragePolicy policy,
+                                                              DatastoreInterop[] allDatastores)
+      {
+         PbmPlacementCompatibilityResult[] rawArray;
+         try
+         {
+            rawArray = _placementSolver.PbmCheckCompatibility(
+               StorageUtils.PbmProxyObjectHelper.GetProxyFromStorageHubs(allDatastores).ToArray(),
+               new PbmProfileId { UniqueId = policy.Id });
+         }
+         catch (System.Exception serverException)
+         {
+            throw _client.VIClient.ErrorService.ConvertRawServerException(
+               "Storage_SpbmPlacementSolverServiceImpl_GetAutoReplicationGroupSpec_ViError", serverException);
+         }
+         var replicationGroup = (rawArray ?? new PbmPlacementCompatibilityResult[0])
+            .SelectMany(r => r.MatchingResources ?? new PbmPlacementMatchingResources[0])
+            .OfType<PbmPlacementMatchingReplicationResources>()
+            .SelectMany(r => r.ReplicationGroup ?? new Vim.ReplicationGroupId[0])
+            .FirstOrDefault();
+         return replicationGroup == null ? null : new Vim.ReplicationSpec { ReplicationGroupId = replicationGroup };
       }
    }
 }

@@ -29,6 +29,7 @@ using SmsProxyObj = EvteTo.VimAutomation.Storage.Impl.V1.Utils.SmsProxyObjectHel
 using Utilities = EvteTo.VimAutomation.Storage.Impl.V1.Utils.Utilities;
 using ViewApi = EvteTo.Vim;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -99,7 +100,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          if (name != null)
          {
-            result = result.FilterStream("Name", name, ignoreCase: true);
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Name", name, false);
          }
 
          return result;
@@ -116,7 +117,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          if (id != null)
          {
-            result = result.FilterStream("Id", id);
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Id", id, false);
          }
 
          return result;
@@ -220,7 +221,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          var result = GetSpbmReplicationGroupByProvider(faultDomains, providers, isFailedOver);
          if (name != null)
          {
-            result = result.FilterStream("Name", name, ignoreCase: true);
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Name", name, false);
          }
          return result;
       }
@@ -405,7 +406,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          var result = GetSpbmReplicationGroup(null, null, null);
          if (ids != null)
          {
-            result = result.FilterStream("Id", ids);
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Id", ids, false);
          }
 
          return result;
@@ -518,7 +519,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          var result = GetSpbmReplicationGroupById(groupIds.ToArray());
          if (name != null)
          {
-            result = result.FilterStream("Name", name, ignoreCase: true);
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Name", name, false);
          }
 
          return result;
@@ -877,7 +878,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         ErrorCategory.InvalidArgument,
                         string.Format(Impl.Resources.Strings.StorageImpl_ReplicationServiceImpl_MultipleReplicaSpecified, repGroup.Id),
                         VimExceptionSeverity.ImpossibleToRecover,
-                        connectionIdentifier: _client.VIClient.ConnectionId);
+                        connectionId: _client.VIClient.ConnectionId);
 
                      CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
                      continue;
@@ -971,7 +972,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         ErrorCategory.InvalidArgument,
                         string.Format(Impl.Resources.Strings.StorageImpl_ReplicationServiceImpl_MultipleReplicaSpecified, repGroup.Id),
                         VimExceptionSeverity.ImpossibleToRecover,
-                        connectionIdentifier: _client.VIClient.ConnectionId);
+                        connectionId: _client.VIClient.ConnectionId);
 
                      CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
                      continue;
@@ -1344,7 +1345,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          {
             //Filter the names, in case we send a range of point in time the web service will accept only 
             //the first name,so we need the remaining name filtreing to be done in this cmdlet.
-            pitList = pitList.FilterStream("Name", names, ignoreCase: true);
+            pitList = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(pitList, "Name", names, false);
          }
 
          return pitList;
@@ -1363,7 +1364,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          if (id != null)
          {
-            result = result.FilterStream("Id", id);
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Id", id, false);
          }
 
          return result;
@@ -1592,7 +1593,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   ErrorCategory.InvalidOperation,
                   msg,
                   VimExceptionSeverity.ImpossibleToRecover,
-                  connectionIdentifier: _client.VIClient.ConnectionId);
+                  connectionId: _client.VIClient.ConnectionId);
 
                CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
             }
@@ -1609,7 +1610,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   ErrorCategory.InvalidOperation,
                   msg,
                   VimExceptionSeverity.ImpossibleToRecover,
-                  connectionIdentifier: _client.VIClient.ConnectionId);
+                  connectionId: _client.VIClient.ConnectionId);
 
                CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
             }

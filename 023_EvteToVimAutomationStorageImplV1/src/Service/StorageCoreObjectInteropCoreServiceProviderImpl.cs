@@ -432,12 +432,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          else if (type.IsAssignableFrom(typeof(VasaProvider)))
          {
             targetEntities.AddRange(CommonUtil.UpcastStream<VasaProviderInterop, NamedObjectInterop>(
-               client.SmsStorageService.GetVasaProviderByName(null, false)));
+               client.SmsStorageService.GetVasaProviderByName(null, refresh: false)));
          }
          else if (type.IsAssignableFrom(typeof(VasaStorageArray)))
          {
             targetEntities.AddRange(CommonUtil.UpcastStream<VasaStorageArrayInterop, NamedObjectInterop>(
-               client.SmsStorageService.GetVasaStorageArray(null, null, false)));
+               client.SmsStorageService.GetVasaStorageArray(null, null, refresh: false)));
          }
          else if (type.IsAssignableFrom(typeof(VsanClusterConfiguration)))
          {

@@ -563,7 +563,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       {
          // These types are turned off in the core object-by-name provider, so name lookups for
          // them are left to this provider.
-         obnProvider.DisableObjectTypeSupport(typeof(KeyManagementServer),
+         obnProvider.DisableObjectTypeSupport(new[] { typeof(KeyManagementServer),
             typeof(KeyProvider),
             typeof(SpbmCapability),
             typeof(SpbmEntityConfiguration),
@@ -578,7 +578,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             typeof(VsanFaultDomain),
             typeof(VsanIscsiInitiatorGroup),
             typeof(VsanIscsiTarget), 
-            typeof(CnsVolume));
+            typeof(CnsVolume) });
       }
 
       /// <summary>

@@ -298,7 +298,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                    "Storage_Impl_VsanServiceImpl_SsdNotFound", // Fully Qualified ID
                    ErrorCategory.InvalidArgument,
                    string.Format(Strings.Storage_Impl_VsanServiceImpl_SsdNotFound, solidStateDiskCanonicalName, host.Name),
-                   errorDetails: null,
+                   targetObject: null,
                    connectionId: _client.VIClient.ConnectionId);
          }
 
@@ -316,7 +316,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 "Storage_Impl_VsanServiceImpl_DataDiskNotFound", // Fully Qualified ID
                 ErrorCategory.InvalidArgument,
                 string.Format(Strings.Storage_Impl_VsanServiceImpl_DataDiskNotFound, host.Name),
-                errorDetails: null,
+                targetObject: null,
                 connectionId: _client.VIClient.ConnectionId);
 
          var vsanHostDiskMapping = new VsanHostDiskMapping
@@ -388,7 +388,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                      "Storage_Impl_VsanServiceImpl_DiskEligibilityError", // Fully Qualified ID
                      ErrorCategory.InvalidArgument,
                      string.Format(Strings.Storage_Impl_VsanServiceImpl_DiskEligibilityError, mapping.Disk.CanonicalName, mapping.Error.LocalizedMessage),
-                     errorDetails: mapping);
+                     targetObject: mapping);
                }
                else if (mapping.State == VsanHostDiskResultState.inUse.ToString())
                {
@@ -443,7 +443,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// Converts the VsanHostDiskMapResult property of a completed "InitializeDisks_Task" 
       /// task to a collection of output objects.
       /// </summary>
-      private bool InitializeDisksResultConverter(EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop task, TaskInfo info, out object result)
+      public bool InitializeDisksResultConverter(EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop task, TaskInfo info, out object result)
       {
          VMHost vmHost;
          bool isVsanStorageDisk;
@@ -520,7 +520,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                      "Storage_Impl_VsanService_CreatingMappingFailed", // Fully Qualified ID
                      ErrorCategory.InvalidArgument,
                      errorMessage,
-                     errorDetails: vsanHostDiskMapResult,
+                     targetObject: vsanHostDiskMapResult,
                      severity: vsanHostDiskMapResult.Mapping != null ? VimExceptionSeverity.Warning : VimExceptionSeverity.Error);
 
                   CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
@@ -954,7 +954,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// <summary>
       /// Mapper for the RemoveDisk_Task method.
       /// </summary>
-      private bool RemoveDiskResultConverter(TaskInterop task, TaskInfo info, out object result)
+      public bool RemoveDiskResultConverter(TaskInterop task, TaskInfo info, out object result)
       {
          // Per-disk errors are only reported, and the converted result is always null.
          if (info != null &&

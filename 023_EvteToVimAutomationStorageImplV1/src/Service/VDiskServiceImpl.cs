@@ -15,7 +15,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Inventory.Storage.Scsi;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
@@ -24,6 +23,9 @@ using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage.Scsi;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
+using CommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -474,7 +476,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       internal VIHost.Storage.Scsi.ScsiLun GetScsiLun(string lunUuid)
       {
          IEnumerable<VMHostInterop> vmhostInterops = _client.VIClient.InventoryService.
-            GetVMHostStream(null, null, null, true, null, null, null, null);
+            GetVMHostStream(null, null, null, true, (IList<StorageResourceInterop>)null, null, null, null);
          foreach (VMHostInterop vmhost in vmhostInterops)
          {
             // Only hosts that are Connected or in Maintenance are queried for LUNs. The first LUN
@@ -658,6 +660,14 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       }
 
       #endregion
+
+      /// <summary>
+      /// The datastore path of the hard disk's file, as "[datastore] folder/disk.vmdk".
+      /// </summary>
+      private static string GetVCDiskPath(vmwVirtualDevice.HardDisk hardDisk)
+      {
+         return ((vimCommon.VirtualDeviceFileBackingInfo)((vimCommon.VirtualDisk)hardDisk.ExtensionData).Backing).FileName;
+      }
 
       #region Tasks
 

@@ -32,6 +32,8 @@ using TaskInfo = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInfo;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 using VirtualMachine = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine;
 using VirtualPortGroupBaseInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.VirtualPortGroupBaseInterop;
+using VIObjectCoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.VIObjectCoreInterop;
+using VsanDpApi = EvteTo.VsanDp.Views;
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
     /// <summary>
@@ -579,6 +581,15 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
                 restoreSpec.Host = Utilities.ConvertToMoRef(host.Id);
             }
+        }
+
+        /// <summary>
+        /// The network of the port group as the target host (or the cluster) sees it; null when no
+        /// port group is given.
+        /// </summary>
+        private ManagedObjectReference GetNetworkMoRef(ClusterInterop cluster, VirtualPortGroupBaseInterop portGroup, VMHostInterop vmHost)
+        {
+            return portGroup == null ? null : TryGetHostNetworkSummaryByName(portGroup.Name, TryGetConfigTarget(cluster, vmHost).Network).Network;
         }
 
         private string GetDefaultVMFolderIdForCluster(ClusterInterop cluster)

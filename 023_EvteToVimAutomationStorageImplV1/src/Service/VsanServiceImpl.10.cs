@@ -24,6 +24,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.Vsan.Views;
 using FaultException = System.ServiceModel.FaultException;
+using VsanClusterFileServiceHealthSummary = EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health.VsanClusterFileServiceHealthSummary;
 
 #endregion
 

@@ -19,12 +19,11 @@ using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Health;
 using EvteTo.VimAutomation.Storage.Types.V1;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health;
-using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Reconfigure;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Types.V1.DrsCluster;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {

@@ -25,6 +25,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using Cluster = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Cluster;
 using ClusterInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.ClusterInterop;
+using VsanStoragePoolDisk = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStoragePoolDisk;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -449,35 +450,70 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          return clusterToEntityRefMap;
       }
 
-      /// <summary>
-      /// This is a lazy iterator. Queries run, and faults surface, only as the caller enumerates,
-      /// one cluster at a time. The reverse map passed in is changed during enumeration.
-      /// </summary>
       private IEnumerable<VsanStatSampleInterop> GetVsanPerformanceMetrics(
          Dictionary<Cluster, List<string>> clusterToEntityRefMap,
          Dictionary<string, VIObjectCore> entityRefToEntityMap, string[] names, DateTime startTime, DateTime endTime)
       {
-         foreach (var cluster in clusterToEntityRefMap.Keys)
+         // The same job, in batches of 100 ref ids and 24-hour windows, stands in VsanServiceImpl.28.cs.
+         return GetPerformanceMetricsResult(clusterToEntityRefMap, entityRefToEntityMap, startTime, endTime, names);
+      }
+
+      /// <summary>
+      /// The perf entity ref ids ("view:uuid") of the entity, one for each of its view types, and
+      /// the vSAN cluster that serves them; the cluster is null when the entity is in none.
+      /// </summary>
+      private List<string> GetEntityRefIds(VIObjectCore entity, string[] entityTypes, out Cluster cluster)
+      {
+         string uuid = null;
+         VMHost host = null;
+         cluster = null;
+         switch (entity)
          {
-            var clusterView = ValidateClusterAndGetView(cluster);
-            var results = _perfService.VsanPerfQueryPerf(GetQuery(clusterView.MoRef,
-               clusterToEntityRefMap[cluster].ToArray(), names, startTime, endTime));
-            // A null response yields nothing for that cluster and does not stop the remaining
-            // clusters.
-            if (null != results)
-            {
-               // Removes the cluster's own id from the shared reverse map once its query has
-               // returned, so later conversions no longer find the cluster through this map.
-               entityRefToEntityMap.Remove(cluster.Uid);
-               foreach (var result in results)
-               {
-                  foreach (var perfInterop in ConvertFromPerfProxy(result, cluster, entityRefToEntityMap))
-                  {
-                     yield return perfInterop;
-                  }
-               }
-            }
+            case Cluster c:
+               cluster = c;
+               uuid = ((Vim.ClusterConfigInfoEx)((Vim.ClusterComputeResource)c.ExtensionData).ConfigurationEx).VsanConfigInfo?.DefaultConfig?.Uuid;
+               break;
+            case VMHost h:
+               host = h;
+               uuid = ((Vim.HostSystem)h.ExtensionData).Config?.VsanHostConfig?.ClusterInfo?.NodeUuid;
+               break;
+            case VirtualMachine vm:
+               host = vm.VMHost;
+               uuid = ((Vim.VirtualMachine)vm.ExtensionData).Config?.InstanceUuid;
+               break;
+            case ViCore.Types.V1.VirtualDevice.HardDisk disk when disk.Parent is VirtualMachine diskVm:
+               host = diskVm.VMHost;
+               uuid = ((Vim.VirtualMachine)diskVm.ExtensionData).Config?.InstanceUuid + "/" + ((Vim.VirtualDevice)disk.ExtensionData).Key;
+               break;
+            case VsanDisk vsanDisk:
+               host = vsanDisk.VsanDiskGroup.VMHost;
+               uuid = ((Vim.HostScsiDisk)vsanDisk.ExtensionData).VsanDiskInfo?.VsanUuid;
+               break;
+            case VsanStoragePoolDisk poolDisk:
+               host = poolDisk.ScsiLun.VMHost;
+               uuid = ((Vim.HostScsiDisk)poolDisk.ScsiLun.ExtensionData).VsanDiskInfo?.VsanUuid;
+               break;
+            case VsanDiskGroup diskGroup:
+               host = diskGroup.VMHost;
+               uuid = diskGroup.Uuid;
+               break;
+            case Storage.Types.V1.Vsan.Iscsi.VsanIscsiTarget target:
+               cluster = target.Cluster;
+               uuid = target.Name;
+               break;
+            case Storage.Types.V1.Vsan.Iscsi.VsanIscsiLun lun:
+               cluster = lun.Target.Cluster;
+               uuid = lun.Target.Name + "|" + lun.LunId;
+               break;
          }
+
+         cluster = cluster ?? host?.Parent as Cluster;
+         var entityRefIds = new List<string>();
+         if (uuid != null)
+         {
+            entityRefIds.AddRange(entityTypes.Select(entityType => entityType + ":" + uuid));
+         }
+         return entityRefIds;
       }
 
       /// <summary>

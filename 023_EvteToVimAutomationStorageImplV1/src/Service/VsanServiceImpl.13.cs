@@ -11,7 +11,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using EvteTo.Vim;
    using EvteTo.Vsan.Views;
    using EvteTo.VimAutomation.ViCore.Types.V1;
-   using EvteTo.VimAutomation.ViCore.Recorder;
    using EvteTo.VimAutomation.ViCore.Types.V1.Host;
    using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
    using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic;
@@ -20,8 +19,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using EvteTo.VimAutomation.Sdk.Interop.V1;
    using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
    using EvteTo.VimAutomation.Sdk.Types.V1;
-   using EvteTo.VimAutomation.Sdk.Types.V1.Task;
-   using EvteTo.VimAutomation.Sdk.Types.V1.CmdletOutput;
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Sdk.Util10.Task;
@@ -34,18 +31,19 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Performance;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.FileService;
-   using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.FileService.FileShare;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Iscsi;
    using EvteTo.VimAutomation.Storage.Impl.Resources;
    using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Performance;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService;
-   using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService.FileShare;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
    using VirtualMachine = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine;
    using HostVirtualNic = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic.HostVirtualNic;
    using PhysicalNic = EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Nic.PhysicalNic;
+   using VsanStorageWorkloadType = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStorageWorkloadType;
+   using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+   using Convert = System.Convert;
 
    internal partial class VsanServiceImpl : VsanService
    {
@@ -599,74 +597,20 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       public IEnumerable<VsanSpaceUsageInterop> GetVsanSpaceUsage(Cluster[] clusters, SpbmStoragePolicy[] storagePolicies)
       {
-         foreach (var cluster in clusters)
-         {
-            ValidateClusterHasVsanEnabled(cluster);
-
-            var hosts = _client.VIClient.InventoryService.GetVMHost(null, null, new List<VIContainerInterop> { cluster as ClusterInterop }, true, null, null, null, null, null);
-
-            foreach (var host in hosts)
-            {
-               // Hosts that are not connected are skipped without producing output.
-               if (host.ConnectionState != VMHostState.Connected) continue;
-
-               var vim = _client.VIClient.GetViService().UnderlyingConnection.VimInstance;
-               var vimAdapter = vim.VimAdapter;
-               var hostVimService = vimAdapter.GetVimServiceForHost(host.Id);
-               // The per-disk usage is queried through each host's own service endpoint, chosen by
-               // that host's server GUID.
-               var hostVcVsanVsmService =
-                  new VsanVcStretchedClusterSystem(vimAdapter, "vsan-cluster-cmmds-system", hostVimService.MoRef.ServerGuid);
-
-               var groupList = hostVcVsanVsmService.VsanVcPerDiskSpaceUsage();
-               foreach (var group in groupList)
-               {
-                  foreach (var disk in group.Disks)
-                  {
-                     yield return new VsanSpaceUsageImpl(_client, group, disk, storagePolicies);
-                  }
-               }
-            }
-         }
+         // The same job with the policy-aware query stands in VsanServiceImpl.28.cs.
+         return GetVsanSpaceUsage(storagePolicies, clusters);
       }
 
-      /// <summary>
-      /// The stretched-cluster view is built only when enumeration starts, once for all clusters.
-      /// </summary>
       public IEnumerable<VsanEffectiveCapacityInterop> GetVsanEffectiveCapacity(Cluster[] clusters)
       {
-         var _stretchedClusterViewMoRef = new ManagedObjectReference("vsan-stretched-cluster-system");
-         var _stretchedClusterView = _client.VsanViewService.GetStretchedClusterSystemView(_stretchedClusterViewMoRef);
-
-         foreach (var cluster in clusters)
-         {
-            // Validation runs only for its side effect of throwing on a bad cluster; the returned
-            // view is not used.
-            ValidateClusterAndGetView(cluster);
-            var groupList = _stretchedClusterView.VsanVcDiskManagementSystemGetEffectiveCapacity(new ManagedObjectReference(cluster.Id), null);
-            foreach (var diskMapping in groupList)
-            {
-               yield return new VsanEffectiveCapacityImpl(_client, diskMapping);
-            }
-         }
+         // The same job, with the version and ESA checks, stands in VsanServiceImpl.26.cs.
+         return _GetAllClusterEffectiveCapacity(clusters);
       }
 
       public IEnumerable<VsanResyncingOverviewInterop> GetResyncingOverview(ClusterInterop[] clusters)
       {
-         foreach (var cluster in clusters)
-         {
-            ValidateClusterAndGetView(cluster);
-
-            var groupList =
-               _healthService.VsanQueryVcClusterResyncOverview(new ManagedObjectReference(cluster.Id), null);
-            var hcmOverviewData = _healthService.VsanQueryHcmResyncOverview(new ManagedObjectReference(cluster.Id));
-            // A cluster whose resync data is not available yields nothing, even though both
-            // queries have already run.
-            if (groupList.DataAvailable)
-            {
-               yield return new VsanResyncingOverviewImpl(cluster as Cluster, groupList, hcmOverviewData);
-            }
-         }
+         // The same job, with the version check, stands in VsanServiceImpl.24.cs.
+         return GetAllResyncingOverview(clusters);
       }
 
       public IEnumerable<VsanPerformanceContributorInterop> GetVsanPerformanceContributor(Cluster cluster, DateTime startTime, DateTime endTime, VsanPerfContributorEntityType entity,

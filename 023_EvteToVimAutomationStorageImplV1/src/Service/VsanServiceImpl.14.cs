@@ -14,41 +14,27 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
    using EvteTo.VimAutomation.Storage.Interop.V1.Service;
    using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
-   using EvteTo.VimAutomation.Sdk.Util10.Proxies;
    using EvteTo.VimAutomation.ViCore.Util10;
    using EvteTo.VimAutomation.ViCore.Util10Ps;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-   using EvteTo.VimAutomation.Storage.Types.V1.Vsan.DataEncryption;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Iscsi;
    using EvteTo.VimAutomation.Storage.Impl.V1.Vsan;
    using EvteTo.VimAutomation.Storage.Impl.V1.Vsan.Iscsi;
    using EvteTo.VimAutomation.Storage.Impl.V1.Vsan.Performance;
-   using EvteTo.VimAutomation.Storage.Impl.V1.VsanProxy;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
    using EvteTo.VimAutomation.Storage.Impl.V1.Spbm;
    using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
-   using EvteTo.VimAutomation.Storage.Types.V1.Vsan.PoolModel;
-   using EvteTo.VimAutomation.ViCore.Types.V1.DataHandler;
-   using EvteTo.VimAutomation.ViCore.Impl.V1.StorageDRS.DataHandler;
-   using EvteTo.VimAutomation.Sdk.Interop.V1.Proxy;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Performance;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Performance;
    using EvteTo.VimAutomation.ViCore.Types.V1;
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
    using EvteTo.VimAutomation.Storage.Impl.Resources;
-   using EvteTo.VimAutomation.ViCore.BatchProcessingService;
    using EvteTo.VimAutomation.ViCore.Impl.V1;
    using EvteTo.VimAutomation.ViCore.Interop.V1;
-   using EvteTo.VimAutomation.ViCore.Util10NetCore;
-   using EvteTo.VimAutomation.Storage.Impl.V1.Vsan.CloudHealthCheck;
-   using EvteTo.VimAutomation.Storage.Impl.V1.Vsan.CloudHealthCheck.Health;
-   using EvteTo.VimAutomation.Storage.Impl.V1.Vsan.CloudHealthCheck.Registration;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Health;
-   using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.CloudHealthCheck;
-   using EvteTo.VimAutomation.Storage.Types.V1.Vsan.CloudHealthCheck;
 
    using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
@@ -56,18 +42,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Performance;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Iscsi;
-   using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.PoolModel;
    using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Performance;
    using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 
-   using EvteTo.VimAutomation.Types;
-   using EvteTo.VimAutomation.Storage.Types.V1.Vsan.DataEncryption;
-   using EvteTo.VimAutomation.ViCore.Interop.V1.Impl;
    using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-   using EvteTo.VimAutomation.ViCore.Interop.V1.DataServices;
-   using EvteTo.VimAutomation.ViCore.Interop.V1.DataServices.Inventory;
-   using EvteTo.VimAutomation.ViCore.Impl.V1.DataServices.Types.Inventory;
-   using EvteTo.VimAutomation.ViCore.Impl.V1.VsanProxy;
 
 
 
@@ -147,7 +125,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
             // Hosts are fetched with a limited property set, but the filter below reads
             // Runtime.ConnectionState.
-            var allHostViews = _client.StorageVimClient.GetView(cluster.Host, new string[] { "Name", "MoRef", "Config.VsanHostConfig.ClusterInfo.Uuid" }) as IEnumerable<EvteTo.Vim.HostSystem>;
+            var allHostViews = _client.StorageVimClient.GetViews(cluster.Host, new string[] { "Name", "MoRef", "Config.VsanHostConfig.ClusterInfo.Uuid" }).OfType<EvteTo.Vim.HostSystem>();
             // Only the first connected host is used to query the cluster. A cluster with no
             // connected host yields nothing and raises no error.
             var connectedHost = allHostViews.FirstOrDefault(
@@ -156,8 +134,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                return vmhost.Runtime.ConnectionState == EvteTo.Vim.HostSystemConnectionState.connected;
             });
 
-            var vmhostRelatedObj = new VMHostRelatedObjectWrapper(allHostViews != null ? allHostViews.ToArray() : new EvteTo.Vim.HostSystem[0], this._client.VIClient);
-            var vmHosts = vmhostRelatedObj.GetRelatedVMHostInterop();
+            var vmHosts = allHostViews.Select(GetLazyInitVMHostFromView).ToArray();
 
             var uuidToEntityMap = EvteTo.VimAutomation.Storage.Impl.V1.Utils.Utilities.GetEntityDictionary(vmHosts);
 
@@ -168,13 +145,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
                foreach (var item in vsanResyncingComponentInterop)
                {
-                  VsanResyncingComponentExtendedImpl resyncItem = item as VsanResyncingComponentExtendedImpl;
-                  if (resyncItem != null)
-                  {
-                     // CanResume is cleared on every extended component this public method
-                     // returns.
-                     resyncItem.CanResume = null;
-                  }
                   yield return item;
                }
             }
@@ -278,263 +248,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// <returns>List of resyncing components</returns>
       private IEnumerable<VsanResyncingComponentInterop> GetResyncComponentVmodl(EvteTo.Vim.ClusterComputeResource clusterView, EvteTo.Vim.HostSystem connectedHost, Dictionary<string, EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop> uuidToEntityMap, EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop[] vmHosts)
       {
-         VsanInternalSystem vsanInternalSys = null;
-         vsanInternalSys = _client.StorageVimClient.GetView(connectedHost.ConfigManager.VsanInternalSystem, null) as VsanInternalSystem;
-         ClusterVsanObjectUuidsChangedEvent clusterResyncUuidEvent = null;
-         try
-         {
-            // Only the overview event whose ClusterRef matches this cluster's id is used. If none
-            // matches, the method yields nothing.
-            clusterResyncUuidEvent = vsanInternalSys.QueryClusterResyncingOverview().
-                  FirstOrDefault(e => e.ClusterRef == new EvteTo.Vim.ManagedObjectReference(((EvteTo.VimAutomation.Sdk.Types.V1.VIObject)clusterView).Id));
-         }
-         catch (Exception exception)
-         {
-            _client.VIClient.ErrorService.ConvertRawServerException("Error querying resyncing component", exception);
-            // After the error service handles a failed query, enumeration stops for this cluster
-            // without yielding anything.
-            yield break;
-         }
-
-         if (clusterResyncUuidEvent != null)
-         {
-            foreach (var uuid in clusterResyncUuidEvent.Uuids)
-            {
-               VsanResyncingComponentExtendedImpl resyncComponentImpl1 = null;
-               bool isPresentInUuidToEntity = false;
-               EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanDiskGroup diskGroup = null;
-               // The host part of the first object UUID is looked up in the host map. A hit with a
-               // non-null Id marks it as found, and then the server query below is skipped.
-               if (uuidToEntityMap.ContainsKey(uuid.FirstVsanObjectInternalUuid.Host))
-               {
-                  string entityId = uuidToEntityMap[uuid.FirstVsanObjectInternalUuid.Host].Id;
-                  if (entityId != null)
-                  {
-                     isPresentInUuidToEntity = true;
-                     // With data encryption support, the disk group comes from the host's vSAN
-                     // device query keyed by the first disk UUID. Otherwise the map entry is cast
-                     // to a disk group, which gives null when it is not one.
-                     if (IsvsanDataEncryptionSupported(entityId))
-                     {
-                        var DiskToDiskGroupMapping = VsanProxyObjectHelper.GetDiskgroupFromQueryVsanDevice(this._client.VIClient, entityId);
-                        if (DiskToDiskGroupMapping.ContainsKey(uuid.FirstDiskUuid))
-                        {
-                           diskGroup = DiskToDiskGroupMapping[uuid.FirstDiskUuid];
-                        }
-                     }
-                     else
-                     {
-                        diskGroup = uuidToEntityMap[uuid.FirstVsanObjectInternalUuid.Host] as EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanDiskGroup;
-                     }
-                  }
-               }
-               // When the host is not in the map, the object's owner is found through
-               // QueryVsanObjects. The lookup is used only when no UUID is reported missing. The
-               // QueryVsanObjects call itself is outside the try, so its failure is not swallowed.
-               if (!isPresentInUuidToEntity)
-               {
-                  var query = new QueryVsanObjects() { Uuids = new string[] { uuid.FirstVsanObjectInternalUuid.Uuid } };
-                  var queryResult = vsanInternalSys.QueryVsanObjects(query);
-                  try
-                  {
-                     if (queryResult != null && queryResult.MissingUuids.Length == 0)
-                     {
-                        // The owner host id is converted to the matching VsanSystemEx id before
-                        // the view lookup.
-                        string entityId = this.GetHostVsanSystemExId(queryResult.Uuids.FirstOrDefault().OwnerHostInfo.HostSystem.Value);
-                        if (entityId != null)
-                        {
-                           if (IsvsanDataEncryptionSupported(entityId))
-                           {
-                              var DiskToDiskGroupMapping = VsanProxyObjectHelper.GetDiskgroupFromQueryVsanDevice(this._client.VIClient, entityId);
-                              diskGroup = null;
-                              if (DiskToDiskGroupMapping.ContainsKey(uuid.FirstDiskUuid))
-                              {
-                                 diskGroup = DiskToDiskGroupMapping[uuid.FirstDiskUuid];
-                              }
-                           }
-                           else
-                           {
-                              var hostvsanSys = this._client.StorageVimClient.GetView(new EvteTo.Vim.ManagedObjectReference(entityId), null) as EvteTo.Vim.HostVsanSystem;
-                              if (hostvsanSys != null)
-                              {
-                                 var vsanhostConfig = hostvsanSys as EvteTo.Vim.HostVsanSystem;
-                                 diskGroup = null;
-                                 if (vsanhostConfig != null)
-                                 {
-                                    var hostSys = this._client.StorageVimClient.GetView(vsanhostConfig.Config.VsanHostConfig.HostSystem, null) as EvteTo.Vim.HostSystem;
-                                    diskGroup = VsanStorageDataHandler.GetDiskGroup(hostSys, vsanhostConfig, DiskHandle.Get(this._client.VIClient, uuid.FirstDiskUuid));
-                                 }
-                              }
-                           }
-                        }
-
-                     }
-                  }
-                  catch (Exception e)
-                  {
-                  }
-               }
-
-               // The lists are filled only when the server reports affected VMs, and otherwise
-               // stay empty.
-               List<EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop> affectedvmlist = new List<EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop>();
-               List<EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop> affectedvmdklist = new List<EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop>();
-               List<string> affectedvmnamelist = new List<string>();
-               if (uuid.AffectedVms != null)
-               {
-                  VsanProxyObjectHelper.PopulateAffectedVMsAndDisks(uuid.AffectedVms, vmHosts, affectedvmlist, affectedvmdklist, affectedvmnamelist);
-               }
-
-               // The estimated recovery time is left null here. A missing ETA since epoch is
-               // passed as 0.
-               resyncComponentImpl1 = new VsanResyncingComponentExtendedImpl(_client,
-                      clusterView,
-                      null,  // estimatedRecoveryTime
-                      diskGroup,
-                      uuid.FirstVsanObjectInternalUuid.Uuid,
-                      uuid.BytesLeftToSync,
-                      uuid.EtaForSyncingSinceEpoch.GetValueOrDefault(),
-                      uuid.RecoveryState,
-                      uuid.PrimaryReason,
-                      uuid.SecondaryReason,
-                      affectedvmnamelist.ToArray(),
-                      affectedvmlist.ToArray(),
-                      affectedvmdklist.ToArray()
-                      );
-
-               resyncComponentImpl1.operationalStatus = VsanProxyObjectHelper.GetReasonFromComponentResyncUuid(uuid);
-               yield return resyncComponentImpl1;
-            }
-         }
-
-
-      }
-
-      /// <summary>
-      /// Returns a collection of components that failed to sync the latest content from another live replica. 
-      /// This happens partly because a component used to have a good replica but now (temporarily) failed to connect to it. 
-      /// For example, when a host goes down, all components with a replica on that host will be listed.
-      /// </summary>
-      /// <param name="clusterView">The cluster to get resyncing components</param>
-      /// <param name="connectedHost">The connected host in the cluster</param>
-      /// <param name="uuidToEntityMap">uuid to entity puple</param>
-      /// <param name="vmHosts">The host list</param>
-      /// <returns>List of resyncing components</returns>
-      private IEnumerable<VsanResyncingComponentInterop> GetResyncComponentJson(EvteTo.Vim.ClusterComputeResource clusterView, EvteTo.Vim.HostSystem connectedHost, Dictionary<string, EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop> uuidToEntityMap, EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop[] vmHosts)
-      {
-         VsanInternalSystem vsanInternalSys = null;
-         var componentInfos = new List<EvteTo.Vsan.Views.VsanVmComponentRaidMapV65[]>(); ;
-
-         vsanInternalSys = _client.StorageVimClient.GetView(connectedHost.ConfigManager.VsanInternalSystem, null) as VsanInternalSystem;
-
-         try
-         {
-            JsonObject queryVsanStatsPostResult = Json.Parse(_client.TotalStatsPostBodyJson) as JsonObject;
-            JsonArray queryVsanStatsQueriesResults = queryVsanStatsPostResult.Get("queries") as JsonArray;
-
-            JsonArray results = null;
-
-            foreach (JsonObject queryVsanStatsQueryResult in queryVsanStatsQueriesResults)
-            {
-               // Only the first query result of type "vsanResyncingVms" is used. If there is none,
-               // componentInfos stays empty and nothing is yielded.
-               if (queryVsanStatsQueryResult.Get("queryType") as string == "vsanResyncingVms")
-               {
-                  results = queryVsanStatsQueryResult.Get("results") as JsonArray;
-                  break;
-               }
-            }
-
-            if (results != null)
-            {
-               foreach (JsonObject result in results)
-               {
-                  // Components whose preference is "n/a", in any letter case, are dropped before
-                  // conversion. A component without a preference string makes ToLower throw, which
-                  // lands in the catch below.
-                  var parseresult = ((JsonObject[])(result.Get("components") as JsonArray)).Where(x => ((x.Get("preference") as string).ToLower()) != "n/a").ToList();
-                  componentInfos.Add(VsanProxyObjectHelper.ConvertToHCIComponentRaidmap(parseresult));
-
-               }
-            }
-         }
-         catch (Exception e)
-         {
-            _client.VIClient.ErrorService.ConvertRawServerException("Error querying resyncing component", e);
-            yield break;
-         }
-
-         foreach (var componentInfo_perVm in componentInfos)
-         {
-            foreach (var componentInfo in componentInfo_perVm)
-            {
-               VsanResyncingComponentExtendedImpl resyncComponentImpl1 = null;
-               bool isPresentInUuidToEntity = false;
-
-               EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanDiskGroup diskGroup = null;
-               // Only the first host and, further down, the first disk of each component are used
-               // to resolve the disk group.
-               if (uuidToEntityMap.ContainsKey(componentInfo.Hosts[0]))
-               {
-                  string entityId = uuidToEntityMap[componentInfo.Hosts[0]].Id;
-                  if (entityId != null)
-                  {
-                     isPresentInUuidToEntity = true;
-                     diskGroup = uuidToEntityMap[componentInfo.Hosts[0]] as EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanDiskGroup;
-                  }
-               }
-               if (!isPresentInUuidToEntity)
-               {
-                  var query = new QueryVsanObjects() { Uuids = new string[] { componentInfo.ComponentUuid } };
-                  var queryResult = vsanInternalSys.QueryVsanObjects(query);
-                  try
-                  {
-                     if (queryResult != null && queryResult.MissingUuids.Length == 0)
-                     {
-                        string entityId = this.GetHostVsanSystemExId(queryResult.Uuids.FirstOrDefault().OwnerHost.ToString());
-                        if (entityId != null)
-                        {
-                           var hostvsanSys = this._client.StorageVimClient.GetView(new EvteTo.Vim.ManagedObjectReference(entityId), null) as EvteTo.Vim.HostVsanSystem;
-                           if (hostvsanSys != null)
-                           {
-                              var vsanhostConfig = hostvsanSys as EvteTo.Vim.HostVsanSystem;
-                              diskGroup = null;
-                              if (vsanhostConfig != null)
-                              {
-                                 var hostSys = this._client.StorageVimClient.GetView(vsanhostConfig.Config.VsanHostConfig.HostSystem, null) as EvteTo.Vim.HostSystem;
-                                 diskGroup = VsanStorageDataHandler.GetDiskGroup(hostSys, vsanhostConfig, DiskHandle.Get(this._client.VIClient, componentInfo.Disks[0]));
-                              }
-                           }
-                        }
-
-                     }
-                  }
-                  catch (Exception e)
-                  {
-                  }
-               }
-
-               var repartifacts = VsanProxyObjectHelper.ConvertToRepairArtifacts(componentInfo);
-               resyncComponentImpl1 = new VsanResyncingComponentExtendedImpl(_client,
-                      clusterView,
-                      null,  // estimatedRecoveryTime
-                      diskGroup,
-                      componentInfo.ComponentUuid,
-                      null,
-                      null,
-                      componentInfo.ComponentState.HCIComponentState,
-                      (EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanPrimaryResyncReason)(!string.IsNullOrEmpty(componentInfo.ComponentState.ResyncReasonPrimary) ? (int)Enum.Parse(typeof(HCIPrimaryResyncReason), componentInfo.ComponentState.ResyncReasonPrimary) : 0),
-                      (EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanSecondaryResyncReason)(!string.IsNullOrEmpty(componentInfo.ComponentState.ResyncReasonSecondary) ? Enum.Parse(typeof(HCISecondaryResyncReason), componentInfo.ComponentState.ResyncReasonSecondary): 0),
-                      new string[] { repartifacts.AffectedVmName.ToString() },
-                      repartifacts.AffectedVm.ToArray(),
-                      repartifacts.AffectedVmdk.ToArray()
-                      );
-
-               resyncComponentImpl1.operationalStatus = VsanProxyObjectHelper.GetReasonFromComponentResyncUuid(componentInfo);
-               yield return resyncComponentImpl1;
-            }
-         }
+         // The same job, from the host's syncing-object query, stands in VsanServiceImpl.24.cs.
+         return GetResyncingComponents(connectedHost, vmHosts, uuidToEntityMap, clusterView);
       }
 
       #endregion
@@ -807,12 +522,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          // given. A null array means no filtering on that property.
          if (names != null)
          {
-            returnTarget = returnTarget.FilterStream("Name", new List<string>(names), useWildcard: true);
+            returnTarget = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(returnTarget, "Name", new List<string>(names), true);
          }
 
          if (iscsiQualifiedNames != null)
          {
-            returnTarget = returnTarget.FilterStream("IscsiQualifiedName", new List<string>(iscsiQualifiedNames), useWildcard: true);
+            returnTarget = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(returnTarget, "IscsiQualifiedName", new List<string>(iscsiQualifiedNames), true);
          }
 
          return returnTarget;
@@ -845,8 +560,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          // This lists targets in every cluster that GetAllVsanEnableClusterViews returns for a
          // null argument, then filters the list by Id.
-         return GetVsanIscsiTarget(null, null, null)
-            .FilterStream("Id", new List<string>(filterId), useWildcard: true);
+         return EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(GetVsanIscsiTarget(null, null, null),
+            "Id", new List<string>(filterId), true);
       }
 
       /// <summary>

@@ -7,7 +7,6 @@ using System.ServiceModel;
 using EvteTo.Vim;
 using EvteTo.Vsan.Views;
 
-using EvteTo.VimAutomation.Common.Cmdlets.Commands;
 
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
@@ -15,8 +14,6 @@ using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 
-using EvteTo.VimAutomation.Storage.Impl.V1.Object;
-using EvteTo.VimAutomation.Storage.Impl.V1.BackingObjects;
 using EvteTo.VimAutomation.Storage.Impl.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
@@ -34,13 +31,14 @@ using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Networking.Nic;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Vds;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Types.V1.Utils;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
 
 using CommonUtil = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
 using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
+using TaskInterop = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
+using VsanIscsiTarget = EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi.VsanIscsiTarget;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -352,7 +350,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          {
             // The name filter runs after all LUNs are collected, on the cluster path and the
             // target path alike.
-            result = result.FilterStream("Name", new List<string>(names), true);
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Name", new List<string>(names), true);
          }
 
          if (lunIds != null)
@@ -454,7 +452,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          // Lists LUNs from all vSAN-enabled clusters and then keeps only those whose id matches
          // one of the given ids.
-         return GetVsanIscsiLun(null, null, null, null).FilterStream("Id", new List<string>(filteredIds), true);
+         return EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(GetVsanIscsiLun(null, null, null, null), "Id", new List<string>(filteredIds), true);
       }
       #endregion
    }

@@ -298,7 +298,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          if (names != null)
          {
             // Get filtered iSCSI initiator group if a name filter provided.
-            filteredInitiatorGroups = filteredInitiatorGroups.FilterStream("Name", new List<string>(names), true);
+            filteredInitiatorGroups = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(filteredInitiatorGroups, "Name", new List<string>(names), true);
          }
          return filteredInitiatorGroups;
       }
@@ -525,7 +525,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          }
 
          // A null cluster list means every vSAN-enabled cluster is searched for the IDs.
-         return this.GetVsanIscsiInitiatorGroup(null, null).FilterStream(
+         return EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(this.GetVsanIscsiInitiatorGroup(null, null),
             "Id", new List<string>(fullIds), true);
       }
 

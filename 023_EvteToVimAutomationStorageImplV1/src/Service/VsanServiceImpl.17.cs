@@ -6,10 +6,8 @@ using System.ServiceModel;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Sdk.Reflection;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Types.V1.Measure;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
@@ -343,7 +341,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       }
 
       public TaskInterop ConfigureEncryption(ViCoreInventory.Cluster cluster, bool? enableEncryption,
-         bool? eraseDisksBeforeUse, bool? allowReducedRedundancy, ViCoreInventory.Security.KeyProvider keyProvider)
+         bool? eraseDisksBeforeUse, bool? allowReducedRedundancy, EvteTo.VimAutomation.ViCore.Types.V1.Security.KeyProvider keyProvider)
       {
          // Encryption needs vSAN API 6.6 or later; an older server gets an InvalidOperation error
          // before the cluster is even validated.

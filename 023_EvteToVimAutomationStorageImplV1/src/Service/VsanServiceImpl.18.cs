@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using EvteTo.Vim;
 using EvteTo.Vsan.Views;
-using EvteTo.Snapins.Base.VimClientProxies;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -12,14 +11,9 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Vsan;
 using EvteTo.VimAutomation.Common;
 using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
-using EvteTo.VimAutomation.Sdk.Types.V1.Task;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Storage.Impl.V1.Util;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-using EvteTo.VimAutomation.Storage.Interop.V1.StoragePool;
-using EvteTo.VimAutomation.Storage.Types.V1.StoragePool;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Utils;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
@@ -27,6 +21,7 @@ using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Interop.V1.Service;
 using VirtualMachine = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.VirtualMachine;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+using VsanStoragePoolDisk = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStoragePoolDisk;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -249,43 +244,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       public IEnumerable<VsanEvacuationPlanInterop> GetVsanEvacuationPlan(VIObjectCore[] entity, VsanDataMigrationMode[] dataEvacuationMode)
       {
-         var vsanEntities = new List<VIObject>();
-         var vsanEntitiesUuids = new List<string>();
-         string objectUuid = null;
-         string vsanSystemId = null;
-
-         //Get the UUID for the VSAN entities
-         foreach (var item in entity)
-         {
-            //For vSAN entities, always pass multiple entities.
-            var vsanObject = item as VIObject;
-
-            // Throws for unsupported entity types and for hosts without vSAN enabled, so one bad
-            // entity aborts the whole plan before any query is made.
-            GetVsanSystemAndObjectUuid(vsanObject, out objectUuid, out vsanSystemId);
-
-            // Entities whose lookup yields no UUID are left out of the query instead of failing
-            // the call.
-            if (objectUuid != null)
-            {
-               vsanEntities.Add(vsanObject);
-               vsanEntitiesUuids.Add(objectUuid);
-            }
-         }
-
-         // Only the first requested mode is sent to the server query, yet the result carries all
-         // three outcomes, so the remaining modes are filtered locally afterwards. A null or empty
-         // mode array would fail here before that local filter could treat null as all modes.
-         // vsanSystemId is whatever the last entity in the loop produced, so all entities are
-         // assumed to share one host's vSAN system.
-         var apiResponse = _healthService._vsanInternalSystem.QueryVsanObjectUuidsByFilter(vsanEntitiesUuids.ToArray(), null, dataEvacuationMode[0], false, VsanObjectHealthState.unknown, VsanObjectOperationalState.unknown, VsanObjectVersionCompliance.unknown, QueryObjectHealthSummary_Tenant.none, vsanSystemId);
-
-         // The plan is built around the first entity only; disks and cluster come from entity[0]
-         // even when several entities were queried. An empty entity array fails here.
-         foreach (var evacuationPlan in GetObjectMigrationResult(entity[0], apiResponse, dataEvacuationMode))
-         {
-            yield return evacuationPlan;
-         }
+         // The same job, one what-if query per entity, stands in VsanServiceImpl.26.cs.
+         return _GetEvacuationPlanForMultipleEntities(entity, dataEvacuationMode);
       }
 
       /// <summary>

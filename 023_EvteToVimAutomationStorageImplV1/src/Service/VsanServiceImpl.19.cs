@@ -9,20 +9,21 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Storage.Interop.V1.Service;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
-using EvteTo.VimAutomation.Storage.DataService;
 using EvteTo.VimAutomation.Storage.Impl.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
 using EvteTo.VimAutomation.Storage.Impl.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling;
-using EvteTo.VimAutomation.Storage.Impl.Util;
 using EvteTo.VimAutomation.ViCore.Types.V1.Vsan;
+using VsanStoragePoolDisk = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStoragePoolDisk;
+using Convert = System.Convert;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -260,7 +261,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          return objUuidInDisk;
       }
 
-      private IEnumerable<ClusterComputeResource> GetAllVsanEnableClusterViews(ClusterInterop[] clusters)
+      private IEnumerable<ClusterComputeResource> GetAllVsanEnableClusterViews(ClusterInterop[] clusters = null)
       {
          // With no clusters given, every cluster in the inventory is scanned. Either way, only
          // clusters with vSAN enabled are returned.
@@ -417,7 +418,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             // types, both maps stay null.
             if (types != null && types.Length != 0)
             {
-               objTypeByType = VsanProxyObjectHelper.ConvertVsanObjectTypeToString(types);
+               objTypeByType = types.Select(VsanProxyObjectHelper.GetVsanObjectTypeString).ToList();
 
                if (objTypeByType != null && objTypeByType.Count > 0)
                {
@@ -444,7 +445,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                            // makes Convert.ToInt32 throw.
                            int vmId = Convert.ToInt32(s.Version);
                            EvteTo.Vim.VirtualMachine vmByMoId = ViewUtils.GetVMViewsByMoIds(_client.StorageVimClient,
-                                 new[] { ManagedEntityProperties.Name, VirtualmachineProperties.Layout },
+                                 new[] { "name", "layout" },
                                  _client.VIClient, new[] { "VirtualMachine-vm-" + vmId }).FirstOrDefault();
 
                            // If no VM matches that id, the object is reported with an empty VM
@@ -455,7 +456,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                               var vmConnectionId = DistinguishedName.AppendRdn(_client.VIClient.ConnectionId,
                                  DistinguishedName.VmTypeName, vimVm);
 
-                              vmInterops.Add(new VirtualMachineImpl(vmByMoId, _client.VIClient, vmConnectionId));
+                              vmInterops.Add(_client.VIClient.InventoryService.CreateLazyVM(vimVm));
                            }
                         }
                         return vmInterops;
@@ -483,37 +484,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   yield return GenerateVsanObject(clusterView, objUuidToTypeMap, objUuidToVMMap, info);
                }
             }
-         }
-      }
-      #endregion
-
-      #region GetVsanObjectById
-      /// <summary>
-      /// Retrieves the Virtual SAN objects with the specified UUIDs and warns about duplicate IDs.
-      /// </summary>
-      public IEnumerable<VsanObjectInterop> GetVsanObjectById(String[] id)
-      {
-         // Create a dictionary for each unique ID, associated with an appropriate ID type
-         var idTypeMap = id.GroupBy(x => x).ToDictionary(x => x.Key, x => IdType.Uuid);
-
-         // Warn the user about any duplicate IDs
-         foreach (var key in idTypeMap.Keys)
-         {
-            // Each duplicated ID is warned about once, however many times it repeats.
-            // EnqueueOrThrow may stop the call here, depending on the error settings.
-            if (id.Count(x => x == key) >= 2)
-            {
-               var e = new OperationCancelledByUserException(this, LogLevel.Warn,
-                  Common.Interop.Utils.Strings.DuplicateId, key);
-               _client.Logger.Warn(e);
-
-               _client.ErrorService.EnqueueOrThrow(e);
-            }
-         }
-
-         foreach (var vsanObject in GetVsanObjectByIdHelper(idTypeMap))
-         {
-            yield return vsanObject;
          }
       }
       #endregion

@@ -27,6 +27,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
     using Newtonsoft.Json.Linq;
     using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
     using EvteTo.VimAutomation.Storage.Impl.Resources;
+    using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
     /// <summary>
     /// VsanService implementation class

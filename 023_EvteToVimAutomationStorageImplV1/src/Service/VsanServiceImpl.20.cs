@@ -23,6 +23,8 @@ using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using System.Collections;
 using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
+using VsanStoragePoolDisk = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStoragePoolDisk;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -397,7 +399,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 return new List<VsanComponentInterop>().AsEnumerable();
             }
 
-            return GetVsanComponent(null, null, null).FilterStream("Id", new List<string>(wildCardFreeIds), true);
+            return EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(GetVsanComponent(null, null, null), "Id", new List<string>(wildCardFreeIds), true);
         }
 
         /// <summary>

@@ -33,6 +33,8 @@ using VsanFileShareConfig = EvteTo.Vsan.Views.VsanFileShareConfig;
 using VsanFileShareNetPermission = EvteTo.Vsan.Views.VsanFileShareNetPermission;
 using VsanFileShareQuerySpec = EvteTo.Vsan.Views.VsanFileShareQuerySpec;
 using VsanResourceCheckStatus = EvteTo.Vsan.Views.VsanResourceCheckStatus;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using CommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {

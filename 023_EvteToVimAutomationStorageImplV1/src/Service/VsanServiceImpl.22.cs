@@ -10,15 +10,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
     using System.ServiceModel;
     using System.Management.Automation;
     using EvteTo.Vim;
-    using VimUtil = EvteTo.VimAutomation.Storage.Impl.V1.Util.VimUtility;
     using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-    using VIException = EvteTo.VimAutomation.ViCore.Types.V1.ErrorHandling.VimException.VIException;
     using ViewUtil = EvteTo.VimAutomation.Storage.Impl.V1.Utils.ViewUtils;
     using ProxyObjectHelper = EvteTo.VimAutomation.Storage.Impl.V1.Utils.VsanProxyObjectHelper;
     using CommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
     using Cluster = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Cluster;
     using CoreService = EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
-    using IpUtil = EvteTo.VimAutomation.Storage.Impl.V1.Utils.IpUtil;
     using CommonUtilities = EvteTo.VimAutomation.Sdk.Util10.CommonUtil;
     using Task = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
     using Utilities = EvteTo.VimAutomation.Storage.Impl.V1.Utils.Utilities;
@@ -30,7 +27,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
     using EvteTo.VimAutomation.Sdk.Interop.V1;
     using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
     using EvteTo.VimAutomation.Storage.Impl.V1.Vsan.FileService;
-    using EvteTo.VimAutomation.ViCore.Interop.V1.Cmdlet.Parallel;
     using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
     using EvteTo.VimAutomation.Storage.Impl.Resources;
     using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -39,9 +35,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
     using EvteTo.VimAutomation.Storage.Interop.V1;
     using EvteTo.VimAutomation.ViCore.Interop.V1;
     using EvteTo.VimAutomation.Sdk.Types.V1;
-    using EvteTo.VimAutomation.ViCore.Interop.V1.Cmdlet;
-    using EvteTo.VimAutomation.Storage.Impl.V1.Utils.Cmdlet;
     using VsanFileServiceDomainConfig = EvteTo.Vsan.Views.VsanFileServiceDomainConfig;
+    using EvteTo.VimAutomation.Storage.Interop.V1.Service;
 
     internal partial class VsanServiceImpl : VsanService
     {
@@ -89,30 +84,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
         /// </summary>
         public IEnumerable<VsanFileServiceOvfInfoInterop> GetVsanFileServiceOvfInfo()
         {
-            // An empty or missing list is turned into a thrown error, so callers never see an
-            // empty sequence. Because this is an iterator method, the query and the throw run only
-            // when the caller starts enumerating, not when the method is called.
-            var ovfInfos = _vsanFileServiceSystem.VsanGetFileServiceOvfInfo();
-            if (ovfInfos == null || ovfInfos.Length == 0)
-            {
-                throw
-                    new VimException.ViError(
-                        "Storage_Impl_VsanServiceImpl_ErrorFoundZeroFileServiceOvfs",
-                        VimException.ErrorCategory.ObjectNotFound,
-                        Strings.Storage_Impl_VsanServiceImpl_ErrorFoundZeroFileServiceOvfs,
-                        VimException.VimExceptionSeverity.Error,
-                        null,
-                        null,
-                        null,
-                        _client.VIClient.ConnectionId);
-            }
-
-            // Each server entry becomes one result object carrying its provider, version and
-            // download URL. The server's order is kept.
-            foreach (var item in ovfInfos.AsEnumerable())
-            {
-                yield return new VsanFileServiceOvfInfoImpl(_client, item.Provider, item.Version, item.DownloadUrl);
-            }
+            // The same job, with the file service check, stands in VsanServiceImpl.26.cs.
+            return QueryFileServiceOvfSpec();
         }
 
         /// <summary>
@@ -141,7 +114,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             else
             {
                 // urls not provided, find them.
-                ClusterComputeResource[] VsanEnableClusters = GetAllVsanEnableClusterViews(clusters);
+                ClusterComputeResource[] VsanEnableClusters = GetAllVsanEnableClusterViews(clusters).ToArray();
 
                 // Construct 'urlsToQuery' as the list of unique URLs to be downloaded.
                 foreach (var cluster in VsanEnableClusters)

@@ -17,6 +17,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1.Service;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
 using EvteTo.VimAutomation.Storage.Impl.V1.Vsan.FileService;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -162,7 +163,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
         /// Gets a list of objects that represent the available file service OVF information.
         /// </summary>
         /// <returns>List of file service OVFs information that can be deployed</returns>
-        public override IEnumerable<VsanFileServiceInterop.VsanFileServiceOvfInfoInterop> QueryFileServiceOvfSpec()
+        public IEnumerable<VsanFileServiceInterop.VsanFileServiceOvfInfoInterop> QueryFileServiceOvfSpec()
         {
             // Throws before any query if file service is unsupported. Because this is an iterator,
             // that happens on first enumeration, not at call time.

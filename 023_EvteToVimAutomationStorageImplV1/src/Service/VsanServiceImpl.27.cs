@@ -17,11 +17,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using EvteTo.VimAutomation.Sdk.Interop.V1;
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
-   using EvteTo.VimAutomation.ViCore.Impl.V1.Util;
-   using EvteTo.VimAutomation.ViCore.Types.V1.Util;
    using EvteTo.Vim;
 
    using VsanObjectInformation = EvteTo.Vsan.Views.VsanObjectInformation;
+   using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
    // Represent a single VSAN service proxy.
    // End users use this object to retrieve the VSAN related information.
@@ -369,6 +368,24 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             // Cleared so the next cluster does not re-yield these entries.
             associationList.Clear();
          }  // end each clusters
+      }
+
+      /// <summary>
+      /// A server initiator group matches the group of the same name.
+      /// </summary>
+      private static bool CompareInitiatorGroupProxyObjectWithVsanIscsiInitiatorGroup(
+         EvteTo.Vsan.Views.VsanIscsiInitiatorGroup initiatorGroupProxy, VsanIscsiInitiatorGroup initiatorGroup)
+      {
+         return initiatorGroupProxy.Name == initiatorGroup.Name;
+      }
+
+      /// <summary>
+      /// A server target matches the target with the same alias and IQN.
+      /// </summary>
+      private static bool CompareTargetProxyObjectWithVsanIscsiTarget(
+         EvteTo.Vsan.Views.VsanIscsiTargetBasicInfo targetProxy, VsanIscsiTarget target)
+      {
+         return targetProxy.Alias == target.Name && targetProxy.Iqn == target.IscsiQualifiedName;
       }
    }
 }

@@ -18,6 +18,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.Vsan.Views;
 using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -28,7 +29,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// before any cluster is read. A cluster whose stats query faults is reported as a
       /// non-terminating error and skipped, so later clusters are still returned.
       /// </summary>
-      public override IEnumerable<VsanRuntimeInfoInterop> GetVsanRuntimeInfo(params ClusterInterop[] clusters)
+      public IEnumerable<VsanRuntimeInfoInterop> GetVsanRuntimeInfo(params ClusterInterop[] clusters)
       {
          // The check runs on the first enumeration, not at the call, because this is an iterator
          // method.
@@ -38,7 +39,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          }
          foreach (ClusterInterop clusterInterop in clusters)
          {
-            ManagedObjectReference moRef = base.ValidateClusterAndGetView(clusterInterop).MoRef;
+            ManagedObjectReference moRef = ValidateClusterAndGetView(clusterInterop).MoRef;
             VsanRuntimeStatsHostMap[] array = null;
             try
             {
@@ -74,7 +75,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// Yields space usage per cluster, optionally per storage policy. With no clusters given,
       /// every cluster is queried.
       /// </summary>
-      public override IEnumerable<VsanSpaceUsageInterop> GetVsanSpaceUsage(SpbmStoragePolicy[] storagePolicies, params Cluster[] clusters)
+      public IEnumerable<VsanSpaceUsageInterop> GetVsanSpaceUsage(SpbmStoragePolicy[] storagePolicies, params Cluster[] clusters)
       {
          bool allClusters = CommonUtil.IsEmpty(clusters);
          IEnumerable<ClusterComputeResource> clusterViewsById = null;
@@ -111,12 +112,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                {
                   VirtualMachineProfileSpec[] profile = null;
                   // A null policy array sends no profile, so usage is for the whole cluster; each
-                  // policy must be an SpbmVmcStoragePolicyImpl or the cast yields null.
+                  // policy is named by its profile id.
                   if (storagePolicies != null)
                   {
                      profile = Array.ConvertAll<SpbmStoragePolicy, VirtualMachineDefinedProfileSpec>(storagePolicies, (SpbmStoragePolicy x) => new VirtualMachineDefinedProfileSpec
                      {
-                        ProfileId = (x as SpbmVmcStoragePolicyImpl).ProfileId
+                        ProfileId = x.Id
                      });
                   }
                   vsanSpaceUsage = this._spaceReportSystem.VsanQuerySpaceUsage(clusterComputeResource2.MoRef, profile, new bool?(false));

@@ -80,10 +80,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                             "Storage_Impl_VsanService_RemoveVsanDisk_RemoveDisk_Task", vimException);
                     }
 
-                    // The task info provider maps the task back to the disk it removes, so callers
-                    // can tell which disk each task belongs to.
+                    // The task info names the task RemoveDisk_Task, whose result RemoveDiskResultConverter reads.
                     yield return Utilities.GetServerTask(_client.VIClient, taskMoRef,
-                        new CmdletTaskInfoProvider(task => disk));
+                        new CmdletTaskInfoProvider(task => new Task.Vsan.RemoveDiskTaskInfo()));
                 }
             }
         }

@@ -23,8 +23,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
    using VsanStoragePoolDisk = EvteTo.Vsan.Views.VsanStoragePoolDisk;
    using UtilCmdlet = EvteTo.VimAutomation.Storage.Impl.V1.Utils.VsanProxyObjectHelper;
     using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
-    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Observer.ImageProfiler;
-   using static EvteTo.VimAutomation.ViCore.Common.ConnectionState;
     using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
     using EvteTo.VimAutomation.Sdk.Util10.Task;
 
@@ -62,7 +60,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 // Mixture.
                 throw new VimException(nameof(Strings.Storage_Impl_VsanServiceImpl_HybridCapacityDisks),
                                               ErrorCategory.InvalidArgument, Strings.Storage_Impl_VsanServiceImpl_HybridCapacityDisks,
-                                              targetViServer: _client.VIClient.ConnectionId);
+                                              connectionId: _client.VIClient.ConnectionId);
             }
             // Refresh the host to get the latest list of DiskGroups
             var updatedHost = _client.VIClient.MoService.GetMoById<VMHostInterop>(host.Id, true);
@@ -71,7 +69,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             {
                 CacheDisks = new HostScsiDisk[] { cacheDisk },
                 CapacityDisks = capacityDisks,
-                Host = updatedHost.ExtensionData.MoRef,
+                Host = ((EvteTo.Vim.HostSystem)updatedHost.ExtensionData).MoRef,
                 CreationType = isHybrid ? "hybrid" : "allFlash"
             };
 
@@ -118,7 +116,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 newDisk.DiskType = vsanStoragePoolDiskType.ToString();
                 newDisks[count] = newDisk;
             }
-            newStoragePoolSpec.Host = updatedHost.ExtensionData.MoRef;
+            newStoragePoolSpec.Host = ((EvteTo.Vim.HostSystem)updatedHost.ExtensionData).MoRef;
             newStoragePoolSpec.Disks = newDisks;
 
             // The API takes an array of per-host specs, and this call always sends exactly one.
@@ -205,12 +203,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             if (cacheDiskResult == null)
             {
                 throw new VimException(nameof(Strings.Storage_Impl_VsanServiceImpl_SsdNotFound), ErrorCategory.InvalidArgument,
-                                       string.Format(Strings.Storage_Impl_VsanServiceImpl_SsdNotFound, cacheDiskCanonicalName, host.Name), targetViServer: _client.VIClient.ConnectionId);
+                                       string.Format(Strings.Storage_Impl_VsanServiceImpl_SsdNotFound, cacheDiskCanonicalName, host.Name), connectionId: _client.VIClient.ConnectionId);
             }
             if (cacheDiskResult.Disk.Ssd != true)
             {
                 throw new VimException(nameof(Strings.Storage_Impl_VsanServiceImpl_CacheDiskNotSsd), ErrorCategory.InvalidArgument,
-                                       string.Format(Strings.Storage_Impl_VsanServiceImpl_CacheDiskNotSsd, cacheDiskCanonicalName, host.Name), targetViServer: _client.VIClient.ConnectionId);
+                                       string.Format(Strings.Storage_Impl_VsanServiceImpl_CacheDiskNotSsd, cacheDiskCanonicalName, host.Name), connectionId: _client.VIClient.ConnectionId);
             }
 
             // Find the capacity disks from the result.
@@ -221,7 +219,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             if (capacityDiskResults.Length != capacityDiskCanonicalNames.Length)
             {
                 throw new VimException(nameof(Strings.Storage_Impl_VsanServiceImpl_DataDiskNotFound), ErrorCategory.InvalidArgument,
-                                       string.Format(Strings.Storage_Impl_VsanServiceImpl_DataDiskNotFound, host.Name), targetViServer: _client.VIClient.ConnectionId);
+                                       string.Format(Strings.Storage_Impl_VsanServiceImpl_DataDiskNotFound, host.Name), connectionId: _client.VIClient.ConnectionId);
             }
 
             cacheDisk = cacheDiskResult.Disk;
@@ -403,7 +401,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         vimException = new VimException(nameof(Strings.Storage_Impl_VsanServiceImpl_DiskEligibilityError),
                             ErrorCategory.InvalidArgument, string.Format(
                                 Strings.Storage_Impl_VsanServiceImpl_DiskEligibilityError, queryResult.Disk.CanonicalName, queryResult.Error.LocalizedMessage), 
-                                    resultObject: queryResult);
+                                    targetObject: queryResult);
                     }
                     else 
                     if (queryResult.State == VsanHostDiskResultState.inUse.ToString())

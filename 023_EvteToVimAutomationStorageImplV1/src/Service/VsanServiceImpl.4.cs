@@ -17,19 +17,17 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
     using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
     using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
     using EvteTo.VimAutomation.Storage.Impl.V1.Vsan;
-    using EvteTo.VimAutomation.Storage.Impl.V1.View;
     using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
     using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
     using EvteTo.VimAutomation.Storage.Interop.V1.Service;
-    using EvteTo.VimAutomation.Storage.Impl.V1.InventoryHelpers;
     using Interop = EvteTo.VimAutomation.ViCore.Interop.V1;
     using Types = EvteTo.VimAutomation.ViCore.Types;
     using System.Management.Automation;
-    using EvteTo.VimAutomation.Sdk.Util10.Interop;
     using EvteTo.VimAutomation.Storage.Impl.V1.Task;
     using EvteTo.VimAutomation.ViCore.Util10Ps;
-    using EvteTo.VimAutomation.ViCore.Util10Ps.Storage;
     using System;
+    using VsanStoragePoolDisk = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanStoragePoolDisk;
+    using RemoteVsanServerClusterConfig = EvteTo.VimAutomation.Storage.Types.V1.Vsan.RemoteVsanServerClusterConfig;
 
     /// <summary>
     /// VsanServiceImpl class for implementing vSAN cmdlets
@@ -468,78 +466,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
         /// <returns>TaskInterop objects.</returns>
         public IEnumerable<TaskInterop> RemoveVsanDisk(VsanDisk[] vsanDisk, VsanDataMigrationMode action)
         {
-            // Disks are grouped per cluster of their host, as in the storage-pool removal.
-            var vsanDiskByCluster = new Dictionary<ClusterInterop, List<string>>();
-
-            #region convert vsanDisk to vsanDiskByCluster
-
-            try
-            {
-                for (var i = 0; i < vsanDisk.Length; i++)
-                {
-                    // A host outside a cluster gives a null key. The dictionary throws, and the
-                    // catch below converts that.
-                    var cluster = vsanDisk[i].VsanDirectDisk.Host.Parent as ClusterInterop;
-
-                    // No already added vsanDisk exists from this Cluster.
-                    var diskUuids = new List<string>();
-
-                    // Check whether there is another already added vsanDisk from this Cluster.
-                    if (vsanDiskByCluster.ContainsKey(cluster))
-                    {
-                        // Take the already existing vsanDisk UUIDs.
-                        vsanDiskByCluster.TryGetValue(cluster, out diskUuids);
-                        // Remove the entry as it will be recreated with the new diskUuid added to the list.
-                        vsanDiskByCluster.Remove(cluster);
-                    }
-
-                    // The disk id itself is sent as the UUID to delete.
-                    var diskUuid = vsanDisk[i].Id;
-                    diskUuids.Add(diskUuid);
-
-                    vsanDiskByCluster.Add(cluster, diskUuids);
-                }
-            }
-            catch (Exception e)
-            {
-                throw _client.VIClient.ErrorService.ConvertRawServerException(TaskOperationName
-                    .StorageImplVsanServiceRemoveVsanDiskTask, e);
-            }
-
-            #endregion
-
-            var taskList = new List<Vim.ManagedObjectReference>();
-            foreach (var kvp in vsanDiskByCluster)
-            {
-                Vim.ManagedObjectReference task = null;
-                var deleteStoragePoolDiskSpec = new VsanDeleteStoragePoolDiskSpec();
-
-                var decommissionMode = new Vim.VsanHostDecommissionMode { ObjectAction = GetVsanDecommissionAction(action) };
-                // No purpose is set here, unlike the storage-pool removal.
-                var maintenanceSpec = new Vim.HostMaintenanceSpec { VsanMode = decommissionMode };
-                deleteStoragePoolDiskSpec.DiskUuids = kvp.Value.ToArray();
-                deleteStoragePoolDiskSpec.MaintenanceSpec = maintenanceSpec;
-
-                try
-                {
-                    // As above, a failure on a later cluster leaves earlier tasks running and not
-                    // returned.
-                    task = this._diskMgmtService.VsanDeleteStoragePoolDisk(ValidateClusterAndGetView(kvp.Key).MoRef, deleteStoragePoolDiskSpec);
-                    taskList.Add(task);
-                }
-                catch (Vim.VimException ex)
-                {
-                    throw _client.VIClient.ErrorService.ConvertRawServerException(TaskOperationName
-                        .StorageImplVsanServiceRemoveVsanDiskTask, ex);
-                }
-            }
-
-            return taskList.ConvertAll(
-                delegate (Vim.ManagedObjectReference input)
-                {
-                    // Each task gets a RemoveVsanDiskInfo as its result.
-                    return Utilities.GetServerTask(_client.VIClient, input, task => { return new RemoveVsanDiskInfo(); });
-                });
+            // The same job, one RemoveDisk_Task per disk on its host, stands in VsanServiceImpl.29.cs.
+            return RemoveVsanDisk(action, vsanDisk);
         }
 
         #endregion
@@ -623,8 +551,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             // filtering.
             if (names.HasValue())
             {
-                filteredResult = filteredResult
-                    .FilterStream("Name", new List<string>(names), true);
+                filteredResult = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(filteredResult, "Name", new List<string>(names), true);
             }
 
             // Filter VsanFaultDomains which have the specified members(Host).
@@ -661,8 +588,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             }
 
             // Fault domains of all vSAN clusters are fetched first and then narrowed down by id.
-            return GetVsanFaultDomain(null, null, null)
-                .FilterStream("Id", new List<string>(wildCardIds), true);
+            return EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(GetVsanFaultDomain(null, null, null),
+                "Id", new List<string>(wildCardIds), true);
         }
 
         #endregion

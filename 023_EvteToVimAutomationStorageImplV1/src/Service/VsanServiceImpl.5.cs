@@ -2,37 +2,29 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using EvteTo.Vim;
-using EvteTo.VimAutomation.ViCore.Cmdlets.Utilities;
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VimClient;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
-using EvteTo.VimAutomation.Storage.Impl.V1.VimClient;
-using EvteTo.VimAutomation.Storage.Interop.V1.Host;
 using EvteTo.VimAutomation.Storage.Interop.V1.Service;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Interop.V1.VimClient;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
-using DatastoreInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Datastore.DatastoreInterop;
-using DatastoreConverter = EvteTo.VimAutomation.ViCore.Interop.V1.Datastore.DatastoreConverter;
-using DatastoreClientImpl = EvteTo.VimAutomation.ViCore.Impl.V1.DatastoreProvider.DatastoreClientImpl;
-using HostSystemClientImpl = EvteTo.VimAutomation.ViCore.Impl.V1.Host.HostSystemClientImpl;
 using TaskInterop = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
 using TaskInfo = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInfo;
 using ViCoreTaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 using System.Linq.Expressions;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -142,7 +134,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                    ErrorCategory.InvalidArgument,
                    Strings.Storage_Impl_VsanServiceImpl_FaultDomainNameLength,
                    VimExceptionSeverity.Recoverable,
-                   connectionIdentifier: _client.VIClient.ConnectionId);
+                   connectionId: _client.VIClient.ConnectionId);
             }
 
             // Check whether all the hosts to be added are connected
@@ -390,7 +382,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 // Now do hostInterop.GetStoragePool
                 var updatedDisks = new List<object>();
                 var diskNamesToReturn = (task.CmdletTaskInfo as InitializeVsanStoragePoolDiskInfo).DisksToReturn;
-                var resultDisks = GetVsanStoragePoolDisk(new[] { hostInterop }, diskNamesToReturn);
+                var resultDisks = GetVsanStoragePoolDisk(new[] { hostInterop }, diskNamesToReturn, null);
                 // Only names in the request are kept, so any extra disks the query returns are
                 // dropped, and requested disks the host no longer reports are left out.
                 var searchNames = new HashSet<string>(diskNamesToReturn);

@@ -8,13 +8,10 @@ using EvteTo.VimAutomation.ViCore.Util10Ps;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Service;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
-using EvteTo.VimAutomation.Storage.Types.V1.Service.Beta;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Impl.V1.Task;
-using EvteTo.VimAutomation.Storage.Impl.V1.Inventory;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
 using EvteTo.VimAutomation.Storage.Impl.V1.Vsan;
-using EvteTo.VimAutomation.Storage.InternalUtil.V1.Vsan;
 
 using V1Vim = EvteTo.Vim;
 using V1Vsan = EvteTo.Vsan.Views;
@@ -27,14 +24,11 @@ using EvteTo.VimAutomation.Common.Util10;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Common.Interop.V1.Vsan;
-using EvteTo.VimAutomation.ViCore.Types.V1.Configuration;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.Vim;
-using EvteTo.VimAutomation.Storage.Interop.V1.FileService;
-using EvteTo.VimAutomation.Storage.Types.V1.FileService;
-using EvteTo.VimAutomation.Storage.Impl.V1.FileService;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+using CommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -65,7 +59,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          return true;
       }
 
-      private bool InitializeDisksResultConverter(EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop task,
+      public bool InitializeDisksResultConverter(EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop task,
                                                   TaskInfo info,
                                                   out object result)
       {
@@ -151,7 +145,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          return true;
       }
 
-      private bool RemoveDiskResultConverter(EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop task,
+      public bool RemoveDiskResultConverter(EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop task,
                                              TaskInfo info,
                                              out object result)
       {
@@ -243,8 +237,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
                switch (fdInfo.OperationType)
                {
-                  case FaultDomainOperationType.Add:
-                  case FaultDomainOperationType.Move:
+                  case FaultDomainOperationType.Create:
+                  case FaultDomainOperationType.Update:
                      resultObj = GetVsanFaultDomain(new ClusterInterop[] { fdInfo.Cluster as ClusterInterop }, null, new string[] { fdInfo.FaultDomainName }).FirstOrDefault();
                      break;
                   case FaultDomainOperationType.Delete:
@@ -358,7 +352,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             throw new ViError("Storage_Impl_VsanServiceImpl_GetPreferredFaultDomainNotFixed",
                               ErrorCategory.InvalidOperation,
                               Strings.Storage_Impl_VsanServiceImpl_GetPreferredFaultDomainNotFixed,
-                              VimExceptionSeverity.Error, connectionServerId: _client.VIClient.ConnectionId);
+                              VimExceptionSeverity.Error, connectionId: _client.VIClient.ConnectionId);
          }
 
          IEnumerable<V1Vim.ClusterComputeResource> clustersView = null;

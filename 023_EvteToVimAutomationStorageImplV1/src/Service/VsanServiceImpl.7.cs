@@ -4,7 +4,6 @@ using System.Linq;
 using System.ServiceModel;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Util.Converters;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
 using EvteTo.VimAutomation.Storage.Impl.V1.Vsan;
@@ -420,7 +419,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         ErrorCategory.InvalidArgument,
                         baselineType,
                         VimExceptionSeverity.Severe,
-                        connection: _client.VIClient.ConnectionId);
+                        connectionId: _client.VIClient.ConnectionId);
                     CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
                     break;
             }
@@ -451,7 +450,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 default:
                     ViError error = new ViError("Storage_Impl_VsanServiceImpl_GetVsanHealthCheckThresholdTargetError",
                                         ErrorCategory.InvalidArgument, targetType, VimExceptionSeverity.Severe,
-                                        connection: _client.VIClient.ConnectionId);
+                                        connectionId: _client.VIClient.ConnectionId);
                     CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
                     break;
             }
@@ -508,7 +507,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 default:
                     ViError error = new ViError("Storage_Impl_VsanServiceImpl_GetVsanHealthCheckThresholdTargetError",
                                         ErrorCategory.InvalidArgument, target.ToString(), VimExceptionSeverity.Severe,
-                                        connection: _client.VIClient.ConnectionId);
+                                        connectionId: _client.VIClient.ConnectionId);
                     CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
                     break;
             }

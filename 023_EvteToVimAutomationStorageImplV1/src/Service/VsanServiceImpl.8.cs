@@ -22,6 +22,10 @@ using System.Security;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.ViCore.Types.V1.RelatedObject;
 using ViCommon = EvteTo.VimAutomation.Common;
+using Datastore = EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement.Datastore;
+using Network = EvteTo.VimAutomation.ViCore.Types.V1.Network.Network;
+using VsanCapacityReservationState = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanCapacityReservationState;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -217,6 +221,168 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                                                                                  clusterConfig.Cluster.Name);
             // return vsan configuration impl
             return new VsanImpl.VsanClusterConfigurationImpl(_client, newCluster);
+        }
+
+        /// <summary>
+        /// Sends every given cluster setting in one reconfigure task; a null argument leaves its
+        /// setting out of the spec. Mounting and unmounting remote and xVC datastores run as their
+        /// own tasks. Faults and a failed task are reported, not thrown.
+        /// </summary>
+        private void ReconfigVsanCluster(VsanClusterConfiguration clusterConfig, ManagedObjectReference clusterMoRef,
+            bool? spaceEfficiency, bool? spaceCompression, bool? allowReducedRedundancy, bool? iscsiTargetServiceEnabled,
+            bool? deconvergedNetConfigEnabled, string defaultNetworkInterface, int? defaultTcpPort,
+            VsanIscsiTargetAuthenticationType? defaultIscsiAuthenticationType, string defaultIncomingChapUser,
+            SecureString defaultIncomingChapSecret, string defaultOutgoingChapUser, SecureString defaultOutgoingChapSecret,
+            SpbmStoragePolicy storagePolicyForIscsiTargetService, int? resyncTrafficLimitMbps, bool? enablePerfService,
+            SpbmStoragePolicy statsObjectStoragePolicy, bool? siteReadLocalityEnabled, bool? customizedSwapObjectEnabled,
+            bool? guestTrimUnmap, bool? largeClusterSupported, long? objectRepairTimerMinutes, bool? proactiveRebalanceEnabled,
+            int? proactiveRebalanceThreshold, VsanBaselinePreferenceType? vsanBaselinePreference, bool? fileServiceEnabled,
+            Network fileServiceNetwork, VsanCapacityReservationState? hostRebuildReservationState,
+            VsanCapacityReservationState? vsanOperationReservationState, VsanHealthCheckThreshold[] capacityThreshold,
+            VsanIscsiVipConfiguration vsanIscsiVipConfig, bool? historicalHealthEnabled, Datastore[] mountRemoteDatastore,
+            Datastore[] unmountRemoteDatastore, RemoteVsanServerClusterConfig remoteVsanServerClusterConfig,
+            VsanHCIMeshDatastore[] mountXVCDatastore, VsanHCIMeshDatastore[] unmountXVCDatastore, Datastore[] remoteDatastores,
+            VsanHCIMeshDatastore[] xvcDatastores, bool? vsanStorageEnabled)
+        {
+            var cluster = clusterConfig.Cluster;
+            var spec = new FD.VimVsanReconfigSpec { Modify = true, AllowReducedRedundancy = allowReducedRedundancy };
+            if (spaceEfficiency != null || spaceCompression != null)
+            {
+                // Space efficiency is deduplication with compression; compression alone keeps the
+                // current deduplication.
+                spec.DataEfficiencyConfig = new FD.VsanDataEfficiencyConfig
+                {
+                    DedupEnabled = spaceEfficiency ?? clusterConfig.SpaceEfficiencyEnabled.GetValueOrDefault(),
+                    CompressionEnabled = spaceCompression ?? spaceEfficiency
+                };
+            }
+            if (resyncTrafficLimitMbps != null)
+                spec.ResyncIopsLimitConfig = new FD.ResyncIopsInfo { ResyncIops = resyncTrafficLimitMbps.Value };
+            if (deconvergedNetConfigEnabled != null)
+                spec.DeconvergedNetConfig = new FD.VsanDeconvergedNetConfig { Enabled = deconvergedNetConfigEnabled.Value };
+            if (iscsiTargetServiceEnabled != null || defaultNetworkInterface != null || defaultTcpPort != null ||
+                defaultIscsiAuthenticationType != null || defaultIncomingChapUser != null || defaultIncomingChapSecret != null ||
+                defaultOutgoingChapUser != null || defaultOutgoingChapSecret != null ||
+                storagePolicyForIscsiTargetService != null || vsanIscsiVipConfig != null)
+            {
+                // Enabling the service without a policy gives its home object the cluster's default policy.
+                var homePolicy = storagePolicyForIscsiTargetService ??
+                    (iscsiTargetServiceEnabled == true ? GetDefaultVsanStoragePolicy(cluster) : null);
+                var vip = vsanIscsiVipConfig;
+                spec.IscsiSpec = new FD.VsanIscsiTargetServiceSpec
+                {
+                    Enabled = iscsiTargetServiceEnabled,
+                    HomeObjectStoragePolicy = homePolicy == null ? null : new VirtualMachineDefinedProfileSpec { ProfileId = homePolicy.Id },
+                    DefaultConfig = iscsiTargetServiceEnabled == false ? null : VsanProxyObjectHelper.GetIscsiDefaultConfigSpecProxy(
+                        defaultNetworkInterface, defaultTcpPort, defaultIscsiAuthenticationType, defaultIncomingChapUser,
+                        defaultIncomingChapSecret, defaultOutgoingChapUser, defaultOutgoingChapSecret),
+                    VipConfigs = vip == null ? null : new[]
+                    {
+                        new FD.VsanIscsiVipConfigSpec
+                        {
+                            Enabled = vip.IscsiVipEnabled,
+                            V4NetworkConfig = vip.IPv4Address == null ? null : new FD.VsanVipNetworkConfig { IpAddress = vip.IPv4Address, Subnet = vip.IPv4Subnet, Gateway = vip.IPv4Gateway },
+                            V6NetworkConfig = vip.IPv6Address == null ? null : new FD.VsanVipNetworkConfig { IpAddress = vip.IPv6Address, Subnet = vip.IPv6Subnet, Gateway = vip.IPv6Gateway },
+                            VswitchConfig = vip.VSwitchConfigSwitchName == null ? null : new FD.VsanIscsiVipVswitchConfig { VswitchName = vip.VSwitchConfigSwitchName, VlanId = vip.VSwitchConfigVlanId },
+                            DistributedSwitchConfig = vip.DVSwitchUuid == null ? null : new FD.VsanIscsiVipDVswitchConfig { DvsUuid = vip.DVSwitchUuid, PortGroup = new ManagedObjectReference(vip.DVSwitchConfigPortGroup) }
+                        }
+                    }
+                };
+            }
+            // From vSAN 6.7 the performance service is part of the cluster configuration.
+            if ((enablePerfService != null || statsObjectStoragePolicy != null) && _client.VsanViewService.IsVsanApiVersionSupported(6, 7))
+            {
+                spec.PerfsvcConfig = new FD.VsanPerfsvcConfig
+                {
+                    Enabled = enablePerfService ?? clusterConfig.PerformanceServiceEnabled,
+                    Profile = statsObjectStoragePolicy == null ? null : new VirtualMachineDefinedProfileSpec { ProfileId = statsObjectStoragePolicy.Id }
+                };
+            }
+            if (siteReadLocalityEnabled != null || customizedSwapObjectEnabled != null || largeClusterSupported != null ||
+                objectRepairTimerMinutes != null || proactiveRebalanceEnabled != null || proactiveRebalanceThreshold != null ||
+                hostRebuildReservationState != null || vsanOperationReservationState != null)
+            {
+                spec.ExtendedConfig = new FD.VsanExtendedConfig
+                {
+                    DisableSiteReadLocality = !siteReadLocalityEnabled,
+                    EnableCustomizedSwapObject = customizedSwapObjectEnabled,
+                    LargeScaleClusterSupport = largeClusterSupported,
+                    ObjectRepairTimer = objectRepairTimerMinutes,
+                    ProactiveRebalanceInfo = proactiveRebalanceEnabled == null && proactiveRebalanceThreshold == null ? null :
+                        new FD.VsanProactiveRebalanceInfo { Enabled = proactiveRebalanceEnabled, Threshold = proactiveRebalanceThreshold },
+                    CapacityReservationInfo = hostRebuildReservationState == null && vsanOperationReservationState == null ? null :
+                        new FD.VsanCapacityReservationInfo
+                        {
+                            HostRebuildThreshold = VsanProxyObjectHelper.ConvertVsanCapacityReservationStateToString(hostRebuildReservationState),
+                            VsanOpSpaceThreshold = VsanProxyObjectHelper.ConvertVsanCapacityReservationStateToString(vsanOperationReservationState)
+                        }
+                };
+            }
+            if (guestTrimUnmap != null)
+                spec.UnmapConfig = new FD.VsanUnmapConfig { Enable = guestTrimUnmap.Value };
+            if (vsanBaselinePreference != null)
+            {
+                spec.VumConfig = new FD.VsanVumConfig
+                {
+                    BaselinePreferenceType = vsanBaselinePreference == VsanBaselinePreferenceType.LatestPatch ? "latestPatch" :
+                        vsanBaselinePreference == VsanBaselinePreferenceType.LatestRelease ? "latestRelease" : "noRecommendation"
+                };
+            }
+            if (fileServiceEnabled != null || fileServiceNetwork != null)
+            {
+                // A network alone is given to a service that is on.
+                spec.FileServiceConfig = new FD.VsanFileServiceConfig
+                {
+                    Enabled = fileServiceEnabled ?? true,
+                    Network = fileServiceNetwork == null ? null : new ManagedObjectReference(fileServiceNetwork.Id)
+                };
+            }
+            if ((capacityThreshold != null && capacityThreshold.Length > 0) || historicalHealthEnabled != null)
+            {
+                spec.VsanHealthConfig = new FD.VsanHealthConfigSpec
+                {
+                    // The server names a target as the lower-case enum name, e.g. "diskspace_vsan_datastore".
+                    HealthCheckThresholdSpec = capacityThreshold?.Select(t => new FD.VsanHealthThreshold
+                        { Enabled = t.Enabled, RedValue = t.RedValue, YellowValue = t.YellowValue, Target = t.Target.ToString().ToLower() }).ToArray(),
+                    HistoricalHealthConfig = historicalHealthEnabled == null ? null : new FD.VsanHistoricalHealthConfig { Enabled = historicalHealthEnabled.Value }
+                };
+            }
+            if (vsanStorageEnabled != null)
+                spec.Mode = vsanStorageEnabled.Value ? "Mode_Storage" : "Mode_HCI";
+            if (remoteDatastores != null)
+            {
+                spec.DatastoreConfig = new FD.VsanAdvancedDatastoreConfig
+                    { RemoteDatastores = remoteDatastores.Select(d => new ManagedObjectReference(d.Id)).ToArray() };
+                ConfigureRemoteVsanServerClusterInfo(remoteVsanServerClusterConfig, spec);
+            }
+            if (xvcDatastores != null)
+                spec.XvcDatastoreConfig = new FD.VsanXVCDatastoreConfig { XvcDatastores = combineXVCDatastore(null, xvcDatastores) };
+
+            try
+            {
+                var task = _clusterConfigService.VsanClusterReconfig(clusterMoRef, spec);
+                if (!WaitForTask(task, out string errorMessage, cluster))
+                {
+                    CoreServiceFactory.CoreService.ErrorService.ProcessError(new ViError(
+                        "Storage_Impl_VsanServiceImpl_ErrorReconfiguringCluster", ErrorCategory.InvalidOperation,
+                        errorMessage, VimExceptionSeverity.Error, null, null, null, _client.VIClient.ConnectionId));
+                }
+            }
+            catch (FaultException e)
+            {
+                CoreServiceFactory.CoreService.ErrorService.ProcessError(VsanProxyObjectHelper.ConvertFaultExceptionToViError(e,
+                    cluster, "Storage_Impl_VsanServiceImpl_ErrorReconfiguringCluster", _client.VIClient.ConnectionId));
+            }
+
+            var clusterInterop = cluster as ClusterInterop;
+            if (mountRemoteDatastore != null && mountRemoteDatastore.Length > 0)
+                AddVsanRemoteDatastore(clusterInterop, mountRemoteDatastore, remoteVsanServerClusterConfig);
+            if (unmountRemoteDatastore != null && unmountRemoteDatastore.Length > 0)
+                RemoveVsanRemoteDatastore(clusterInterop, unmountRemoteDatastore);
+            if (mountXVCDatastore != null && mountXVCDatastore.Length > 0)
+                AddVsanRemoteDatastore(clusterInterop, mountXVCDatastore);
+            if (unmountXVCDatastore != null && unmountXVCDatastore.Length > 0)
+                RemoveVsanRemoteDatastore(clusterInterop, unmountXVCDatastore);
         }
 
         /// <summary>

@@ -4,8 +4,6 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
-using EvteTo.VimAutomation.Storage.Interop.V1.VsanViewService;
-using EvteTo.VimAutomation.Storage.Types.V1.Host;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
@@ -16,12 +14,12 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
 using Cluster = EvteTo.VimAutomation.ViCore.Types.V1.Inventory.Cluster;
 using Datastore = EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement.Datastore;
-using StoragePolicyImpl = EvteTo.VimAutomation.Storage.Impl.V1.Service.StoragePolicy.StoragePolicyImpl;
-using StoragePolicyServerImpl = EvteTo.VimAutomation.Storage.Impl.V1.Service.StoragePolicy.StoragePolicyServerImpl;
 using EvteTo.Vsan.Views;
 using EvteTo.VimAutomation.Storage.Interop.V1.Service;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using RemoteVsanServerClusterConfig = EvteTo.VimAutomation.Storage.Types.V1.Vsan.RemoteVsanServerClusterConfig;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -41,7 +39,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             var error = new VimException.ViError("Storage_Impl_VsanServiceImpl_ErrorUpdatingWitnessHost",
                VimException.ErrorCategory.NotSupported,
                string.Format(Strings.Storage_Impl_VsanServiceImpl_CannotUpdateWitnessHost, clusterConfig.Cluster.Name),
-               VimException.VimExceptionSeverity.Error, sessionId: _client.VIClient.ConnectionId);
+               VimException.VimExceptionSeverity.Error, connectionId: _client.VIClient.ConnectionId);
             CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
             return;
          }
@@ -71,7 +69,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             {
                var error = new VimException.ViError("Storage_Impl_VsanServiceImpl_ErrorAddingWitnessHost",
                   VimException.ErrorCategory.NotSupported, err, VimException.VimExceptionSeverity.Error,
-                  sessionId: _client.VIClient.ConnectionId);
+                  connectionId: _client.VIClient.ConnectionId);
                CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
             }
          }
@@ -90,7 +88,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          {
             var error = new VimException.ViError("Storage_Impl_VsanServiceImpl_ErrorUpdatingPreferredFaultDomain", VimException.ErrorCategory.NotSupported,
           string.Format(Strings.Storage_Impl_VsanServiceImpl_CannotUpdatePreferredFaultDomain, clusterConfig.Cluster.Name),
-          VimException.VimExceptionSeverity.Error, sessionId: _client.VIClient.ConnectionId);
+          VimException.VimExceptionSeverity.Error, connectionId: _client.VIClient.ConnectionId);
             CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
             return;
          }
@@ -107,7 +105,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             if (!WaitForTask(taskMoRef, out err, cluster))
             {
                var error = new VimException.ViError("Storage_Impl_VsanServiceImpl_ErrorUpdatingPreferredFaultDomain", VimException.ErrorCategory.NotSupported,
-          err, VimException.VimExceptionSeverity.Error, sessionId: _client.VIClient.ConnectionId);
+          err, VimException.VimExceptionSeverity.Error, connectionId: _client.VIClient.ConnectionId);
                CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
             }
          }
@@ -189,7 +187,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   // different owner address is kept as a separate mount.
                   throw new VimException.ViError("Storage_Impl_VsanServiceImpl_DatastoreIsMounted", VimException.ErrorCategory.NotSupported,
                                                              string.Format(Strings.Storage_Impl_VsanServiceImpl_DatastoreIsMounted, moRef),
-                                                             VimException.VimExceptionSeverity.Error, sessionId: _client.VIClient.ConnectionId);
+                                                             VimException.VimExceptionSeverity.Error, connectionId: _client.VIClient.ConnectionId);
                }
             }
             else
@@ -264,7 +262,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                {
                   throw new VimException.ViError("Storage_Impl_VsanServiceImpl_DatastoreIsNotMounted", VimException.ErrorCategory.NotSupported,
                                                              string.Format(Strings.Storage_Impl_VsanServiceImpl_DatastoreIsNotMounted, moRef),
-                                                             VimException.VimExceptionSeverity.Error, sessionId: _client.VIClient.ConnectionId);
+                                                             VimException.VimExceptionSeverity.Error, connectionId: _client.VIClient.ConnectionId);
                }
             }
             else
@@ -273,7 +271,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                // datastore missing under a known owner.
                throw new VimException.ViError("Storage_Impl_VsanServiceImpl_DatastoreIsNotMounted", VimException.ErrorCategory.NotSupported,
                                                              string.Format(Strings.Storage_Impl_VsanServiceImpl_DatastoreIsNotMounted, moRef),
-                                                             VimException.VimExceptionSeverity.Error, sessionId: _client.VIClient.ConnectionId);
+                                                             VimException.VimExceptionSeverity.Error, connectionId: _client.VIClient.ConnectionId);
             }
          }
          List<VsanXVCDatastoreInfo> res = new List<VsanXVCDatastoreInfo>();

@@ -140,7 +140,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             // If show just cache disks
             if (canonicalName == null)
             {
-               foreach (VsanDiskInterop disk in GetVsanDiskByVMHost(vmhosts.ToArray()))
+               foreach (VsanDiskInterop disk in GetVsanDiskByVMHost(vmhosts.ToArray(), null))
                {
                   yield return disk;
                }
@@ -240,7 +240,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
             // Now get the list of mappings for this host
             var vsanDetail = CmdletHelperComponent.Context.RetrieveWithSyncContext(
-               () => vmHostInterop.ExtensionData.GetVsanHostDetail(hostSystem => hostSystem.Runtime.Connected));
+               () => vmHostInterop.ExtensionData.GetVsanHostDetail(hostSystem => hostSystem.Runtime.ConnectionState == HostSystemConnectionState.connected));
             // A host with no vSAN detail is skipped without an error, and the remaining hosts are
             // still processed.
             if (vsanDetail == null)

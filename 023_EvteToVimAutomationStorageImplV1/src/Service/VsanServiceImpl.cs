@@ -4,22 +4,14 @@ using System.Linq;
 using System.ServiceModel;
 using EvteTo.VimAutomation.Cis.Core.Types.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Service;
-using EvteTo.VimAutomation.Storage.Types.V1.InternalWrappers.VsanViewService;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
-using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Unified;
-using EvteTo.VimAutomation.Storage.Types.V1.Views;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Host.Storage.Scsi;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
-using EvteTo.VimAutomation.Storage.Types.V1.Views.RemoteDatastore;
-using EvteTo.VimAutomation.Storage.Types.V1.Views.XVcenterDatastore;
-using EvteTo.VimAutomation.Storage.Impl.V1.Facade.Sms;
-using EvteTo.VimAutomation.Storage.Impl.V1.Debug;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.ViCore.Util10.VersionUtils;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 {
@@ -373,7 +365,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             else
             {
                 hostViews = ViewUtils.GetHostViewsByClusterIds(
-                    _client.StorageVimClient, _client.VIClient, clustersList.ConvertAll(p => p.Id.ConvertToViNetMoRef()
+                    _client.StorageVimClient, _client.VIClient, clustersList.ConvertAll(p => EvteTo.VimAutomation.ViCore.Util10.MoHelper.ConvertToViNetMoRef(p.Id)
                     ).ToArray(), hostViewProperties, null);
             }
             var vMHostInteropsList = new List<VMHostInterop>();

@@ -155,6 +155,14 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          return GetVsanView(Utilities.ConvertToMoRef(moRefId));
       }
 
+      /// <summary>
+      /// Gets a view of the stretched-cluster system at the given MoRef.
+      /// </summary>
+      public VimClusterVsanVcStretchedClusterSystem GetStretchedClusterSystemView(ManagedObjectReference moRef)
+      {
+         return new VimClusterVsanVcStretchedClusterSystem(VsanClient, moRef);
+      }
+
       #endregion Methods
 
       #region Private methods
@@ -333,7 +341,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 var vsanResourceCheckSystem = new VsanResourceCheckSystem(vsanClient, Utilities.ConvertToMoRef("VsanResourceCheckSystem-vsan-cluster-resource-check-system"));
                 _vsanViewDictionary.Add("VsanResourceCheckSystem-vsan-cluster-resource-check-system", vsanResourceCheckSystem);
 
-                var cnsVolumeManager = new Vsan.Views.CnsVolumeManager(
+                var cnsVolumeManager = new EvteTo.Vsan.Views.CnsVolumeManager(
                     vsanClient,
                     Utilities.ConvertToMoRef("CnsVolumeManager-cns-volume-manager"));
                 _vsanViewDictionary.Add("CnsVolumeManager-cns-volume-manager", cnsVolumeManager);

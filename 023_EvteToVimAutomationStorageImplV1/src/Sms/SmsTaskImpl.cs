@@ -1,6 +1,6 @@
 using System;
 using EvteTo.VimAutomation.Storage.Types.V1.Sms;
-using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Storage.Interop.V1.Sms;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms

@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using EvteTo.VimAutomation.Sdk.Impl.V1;
 using EvteTo.VimAutomation.Sdk.Interop;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.Interop;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Util10.Interop;
-using EvteTo.VimAutomation.Sdk.Util10Ps.ParameterBinderExtractor;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Sms;
 using EvteTo.VimAutomation.Storage.Types.V1.Sms;
-using SmsApi = Evteto.Vim.Sms;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
 {

@@ -1,6 +1,5 @@
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Sms;
-using SmsApi = Evteto.Vim.Sms;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
 {
@@ -36,6 +35,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
         {
             get { return this._extensionData; }
         }
+
+        object EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData.ExtensionData { get { return ExtensionData; } }
+
+        void EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData.LockUpdates() { }
+
+        void EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData.UnlockUpdates() { }
         #endregion
         #endregion
     }

@@ -1,6 +1,6 @@
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
-using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Spbm
 {

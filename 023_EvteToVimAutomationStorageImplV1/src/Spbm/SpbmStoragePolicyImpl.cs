@@ -6,23 +6,16 @@ using EvteTo.VimAutomation.Sdk.Util10;
 
 using EvteTo.Spbm.Views;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.Authentication;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
-using EvteTo.VimAutomation.Sdk.Types.V1.VimObject;
 using EvteTo.VimAutomation.Storage.Impl.V1.Service;
 using EvteTo.VimAutomation.Storage.Impl.V1.VDisk;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
-using EvteTo.VimAutomation.ViCore.Impl.V1.CimService;
-using EvteTo.VimAutomation.ViCore.Interop.V1.VMHost;
 using EvteTo.VimAutomation.ViCore.Types.V1;
-using EvteTo.VimAutomation.ViCore.Types.V1.CimService;
 
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Types.V1.License;
-using EvteTo.VimAutomation.ViCore.Types.V1.Host.Networking.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Security;
 using EvteTo.VimAutomation.ViCore.Types.V1.Storage;
 using EvteTo.Vim;
@@ -390,6 +383,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Spbm
                 return _extensionData;
             }
         }
+
+        object EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData.ExtensionData { get { return ExtensionData; } }
+
+        void EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData.LockUpdates() { }
+
+        void EvteTo.VimAutomation.ViCore.Types.V1.ExtensionData.UnlockUpdates() { }
 
         #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
-using EvteTo.VimAutomation.Storage.Interop.V1.StorageObjectTagging;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Types.V1.Tagging;

@@ -6,7 +6,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm.Replication;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication;
-using Spbm = Evteto.Spbm.Views;
+using Spbm = EvteTo.Spbm.Views;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Types.V1;

@@ -1,5 +1,4 @@
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
-using Vmodl;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Spbm
 {

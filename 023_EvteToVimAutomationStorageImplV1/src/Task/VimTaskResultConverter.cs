@@ -11,6 +11,7 @@ using EvteTo.VimAutomation.Storage.Impl.V1.Task.Cns;
 using EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan;
 using EvteTo.VimAutomation.Storage.Impl.V1.Utils;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
+using TaskInterop = EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Task
 {

@@ -6,20 +6,18 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Xml;
 using EvteTo.VimAutomation.ViCore.Util10;
-using EvteTo.VimAutomation.Storage.Interop.V1.Cns;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm.Replication;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Impl.V1.Spbm.Replication;
-using EvteTo.VimAutomation.Storage.Types.V1.Cns;
 using EvteTo.VimAutomation.Storage.Types.V1.Sms;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Util10.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 {

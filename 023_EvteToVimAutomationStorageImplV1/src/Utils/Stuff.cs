@@ -4,30 +4,24 @@ using System.Collections.Generic;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.Ha;
-using EvteTo.VimAutomation.Sdk.Types.V1.VcProxy;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.ViCore.Impl.V1.Views;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10;
-using EvteTo.VimAutomation.ViCore.Util10.Validation;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
-using EvteTo.VimAutomation.Storage.Impl.V1.Service.VsanTypes;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
-using EvteTo.VimAutomation.Storage.Types.V1.VM;
 using Strings = EvteTo.VimAutomation.Storage.Impl.Resources.Strings;
 using V1Inventory = EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.Sdk.Types.V1.Data.Json.Vmodl;
-using EvteTo.VimAutomation.Sdk.Util10.VimServiceHelpers.ManagedObjImpl;
-using EvteTo.VimAutomation.Sdk.Util10.VimServiceHelpers.VmodlObjImpl;
-using VimClient = EvteTo.VimAutomation.Common.Util10.VimClient;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
+using MoHelper = EvteTo.VimAutomation.ViCore.Util10.MoHelper;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 {
+    using Task = EvteTo.Vim.Task;
+
     public static class Utilities
     {
         /// <summary>
@@ -58,7 +52,15 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// </summary>
         /// <param name="id">A string representation of the identifier</param>
         /// <returns>Object of type ManagedObjectReference</returns>
-        public static ManagedObjectReference ConvertToMoRef(string id)
+        /// <summary>
+        /// Whether the array holds the value; a null array holds nothing.
+        /// </summary>
+        public static bool Contains(string[] values, string value)
+        {
+            return values != null && Array.IndexOf(values, value) >= 0;
+        }
+
+        public static ManagedObjectReference ConvertToMoRef(this string id)
         {      
             string typeName;
             string moRefValue;
@@ -95,7 +97,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// </summary>
         /// <param name="moRef">Object of type ManagedObjectReference</param>
         /// <returns>Object Id in the string form</returns>
-        public static string ConvertToStringId(ManagedObjectReference moRef)
+        public static string ConvertToStringId(this ManagedObjectReference moRef)
         {
             if (moRef == null)
             {
@@ -172,6 +174,22 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                     errorMessage,
                     VimExceptionSeverity.RecoverableError, null);
             }
+        }
+
+        /// <summary>
+        /// Maps the vSAN object uuid behind each file of the hosts' VMs to that VM.
+        /// </summary>
+        public static Dictionary<string, Sdk.Interop.V1.VIObjectInterop> GetEntityDictionary(VMHostInterop[] vmHosts)
+        {
+            var map = new Dictionary<string, Sdk.Interop.V1.VIObjectInterop>();
+            if (vmHosts == null || vmHosts.Length == 0)
+                return map;
+            var client = ViCoreServiceFactory.ViCoreService.ClientManager.GetClientByConnectionId(DistinguishedName.GetConnectionDn(vmHosts[0].Uid));
+            foreach (var vm in client.InventoryService.GetVM(null, null, null, new List<VIContainerInterop>(vmHosts), true, null, null))
+                foreach (var file in ((EvteTo.Vim.VirtualMachine)vm.ExtensionData).LayoutEx?.File ?? new VirtualMachineFileLayoutExFileInfo[0])
+                    if (file.BackingObjectId != null)
+                        map[file.BackingObjectId] = vm;
+            return map;
         }
     }
 }

@@ -457,6 +457,14 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
          return GetVMViews(vimClient, viClient, rootObjectSets, properties, filter);
       }
 
+      /// <summary>
+      /// Fetches exactly the VMs with the given ids, as GetHostViewsByHostIds does for hosts.
+      /// </summary>
+      internal static IEnumerable<VirtualMachine> GetVMViewsByMoIds(VimClient vimClient, string[] properties, VIAutomation viClient, string[] vmIds)
+      {
+         return GetVMViews(vimClient, viClient, GetHostViewsSpecByHostIds(new List<string>(vmIds)), properties);
+      }
+
       internal static IEnumerable<VirtualMachine> GetVMViews(VimClient vimClient, VIAutomation viClient, ObjectSpec[] rootObjectSets, string[] properties, Predicate<VirtualMachine> filter = null)
       {
          var propertySpec = new PropertySpec()

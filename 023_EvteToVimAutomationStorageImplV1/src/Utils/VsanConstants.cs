@@ -3,6 +3,18 @@ using System.Collections.Generic;
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 {
    /// <summary>
+   /// Version numbers of the vSAN API that the services check for.
+   /// </summary>
+   internal static class VsanVersionNumber
+   {
+      public const int Major6 = 6;
+      public const int Major7 = 7;
+      public const int Minor0 = 0;
+      public const int Minor6 = 6;
+      public const int Minor7 = 7;
+   }
+
+   /// <summary>
    /// Holds only constants and two lazily built lookup maps, so every member is static and the
    /// class is never instantiated for its state.
    /// </summary>
@@ -466,6 +478,129 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 
          return UiViewNameToApiViewNameMap;
       }
+
+      #endregion
+
+      #region Names the helpers read
+
+      // Performance views: the name looked up in GetUiViewNameToApiViewNameMap and the name
+      // reported for an entity of that view.
+      public const string Backend_View = Backend;
+      public const string Backend_View_Const = Backend;
+      public const string VMConsumption_View = VMConsumption;
+      public const string VMConsumption_View_Const = VMConsumption;
+      public const string HostNetwork_View = HostNetwork;
+      public const string HostNetwork_View_Const = HostNetwork;
+      public const string HostIscsi_View = HostIscsi;
+      public const string HostIscsi_View_Const = HostIscsi;
+      public const string Vscsi_View = Vscsi;
+      public const string Vscsi_View_Const = Vscsi;
+      public const string Capacity_View = Capacity;
+      public const string Capacity_View_Const = Capacity;
+      public const string VirtualDisk_View = VirtualDisk;
+      public const string VirtualDisk_View_Const = VirtualDisk;
+      public const string HostCpu_View = HostCpu;
+      public const string HostCpu_View_Const = HostCpu;
+      public const string VsanCpu_View = VsanCpu;
+      public const string VsanCpu_View_Const = VsanCpu;
+      public const string VsanMemory_View = VsanMemory;
+      public const string VsanMemory_View_Const = VsanMemory;
+      public const string Performance_View = "Performance";
+      public const string BytesSec_UNIT = Bps;
+      public const string Microsecond_UNIT = Us;
+
+      // Top contributor entity types and metric ids.
+      public const string VIRTUAL_MACHINE = VirtualMachine;
+      public const string DISK_GROUP = DiskGroup;
+      public const string HOST_DOMCLIENT = HostDomclient;
+      public const string HOST_DOMCOMP = HostDomcompmgr;
+      public const string VSAN_ESA_DISK_LAYER = VsanEsaDiskLayer;
+      public const string IOPS_READ = "iopsRead";
+      public const string IOPS_WRITE = "iopsWrite";
+      public const string THROUGHPUT_READ = "throughputRead";
+      public const string THROUGHPUT_WRITE = "throughputWrite";
+      public const string LATENCY_READ = "latencyRead";
+      public const string LATENCY_WRITE = "latencyWrite";
+      public const string CAPACITY_READ_IOPS = "iopsDevRead";
+      public const string CAPACITY_WRITE_IOPS = "iopsDevWrite";
+      public const string CAPACITY_READ_THROUGHPUT = "throughputDevRead";
+      public const string CAPACITY_WRITE_THROUGHPUT = "throughputDevWrite";
+      public const string CAPACITY_READ_LATENCY = "latencyDevRead";
+      public const string CAPACITY_WRITE_LATENCY = "latencyDevWrite";
+      public const string UNKNOWN_TYPE = "unknown";
+
+      // vSAN object types as the server names them in space usage and object queries.
+      public const string VDISK_TYPE = "vdisk";
+      public const string VMEM_TYPE = "vmem";
+      public const string VMSWAP_TYPE = "vmswap";
+      public const string NAMESPACE_TYPE = "namespace";
+      public const string STATS_DB_TYPE = "statsdb";
+      public const string TRACE_TYPE = "traceobject";
+      public const string ISCSI_TARGET_TYPE = "iscsiTarget";
+      public const string VSAN_ISCSI_TARGET_NAME = "iscsiTarget";
+      public const string VSAN_ISCSI_LUN_NAME = "iscsiLun";
+      public const string VSAN_ISCSI_TARGET_HOME_SPACE_NAME = "iscsiHome";
+      public const string CHECKSUM_OVERHEAD_TYPE = "checksumOverhead";
+      public const string FS_OVERHEAD_TYPE = "fileSystemOverhead";
+      public const string TRANSIENT_SPACE_TYPE = "transientSpace";
+      public const string PHYSICAL_TRANSIENT_SPACE_TYPE = "physicalTransientSpace";
+      public const string MIN_SPACE_REQUIRED_FOR_VSAN_OP_TYPE = "minSpaceRequiredForVsanOp";
+      public const string HOST_REBUILD_CAPACITY_TYPE = "hostRebuildCapacity";
+      public const string VSAN_ESA_OBJECT_OVERHEAD = "esaObjectOverhead";
+      public const string DEDUP_SHARED_USER_DATA = "dedupSharedUserData";
+      public const string AGGREGATED_SYSTEM_OBJECTS = "aggregatedSystemObjects";
+      public const string COMPONENT_TYPE_NORMAL = "Component";
+      public const string COMPONENT_TYPE_WITNESS = "Witness";
+
+      // File share permissions as the server names them.
+      public const string FILEPERMISSION_NOACCESS = "NO_ACCESS";
+      public const string FILEPERMISSION_READONLY = "READ_ONLY";
+      public const string FILEPERMISSION_READWRITE = "READ_WRITE";
+      public const string FILESHARE_ACCESSTYPE_UNKNOWN = "FileShareAccessType_Unknown";
+
+      // Keys of the server's fault messages.
+      public const string FAULT_COMMON = "com.evteto.vsan.iscsi.fault.common";
+      public const string FAULT_ISCSI_NOTENABLED = "com.evteto.vsan.iscsi.fault.notenabled";
+      public const string FAULT_MSTERNOTFOUND = StatsNotFoundKey;
+      public const string SILENT_TESTID_INVALID = "com.evteto.vsan.health.msg.silent.testid.invalid";
+      public const string SILENT_TESTID_NONEXIST = "com.evteto.vsan.health.msg.silent.testid.nonexist";
+      public const string SILENT_SETTINGS_ERROR = "com.evteto.vsan.health.msg.silent.setting.error";
+      public const string FAULT_DISKBALANCEDECOMMISSION = "com.evteto.vsan.clustermgmt.reconfig.msg.exceedRebalanceThreshold";
+      public const string FAULT_MSG_INVALIDDATASTORE_INFO = "com.evteto.vsan.clustermgmt.reconfig.msg.invaliddatastoreinfo";
+      public const string FAULT_MSG_LOCALDATASTORE_AS_REMOTE = "com.evteto.vsan.clustermgmt.reconfig.msg.localdatastoreasremote";
+      public const string FAULT_MSG_REMOTEDATASTORE = "com.evteto.vsan.clustermgmt.reconfig.msg.remotedatastore";
+      public const string FAULT_MSG_STORAGEMODENOTSUPPORTED = "com.evteto.vsan.clustermgmt.reconfig.msg.storagemodenotsupported";
+      public const string FAULT_MSG_EXOLFEAT = "com.evteto.vsan.clustermgmt.reconfig.msg.exclusivefeatures";
+      public const string NOT_SUPPORTED_VSAN_ESA = "com.evteto.vsan.fault.notsupportedinvsanesa";
+      public const string TARGET_NOT_SUPPORTED = "com.evteto.vsan.fault.targetnotsupported";
+
+      // Health perspectives as the server names them.
+      public const string defaultView = "defaultView";
+      public const string deployAssist = "deployAssist";
+      public const string CreateExtendClusterView = "CreateExtendClusterView";
+      public const string beforeConfigureHost = "beforeConfigureHost";
+      public const string upgradePreCheck = "upgradePreCheck";
+      public const string vsanUpgradePreCheck = "vsanUpgradePreCheck";
+      public const string upgradeBeforeExitMM = "upgradeBeforeExitMM";
+      public const string upgradeAfterExitMM = "upgradeAfterExitMM";
+      public const string vsanUpgradeBeforeExitMM = "vsanUpgradeBeforeExitMM";
+      public const string vsanUpgradeAfterExitMM = "vsanUpgradeAfterExitMM";
+      public const string vmcUpgradePreChecks = "vmcUpgradePreChecks";
+      public const string upgradePreCheckPman = "upgradePreCheckPman";
+      public const string upgradeBeforeExitMMPman = "upgradeBeforeExitMMPman";
+      public const string upgradeAfterExitMMPman = "upgradeAfterExitMMPman";
+      public const string inPlaceUpgradeServiceMode = "inPlaceUpgradeServiceMode";
+      public const string upgradePreCheckPmanForVMC = "upgradePreCheckPmanForVMC";
+      public const string upgradeBeforeExitMMPmanForVMC = "upgradeBeforeExitMMPmanForVMC";
+      public const string upgradeAfterExitMMPmanForVMC = "upgradeAfterExitMMPmanForVMC";
+      public const string clusterPowerOffPrecheck = "clusterPowerOffPrecheck";
+      public const string VSAN_ESA_PRE_CHECKS = "VsanEsaPreChecks";
+      public const string VCSA_INSTALLER_FOR_VSAN_ESA = "vcsaInstallerForVsanEsa";
+      public const string upgradePreCheckForVCF = "upgradePreCheckForVCF";
+
+      public const string EMPTY_STRING = "";
+      public const int MB_IN_1GB = 1024;
+      public const int TB_IN_1GB = 1024;
 
       #endregion
    }

@@ -28,7 +28,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                                      ErrorCategory.ServerError,
                                      fault.LocalizedMessage,
                                      VimExceptionSeverity.Critical,
-                                     serverAddress: connectionId);
+                                     null, null, null, connectionId);
       }
 
       internal static ViError ConvertFaultExceptionToViError(Vim.VimException vimException,
@@ -95,7 +95,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
          errorMessage = String.Format(Strings.StorageImpl_VsanDataProtectionServiceImpl_ServerRuntimeFault, connectionId,
                errorMessage);
 
-         return new ViError(errorId, category, errorMessage, VimExceptionSeverity.Critical, serverAddress: connectionId);
+         return new ViError(errorId, category, errorMessage, VimExceptionSeverity.Critical, connectionId: connectionId);
       }
 
       internal static string GetErrorMessageFromVsanDpError(Vim.LocalizedMethodFault error, string targetObjectName)

@@ -6,6 +6,7 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Text.RegularExpressions;
 using EvteTo.Vim;
+using LocalizableMessage = EvteTo.Vim.LocalizableMessage;
 using EvteTo.Vsan.Views;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
@@ -36,8 +37,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 {
     using System.Collections.Generic;
     using System.Linq;
+    using VsanFileShareAccessType = EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService.VsanFileShareAccessType;
+    using VsanCapacityReservationState = EvteTo.VimAutomation.Storage.Types.V1.Vsan.VsanCapacityReservationState;
+    using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 
-    internal class VsanProxyObjectHelper
+    internal static class VsanProxyObjectHelper
     {
         /// <summary>
         /// The pattern is anchored and ignores case. It takes a number of digits and dots followed
@@ -899,7 +903,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// Returns the server's test-group id for a filter. For any filter not listed here it
         /// returns null.
         /// </summary>
-        internal static string GetHealthTestFilterString(VsanClusterHealthResultFilter filter)
+        internal static string GetHealthTestFilterString(this VsanClusterHealthResultFilter filter)
         {
             string filterString = null;
             switch (filter)
@@ -988,7 +992,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// missing from the dictionary get a null VMHost.
         /// </summary>
         internal static EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health.VsanClusterFileServiceHealthSummary GetVsanClusterFileServiceHealthSummaryFromProxy(
-            EvteTo.Vsan.Views.VsanClusterFileServiceHealthSummary fileClusterServiceHealthResult,
+            this EvteTo.Vsan.Views.VsanClusterFileServiceHealthSummary fileClusterServiceHealthResult,
             Dictionary<string, VMHost> hostDictionary)
         {
             List<VsanFileServiceHealthSummaryInterop> fileServiceHealths
@@ -1442,7 +1446,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// null when the fault carries no detail, so the caller must handle that case.
         /// </summary>
         internal static VimException.ViError ConvertFaultExceptionToViError(
-            FaultException faultException, VIObject targetObject, string errorId, string connectionId)
+            this FaultException faultException, VIObject targetObject, string errorId, string connectionId)
         {
             VimException.ViError viError = null;
 

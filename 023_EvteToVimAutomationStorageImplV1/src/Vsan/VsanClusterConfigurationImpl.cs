@@ -11,6 +11,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Security;
 using EvteTo.VimAutomation.ViCore.Types.V1.Network;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
+using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan
 {

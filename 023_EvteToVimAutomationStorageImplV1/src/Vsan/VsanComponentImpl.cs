@@ -1,6 +1,5 @@
 using System;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Storage.Commands.Common;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
 using VimType = EvteTo.Vim;
 using IfcStorageType = EvteTo.VimAutomation.Storage.Types.V1;

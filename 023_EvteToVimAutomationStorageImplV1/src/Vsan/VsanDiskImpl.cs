@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Storage.Commands.Common;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
 using VimType = EvteTo.Vim;
 using IfcStorageType = EvteTo.VimAutomation.Storage.Types.V1;

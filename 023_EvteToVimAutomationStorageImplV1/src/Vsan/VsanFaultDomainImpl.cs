@@ -60,5 +60,16 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan
         {
             get { return _cluster; }
         }
+
+        /// <summary>
+        /// The hosts of this fault domain, as handles built from the host ids it was given.
+        /// </summary>
+        public System.Collections.Generic.IEnumerable<VMHost> ToVMHost()
+        {
+            foreach (var vmHostId in _vmHostIds)
+            {
+                yield return _client.VIClient.InventoryService.CreateLazyVMHost(vmHostId);
+            }
+        }
     }
 }

@@ -1,11 +1,11 @@
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using System;
 using System.Linq;
-using ViCore = EvteTo.VimAutomation.ViCore.Types.V1;
 using Vim = EvteTo.Vim;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan
 {
+  using ViCore = EvteTo.VimAutomation.ViCore.Types.V1;
   /// <summary>
   /// PowerCLI implementation of StoragePoolDisk.
   /// This is not a real vSphere object, but a "virtual" object that

@@ -10,7 +10,6 @@ using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Util;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns;
@@ -19,6 +18,8 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Cns;
 using EvteTo.VimAutomation.Storage.Commands.Cmdlets;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
+using TaskInterop = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Cns {
    /// <summary>
@@ -169,7 +170,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Cns {
             _datastore = moList.FindAll(mo => (mo is Datastore)).ConvertAll(mo => (Datastore)mo).ToArray();
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<CnsVolumeInterop> cnsVolumes;
             switch (_parameterSetName)

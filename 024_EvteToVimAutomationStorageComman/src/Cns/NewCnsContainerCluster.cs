@@ -10,6 +10,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Cns;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Cns {
 

@@ -82,7 +82,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Cns
       protected override bool TryValidateParameterListEx_OnProcessRecord()
       {
          // Pod does not have Labels
-         if (this.EntityType == CnsKubernetesEntityType.POD && this.Label != null)
+         if (this.EntityType == CnsKubernetesEntityType.Pod && this.Label != null)
          { 
             // A Label hashtable given with EntityType POD is rejected outright, even when the
             // hashtable is empty, because the check tests only for null.

@@ -22,6 +22,7 @@ using EvteTo.VimAutomation.Sdk.Util10;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Cns
 {
+   using VDisk = EvteTo.VimAutomation.ViCore.Types.V1.Storage.VDisk.VDisk;
    /// <summary>
    /// Creates a cnsDedicatedFileServiceVolume, cnsBlockVolume or a cnsFileServiceVolume 
    /// </summary>

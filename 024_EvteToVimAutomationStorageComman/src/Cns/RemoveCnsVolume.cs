@@ -15,6 +15,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Cns;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.FileService;
 using EvteTo.VimAutomation.Storage.Interop.V1.Service;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Cns
 {

@@ -3,7 +3,6 @@ using System.Management.Automation;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Sdk.Interop.V1.VersionAdapters;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
@@ -14,6 +13,7 @@ using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Security;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Security;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Encryption
 {
@@ -128,7 +128,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Encryption
                 _type = type;
             }
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 try
                 {

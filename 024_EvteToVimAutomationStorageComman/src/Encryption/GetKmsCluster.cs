@@ -6,23 +6,14 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Security;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Util10;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Services;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.ViCore.Util10.Utils;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Util;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Binding.CmdletAdapter;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Recovery;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 using EvteTo.VimAutomation.Storage.Interop.V1;
-using EvteTo.VimAutomation.Util10.Opaque;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Commands;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Impl;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Binding.Primitives;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Encryption
 {

@@ -11,12 +11,12 @@ using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Security;
-using EvteTo.VimAutomation.ViCore.Interop.V1.Util;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Security;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.Storage.Commands.Cmdlets;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Encryption {
 #if !VSAN5

@@ -9,13 +9,9 @@ using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Types.V1.IoFilter;
-using EvteTo.VimAutomation.ViCore.Cmdlets.Base;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Util10.Common.Params;
-using EvteTo.VimAutomation.ViCore.Util.Commands;
-using EvteTo.VimAutomation.ViCore.Util.Commands.Parameterization;
 using VCommon = EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 

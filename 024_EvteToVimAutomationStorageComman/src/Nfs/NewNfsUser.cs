@@ -14,13 +14,10 @@ using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Types.V1.Nfs;
 using VCommon = EvteTo.VimAutomation.Sdk.Types.V1;
 using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
-using EvteTo.VimAutomation.ViCore.Cmdlets.Base;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Util10Ps;
-using EvteTo.VimAutomation.ViCore.Util.Commands;
-using EvteTo.VimAutomation.ViCore.Util.Commands.Parameterization;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Nfs

@@ -13,13 +13,9 @@ using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Nfs;
 using EvteTo.VimAutomation.Storage.Types.V1.Nfs;
-using EvteTo.VimAutomation.ViCore.Cmdlets.Base;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Util10.Common.Params;
-using EvteTo.VimAutomation.ViCore.Util.Commands;
-using EvteTo.VimAutomation.ViCore.Util.Commands.Parameterization;
 using VCommon = EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Common.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Sdk.Util10;
@@ -15,6 +14,8 @@ using EvteTo.VimAutomation.Storage.Types.V1.Sms;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Task;
 using EvteTo.VimAutomation.ViCore.Types.V1;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
+using TaskInterop = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Sms
 {
@@ -183,7 +184,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Sms
                 _parameterSetName = parameterSetName;
             }
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 try
                 {

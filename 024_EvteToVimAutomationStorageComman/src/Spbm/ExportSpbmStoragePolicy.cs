@@ -2,7 +2,6 @@ using System.IO;
 using System.Management.Automation;
 
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Storage.Commands.StorageProfile;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using System.Collections.Generic;
 using EvteTo.VimAutomation.Sdk.Interop.V1;

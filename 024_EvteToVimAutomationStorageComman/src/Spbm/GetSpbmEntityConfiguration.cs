@@ -3,12 +3,8 @@ using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Types.V1.Logging;
-using EvteTo.VimAutomation.Sdk.Types.V1.Service;
 using EvteTo.VimAutomation.Sdk.Util10;
-using EvteTo.VimAutomation.Sdk.Util10.ValidationAttributes;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
-using EvteTo.VimAutomation.Sdk.Util10Ps.CoreUtil;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Storage.Interop.V1;
@@ -23,6 +19,8 @@ using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;
 using EvteTo.VimAutomation.ViCore.Util10;
 using ErrorCategory = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory;
 using VimExceptionSeverity = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimExceptionSeverity;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
+using TaskInterop = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
 {
@@ -249,7 +247,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
          /// Runs once per connection. moList holds only the objects that belong to that connection,
          /// and it may be null.
          /// </summary>
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             try
             {
@@ -307,7 +305,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
                            var policy = vimObject as SpbmStoragePolicy;
                            // Only requirement policies are queried. Resource policies are reported
                            // as invalid arguments and left out.
-                           if (policy.PolicyCategory == SpbmStoragePolicyCategoryType.RequirementPolicy)
+                           if (policy.PolicyCategory == SpbmStoragePolicyCategoryType.REQUIREMENT)
                            {
                               storagePolicies.Add(policy);
                            }

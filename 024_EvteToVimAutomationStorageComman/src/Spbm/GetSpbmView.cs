@@ -13,6 +13,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Storage.Interop.V1;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
 {
@@ -185,7 +186,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
             _outputViewList = outputViewList;
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<SpbmView> views = null;
             switch (_parameterSetName)

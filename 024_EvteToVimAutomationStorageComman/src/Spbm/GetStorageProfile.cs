@@ -11,11 +11,12 @@ using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Tagging;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
-using EvteTo.VimAutomation.Storage.Commands.Utilities;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
+using TaskInterop = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
 {
@@ -220,7 +221,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
             _tag = tag;
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             try
             {
@@ -231,7 +232,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
                if (_parameterSetName == "StoragePolicyId")
                {
                   // get policy ids from server
-                  var storagePolicyIds = Client.SpbmProfileService.GetStoragePolicyId();
+                  var storagePolicyIds = Client.SpbmProfileService.GetStoragePolicyId(null);
 
                   var searchProfileIds = new List<string>();
                   foreach (var policyId in storagePolicyIds)

@@ -9,6 +9,8 @@ using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using EvteTo.VimAutomation.ViCore.Types.V1;
+using VIObjectCoreInterop = EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectCoreInterop;
+using TaskInterop = EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInterop;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
 {

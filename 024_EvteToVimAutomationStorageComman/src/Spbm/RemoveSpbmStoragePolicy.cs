@@ -7,7 +7,6 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
    using EvteTo.VimAutomation.Storage.Commands.Resources;
    using EvteTo.VimAutomation.Storage.Interop.V1;
    using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
-   using EvteTo.VimAutomation.Storage.ServiceOperations;
    using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
    using EvteTo.VimAutomation.ViCore.Types.V1;
    using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;

@@ -7,10 +7,8 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
    using EvteTo.VimAutomation.Storage.Commands.Resources;
    using EvteTo.VimAutomation.Storage.Interop.V1;
    using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
-   using EvteTo.VimAutomation.Storage.ServiceOperations;
    using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
    using EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication;
-   using EvteTo.VimAutomation.ViCore.Interop.V1.Rightsizer;
    using EvteTo.VimAutomation.ViCore.Types.V1;
    using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
    using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;

@@ -16,11 +16,10 @@ using EvteTo.VimAutomation.ViCore.Interop.V1.Storage.VDisk;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.Storage.VDisk;
-using EvteTo.VimAutomation.ViCore.Types.V1.Tasks;
-using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.VDisk
 {
+   using VDisk = EvteTo.VimAutomation.ViCore.Types.V1.Storage.VDisk.VDisk;
    /// <summary>
    /// <para type="synopsis">Returns virtual disks located on specified datastores.</para>
 
@@ -158,7 +157,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.VDisk
          private readonly string _parameterSet;
 
          public GetVDiskWorker(string paramaterSet, string[] name, string[] id,
-            List<ViCore.Interop.V1.VIObjectCoreInterop> moList, string connectionId,
+            List<VIObjectCoreInterop> moList, string connectionId,
             EvteTo.VimAutomation.Sdk.Util10.ThreadSafeList outputSink)
             : base(outputSink, connectionId, moList)
          {

@@ -7,7 +7,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
-using EvteTo.VimAutomation.Sdk.Types.V1.Logging;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
@@ -18,10 +17,10 @@ using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage.Scsi;
 using EvteTo.VimAutomation.ViCore.Types.V1.Storage.VDisk;
-using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.VDisk
 {
+   using VDisk = EvteTo.VimAutomation.ViCore.Types.V1.Storage.VDisk.VDisk;
    /// <summary>
    /// <para type="synopsis">Moves a virtual disk file to a location on a datastore.</para>
 

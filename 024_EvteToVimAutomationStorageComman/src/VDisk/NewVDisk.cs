@@ -15,6 +15,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.VDisk
     using EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice;
 
     using VdiskResources = EvteTo.VimAutomation.Storage.Commands.Resources.Strings;
+   using CommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
 
     /// <summary>
     /// Creates a standalone virtual disk in one of three ways: a flat disk of a given capacity on a
@@ -176,7 +177,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.VDisk
                     //only the Thick, Thin and Eagerzeroedthick StorageFormat values are relevant to the "FlatVDisk" ParameterSetName
                     if (StorageFormat != VDiskStorageFormat.Thick
                         && StorageFormat != VDiskStorageFormat.Thin
-                        && StorageFormat != VDiskStorageFormat.Eagerzeroedthick)
+                        && StorageFormat != VDiskStorageFormat.EagerZeroedThick)
                     {
                         throw new ParameterBindingException(VdiskResources.VDisk_NewVDisk_StorageFormat_Invalid);
                     }

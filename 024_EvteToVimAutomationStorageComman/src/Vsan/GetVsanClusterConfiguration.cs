@@ -14,9 +14,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
-using EvteTo.VimAutomation.ViCore.Types.V1.Authentication;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using NewSets = EvteTo.VimAutomation.Sdk.Interop.V1.Services;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 {
@@ -140,7 +138,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
          #region CmdletWorker overrides
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanClusterConfigurationInterop> vsanClusterConfig;
             // The default parameter set is the only one declared; any other name leaves the result

@@ -12,8 +12,6 @@ using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using ManagedObjectReference = EvteTo.Vim.ManagedObjectReference;
-using EvteTo.VimAutomation.ViCore.Types.V1.Authentication;
-using EvteTo.VimAutomation.Sdk.Interop.V1.Services;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 
@@ -131,7 +129,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// Each power context the service yields is written as soon as it arrives; null is returned
       /// because no task is created.
       /// </summary>
-      protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+      protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
       {
          foreach (var context in this.Client.VsanService.GetVsanClusterPowerState(_cluster))
          {

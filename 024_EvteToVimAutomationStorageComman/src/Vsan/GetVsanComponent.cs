@@ -13,9 +13,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
-using EvteTo.VimAutomation.ViCore.Types.V1.Authentication;
 using EvteTo.VimAutomation.Storage.Commands.Util;
-using NewSets = EvteTo.VimAutomation.Sdk.Interop.V1.Services;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 {
@@ -181,7 +179,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          /// Exactly one service call is made, picked by parameter set; an unknown set writes a null
          /// result.
          /// </summary>
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanComponentInterop> components = null;
             switch (_parameterSetName)

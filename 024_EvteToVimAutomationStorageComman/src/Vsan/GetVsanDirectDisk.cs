@@ -64,7 +64,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             _diskCanonicalName = diskCanonicalName;
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanDirectDiskInterop> result;
             switch (_parameterSetName)

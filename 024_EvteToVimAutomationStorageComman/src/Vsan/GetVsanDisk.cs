@@ -74,7 +74,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             _vmHost = moList.FindAll(mo => mo is VMHost).ConvertAll(mo => mo as VMHost).ToArray();
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanDiskInterop> result;
             switch (_parameterSetName)

@@ -67,7 +67,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             _vmhost = moList.FindAll(mo => mo is VMHostInterop).ConvertAll(mo => mo as VMHostInterop).ToArray();
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanDiskGroupInterop> result;
             switch (_parameterSetName)

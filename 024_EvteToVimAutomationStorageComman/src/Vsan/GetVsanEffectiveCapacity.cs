@@ -119,7 +119,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
             #region "DoWork" methods
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 // Every result returned for this connection's clusters is written straight to the
                 // shared output sink.

@@ -140,7 +140,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             #endregion
 
             #region "DoWork" methods
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 VsanEnterMaintenanceModeReportInterop vsanEnterMaintenanceModeReportInterop = null;
                 // The set names must match the constants above exactly; any other name writes a

@@ -163,7 +163,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
             #region "DoWork" methods
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 IEnumerable<ScsiLunInterop> vsanEsaEligibleDiskResult;
                 // Only one array is passed to the service; the matching set name decides which,

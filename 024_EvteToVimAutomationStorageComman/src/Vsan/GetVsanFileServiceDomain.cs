@@ -20,7 +20,6 @@ using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using System.Collections;
-using EvteTo.VimAutomation.ViCore.Types.V1.ConfigurationManagement;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
@@ -167,7 +166,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          /// <summary>
          /// <para type="description">The actual logic of the cmdlet.</para>
          /// </summary>
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanFileServiceDomainInterop> fileServiceDomaines;
             // An unrecognised parameter set name leaves the result null, so nothing is written.

@@ -124,7 +124,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          /// <summary>
          /// <para type="description">The actual logic of the cmdlet.</para>
          /// </summary>
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanFileServiceOvfInfoInterop> fileServiceOvfInfo = Client.VsanService.GetVsanFileServiceOvfInfo();
 

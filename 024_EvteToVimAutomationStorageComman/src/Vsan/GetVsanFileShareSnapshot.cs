@@ -6,7 +6,6 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.Storage.Commands.Util;
-using EvteTo.VimAutomation.Storage.Helpers;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.FileService;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService;

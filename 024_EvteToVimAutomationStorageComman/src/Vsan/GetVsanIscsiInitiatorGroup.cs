@@ -4,7 +4,6 @@ using System.Linq;
 using System.Management.Automation;
 
 using EvteTo.Vim;
-using EvteTo.Trinity.Core;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
 using EvteTo.VimAutomation.Storage.Interop.V1;
@@ -31,7 +30,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
    DefaultParameterSetName = DefaultParamSet
    )]
    [OutputType(typeof(VsanIscsiInitiatorGroup))]
-   public class GetVsanIscsiInitiatorGroup : EvteTo.VimAutomation.Storage.Commands.Util.StorageCmdletBase, ParallelConnectionExecutor
+   public class GetVsanIscsiInitiatorGroup : StorageCmdletBase, ParallelConnectionExecutor
    {
 
       #region Parameters
@@ -166,7 +165,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                          .ToArray();
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanIscsiInitiatorGroupInterop> result = null;
             // If the set name matched neither case, result would stay null and the loop below

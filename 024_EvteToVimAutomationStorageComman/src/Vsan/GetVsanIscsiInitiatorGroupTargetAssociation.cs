@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 
-using EvteTo.Trinity.Core;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
 using EvteTo.VimAutomation.Storage.Interop.V1;
@@ -27,7 +26,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
    DefaultParameterSetName = "Default"
    )]
    [OutputType(typeof(VsanIscsiInitiatorGroupTargetAssociation))]
-   public class GetVsanIscsiInitiatorGroupTargetAssociation : EvteTo.VimAutomation.Storage.Commands.Util.StorageCmdletBase, ParallelConnectionExecutor
+   public class GetVsanIscsiInitiatorGroupTargetAssociation : StorageCmdletBase, ParallelConnectionExecutor
    {
 
       #region Parameters
@@ -148,7 +147,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                                  .ToArray();
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
 
             

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 
-using EvteTo.Trinity.Core;
 using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
 using EvteTo.VimAutomation.Storage.Interop.V1;
@@ -29,7 +28,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
    DefaultParameterSetName = DefaultParamSet
    )]
    [OutputType(typeof(VsanIscsiLun))]
-   public class GetVsanIscsiLun : EvteTo.VimAutomation.Storage.Commands.Util.StorageCmdletBase, ParallelConnectionExecutor
+   public class GetVsanIscsiLun : StorageCmdletBase, ParallelConnectionExecutor
    {
 
       #region Parameters
@@ -197,7 +196,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                          .ToArray();
          }
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanIscsiLunInterop> result = null;
             switch (_parameterSetName)

@@ -7,7 +7,6 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
    using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
    using EvteTo.VimAutomation.Sdk.Interop.V1;
    using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-   using EvteTo.VimAutomation.Sdk.Interop.V1.VmomiSupport;
    using EvteTo.VimAutomation.Sdk.Types.V1;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Sdk.Util10Ps;
@@ -17,6 +16,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
    using ViInterop = EvteTo.VimAutomation.ViCore.Interop.V1;
    using ViTypes = EvteTo.VimAutomation.ViCore.Types.V1;
+   using CommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
 
    /// <summary>
    /// Retrieves iSCSI target on the VSAN cluster.
@@ -102,7 +102,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          out string parameterName,
          out bool isServerParameterObnOnly)
       {
-         List<VIObjectCoreInterop> returnObject = new List<ViInterop.VIObjectCoreInterop>();
+         List<VIObjectCoreInterop> returnObject = new List<VIObjectCoreInterop>();
          List<string> parameterNames = new List<string>();
          // Only Cluster contributes managed objects here; Name, IscsiQualifiedName and Id are
          // passed to the worker as filters, not resolved as objects.
@@ -209,7 +209,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          /// </summary>
          /// <param name="moList">The mos passed to the worker for processing</param>
          /// <returns>List of all the tasks triggered until work done</returns>
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanIscsiTargetInterop> vitList;
             // The parameter set decides whether the query uses the cluster and name/IQN filters or

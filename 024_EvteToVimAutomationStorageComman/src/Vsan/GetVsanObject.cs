@@ -6,7 +6,6 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
    using EvteTo.VimAutomation.Sdk.Interop.V1;
    using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-   using EvteTo.VimAutomation.Sdk.Interop.V1.VmomiSupport;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Sdk.Util10Ps;
    using EvteTo.VimAutomation.Storage.Commands.Util;
@@ -16,6 +15,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
    using ViInterop = EvteTo.VimAutomation.ViCore.Interop.V1;
    using ViTypes = EvteTo.VimAutomation.ViCore.Types.V1;
    using Inventory = EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
+   using CommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
 
    /// <summary>
    /// Gets VsanObject of VSAN cluster.
@@ -156,7 +156,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       {
          // Clusters, VMs, vSAN disks and storage pool disks all go into one list; the worker
          // splits them back out by runtime type.
-         List<VIObjectCoreInterop> returnObject = new List<ViInterop.VIObjectCoreInterop>();
+         List<VIObjectCoreInterop> returnObject = new List<VIObjectCoreInterop>();
 
          List<string> parameterNames = new List<string>();
          if (CommonUtil.HasValue(Cluster))
@@ -286,7 +286,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          /// </summary>
          /// <param name="moList">The mos passed to the worker for processing.</param>
          /// <returns>List of all the tasks triggered until work done.</returns>
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             IEnumerable<VsanObjectInterop> voList;
             // In the default set all four object arrays and the type filter go to one call; in the

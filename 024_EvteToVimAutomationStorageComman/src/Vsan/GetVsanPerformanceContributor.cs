@@ -6,7 +6,6 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
    using EvteTo.VimAutomation.Sdk.Interop.V1;
    using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-   using EvteTo.VimAutomation.Sdk.Interop.V1.VmomiSupport;
    using EvteTo.VimAutomation.Sdk.Types.V1;
    using EvteTo.VimAutomation.Sdk.Util10;
    using EvteTo.VimAutomation.Sdk.Util10Ps;
@@ -15,6 +14,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
    using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Performance;
    using ViInterop = EvteTo.VimAutomation.ViCore.Interop.V1;
    using ViTypes = EvteTo.VimAutomation.ViCore.Types.V1;
+   using CommonUtil = EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil;
 
    /// <summary>
    /// Cmdlet to Query Performance Metrics of VsanObjects.
@@ -121,7 +121,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          out string parameterName,
          out bool isServerParameterObnOnly)
       {
-         List<VIObjectCoreInterop> returnObject = new List<ViInterop.VIObjectCoreInterop>();
+         List<VIObjectCoreInterop> returnObject = new List<VIObjectCoreInterop>();
 
          // Cluster is a single object here, not an array, so at most one entry is added.
          if (Cluster != null)
@@ -201,7 +201,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// </summary>
       /// <param name="moList">The mos passed to the worker for processing</param>
       /// <returns>List of all the tasks triggered until work done</returns>
-      protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+      protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
       {
          // Start and end times go to the service as they are, with no local check that start comes
          // before end.

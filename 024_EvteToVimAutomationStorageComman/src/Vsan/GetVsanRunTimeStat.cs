@@ -126,7 +126,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
             #region Do Work
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
 
                 // The loop variable has an explicit type, so any element that is not a

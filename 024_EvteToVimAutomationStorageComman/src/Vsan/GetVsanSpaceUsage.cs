@@ -128,7 +128,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                     .ToArray();
             }
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 // Clusters and policies go in one call, and each usage entry is written as it is
                 // enumerated.

@@ -327,17 +327,17 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          {
             switch (timeRange)
             {
-               case VsanPredefinedTimeRange.Past5Minutes:
+               case VsanPredefinedTimeRange.Last5Minutes:
                   return endTime.AddMinutes(-5);
-               case VsanPredefinedTimeRange.Past15Minutes:
+               case VsanPredefinedTimeRange.Last15Minutes:
                   return endTime.AddMinutes(-15);
-               case VsanPredefinedTimeRange.Past30Minutes:
+               case VsanPredefinedTimeRange.Last30Minutes:
                   return endTime.AddMinutes(-30);
-               case VsanPredefinedTimeRange.PastHour:
+               case VsanPredefinedTimeRange.LastHour:
                   return endTime.AddHours(-1);
-               case VsanPredefinedTimeRange.PastDay:
+               case VsanPredefinedTimeRange.Last24Hours:
                   return endTime.AddDays(-1);
-               case VsanPredefinedTimeRange.PastWeek:
+               case VsanPredefinedTimeRange.LastWeek:
                   return endTime.AddDays(-7);
                default:
                   // An unlisted enum value yields a zero-length range ending at endTime.

@@ -187,7 +187,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          /// <summary>
          /// <para type="description">The actual logic of the cmdlet.</para>
          /// </summary>
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             VsanService service = Client.VsanService;
             // The interop array is passed where the service expects VIObjectCore; this relies on

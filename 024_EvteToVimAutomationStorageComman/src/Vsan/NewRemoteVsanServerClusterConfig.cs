@@ -7,7 +7,6 @@ using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1;
-using EvteTo.VimAutomation.ViCore.Util10Ps.Attributes;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Storage.Interop.V1;
@@ -90,9 +89,9 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// <returns></returns>
       protected override bool TryValidateParameterListEx_OnProcessRecord()
       {
-         // With topology none, site affinity has no meaning, so giving either site name is refused
+         // With symmetric topology, site affinity has no meaning, so giving either site name is refused
          // before any work runs.
-         if (NetWorkTopology.Equals(VsanRemoteNetWorkTopologyType.none))
+         if (NetWorkTopology.Equals(VsanRemoteNetWorkTopologyType.Symmetric))
          {
             if(ClientSiteName != null || ServerSiteName != null)
             {
@@ -100,13 +99,13 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             }
          }
 
-         // Witness topology needs a server site name; an empty string counts as missing here.
-         if (NetWorkTopology.Equals(VsanRemoteNetWorkTopologyType.witness) && string.IsNullOrEmpty(ServerSiteName))
+         // Asymmetric topology needs a server site name; an empty string counts as missing here.
+         if (NetWorkTopology.Equals(VsanRemoteNetWorkTopologyType.Asymmetric) && string.IsNullOrEmpty(ServerSiteName))
          {
             throw new ParameterBindingException(Strings.Vsan_NewRemoteVsanServerClusterConfig_NeedSeverSiteName);
          }
 
-         // Topologies other than none and witness accept both site names set or both missing.
+         // Other topologies accept both site names set or both missing.
          return true;
       }
 

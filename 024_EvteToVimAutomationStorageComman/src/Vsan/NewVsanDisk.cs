@@ -5,7 +5,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
-using EvteTo.VimAutomation.ViCore.Util10Ps.Attributes;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Storage.Interop.V1;

@@ -4,7 +4,7 @@ using EvteTo.VimAutomation.Storage.Commands.Util;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using VMF = EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
-using VSF = EvteTo.VimAutomation.Storage.Interop.V1.StorageServiceFactory;
+using VSF = EvteTo.VimAutomation.Storage.Interop.V1.Service.StorageServiceFactory;
 using Res = EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;

@@ -17,7 +17,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using VMF = EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
-using VSF = EvteTo.VimAutomation.Storage.Interop.V1.StorageServiceFactory;
+using VSF = EvteTo.VimAutomation.Storage.Interop.V1.Service.StorageServiceFactory;
 
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.FileService;

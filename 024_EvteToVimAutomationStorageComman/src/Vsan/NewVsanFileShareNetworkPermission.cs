@@ -10,7 +10,7 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 
 using VMF = EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
-using VSF = EvteTo.VimAutomation.Storage.Interop.V1.StorageServiceFactory;
+using VSF = EvteTo.VimAutomation.Storage.Interop.V1.Service.StorageServiceFactory;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.FileService;
 using System.Text.RegularExpressions;

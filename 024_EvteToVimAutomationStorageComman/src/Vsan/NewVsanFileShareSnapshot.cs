@@ -15,7 +15,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1;
 
 using VMF = EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory;
 
-using VSF = EvteTo.VimAutomation.Storage.Interop.V1.StorageServiceFactory;
+using VSF = EvteTo.VimAutomation.Storage.Interop.V1.Service.StorageServiceFactory;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 {

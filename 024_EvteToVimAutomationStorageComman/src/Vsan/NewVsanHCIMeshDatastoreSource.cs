@@ -21,7 +21,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       "VsanHCIMeshDatastoreSource",
       SupportsShouldProcess = false,
       ConfirmImpact = ConfirmImpact.Medium)]
-   [OutputType(typeof(Types.Vsan.VsanHCIMeshDatastoreSource))]
+   [OutputType(typeof(Types.V1.Vsan.VsanHCIMeshDatastoreSource))]
    public class NewVsanHCIMeshDatastoreSource : StorageCmdletBase
    {
 
@@ -65,7 +65,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// Returns at most one task. A VimException is routed to the shared error service and an
       /// empty list is returned instead of throwing.
       /// </summary>
-      protected override List<TaskInterop> DoWork(Interop.StorageClient client,
+      protected override List<TaskInterop> DoWork(Interop.V1.StorageClient client,
                                                List<VIObjectCoreInterop> moList)
       {
          var tasks = new List<TaskInterop>();

@@ -57,14 +57,14 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       }
 
       /// <summary>
-      /// CACHE, CAPACITY and OPERATIONS_RESERVE count as capacity targets, whose values are
+      /// The datastore disk-space targets count as capacity targets, whose values are
       /// percentages.
       /// </summary>
       private bool isCapacityThreshold()
       {
-         if (Target.Equals(Types.V1.Vsan.VsanHealthCheckThresholdTarget.CACHE) ||
-            Target.Equals(Types.V1.Vsan.VsanHealthCheckThresholdTarget.CAPACITY) ||
-            Target.Equals(Types.V1.Vsan.VsanHealthCheckThresholdTarget.OPERATIONS_RESERVE))
+         if (Target.Equals(Types.V1.Vsan.VsanHealthCheckThresholdTarget.VsanDatastore) ||
+            Target.Equals(Types.V1.Vsan.VsanHealthCheckThresholdTarget.VsanDirectDatastore) ||
+            Target.Equals(Types.V1.Vsan.VsanHealthCheckThresholdTarget.VsanPmemDatastore))
          {
             return true;
          }

@@ -7,7 +7,6 @@ using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1;
-using EvteTo.VimAutomation.Sdk.Types.V1.Events;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.ViCore.Types.V1;
@@ -23,7 +22,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       "VsanIscsiInitiatorGroup",
       ConfirmImpact = ConfirmImpact.Low,
       SupportsShouldProcess = true, DefaultParameterSetName = "Default")]
-   [OutputType(typeof(Types.Vsan.Iscsi.VsanIscsiInitiatorGroup))]
+   [OutputType(typeof(Types.V1.Vsan.Iscsi.VsanIscsiInitiatorGroup))]
    public class NewVsanIscsiInitiatorGroup : StorageCmdletBase
    {
       #region Cmdlet Parameters
@@ -59,7 +58,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          var parameterNameList = new List<string>();
          if (Cluster != null)
          {
-            moListFull.Add(Cluster.ConvertToVersion());
+            moListFull.Add(Cluster.ConvertToVersion<VIObjectCoreInterop>());
             parameterNameList.Add("Cluster");
          }
          if (moListFull.Count > 0)
@@ -75,7 +74,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          isServerParameterObnOnly = true;
       }
 
-      protected override List<TaskInterop> DoWork(Interop.StorageClient client,
+      protected override List<TaskInterop> DoWork(Interop.V1.StorageClient client,
                                                   List<VIObjectCoreInterop> moList)
       {
          ClusterInterop cluster = null;
@@ -93,7 +92,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             if (ShouldProcess(cluster.Name,
                                   CmdLetHelperStrings.Vsan_NewVsanIscsiInitiatorGroup_DoWork_Action))
             {
-               Interop.Vsan.Iscsi.VsanIscsiInitiatorGroupInterop Group = client.VsanService.NewVsanIscsiInitiatorGroup(cluster, Name);
+               Interop.V1.Vsan.Iscsi.VsanIscsiInitiatorGroupInterop Group = client.VsanService.NewVsanIscsiInitiatorGroup(cluster, Name);
                // The group is written directly, and null is returned because no tasks are
                // produced.
                WriteOutput(Group);

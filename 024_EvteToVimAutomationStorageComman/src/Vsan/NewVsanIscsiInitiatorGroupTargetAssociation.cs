@@ -66,12 +66,12 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          // not matter there.
          if (Target != null)
          {
-            moListFull.Add(Target.ConvertToVersion());
+            moListFull.Add(Target.ConvertToVersion<VIObjectCoreInterop>());
             parameterNameList.Add("Target");
          }
          if (InitiatorGroup != null)
          {
-            moListFull.Add(InitiatorGroup.ConvertToVersion());
+            moListFull.Add(InitiatorGroup.ConvertToVersion<VIObjectCoreInterop>());
             parameterNameList.Add("InitiatorGroup");
          }
          if (moListFull.Count > 0)
@@ -101,15 +101,15 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          return true;
       }
 
-      protected override List<TaskInterop> DoWork(Interop.StorageClient client,
+      protected override List<TaskInterop> DoWork(Interop.V1.StorageClient client,
                                                   List<VIObjectCoreInterop> moList)
       {
          try
          {
             // Find returns null if no element of that type is present, and the null is passed on
             // to the service as it is.
-            var vsanIscsiInitiatorGroupInterop = moList.Find(mo => mo is Interop.Vsan.Iscsi.VsanIscsiInitiatorGroupInterop) as Interop.Vsan.Iscsi.VsanIscsiInitiatorGroupInterop;
-            var vsanIscsiTargetInterop = moList.Find(mo => mo is Interop.Vsan.Iscsi.VsanIscsiTargetInterop) as Interop.Vsan.Iscsi.VsanIscsiTargetInterop;
+            var vsanIscsiInitiatorGroupInterop = moList.Find(mo => mo is Interop.V1.Vsan.Iscsi.VsanIscsiInitiatorGroupInterop) as Interop.V1.Vsan.Iscsi.VsanIscsiInitiatorGroupInterop;
+            var vsanIscsiTargetInterop = moList.Find(mo => mo is Interop.V1.Vsan.Iscsi.VsanIscsiTargetInterop) as Interop.V1.Vsan.Iscsi.VsanIscsiTargetInterop;
             // The action text names the group, the target and the target's cluster.
             if (ShouldProcess(string.Format(CmdLetHelperStrings.Vsan_NewVsanIscsiInitiatorGroupTargetAssociation_DoWork_Action, InitiatorGroup.Name, Target.Name, Target.Cluster)))
             {

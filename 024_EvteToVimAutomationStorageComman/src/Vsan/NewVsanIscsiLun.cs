@@ -70,8 +70,8 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       [Parameter]
       [ValidateNotNullOrEmpty()]
       [Alias("Policy")]
-      [ObnArgumentTransformation(typeof(Types.Spbm.SpbmStoragePolicy), Critical = false)]
-      public Types.Spbm.SpbmStoragePolicy StoragePolicy { get; set; }
+      [ObnArgumentTransformation(typeof(Types.V1.Spbm.SpbmStoragePolicy), Critical = false)]
+      public Types.V1.Spbm.SpbmStoragePolicy StoragePolicy { get; set; }
 
       [Parameter]
       [ObnArgumentTransformation(typeof(VIServer), Critical = true)]
@@ -102,12 +102,12 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          var parameterNameList = new List<string>();
          if (Target != null)
          {
-            moListFull.Add(Target.ConvertToVersion());
+            moListFull.Add(Target.ConvertToVersion<VIObjectCoreInterop>());
             parameterNameList.Add("Target");
          }
          if (StoragePolicy != null)
          {
-            moListFull.Add(StoragePolicy.ConvertToVersion());
+            moListFull.Add(StoragePolicy.ConvertToVersion<VIObjectCoreInterop>());
             parameterNameList.Add("StoragePolicy");
          }
          if (moListFull.Count > 0)
@@ -123,7 +123,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          isServerParameterObnOnly = true;
       }
 
-      protected override List<TaskInterop> DoWork(Interop.StorageClient client,
+      protected override List<TaskInterop> DoWork(Interop.V1.StorageClient client,
                                                   List<VIObjectCoreInterop> moList)
       {
          var tasks = new List<TaskInterop>();
@@ -143,7 +143,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          try
          {
             // The cast to the public type gives access to Cluster for the confirmation message.
-            if (ShouldProcess(string.Format(CmdLetHelperStrings.Vsan_NewVsanIscsiLun_Target, targetObject, ((Types.Vsan.Iscsi.VsanIscsiTarget)targetObject).Cluster), 
+            if (ShouldProcess(string.Format(CmdLetHelperStrings.Vsan_NewVsanIscsiLun_Target, targetObject, ((Types.V1.Vsan.Iscsi.VsanIscsiTarget)targetObject).Cluster), 
                               CmdLetHelperStrings.Vsan_NewVsanIscsiLun_DoWork_Action))
             {
                tasks.Add(client.VsanService.NewVsanIscsiLun(targetObject, _lunId, Name, CapacityGB, storagePolicy));

@@ -129,7 +129,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             {
                throw new ParameterBindingException(Strings.Vsan_VsanIscsiTarget_IncomingChapUserOrSecretNotSpecified);
             }
-            else if (_authenticationType.GetValueOrDefault() == VsanIscsiTargetAuthenticationType.Mutual)
+            else if (_authenticationType.GetValueOrDefault() == VsanIscsiTargetAuthenticationType.MutualChap)
             {
                var outgoingChapSecretString = OutgoingChapSecret == null ? null : CommonUtil.ConvertSecureStringToString(OutgoingChapSecret);
                if (string.IsNullOrEmpty(OutgoingChapUser) || string.IsNullOrEmpty(outgoingChapSecretString))

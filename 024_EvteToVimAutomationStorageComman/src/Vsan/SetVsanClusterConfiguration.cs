@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
-using EvteTo.VimAutomation.Sdk.Static;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
@@ -595,9 +594,8 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
         /// </summary>
         private static readonly List<VsanCapacityReservationState> AllowCapacitySetState = new List<VsanCapacityReservationState> 
         {
-            VsanCapacityReservationState.Default,
-            VsanCapacityReservationState.OneFd,
-            VsanCapacityReservationState.TwoFd
+            VsanCapacityReservationState.Disabled,
+            VsanCapacityReservationState.Enforced
         };
 
        /// <summary>
@@ -834,7 +832,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                        Strings.Vsan_SetVsanClusterConfiguration_IncomingChapUserOrSecretNotSpecified);
                }
 
-               if (_defaultIscsiTargetAuthenticationType.GetValueOrDefault() == VsanIscsiTargetAuthenticationType.Mutual)
+               if (_defaultIscsiTargetAuthenticationType.GetValueOrDefault() == VsanIscsiTargetAuthenticationType.MutualChap)
                {
                    var outgoingSecret = DefaultOutgoingChapSecret == null ?
                        null : CommonUtil.ConvertSecureStringToString(DefaultOutgoingChapSecret);
@@ -963,8 +961,8 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                 if( (preferredFaultDomain != null && configsToSet.Count > 1))
                 {
                     throw new VimException("Vsan_SetVsanClusterConfiguration_MultipleClusterPreferredFaultDomain",
-                       VimException.ErrorCategory.InvalidData, Strings.Vsan_SetVsanClusterConfiguration_MultipleClusterPreferredFaultDomain,
-                       VimException.VimExceptionSeverity.Error, null, null, null,
+                       EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.InvalidData, Strings.Vsan_SetVsanClusterConfiguration_MultipleClusterPreferredFaultDomain,
+                       EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimExceptionSeverity.Error, null, null, null,
                        client.VIClient.ConnectionId);
                 }
 

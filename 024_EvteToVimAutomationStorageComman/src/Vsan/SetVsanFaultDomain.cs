@@ -13,6 +13,7 @@ using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using Res = EvteTo.VimAutomation.Storage.Commands.Resources.Strings;
 using ViInventory = EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 
+using ErrorHandling = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 {

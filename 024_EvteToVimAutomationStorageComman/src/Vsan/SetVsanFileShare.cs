@@ -14,6 +14,7 @@ using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService;
 using EvteTo.VimAutomation.ViCore.Types.V1;
 using Res = EvteTo.VimAutomation.Storage.Commands.Resources.Strings;
+using ErrorHandling = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
 
 namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 {

@@ -249,7 +249,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
             // Comparing the nullable with the enum is false when no type was given, so outgoing
             // credentials are checked only for an explicit MutualCHAP.
-            if (_authenticationType == VsanIscsiTargetAuthenticationType.MutualCHAP)
+            if (_authenticationType == VsanIscsiTargetAuthenticationType.MutualChap)
             {
                string outSecret = OutgoingChapSecret == null ? null : CommonUtil.ConvertSecureStringToString(OutgoingChapSecret);
 

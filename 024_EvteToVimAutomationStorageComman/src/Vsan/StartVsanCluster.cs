@@ -6,7 +6,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
-using EvteTo.VimAutomation.Storage.Commands.Interop;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 
@@ -31,9 +30,9 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// <para type="description">Specifies the cluster to start VSAN.</para>
       /// </summary>
       [ViParameter(Mandatory = true)]
-      [ObnArgumentTransformation(typeof(Types.V1.Inventory.Cluster), Critical = true)]
+      [ObnArgumentTransformation(typeof(ViCore.Types.V1.Inventory.Cluster), Critical = true)]
       [Parameter(Position = 0, ValueFromPipeline = true)]
-      public Types.V1.Inventory.Cluster Cluster { get; set; }
+      public ViCore.Types.V1.Inventory.Cluster Cluster { get; set; }
 
       /// <summary>
       /// <para type="description">A manually specified power on reason of the host explicitly marked for permanent
@@ -48,9 +47,9 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// default servers, see the description of the Connect-VIServer cmdlet.</para>
       /// </summary>
       [Parameter]
-      [ObnArgumentTransformation(typeof(Types.V1.VIServer), Critical = true)]
+      [ObnArgumentTransformation(typeof(ViCore.Types.V1.VIServer), Critical = true)]
       [ValidateNotNullOrEmpty]
-      public Types.V1.VIServer[] Server { get; set; }
+      public ViCore.Types.V1.VIServer[] Server { get; set; }
 
       /// <summary>
       /// The base class runs the returned tasks in the background, so the cmdlet returns before the
@@ -98,7 +97,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       {
          // Find returns the first Cluster in the list, or null when there is none, so any other
          // clusters in moList are ignored.
-         var cluster = moList.Find(mo => mo is Types.V1.Inventory.Cluster) as Types.V1.Inventory.Cluster;
+         var cluster = moList.Find(mo => mo is ViCore.Types.V1.Inventory.Cluster) as ViCore.Types.V1.Inventory.Cluster;
          var taskList = new List<TaskInterop>();
 
          try

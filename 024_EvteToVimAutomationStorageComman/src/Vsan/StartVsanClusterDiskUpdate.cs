@@ -5,7 +5,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
-using EvteTo.VimAutomation.Storage.Commands.Interop;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
@@ -139,9 +138,9 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// default servers, see the description of the Connect-VIServer cmdlet.</para>
       /// </summary>
       [Parameter]
-      [ObnArgumentTransformation(typeof(Types.V1.VIServer), Critical = true)]
+      [ObnArgumentTransformation(typeof(ViCore.Types.V1.VIServer), Critical = true)]
       [ValidateNotNullOrEmpty]
-      public Types.V1.VIServer[] Server { get; set; }
+      public ViCore.Types.V1.VIServer[] Server { get; set; }
 
       protected override bool ShouldRunAsync { get { return true; } }
 

@@ -5,7 +5,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
-using EvteTo.VimAutomation.Storage.Commands.Interop;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Storage.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
@@ -149,8 +148,8 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       /// </summary>
       [Parameter]
       [ValidateNotNullOrEmpty]
-      [ObnArgumentTransformation(typeof(Types.V1.VIServer), Critical = true)]
-      public Types.V1.VIServer[] Server { get; set; }
+      [ObnArgumentTransformation(typeof(ViCore.Types.V1.VIServer), Critical = true)]
+      public ViCore.Types.V1.VIServer[] Server { get; set; }
 
       protected override bool ShouldRunAsync { get { return true; } }
 

@@ -6,7 +6,6 @@ using EvteTo.VimAutomation.Storage.Commands.Resources;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Util10.VersionedObjects;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -32,14 +31,14 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
         /// </summary>
         [Parameter(Position = 0, ValueFromPipeline = true)]
         [ViParameter(Mandatory = true)]
-        [ObnArgumentTransformation(Types = new[] { typeof (Cluster) }, Critical = true)]
+        [ObnArgumentTransformation(new[] { typeof (Cluster) }, Critical = true)]
         public Cluster[] Cluster { get; set; }
 
         /// <summary>
         /// <para type="description">pecifies the vCenter Server systems that the Get-VsanClusterConfiguration cmdlet gets the Virtual SAN cluster settings from. If this parameter is not set, the cmdlet gets the Virtual SAN cluster settings by using every instance of VCenterServer objects in the $DefaultVIServers list.</para>
         /// </summary>
         [Parameter]
-        [ObnArgumentTransformation(Types = new[] { typeof(ViCore.Types.V1.VIServer) }, Critical = true)]
+        [ObnArgumentTransformation(new[] { typeof(ViCore.Types.V1.VIServer) }, Critical = true)]
         [ValidateNotNullOrEmpty]
         public ViCore.Types.V1.VIServer[] Server { get; set; }
         #endregion

@@ -7,7 +7,6 @@ using System.Linq;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
-using EvteTo.VimAutomation.ViCore.Util10.VersionedObjects;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 
@@ -33,7 +32,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
         [Parameter(Position = 0, ValueFromPipeline = true)]
         [ValidateNotNullOrEmpty]
         [ViParameter(Mandatory = true)]
-        [ObnArgumentTransformation(Types = new[] { typeof(Cluster) }, Critical = false)]
+        [ObnArgumentTransformation(new[] { typeof(Cluster) }, Critical = false)]
         public Cluster[] Cluster { get; set; }
 
         /// <summary>
@@ -41,7 +40,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
         /// </summary>
         [Parameter]
         [ValidateNotNullOrEmpty]
-        [ObnArgumentTransformation(Types = new[] { typeof(ViCore.Types.V1.VIServer) }, Critical = true)]
+        [ObnArgumentTransformation(new[] { typeof(ViCore.Types.V1.VIServer) }, Critical = true)]
         public ViCore.Types.V1.VIServer[] Server { get; set; }
 
         #endregion

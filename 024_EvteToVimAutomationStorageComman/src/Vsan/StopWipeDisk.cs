@@ -7,7 +7,6 @@ using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Util10.VersionedObjects;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
@@ -33,7 +32,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
         /// </summary>
         [Parameter(ValueFromPipeline = true, Mandatory = true)]
         [ViParameter(Mandatory = true)]
-        [ObnArgumentTransformation(Types = new[] { typeof(VMHost) }, Critical = true)]
+        [ObnArgumentTransformation(new[] { typeof(VMHost) }, Critical = true)]
         public VMHost VMHost { get; set; }
 
         /// <summary>
@@ -48,7 +47,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
         /// <para type="description">Specifies the vCenter Server systems that the Get-VsanClusterConfiguration cmdlet gets the Virtual SAN cluster settings from. If this parameter is not set, the cmdlet gets the Virtual SAN cluster settings by using every instance of VCenterServer objects in the $DefaultVIServers list.</para>
         /// </summary>
         [Parameter]
-        [ObnArgumentTransformation(Types = new[] { typeof(ViCore.Types.V1.VIServer) }, Critical = true)]
+        [ObnArgumentTransformation(new[] { typeof(ViCore.Types.V1.VIServer) }, Critical = true)]
         public ViCore.Types.V1.VIServer[] Server { get; set; }
         #endregion
 

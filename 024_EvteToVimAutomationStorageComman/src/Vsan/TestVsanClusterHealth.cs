@@ -3,6 +3,7 @@ using System.Management.Automation;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Storage.Interop.V1;
@@ -116,7 +117,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          var parameterNamesToReturn = new List<string>();
          if (Cluster.HasValue())
          {
-            moListToReturn.AddRange(MoHelper.ConvertToVersion(Cluster));
+            moListToReturn.AddRange(MoHelper.ConvertToVersion<VIObjectCoreInterop>(Cluster));
             parameterNamesToReturn.Add("Cluster");
          }
 

@@ -1,6 +1,7 @@
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.Task;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling;
+using VimException = EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Sdk.Util10;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
 using EvteTo.VimAutomation.Storage.Commands.Resources;
@@ -148,13 +149,13 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          var parameterNamesToReturn = new List<string>();
          if (this.Cluster.HasValue())
          {
-            moListToReturn.AddRange(MoHelper.ConvertToVersion(this.Cluster));
+            moListToReturn.AddRange(MoHelper.ConvertToVersion<VIObjectCoreInterop>(this.Cluster));
             parameterNamesToReturn.Add("Cluster");
          }
 
          if (this.StoragePolicy != null)
          {
-            moListToReturn.Add(MoHelper.ConvertToVersion(this.StoragePolicy));
+            moListToReturn.Add(MoHelper.ConvertToVersion<VIObjectCoreInterop>(this.StoragePolicy));
             parameterNamesToReturn.Add("StoragePolicy");
          }
 

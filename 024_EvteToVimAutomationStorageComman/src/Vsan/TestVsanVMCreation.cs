@@ -87,7 +87,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          var parameterNamesToReturn = new List<string>();
          if (this.Cluster.HasValue())
          {
-            moListToReturn.AddRange(MoHelper.ConvertToVersion(this.Cluster));
+            moListToReturn.AddRange(MoHelper.ConvertToVersion<VIObjectCoreInterop>(this.Cluster));
             parameterNamesToReturn.Add("Cluster");
          }
 

@@ -137,7 +137,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
             #region Do Work
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 // Every cluster goes into a single request, and each result is written as soon as
                 // it is enumerated.
@@ -258,7 +258,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                         .ConvertAll(mo =>  mo as ClusterInterop).ToArray();
             }
 
-            protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+            protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
             {
                 // A single service call covers every cluster on this connection.
                 foreach (var outputElement in Client.VsanService.GetResyncingOverview(_cluster))

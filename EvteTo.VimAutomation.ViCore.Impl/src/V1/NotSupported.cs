@@ -37,6 +37,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       public virtual string ConnectionId { get => throw new NotSupportedException(); }
       public virtual int RefCount { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
       public virtual string ServerUri { get => throw new NotSupportedException(); }
+      public virtual ProgressReporter ProgressReporter { get => throw new NotSupportedException(); }
       public virtual ComputeResourceService ComputeResourceService { get => throw new NotSupportedException(); }
       public virtual InventoryService InventoryService { get => throw new NotSupportedException(); }
       public virtual IdentityBrokerService IdentityBrokerService { get => throw new NotSupportedException(); }
@@ -112,6 +113,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       public virtual string ApiVersion { get => throw new NotSupportedException(); }
       public virtual string Version { get => throw new NotSupportedException(); }
       public virtual VMHostState ConnectionState { get => throw new NotSupportedException(); }
+      public virtual VMHostState State { get => throw new NotSupportedException(); }
+      public virtual VIContainer Parent { get => throw new NotSupportedException(); }
    }
 
    public abstract class DatastoreInteropBase : VIObjectImpl, DatastoreInterop
@@ -141,6 +144,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       protected VirtualMachineInteropBase(VIAutomationImpl client, string id, string uid, object extensionData) : base(client, id, uid, extensionData) { }
       protected VirtualMachineInteropBase(VIAutomationImpl client, global::EvteTo.Vim.ViewBase view, string dnKey) : base(client, view, dnKey) { }
       public virtual PowerState PowerState { get => throw new NotSupportedException(); }
+      public virtual VMHost VMHost { get => throw new NotSupportedException(); }
    }
 
    public abstract class FolderInteropBase : VIObjectImpl, FolderInterop
@@ -187,6 +191,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       protected ScsiLunInteropBase(VIAutomationImpl client, string id, string uid, object extensionData) : base(client, id, uid, extensionData) { }
       protected ScsiLunInteropBase(VIAutomationImpl client, global::EvteTo.Vim.ViewBase view, string dnKey) : base(client, view, dnKey) { }
       public virtual string CanonicalName { get => throw new NotSupportedException(); }
+      public virtual VMHostInterop VMHost { get => throw new NotSupportedException(); }
+      VMHost ScsiLun.VMHost => VMHost;
+      public virtual decimal CapacityGB { get => throw new NotSupportedException(); }
+      public virtual string VsanStatus { get => throw new NotSupportedException(); }
    }
 
    public abstract class TaskInteropBase : VIObjectImpl, global::EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop

@@ -1,4 +1,5 @@
 using EvteTo.VimAutomation.ViCore.Impl.V1.Service;
+using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Service;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1
@@ -60,5 +61,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
       public override StorageService StorageService => _storageService;
 
       public override VirtualDeviceService VirtualDeviceService => _virtualDeviceService;
+
+      public override ProgressReporter ProgressReporter { get; } = new ProgressReporterImpl();
+   }
+
+   /// <summary>
+   /// Holds the step a long operation of this connection is on.
+   /// </summary>
+   public class ProgressReporterImpl : ProgressReporter
+   {
+      public string Activity { get; set; }
    }
 }

@@ -8,7 +8,7 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Inventory
    {
    }
 
-   public interface VIContainer : VIObject
+   public interface VIContainer : VIObject, V1.ExtensionData
    {
    }
 
@@ -109,11 +109,17 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Inventory
       string Version { get; }
 
       V1.Host.VMHostState ConnectionState { get; }
+
+      V1.Host.VMHostState State { get; }
+
+      VIContainer Parent { get; }
    }
 
    public interface VirtualMachine : InventoryItem
    {
       PowerState PowerState { get; }
+
+      VMHost VMHost { get; }
    }
 
    public enum PowerState

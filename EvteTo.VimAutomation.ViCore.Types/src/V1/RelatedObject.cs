@@ -12,6 +12,7 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.RelatedObject
 
    public interface VMHostRelatedObject : VMHostRelatedObjectBase
    {
+      System.Collections.Generic.IEnumerable<Inventory.VMHost> ToVMHost();
    }
 
    public interface VmRelatedObject

@@ -32,6 +32,23 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Security
       DateTime CheckTime { get; }
    }
 
+   public enum KeyProviderHealth
+   {
+      None,
+      Ok,
+      Warning,
+      Error
+   }
+
+   public interface LocalizableMessage
+   {
+      string MessageId { get; }
+
+      string DefaultMessage { get; }
+
+      string LocalizedMessage { get; }
+   }
+
    public interface KeyProviderConstraint
    {
       bool TpmRequired { get; }

@@ -17,6 +17,7 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice
 
    public interface RawHardDisk : HardDisk
    {
+      string DeviceName { get; }
    }
 
    public interface ScsiController : VirtualDevice
@@ -65,7 +66,10 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.VirtualDevice
    {
       Flat,
       RawVirtual,
-      RawPhysical
+      RawPhysical,
+      Unset,
+      VirtualMode = RawVirtual,
+      PhysicalMode = RawPhysical
    }
 
    public enum VirtualDiskSectorSize

@@ -6,10 +6,15 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Vsan
    {
       EnsureAccessibility,
       Full,
-      NoDataMigration
+      NoDataMigration,
+      EnsureObjectAccessibility = EnsureAccessibility,
+      FullDataMigration = Full,
+      NoRecommendedAction = NoDataMigration
    }
 
    public enum VsanDiskClaimMode
    {
+      Automatic,
+      Manual
    }
 }

@@ -36,7 +36,7 @@ namespace EvteTo.Vim
       List<ViewBase> GetViews(IEnumerable<ManagedObjectReference> moRefs, params string[] properties);
       List<ViewBase> GetViews(ObjectContent[] objectContent, string[] properties);
       List<ViewBase> GetViewsByMorefs(IEnumerable<ManagedObjectReference> moRefs, params string[] properties);
-      ViewBase GetView(ManagedObjectReference moRef, string[] properties);
+      ViewBase GetView(ManagedObjectReference moRef, string[] properties = null);
       void Disconnect();
       void SaveSession(string fileName);
       void LoadSession(string fileName);

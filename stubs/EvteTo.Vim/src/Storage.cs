@@ -166,6 +166,18 @@ namespace EvteTo.Vim
       public string Id { get; set; }
    }
 
+   public class VVolVmConfigFileUpdateResult : DynamicData
+   {
+      public KeyValue[] SucceededVmConfigFile { get; set; }
+      public VVolVmConfigFileUpdateResultFailedVmConfigFileInfo[] FailedVmConfigFile { get; set; }
+   }
+
+   public class VVolVmConfigFileUpdateResultFailedVmConfigFileInfo : DynamicData
+   {
+      public string TargetConfigVVolId { get; set; }
+      public LocalizedMethodFault Fault { get; set; }
+   }
+
    public class DatastoreVVolContainerFailoverPair : DynamicData
    {
       public string SrcContainer { get; set; }

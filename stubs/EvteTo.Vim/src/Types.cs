@@ -56,6 +56,13 @@ namespace EvteTo.Vim
       public string PatchLevel { get; set; }
    }
 
+   public class DatastoreInfo : DynamicData
+   {
+      public string Name { get; set; }
+      public string Url { get; set; }
+      public string ContainerId { get; set; }
+   }
+
    public class DatastoreSummary : DynamicData
    {
       public ManagedObjectReference Datastore { get; set; }
@@ -71,9 +78,11 @@ namespace EvteTo.Vim
    {
       public string Name { get; set; }
       public string Uuid { get; set; }
+      public string InstanceUuid { get; set; }
       public string GuestId { get; set; }
       public VirtualHardware Hardware { get; set; }
       public CryptoKeyId KeyId { get; set; }
+      public string VmStorageObjectId { get; set; }
    }
 
    public class VirtualHardware : DynamicData
@@ -203,6 +212,7 @@ namespace EvteTo.Vim
 
    public class HostConfigInfo : DynamicData
    {
+      public AboutInfo Product { get; set; }
       public HostStorageDeviceInfo StorageDevice { get; set; }
       public VsanHostConfigInfo VsanHostConfig { get; set; }
       public HostAuthenticationManagerInfo AuthenticationManagerInfo { get; set; }
@@ -383,8 +393,14 @@ namespace EvteTo.Vim
       public bool? HasBackup { get; set; }
    }
 
-   public class VsanUpgradeSystemPreflightCheckIssue : DynamicData { }
-   public class VsanUpgradeSystemPreflightCheckResult : DynamicData { }
+   public class VsanUpgradeSystemPreflightCheckIssue : DynamicData
+   {
+      public string Msg { get; set; }
+   }
+   public class VsanUpgradeSystemPreflightCheckResult : DynamicData
+   {
+      public VsanUpgradeSystemPreflightCheckIssue[] Issues { get; set; }
+   }
    public class VsanUpgradeSystemUpgradeStatus : DynamicData { }
    public class VsanUpgradeSystemUpgradeHistoryItem : DynamicData { }
    public class VsanHostDiskMapping : DynamicData
@@ -410,6 +426,7 @@ namespace EvteTo.Vim
    public class VsanClusterConfigInfo : DynamicData
    {
       public bool? Enabled { get; set; }
+      public bool? VsanEsaEnabled { get; set; }
       public VsanClusterConfigInfoHostDefaultInfo DefaultConfig { get; set; }
    }
    public class VsanHostConfigInfo : DynamicData
@@ -419,6 +436,8 @@ namespace EvteTo.Vim
       public VsanHostClusterStatus ClusterInfo { get; set; }
       public VsanHostConfigInfoStorageInfo StorageInfo { get; set; }
       public VsanHostFaultDomainInfo FaultDomainInfo { get; set; }
+      /// <summary>The same config, under the path older callers read it by.</summary>
+      public VsanHostConfigInfo VsanHostConfig => this;
    }
    public class VsanHostConfigInfoNetworkInfoPortConfig : DynamicData { }
    public class VsanHostIpConfig : DynamicData { }
@@ -501,8 +520,20 @@ namespace EvteTo.Vim
       public KmipServerInfo Info { get; set; }
       public string Password { get; set; }
    }
-   public class HostMountInfo : DynamicData { }
-   public class HostIpConfig : DynamicData { }
+   public class HostMountInfo : DynamicData
+   {
+      public string Path { get; set; }
+      public string AccessMode { get; set; }
+      public bool? Mounted { get; set; }
+      public bool? Accessible { get; set; }
+      public string InaccessibleReason { get; set; }
+      public string MountFailedReason { get; set; }
+   }
+   public class HostIpConfig : DynamicData
+   {
+      public string IpAddress { get; set; }
+      public string SubnetMask { get; set; }
+   }
    public class VirtualDiskSpec : DynamicData { }
    public class FileBackedVirtualDiskSpec : VirtualDiskSpec
    {

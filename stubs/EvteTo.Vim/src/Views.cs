@@ -49,9 +49,10 @@ namespace EvteTo.Vim
    {
       public Datastore(VimClient client, ManagedObjectReference moRef) : base(client, moRef) { }
       public DatastoreSummary Summary { get; set; }
+      public DatastoreInfo Info { get; set; }
       public DatastoreHostMount[] Host { get; set; }
       public ManagedObjectReference UpdateVVolVirtualMachineFiles_Task(DatastoreVVolContainerFailoverPair[] failoverPair) => (ManagedObjectReference)Invoke("UpdateVVolVirtualMachineFiles_Task", (object)failoverPair);
-      public void UpdateVVolVirtualMachineFiles(DatastoreVVolContainerFailoverPair[] failoverPair) => Client.WaitForTask(UpdateVVolVirtualMachineFiles_Task(failoverPair));
+      public VVolVmConfigFileUpdateResult UpdateVVolVirtualMachineFiles(DatastoreVVolContainerFailoverPair[] failoverPair) => (VVolVmConfigFileUpdateResult)Client.WaitForTask(UpdateVVolVirtualMachineFiles_Task(failoverPair));
       public ManagedObjectReference[] Vm { get; set; }
    }
 
@@ -104,7 +105,7 @@ namespace EvteTo.Vim
    {
       public CryptoManagerKmip(VimClient client, ManagedObjectReference moRef) : base(client, moRef) { }
       public KmipClusterInfo[] ListKmsClusters(bool? includeKmsServers = null, int? managementTypeFilter = null, int? statusFilter = null) => (KmipClusterInfo[])Invoke("ListKmsClusters", includeKmsServers, managementTypeFilter, statusFilter);
-      public KmipClusterInfo[] ListKmipServers(int? limit) => (KmipClusterInfo[])Invoke("ListKmipServers", limit);
+      public KmipClusterInfo[] ListKmipServers(int? limit = null) => (KmipClusterInfo[])Invoke("ListKmipServers", limit);
       public CryptoKeyResult GenerateKey(KeyProviderId keyProvider) => (CryptoKeyResult)Invoke("GenerateKey", keyProvider);
       public void RegisterKmipServer(KmipServerSpec server) => Invoke("RegisterKmipServer", server);
       public void UpdateKmipServer(KmipServerSpec server) => Invoke("UpdateKmipServer", server);

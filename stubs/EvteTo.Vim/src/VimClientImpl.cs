@@ -93,7 +93,7 @@ namespace EvteTo.Vim
 
       public List<ViewBase> GetViewsByMorefs(IEnumerable<ManagedObjectReference> moRefs, params string[] properties) => GetViews(moRefs, properties);
 
-      public ViewBase GetView(ManagedObjectReference moRef, string[] properties)
+      public ViewBase GetView(ManagedObjectReference moRef, string[] properties = null)
       {
          var view = (ViewBase)Activator.CreateInstance(global::EvteTo.Vim.VimService.Of(this).TypeOf(moRef), this, moRef);
          view.UpdateViewData(properties);

@@ -188,6 +188,7 @@ namespace EvteTo.Vim
             if (spec is ClusterConfigSpecEx ex && ex.VsanConfig != null)
             {
                vsan.Enabled = ex.VsanConfig.Enabled ?? vsan.Enabled;
+               vsan.VsanEsaEnabled = ex.VsanConfig.VsanEsaEnabled ?? vsan.VsanEsaEnabled;
                vsan.DefaultConfig.AutoClaimStorage = ex.VsanConfig.DefaultConfig?.AutoClaimStorage ?? vsan.DefaultConfig.AutoClaimStorage;
                foreach (var h in cluster.Host)
                {
@@ -345,22 +346,53 @@ namespace EvteTo.Vim
       /// <summary>The vSAN objects being resynchronized: the stand-in stores none.</summary>
       private string QuerySyncingVsanObjects(HostVsanInternalSystem system, string[] uuids) => "{\"dom_objects\": {}}";
 
-      /// <summary>Points the VM files of a VVol datastore at the failed-over containers; only VVol datastores have containers.</summary>
+      /// <summary>
+      /// Points the VM files of a VVol datastore at the failed-over containers (only VVol datastores have containers), and
+      /// the VM config and disk vVols of the mapping at their recovered vVols; a config vVol of the mapping that no VM
+      /// config or disk holds fails.
+      /// </summary>
       private ManagedObjectReference UpdateVVolVirtualMachineFiles_Task(Datastore datastore, DatastoreVVolContainerFailoverPair[] failoverPair) => RunTask(datastore, "UpdateVVolVirtualMachineFiles_Task", () =>
       {
          if (datastore.Summary.Type != "VVOL") throw Fault("The datastore " + datastore.Name + " is not a VVol datastore.", new InvalidArgument { InvalidProperty = "this" });
+         var result = new VVolVmConfigFileUpdateResult { SucceededVmConfigFile = new KeyValue[0], FailedVmConfigFile = new VVolVmConfigFileUpdateResultFailedVmConfigFileInfo[0] };
          foreach (var p in failoverPair ?? new DatastoreVVolContainerFailoverPair[0])
          {
-            if (!datastore.Summary.Url.Contains(p.SrcContainer ?? "")) throw Fault("The container " + p.SrcContainer + " is not the container of " + datastore.Name + ".", new InvalidArgument { InvalidProperty = "failoverPair.srcContainer" });
-            datastore.Summary.Url = datastore.Summary.Url.Replace(p.SrcContainer, p.TgtContainer);
+            if (p.SrcContainer != null)
+            {
+               if (!datastore.Summary.Url.Contains(p.SrcContainer)) throw Fault("The container " + p.SrcContainer + " is not the container of " + datastore.Name + ".", new InvalidArgument { InvalidProperty = "failoverPair.srcContainer" });
+               datastore.Summary.Url = datastore.Summary.Url.Replace(p.SrcContainer, p.TgtContainer);
+            }
+            var configs = All<VirtualMachine>().Where(v => v.Config.VmStorageObjectId != null).ToDictionary(v => v.Config.VmStorageObjectId);
+            var disks = All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>()).Select(d => (VirtualDeviceFileBackingInfo)d.Backing)
+               .Where(b => b.BackingObjectId != null).ToDictionary(b => b.BackingObjectId);
+            foreach (var m in p.VvolMapping ?? new KeyValue[0])
+            {
+               if (configs.TryGetValue(m.Key, out var vm))
+               {
+                  vm.Config.VmStorageObjectId = m.Value;
+                  result.SucceededVmConfigFile = result.SucceededVmConfigFile.Append(m).ToArray();
+               }
+               else if (disks.TryGetValue(m.Key, out var disk)) disk.BackingObjectId = m.Value;
+               else
+               {
+                  var fault = new LocalizedMethodFault { Fault = new NotFound(), LocalizedMessage = "No VM config file or disk is in the vVol " + m.Key + "." };
+                  result.FailedVmConfigFile = result.FailedVmConfigFile.Append(new VVolVmConfigFileUpdateResultFailedVmConfigFileInfo { TargetConfigVVolId = m.Value, Fault = fault }).ToArray();
+               }
+            }
          }
-         return null;
+         return result;
       });
 
       // Key providers (KMS clusters), their servers and certificates.
       private KmipClusterInfo Kms(KeyProviderId id)
       {
          return _kms.FirstOrDefault(k => k.ClusterId.Id == id?.Id) ?? throw Fault("The key provider " + id?.Id + " is not registered.", new InvalidArgument { InvalidProperty = "clusterId" });
+      }
+
+      /// <summary>Lists a key provider that another service of this server made, such as a native one.</summary>
+      public void AddKeyProvider(string name, string managementType)
+      {
+         lock (this) _kms.Add(new KmipClusterInfo { ClusterId = new KeyProviderId { Id = name }, ManagementType = managementType, UseAsDefault = _kms.Count == 0, Servers = new KmipServerInfo[0] });
       }
 
       private KmipClusterInfo[] ListKmsClusters(CryptoManagerKmip manager, bool? includeKmsServers, int? managementTypeFilter, int? statusFilter)

@@ -106,6 +106,7 @@ namespace EvteTo.Vim
                };
                host.Config = new HostConfigInfo
                {
+                  Product = new AboutInfo { Name = "VI host stand-in", FullName = "VI host stand-in " + Content.About.Version, Version = Content.About.Version, Build = Content.About.Build, ApiType = "HostAgent", ApiVersion = Content.About.ApiVersion },
                   StorageDevice = new HostStorageDeviceInfo
                   {
                      ScsiLun = h.GetProperty("disks").EnumerateArray().Select((k, i) => (ScsiLun)new HostScsiDisk
@@ -142,6 +143,7 @@ namespace EvteTo.Vim
                Datastore = ds.MoRef, Name = ds.Name, Type = Str(s, "type"), Accessible = true,
                Url = "ds:///vmfs/volumes/" + ds.MoRef.Value + "/", Capacity = s.GetProperty("capacityGB").GetInt64() << 30
             };
+            ds.Info = new DatastoreInfo { Name = ds.Name, Url = ds.Summary.Url, ContainerId = Guid.NewGuid().ToString() };
             ds.Host = s.GetProperty("hosts").EnumerateArray().Select(n => new DatastoreHostMount { Key = hosts[n.GetString()].MoRef }).ToArray();
          }
          foreach (var n in d.GetProperty("networks").EnumerateArray())
@@ -157,9 +159,10 @@ namespace EvteTo.Vim
             vm.ResourcePool = ((ClusterComputeResource)_objects[host.Parent]).ResourcePool;
             vm.Runtime = new VirtualMachineRuntimeInfo { Host = host.MoRef, PowerState = Enum.Parse<VirtualMachinePowerState>(Str(v, "powerState")) };
             int unit = 0;
+            var vvol = v.TryGetProperty("vvol", out var o) ? o.GetString() : null;
             vm.Config = new VirtualMachineConfigInfo
             {
-               Name = vm.Name, Uuid = Guid.NewGuid().ToString(), GuestId = "otherGuest64",
+               Name = vm.Name, Uuid = Guid.NewGuid().ToString(), InstanceUuid = Guid.NewGuid().ToString(), GuestId = "otherGuest64", VmStorageObjectId = vvol,
                Hardware = new VirtualHardware
                {
                   NumCPU = v.GetProperty("numCpu").GetInt32(), MemoryMB = v.GetProperty("memoryMB").GetInt32(),
@@ -171,7 +174,7 @@ namespace EvteTo.Vim
                      Backing = new VirtualDiskFlatVer2BackingInfo
                      {
                         FileName = $"[{ds.Name}] {vm.Name}/{vm.Name}{(unit++ == 0 ? "" : "_" + (unit - 1))}.vmdk",
-                        Datastore = ds.MoRef, DiskMode = "persistent", ThinProvisioned = true, Uuid = Guid.NewGuid().ToString()
+                        Datastore = ds.MoRef, DiskMode = "persistent", ThinProvisioned = true, Uuid = Guid.NewGuid().ToString(), BackingObjectId = vvol == null ? null : vvol + ":" + (2000 + unit - 1)
                      }
                   }).ToArray()
                }

@@ -371,7 +371,11 @@ namespace VsanApi
       public int blockSize { get; set; }
       public long block { get; set; }
    }
-   public class HostIpConfig : DynamicData { }
+   public class HostIpConfig : DynamicData
+   {
+      public string ipAddress { get; set; }
+      public string subnetMask { get; set; }
+   }
    public class HostMaintenanceSpec : DynamicData
    {
       public VsanHostDecommissionMode vsanMode { get; set; }
@@ -925,6 +929,8 @@ namespace VsanApi
       public bool enabled { get; set; }
       public bool enabledSpecified { get; set; }
       public VsanClusterConfigInfoHostDefaultInfo defaultConfig { get; set; }
+      public bool vsanEsaEnabled { get; set; }
+      public bool vsanEsaEnabledSpecified { get; set; }
    }
    public class VsanClusterConfigInfoHostDefaultInfo : DynamicData
    {
@@ -2854,6 +2860,7 @@ namespace VsanApi
       public KeyValue[] metadatas { get; set; }
       public string typeExtId { get; set; }
       public string spbmProfileName { get; set; }
+      public string version { get; set; }
    }
    public class VsanObjectIdentityAndHealth : DynamicData
    {
@@ -3614,7 +3621,14 @@ namespace VsanApi
       public bool isPrecheckSpecified { get; set; }
       public VsanDiskFormatConversionCheckResult precheckResult { get; set; }
    }
-   public class VsanUpgradeSystemPreflightCheckResult : DynamicData { }
+   public class VsanUpgradeSystemPreflightCheckIssue : DynamicData
+   {
+      public string msg { get; set; }
+   }
+   public class VsanUpgradeSystemPreflightCheckResult : DynamicData
+   {
+      public VsanUpgradeSystemPreflightCheckIssue[] issues { get; set; }
+   }
    public class VsanUpgradeSystemUpgradeStatus : DynamicData { }
    public class VsanVbossClusterConfig : VsanVbossConfig { }
    public class VsanVbossConfig : DynamicData
@@ -5216,6 +5230,44 @@ namespace VsanApi
       public ManagedObjectReference cluster;
       public VsanSpaceQuerySpec querySpec;
    }
+   public class VsanClusterResyncOverview : DynamicData
+   {
+      public bool dataAvailable { get; set; }
+      public long totalObjectsToSync { get; set; }
+      public bool totalObjectsToSyncSpecified { get; set; }
+      public long totalBytesToSync { get; set; }
+      public bool totalBytesToSyncSpecified { get; set; }
+      public long totalRecoveryETA { get; set; }
+      public bool totalRecoveryETASpecified { get; set; }
+      public VsanSyncingObjectRecoveryDetails syncingObjectRecoveryDetails { get; set; }
+   }
+   public class VsanFileServiceOvfDownloadInfo : DynamicData
+   {
+      public string provider { get; set; }
+      public string version { get; set; }
+      public string downloadUrl { get; set; }
+   }
+   public class VsanQueryVcClusterResyncOverviewRequestType
+   {
+      public ManagedObjectReference _this;
+      public ManagedObjectReference cluster;
+      public VsanSyncingObjectFilter filter;
+   }
+   public class VsanQueryHcmResyncOverviewRequestType
+   {
+      public ManagedObjectReference _this;
+      public ManagedObjectReference cluster;
+   }
+   public class VsanGetFileServiceOvfInfoRequestType
+   {
+      public ManagedObjectReference _this;
+   }
+   public class VsanVcDiskManagementSystemGetEffectiveCapacityRequestType
+   {
+      public ManagedObjectReference _this;
+      public ManagedObjectReference cluster;
+      public VirtualMachineProfileSpec[] storagePolicies;
+   }
    public class VsanQueryFileServiceOvfsRequestType
    {
       public ManagedObjectReference _this;
@@ -6399,6 +6451,16 @@ namespace VsanApi
    public class VsanQueryDatastoreSourceResponseType { public VsanHciMeshDatastoreSource[] VsanQueryDatastoreSourceResponse1; }
    public class VsanQueryEntitySpaceUsageRequest { public VsanQueryEntitySpaceUsageRequestType VsanQueryEntitySpaceUsage; public VsanQueryEntitySpaceUsageRequest() { } public VsanQueryEntitySpaceUsageRequest(VsanQueryEntitySpaceUsageRequestType body) { VsanQueryEntitySpaceUsage = body; } }
    public class VsanQueryEntitySpaceUsageResponse { public VsanEntitySpaceUsage[] VsanQueryEntitySpaceUsageResponse1; }
+   public class VsanQueryVcClusterResyncOverviewRequest { public VsanQueryVcClusterResyncOverviewRequestType VsanQueryVcClusterResyncOverview; public VsanQueryVcClusterResyncOverviewRequest() { } public VsanQueryVcClusterResyncOverviewRequest(VsanQueryVcClusterResyncOverviewRequestType body) { VsanQueryVcClusterResyncOverview = body; } }
+   public class VsanQueryVcClusterResyncOverviewResponse { public VsanClusterResyncOverview returnval; }
+   public class VsanQueryVcClusterResyncOverviewResponse1 { public VsanQueryVcClusterResyncOverviewResponse VsanQueryVcClusterResyncOverviewResponse; }
+   public class VsanQueryHcmResyncOverviewRequest { public VsanQueryHcmResyncOverviewRequestType VsanQueryHcmResyncOverview; public VsanQueryHcmResyncOverviewRequest() { } public VsanQueryHcmResyncOverviewRequest(VsanQueryHcmResyncOverviewRequestType body) { VsanQueryHcmResyncOverview = body; } }
+   public class VsanQueryHcmResyncOverviewResponse { public VsanClusterResyncOverview returnval; }
+   public class VsanQueryHcmResyncOverviewResponse1 { public VsanQueryHcmResyncOverviewResponse VsanQueryHcmResyncOverviewResponse; }
+   public class VsanGetFileServiceOvfInfoRequest { public VsanGetFileServiceOvfInfoRequestType VsanGetFileServiceOvfInfo; public VsanGetFileServiceOvfInfoRequest() { } public VsanGetFileServiceOvfInfoRequest(VsanGetFileServiceOvfInfoRequestType body) { VsanGetFileServiceOvfInfo = body; } }
+   public class VsanGetFileServiceOvfInfoResponse { public VsanFileServiceOvfDownloadInfo[] VsanGetFileServiceOvfInfoResponse1; }
+   public class VsanVcDiskManagementSystemGetEffectiveCapacityRequest { public VsanVcDiskManagementSystemGetEffectiveCapacityRequestType VsanVcDiskManagementSystemGetEffectiveCapacity; public VsanVcDiskManagementSystemGetEffectiveCapacityRequest() { } public VsanVcDiskManagementSystemGetEffectiveCapacityRequest(VsanVcDiskManagementSystemGetEffectiveCapacityRequestType body) { VsanVcDiskManagementSystemGetEffectiveCapacity = body; } }
+   public class VsanVcDiskManagementSystemGetEffectiveCapacityResponse { public VsanSpaceUsage[] VsanVcDiskManagementSystemGetEffectiveCapacityResponse1; }
    public class VsanQueryFileServiceOvfsRequest { public VsanQueryFileServiceOvfsRequestType VsanQueryFileServiceOvfs; public VsanQueryFileServiceOvfsRequest() { } public VsanQueryFileServiceOvfsRequest(VsanQueryFileServiceOvfsRequestType body) { VsanQueryFileServiceOvfs = body; } }
    public class VsanQueryFileServiceOvfsResponse { public VsanFileServiceOvfSpec[] VsanQueryFileServiceOvfsResponse1; }
    public class VsanQueryHciMeshDatastoresRequest { public VsanQueryHciMeshDatastoresRequestType VsanQueryHciMeshDatastores; public VsanQueryHciMeshDatastoresRequest() { } public VsanQueryHciMeshDatastoresRequest(VsanQueryHciMeshDatastoresRequestType body) { VsanQueryHciMeshDatastores = body; } }
@@ -7081,6 +7143,14 @@ namespace VsanApi
       VsanQueryEntitySpaceUsageResponse VsanQueryEntitySpaceUsage(VsanQueryEntitySpaceUsageRequest request);
       [System.ServiceModel.OperationContract]
       VsanQueryFileServiceOvfsResponse VsanQueryFileServiceOvfs(VsanQueryFileServiceOvfsRequest request);
+      [System.ServiceModel.OperationContract]
+      VsanQueryVcClusterResyncOverviewResponse1 VsanQueryVcClusterResyncOverview(VsanQueryVcClusterResyncOverviewRequest request);
+      [System.ServiceModel.OperationContract]
+      VsanQueryHcmResyncOverviewResponse1 VsanQueryHcmResyncOverview(VsanQueryHcmResyncOverviewRequest request);
+      [System.ServiceModel.OperationContract]
+      VsanGetFileServiceOvfInfoResponse VsanGetFileServiceOvfInfo(VsanGetFileServiceOvfInfoRequest request);
+      [System.ServiceModel.OperationContract]
+      VsanVcDiskManagementSystemGetEffectiveCapacityResponse VsanVcDiskManagementSystemGetEffectiveCapacity(VsanVcDiskManagementSystemGetEffectiveCapacityRequest request);
       [System.ServiceModel.OperationContract]
       VsanQueryHciMeshDatastoresResponseType VsanQueryHciMeshDatastores(VsanQueryHciMeshDatastoresRequest request);
       [System.ServiceModel.OperationContract]

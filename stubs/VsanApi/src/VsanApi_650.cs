@@ -42,7 +42,11 @@ namespace VsanApi_650
       public int blockSize { get; set; }
       public long block { get; set; }
    }
-   public class HostIpConfig : DynamicData { }
+   public class HostIpConfig : DynamicData
+   {
+      public string ipAddress { get; set; }
+      public string subnetMask { get; set; }
+   }
    public class HostMaintenanceSpec : DynamicData
    {
       public VsanHostDecommissionMode vsanMode { get; set; }
@@ -413,6 +417,8 @@ namespace VsanApi_650
       public bool enabled { get; set; }
       public bool enabledSpecified { get; set; }
       public VsanClusterConfigInfoHostDefaultInfo defaultConfig { get; set; }
+      public bool vsanEsaEnabled { get; set; }
+      public bool vsanEsaEnabledSpecified { get; set; }
    }
    public class VsanClusterConfigInfoHostDefaultInfo : DynamicData
    {
@@ -1616,6 +1622,7 @@ namespace VsanApi_650
       public KeyValue[] metadatas { get; set; }
       public string typeExtId { get; set; }
       public string spbmProfileName { get; set; }
+      public string version { get; set; }
    }
    public class VsanObjectIdentityAndHealth : DynamicData
    {
@@ -2064,7 +2071,14 @@ namespace VsanApi_650
       public bool isPrecheckSpecified { get; set; }
       public VsanDiskFormatConversionCheckResult precheckResult { get; set; }
    }
-   public class VsanUpgradeSystemPreflightCheckResult : DynamicData { }
+   public class VsanUpgradeSystemPreflightCheckIssue : DynamicData
+   {
+      public string msg { get; set; }
+   }
+   public class VsanUpgradeSystemPreflightCheckResult : DynamicData
+   {
+      public VsanUpgradeSystemPreflightCheckIssue[] issues { get; set; }
+   }
    public class VsanUpgradeSystemUpgradeStatus : DynamicData { }
    public class VsanVbossClusterConfig : VsanVbossConfig { }
    public class VsanVbossConfig : DynamicData

@@ -74,6 +74,7 @@ namespace VsanApi_650
          var vsan = ((Vim.ClusterConfigInfoEx)Cluster(c, r.cluster).ConfigurationEx).VsanConfigInfo;
          var config = Of(c, r.cluster).Config;
          (config.enabled, config.enabledSpecified, config.defaultConfig) = (vsan.Enabled == true, true, (VsanClusterConfigInfoHostDefaultInfo)Bind(vsan.DefaultConfig, typeof(VsanClusterConfigInfoHostDefaultInfo)));
+         (config.vsanEsaEnabled, config.vsanEsaEnabledSpecified) = (vsan.VsanEsaEnabled == true, vsan.VsanEsaEnabled != null);
          return config;
       }
 
@@ -90,6 +91,7 @@ namespace VsanApi_650
             VsanConfig = enable == null ? null : new Vim.VsanClusterConfigInfo
             {
                Enabled = enable.enabledSpecified ? enable.enabled : (bool?)null,
+               VsanEsaEnabled = enable.vsanEsaEnabledSpecified ? enable.vsanEsaEnabled : (bool?)null,
                DefaultConfig = new Vim.VsanClusterConfigInfoHostDefaultInfo { AutoClaimStorage = enable.defaultConfig?.autoClaimStorageSpecified == true ? enable.defaultConfig.autoClaimStorage : (bool?)null }
             }
          };
@@ -214,11 +216,12 @@ namespace VsanApi_650
          return FormatVersion;
       }
 
-      /// <summary>Supported when every claimed disk of the cluster's hosts can be brought to the supported format.</summary>
+      /// <summary>Supported when every claimed disk of the cluster's hosts can be brought to the supported format; each disk that cannot is an issue.</summary>
       private VsanDiskFormatConversionCheckResult PerformVsanUpgradePreflightCheckEx(Vim.VimClient c, PerformVsanUpgradePreflightCheckExRequestType r)
       {
-         var versions = Cluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>()).Where(d => d.VsanDiskInfo != null).Select(d => d.VsanDiskInfo.FormatVersion);
-         return new VsanDiskFormatConversionCheckResult { isSupported = versions.All(v => v <= FormatVersion), targetVersion = FormatVersion, targetVersionSpecified = true };
+         var issues = Cluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>()).Where(d => d.VsanDiskInfo?.FormatVersion > FormatVersion)
+            .Select(d => new VsanUpgradeSystemPreflightCheckIssue { msg = $"The disk {d.CanonicalName} has format version {d.VsanDiskInfo.FormatVersion}, newer than {FormatVersion}." }).ToArray();
+         return new VsanDiskFormatConversionCheckResult { isSupported = issues.Length == 0, targetVersion = FormatVersion, targetVersionSpecified = true, issues = issues };
       }
 
       /// <summary>The operations served: methods taking the client and a request body.</summary>

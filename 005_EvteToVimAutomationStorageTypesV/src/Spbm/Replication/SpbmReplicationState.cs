@@ -10,6 +10,10 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication
         Target,
         FailedOver,
         InTest,
-        RemoteFailedOver
+        RemoteFailedOver,
+
+        // Other names the callers use for the same values.
+        SOURCE = Source, TARGET = Target, FAILEDOVER = FailedOver, INTEST = InTest,
+        REMOTE_FAILEDOVER = RemoteFailedOver
     }
 }

@@ -7,5 +7,8 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
     {
       Kubernetes,
       Unknown,
+
+      // Other names the callers use for the same values.
+      KUBERNETES = Kubernetes, CLUSTERTYPE_UNKNOWN = Unknown
     }
 }

@@ -9,5 +9,8 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
       PersistentVolume,
       PersistentVolumeClaim,
       Pod,
+
+      // Other names the callers use for the same values.
+      UNKNOWN = Unknown, PV = PersistentVolume, PVC = PersistentVolumeClaim, POD = Pod
     }
 }

@@ -18,5 +18,13 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health
       PhysicalDiskHealth,
       EncryptionHealth,
       FileServiceHealth,
+
+      // Other names the callers use for the same values.
+      ADV_CFG_SYNC = AdvancedConfigInSync, CLO_MD_LIVENESS = ClomdLiveness,
+      CLUSTER_STATUS = HealthSystemStatus, CLUSTER_VERSIONS = HealthSystemVersion,
+      CREATE_VM_HEALTH = CreateVMHealth, DISK_BALANCE = DiskBalance, HCL_INFO = HclInfo,
+      LIMIT_HEALTH = LimitHealth, NETWORK_HEALTH = NetworkHealth,
+      PHYSICAL_DISKS_HEALTH = PhysicalDiskHealth, ENCRYPTION_HEALTH = EncryptionHealth,
+      FILE_SERVICE_HEALTH = FileServiceHealth
     }
 }

@@ -8,5 +8,8 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health
       Disabled,
       DiskWide,
       DiskGroupWide,
+
+      // Other names the callers use for the same values.
+      DISABLED = Disabled, HOST = DiskWide, DISK_GROUP = DiskGroupWide
     }
 }

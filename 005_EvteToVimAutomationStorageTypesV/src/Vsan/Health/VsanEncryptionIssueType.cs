@@ -15,6 +15,16 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health
       HostKeyInconsistent,
       KeyEncryptionKeyInconsistent,
       KmsInfoInconsistent,
-      ServerCertificatesInconsistent
+      ServerCertificatesInconsistent,
+
+      // Other names the callers use for the same values.
+      CLIENTCERT_INCONSISTENT = ClientCertificateInconsistent,
+      CLIENTKEY_INCONSISTENT = ClientKeyInconsistent,
+      DEK_INCONSISTENT = DataEncryptionKeyInconsistent, DISABLED = DisabledWhenClusterEnabled,
+      ENABLED = EnabledWhenClusterDisabled,
+      ERASEDISK_CONFIG_INCONSISTENT = EraseDisksBeforeUseInconsistent,
+      HOSTKEY_INCONSISTENT = HostKeyInconsistent, KEK_INCONSISTENT = KeyEncryptionKeyInconsistent,
+      KMS_INFO_INCONSISTENT = KmsInfoInconsistent,
+      SERVERCERT_INCONSISTENT = ServerCertificatesInconsistent
    }
 }

@@ -7,6 +7,10 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi
    {
       None,
       Chap,
-      MutualChap
+      MutualChap,
+
+      // Other names the callers use for the same values.
+      NOAUTH = None, NoAuth = None, CHAP = Chap, CHAP_MUTUAL = MutualChap,
+      CHAP_Mutual = MutualChap
    }
 }

@@ -9,6 +9,10 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Performance
       DiskGroup,
       HostDomClient,
       HostDomCompmgr,
-      VsanEsaDiskLayer
+      VsanEsaDiskLayer,
+
+      // Other names the callers use for the same values.
+      VIRTUAL_MACHINE = VirtualMachine, DISK_GROUP = DiskGroup, HOST_DOMCLIENT = HostDomClient,
+      HOST_DOMCOMP = HostDomCompmgr, VSAN_ESA_DISK_LAYER = VsanEsaDiskLayer
    }
 }

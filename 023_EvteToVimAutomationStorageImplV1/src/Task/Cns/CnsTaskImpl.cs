@@ -5,6 +5,11 @@ using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns;
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Cns
 {
     /// <summary>
+    /// Base of the task infos of CNS volume tasks.
+    /// </summary>
+    internal abstract class CnsTaskInfo { }
+
+    /// <summary>
     /// Holds the cmdlet-side details of a volume task; the task name is fixed per class and is the
     /// same for every instance.
     /// </summary>

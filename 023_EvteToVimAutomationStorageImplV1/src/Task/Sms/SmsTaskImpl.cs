@@ -15,7 +15,6 @@ using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication;
 using EvteTo.VimAutomation.Storage.Types.V1.Sms;
-using SmsApi = EvteTo.VimAutomation.Storage.SDK;
 using EvteTo.VimAutomation.Storage.Impl.Resources;
 using System.ServiceModel;
 
@@ -437,7 +436,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
                   if (replicaInfo == null)
                   {
                      var ex = new VimException("StorageImpl_ReplicationServiceImpl_CouldNotFindReplica", ErrorCategory.NotFound, string.Format(Strings.StorageImpl_ReplicationServiceImpl_CouldNotFindReplica, matchingRg.Name),
-                        VimException.VimExceptionSeverity.Warning, null, null, null, client.VIClient.ConnectionId);
+                        VimExceptionSeverity.Warning, null, null, null, client.VIClient.ConnectionId);
                      CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
                      continue;
                   }
@@ -611,7 +610,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
                   string msg = String.Format(Strings.StorageImpl_ReplicationServiceImpl_RecoveredDeviceError, sourceVVolId,
                      SmsProxyObjectHelper.GetReplicationGroupIdFromProxy(successResult.groupId), recoveredDevice.error.localizedMessage);
 
-                  VimException ex = new VimException("StorageImpl_ReplicationServiceImpl_RecoveredDeviceError", ErrorCategory.InvalidOperation, msg, VimException.VimExceptionSeverity.Warning, null, null, null, client.VIClient.ConnectionId);
+                  VimException ex = new VimException("StorageImpl_ReplicationServiceImpl_RecoveredDeviceError", ErrorCategory.InvalidOperation, msg, VimExceptionSeverity.Warning, null, null, null, client.VIClient.ConnectionId);
                   CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
                   continue;
                }
@@ -672,7 +671,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
                foreach (var resultFailedVmConfigFileInfo in result.FailedVmConfigFile)
                {
                   var errMsg = resultFailedVmConfigFileInfo.Fault.LocalizedMessage;
-                  VimException ex = new VimException("StorageImpl_ReplicationServiceImpl_ErrorUpdatingVmConfigFile", ErrorCategory.InvalidOperation, String.Format(Strings.StorageImpl_ReplicationServiceImpl_ErrorUpdatingVmConfigFile, resultFailedVmConfigFileInfo.TargetConfigVVolId, errMsg), VimException.VimExceptionSeverity.Warning);
+                  VimException ex = new VimException("StorageImpl_ReplicationServiceImpl_ErrorUpdatingVmConfigFile", ErrorCategory.InvalidOperation, String.Format(Strings.StorageImpl_ReplicationServiceImpl_ErrorUpdatingVmConfigFile, resultFailedVmConfigFileInfo.TargetConfigVVolId, errMsg), VimExceptionSeverity.Warning);
                   CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
                }
             }

@@ -8,6 +8,16 @@ using EvteTo.Vim;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Vsan
 {
+    /// <summary>
+    /// Base of the task infos of vSAN tasks.
+    /// </summary>
+    internal abstract class VsanTaskInfo { }
+
+    /// <summary>
+    /// Base of the task infos of vSAN data protection tasks.
+    /// </summary>
+    internal abstract class VsanDpTaskInfo { }
+
     #region RestoreVsan
 
     /// <summary>

@@ -4,6 +4,7 @@ using VsanSummaryType = EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health.VsanKe
 using EvteTo.VimAutomation.Storage.Impl.Resources;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using EvteTo.VimAutomation.Sdk.Util10Ps;
+using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan.Health
 {

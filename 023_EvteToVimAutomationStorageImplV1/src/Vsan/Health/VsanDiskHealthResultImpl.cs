@@ -6,6 +6,7 @@ using EvteTo.VimAutomation.ViCore.Types.V1.Security;
 
 using InteropDiskHealthResult = EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Health.VsanDiskHealthResultInterop;
 using PublicDiskHealthResult = EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health.VsanDiskHealthResult;
+using BaseCmdlet = EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan.Health
 {

@@ -7,9 +7,9 @@ using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
-using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreServices;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.Common.Util10;
+using VsanIscsiTarget = EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi.VsanIscsiTarget;
 
 namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan.Iscsi
 {

@@ -175,7 +175,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm.Replication
 
          #endregion
 
-         protected override List<TaskInterop> DoWork(List<VIObjectCoreInterop> moList)
+         protected override List<ViCore.Interop.V1.Task.TaskInterop> DoWork(List<ViCore.Interop.V1.VIObjectCoreInterop> moList)
          {
             try
             {

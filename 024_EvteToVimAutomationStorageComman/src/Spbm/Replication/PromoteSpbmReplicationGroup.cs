@@ -15,7 +15,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm.Replication
    /// Cmdlet Start-SpbmReplicationPromote. The class name differs from the cmdlet noun.
    /// ConfirmImpact is High, so each group prompts by default.
    /// </summary>
-   [Cmdlet(VerbsCommon.Start,
+   [Cmdlet(VerbsLifecycle.Start,
         "SpbmReplicationPromote",
         ConfirmImpact = ConfirmImpact.High,
         SupportsShouldProcess = true,

@@ -17,7 +17,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm.Replication
    /// Cmdlet Start-SpbmReplicationFailover. ConfirmImpact is High, so PowerShell prompts for each
    /// group under the default confirmation preference unless -Confirm:$false is passed.
    /// </summary>
-   [Cmdlet(VerbsCommon.Start,
+   [Cmdlet(VerbsLifecycle.Start,
         "SpbmReplicationFailover",
         ConfirmImpact = ConfirmImpact.High,
         SupportsShouldProcess = true,

@@ -15,7 +15,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm.Replication
    /// Cmdlet Start-SpbmReplicationPrepareFailover. ConfirmImpact is Medium, so it does not prompt
    /// under the default preference; -Confirm forces a prompt per group.
    /// </summary>
-   [Cmdlet(VerbsCommon.Start,
+   [Cmdlet(VerbsLifecycle.Start,
         "SpbmReplicationPrepareFailover",
         ConfirmImpact = ConfirmImpact.Medium,
         SupportsShouldProcess = true,

@@ -15,7 +15,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm.Replication
    /// Cmdlet Start-SpbmReplicationReverse. ConfirmImpact is Medium, and the declared output type is
    /// SpbmReplicationGroup, not tasks.
    /// </summary>
-   [Cmdlet(VerbsCommon.Start, "SpbmReplicationReverse",
+   [Cmdlet(VerbsLifecycle.Start, "SpbmReplicationReverse",
          ConfirmImpact = ConfirmImpact.Medium,
          SupportsShouldProcess = true,
          DefaultParameterSetName = "Default")]

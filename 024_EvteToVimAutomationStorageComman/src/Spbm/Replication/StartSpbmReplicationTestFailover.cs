@@ -17,7 +17,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm.Replication
    /// Cmdlet Start-SpbmReplicationTestFailover. ConfirmImpact is Medium, lower than the real
    /// failover, so it does not prompt by default.
    /// </summary>
-   [Cmdlet(VerbsCommon.Start,
+   [Cmdlet(VerbsLifecycle.Start,
         "SpbmReplicationTestFailover",
         ConfirmImpact = ConfirmImpact.Medium,
         SupportsShouldProcess = true,

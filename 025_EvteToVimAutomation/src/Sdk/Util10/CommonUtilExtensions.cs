@@ -10,6 +10,10 @@ namespace EvteTo.VimAutomation.Sdk.Util10
    {
       public static bool HasValue(this IEnumerable collection) => CommonUtil.HasValue(collection);
 
+      public static bool IsEmpty(this IEnumerable collection) => CommonUtil.IsEmpty(collection);
+
+      public static bool EqualsIgnoreCase(this string str, string other) => string.Equals(str, other, System.StringComparison.OrdinalIgnoreCase);
+
       public static string ConvertSecureStringToString(this System.Security.SecureString secureString) => CommonUtil.ConvertSecureStringToString(secureString);
 
       public static System.Security.SecureString ConvertStringToSecureString(this string str) => CommonUtil.ConvertStringToSecureString(str);

@@ -26,15 +26,14 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException
 
    public enum VimExceptionSeverity
    {
-      Critical,
-      Error,
-      Warning,
+      Critical = 0,
+      Warning = 2,
       Information,
       Advisory,
       Debug,
 
       // Other names the callers use: an error to report is Critical, the only one written as an error.
-      CRITICAL = Critical, Terminating = Critical, NonTerminating = Critical, Fatal = Critical,
+      Error = Critical, CRITICAL = Critical, Terminating = Critical, NonTerminating = Critical, Fatal = Critical,
       Halt = Critical, Severe = Critical, Major = Critical, Minor = Critical, ExtraMedium = Critical,
       Recoverable = Critical, RecoverableError = Critical, ImpossibleToRecover = Critical,
       NonRecoverable = Critical, NonRecoverableError = Critical, NotRecoverable = Critical,

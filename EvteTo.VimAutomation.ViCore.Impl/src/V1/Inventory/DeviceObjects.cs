@@ -1,3 +1,4 @@
+using System.Linq;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 
@@ -34,16 +35,29 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
       public ScsiLunImpl(VIAutomationImpl client, VMHostImpl host, ScsiLun lun)
          : base(client, host.Id + "/" + lun.Key, DistinguishedName.AppendRdn(host.Uid, "ScsiLun", lun.Key), lun)
       {
-         VMHost = host;
+         Host = host;
          Lun = lun;
       }
 
-      internal VMHostImpl VMHost { get; }
+      private const decimal GB = 1024 * 1024 * 1024;
+
+      internal VMHostImpl Host { get; }
 
       internal ScsiLun Lun { get; }
 
       public override string Name => Lun.DisplayName;
 
       public override string CanonicalName => Lun.CanonicalName;
+
+      public override ViCore.Interop.V1.Inventory.VMHostInterop VMHost => Host;
+
+      public override decimal CapacityGB => Lun is HostScsiDisk disk ? (decimal)disk.Capacity.Block * disk.Capacity.BlockSize / GB : 0;
+
+      /// <summary>
+      /// The disk's state for vSAN ("inUse", "eligible", "ineligible") as the host's vSAN system reports it.
+      /// </summary>
+      public override string VsanStatus =>
+         ((HostVsanSystem)Client.Connectivity.ViNetClient.GetView(Host.View.ConfigManager.VsanSystem, null))
+            .QueryDisksForVsan(new[] { CanonicalName })?.FirstOrDefault()?.State;
    }
 }

@@ -17,6 +17,9 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
 
       public override bool? VsanEnabled => Vsan?.Enabled ?? false;
 
+      public override Types.V1.Vsan.VsanDiskClaimMode? VsanDiskClaimMode =>
+         Vsan?.DefaultConfig?.AutoClaimStorage == true ? Types.V1.Vsan.VsanDiskClaimMode.Automatic : Types.V1.Vsan.VsanDiskClaimMode.Manual;
+
       public override string ParentId => View.Parent?.ToString();
    }
 
@@ -32,6 +35,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
       public override string ApiVersion => Client.Connectivity.ApiVersion;
 
       public override VMHostState ConnectionState => StateOf(View);
+
+      public override VMHostState State => StateOf(View);
+
+      public override VIContainer Parent => Client.Inventory.Parent<VIContainer>(View);
 
       internal static VMHostState StateOf(HostSystem host)
       {
@@ -80,6 +87,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
       internal EvteTo.Vim.VirtualMachine View { get; }
 
       public override PowerState PowerState => (PowerState)(int)View.Runtime.PowerState;
+
+      public override VMHost VMHost => View.Runtime.Host == null ? null : (VMHost)Client.MoService.GetMoById(View.Runtime.Host.ToString(), false);
    }
 
    public class FolderImpl : FolderInteropBase

@@ -112,12 +112,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          RemoveDefaultServer(server);
       }
 
+      /// <summary>
+      /// Null when the connection is not a VI server connection of this manager: its callers check.
+      /// </summary>
       public override VIAutomation GetClientByConnectionId(string connectionId)
       {
-         return TryGetClientByConnectionId(connectionId) ??
-                throw new ViServerConnectionException("ViCore_ClientManagerImpl_GetClientByConnectionId_NotConnected",
-                   ErrorCategory.NotConnected, $"There is no connection '{connectionId}'; connect to the server first.",
-                   connectionId, connectionId: connectionId);
+         return TryGetClientByConnectionId(connectionId);
       }
 
       public override VIAutomation TryGetClientByConnectionId(string connectionId)

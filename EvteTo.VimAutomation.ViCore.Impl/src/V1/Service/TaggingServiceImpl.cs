@@ -18,5 +18,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
          return entityStream;
       }
+
+      /// <summary>
+      /// The VI server holds no tags, so none match.
+      /// </summary>
+      public override IEnumerable<TagInterop> GetTag(string[] name, TagCategoryInterop[] category)
+      {
+         return Enumerable.Empty<TagInterop>();
+      }
    }
 }

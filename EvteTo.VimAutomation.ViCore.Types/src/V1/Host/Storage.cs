@@ -18,6 +18,11 @@ namespace EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage
    {
    }
 
+   public interface VMHostDisk : VIObject
+   {
+      Scsi.ScsiLun ScsiLun { get; }
+   }
+
    public interface IScsiHba : Hba
    {
    }

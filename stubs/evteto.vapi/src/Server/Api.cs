@@ -7,7 +7,7 @@ using evteto.vapi.metadata.metamodel;
 
 namespace EvteTo.Cis.Server
 {
-   internal static class Api
+   public static class Api
    {
       public static Type Builtin(Type.BuiltinType.Values builtin) =>
          new Type { category = Type.Category.BUILTIN, builtin_type = new Type.BuiltinType(builtin) };

@@ -22,6 +22,10 @@ namespace EvteTo.Cis.Server
       private static readonly ConcurrentDictionary<string, CisServer> Servers = new ConcurrentDictionary<string, CisServer>(StringComparer.OrdinalIgnoreCase);
       private static readonly string[] CollectionServiceIds = { "com.evteto.stub.items", "com.evteto.stub.tags" };
 
+      /// <summary>Services other stand-ins serve on every CIS server: the handler gets the host, the operation and its input.</summary>
+      public static readonly ConcurrentDictionary<string, Func<string, string, StructValue, MethodResult>> Services = new ConcurrentDictionary<string, Func<string, string, StructValue, MethodResult>>();
+
+      private readonly string _host;
       private readonly string _user;
       private readonly string _password;
       private readonly Dictionary<string, (string User, DateTime Created)> _sessions = new Dictionary<string, (string, DateTime)>();
@@ -29,8 +33,9 @@ namespace EvteTo.Cis.Server
       private readonly List<ComponentInfo> _components;
       private int _lastId;
 
-      private CisServer(string user, string password)
+      private CisServer(string host, string user, string password)
       {
+         _host = host;
          _user = user;
          _password = password;
          _components = new List<ComponentInfo>
@@ -41,7 +46,7 @@ namespace EvteTo.Cis.Server
       }
 
       /// <summary>Starts a server for the host that accepts the given account; a client connects to https://host/api.</summary>
-      public static CisServer Register(string host, string user, string password) => Servers[host] = new CisServer(user, password);
+      public static CisServer Register(string host, string user, string password) => Servers[host] = new CisServer(host, user, password);
 
       public static CisServer Find(string host) => Servers.TryGetValue(host, out var server) ? server : null;
 
@@ -89,6 +94,11 @@ namespace EvteTo.Cis.Server
                   return component == null
                      ? MethodResult.NewErrorResult(Error("not_found", "No component " + Text(input?.GetFieldValue("component_id")) + "."))
                      : MethodResult.NewResult(new TypeConverter(true).ConvertToVapi(new ComponentData { info = component }, null));
+            }
+
+            if (Services.TryGetValue(serviceId, out var serve))
+            {
+               return serve(_host, operationId, input);
             }
 
             return _collections.TryGetValue(serviceId, out var items)

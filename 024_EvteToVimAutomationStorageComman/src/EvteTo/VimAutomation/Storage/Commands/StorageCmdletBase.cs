@@ -19,6 +19,7 @@ namespace EvteTo.VimAutomation.Storage.Commands
    public abstract class StorageCmdletBase : EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet.BaseCmdlet
    {
       protected const string DEFAULT_PARAMETER_SET = "Default";
+      protected const string DefaultParamSet = DEFAULT_PARAMETER_SET;
 
       /// <summary>
       /// Performs the work that is specific to the cmdlet

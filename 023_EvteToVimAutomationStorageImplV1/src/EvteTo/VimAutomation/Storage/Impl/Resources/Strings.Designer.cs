@@ -2574,5 +2574,104 @@ namespace EvteTo.VimAutomation.Storage.Impl.Resources {
                 return ResourceManager.GetString("Storage_Impl_VsanServiceImpl_ErrorRemovingXVCDatastore", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error unregistering the VASA provider..
+        /// </summary>
+        internal static string Storage_Impl_SmsStorageServiceImpl_ErrorUnregisteringVasaProvider {
+            get {
+                return ResourceManager.GetString("Storage_Impl_SmsStorageServiceImpl_ErrorUnregisteringVasaProvider", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error retrieving the VASA providers..
+        /// </summary>
+        internal static string Storage_Impl_SmsStorageServiceImpl_ErrorFetchingVasaProvider {
+            get {
+                return ResourceManager.GetString("Storage_Impl_SmsStorageServiceImpl_ErrorFetchingVasaProvider", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error synchronizing the VASA provider..
+        /// </summary>
+        internal static string Storage_Impl_SmsStorageServiceImpl_ErrorSyncingVasaProvider {
+            get {
+                return ResourceManager.GetString("Storage_Impl_SmsStorageServiceImpl_ErrorSyncingVasaProvider", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error retrieving the VVOL storage containers..
+        /// </summary>
+        internal static string Storage_Impl_SmsStorageServiceImpl_ErrorFetchingVvolStorageContainer {
+            get {
+                return ResourceManager.GetString("Storage_Impl_SmsStorageServiceImpl_ErrorFetchingVvolStorageContainer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to Collecting the data of cluster &apos;{0}&apos;..
+        /// </summary>
+        internal static string Storage_Impl_VsanServiceImpl_CollectClusterData {
+            get {
+                return ResourceManager.GetString("Storage_Impl_VsanServiceImpl_CollectClusterData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to Some of the disks are not suitable for vSAN..
+        /// </summary>
+        internal static string Storage_Impl_VsanServiceImpl_DiskNotSuitable_Partially {
+            get {
+                return ResourceManager.GetString("Storage_Impl_VsanServiceImpl_DiskNotSuitable_Partially", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to No file service OVF was found..
+        /// </summary>
+        internal static string Storage_Impl_VsanServiceImpl_ErrorFoundZeroFileServiceOvfs {
+            get {
+                return ResourceManager.GetString("Storage_Impl_VsanServiceImpl_ErrorFoundZeroFileServiceOvfs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error creating the vSAN direct disk..
+        /// </summary>
+        internal static string Storage_Impl_VsanServiceImpl_ErrorNewVsanDirectDisk {
+            get {
+                return ResourceManager.GetString("Storage_Impl_VsanServiceImpl_ErrorNewVsanDirectDisk", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error testing the vSAN cluster health..
+        /// </summary>
+        internal static string Storage_Impl_VsanServiceImpl_ErrorTestingVsanClusterHealth {
+            get {
+                return ResourceManager.GetString("Storage_Impl_VsanServiceImpl_ErrorTestingVsanClusterHealth", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error reading the host data after adding the vSAN disk..
+        /// </summary>
+        internal static string Storage_Impl_VsanService_NewVsanDisk_UpdateViewData {
+            get {
+                return ResourceManager.GetString("Storage_Impl_VsanService_NewVsanDisk_UpdateViewData", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///    Looks up a localized string similar to There was an error querying the disks eligible for vSAN..
+        /// </summary>
+        internal static string Storage_Impl_VsanService_QueryDisksForVsan {
+            get {
+                return ResourceManager.GetString("Storage_Impl_VsanService_QueryDisksForVsan", resourceCulture);
+            }
+        }
     }
 }

@@ -143,6 +143,24 @@ namespace EvteTo.VimAutomation.Storage.Commands.Resources {
             }
         }
         
+        internal static string Encryption_SetKmsCluster_CertificateAndPrivateKeyMustBeSpecifiedTogether {
+            get {
+                return ResourceManager.GetString("Encryption_SetKmsCluster_CertificateAndPrivateKeyMustBeSpecifiedTogether", resourceCulture);
+            }
+        }
+        
+        internal static string Encryption_SetKmsCluster_DoWork_ActionMessage {
+            get {
+                return ResourceManager.GetString("Encryption_SetKmsCluster_DoWork_ActionMessage", resourceCulture);
+            }
+        }
+        
+        internal static string Encryption_SetKmsCluster_OnlyOneOfTheParametersShouldBeSpecified {
+            get {
+                return ResourceManager.GetString("Encryption_SetKmsCluster_OnlyOneOfTheParametersShouldBeSpecified", resourceCulture);
+            }
+        }
+        
         internal static string Encryption_KeyManagementServer_UsernamePasswordMustBeSpecifiedTogether {
             get {
                 return ResourceManager.GetString("Encryption_KeyManagementServer_UsernamePasswordMustBeSpecifiedTogether", resourceCulture);

@@ -10,6 +10,7 @@ namespace EvteTo.VimAutomation.Tests
    /// </summary>
    public class VdsTests
    {
+      // The component's registration stays in its process: each test runs in a dotnet pwsh of its own.
       private static string[] Vds(string body)
       {
          var script = $$"""
@@ -27,7 +28,7 @@ namespace EvteTo.VimAutomation.Tests
                @($vds.VDSwitchService.GetVDSwitch([string[]]$name, $null, $null, $null))[0]
             }
             """ + "\n" + body;
-         return PowerShellHost.Run(script).Select(o => o.ToString()).ToArray();
+         return PowerShellHost.RunInPwsh(script);
       }
 
       [Fact]

@@ -31,7 +31,7 @@ namespace EvteTo.VimAutomation.Tests
          {
             "Cluster-01,Cluster-02",
             "esx-01.local,esx-02.local,esx-03.local,esx-04.local",
-            "datastore-local,datastore-shared,nfs-iso"
+            "datastore-local,datastore-shared,nfs-iso,vvol-site-b"
          }, result);
       }
 

@@ -10,7 +10,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Nfs
     /// Immutable view of one NFS user on one host; the uid is fixed at construction from the
     /// connection, the host id and the user name.
     /// </summary>
-    internal class NfsUserImpl : VersionedObjectImpl, NfsUserInterop
+    internal class NfsUserImpl : VersionedObjectImpl, NfsUserInterop, Sdk.Interop.V1.VIObjectCoreInterop
     {
         private readonly string _username;
         private readonly VMHost _vmHost;

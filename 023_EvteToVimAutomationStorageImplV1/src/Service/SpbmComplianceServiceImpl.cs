@@ -254,12 +254,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 if (entity is VirtualMachine)
                 {
                     yield return new SpbmVMConfigurationImpl(_client, checkNow, null,
-                        SpbmComplianceStatusType.NotApplicable, entity as VirtualMachine, storagePol);
+                        SpbmComplianceStatusType.unknown, entity as VirtualMachine, storagePol);
                 }
                 else if (entity is Template)
                 {
                     yield return new SpbmTemplateConfigurationImpl(_client, checkNow, null,
-                        SpbmComplianceStatusType.NotApplicable, entity as Template, storagePol);
+                        SpbmComplianceStatusType.unknown, entity as Template, storagePol);
                 }
                 else if (entity is HardDisk)
                 {
@@ -274,7 +274,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         continue;
                     }
                     yield return new SpbmHardDiskConfigurationImpl(_client, checkNow, null,
-                        SpbmComplianceStatusType.NotApplicable, entity as HardDisk, storagePol);
+                        SpbmComplianceStatusType.unknown, entity as HardDisk, storagePol);
                 }
             }
         }
@@ -311,7 +311,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 // Each requested policy must match an id known to the server. Unknown ones are
                 // reported as recoverable errors and skipped, so the remaining policies are still
                 // processed.
-                var allPolicyIds = _client.SpbmProfileService.GetStoragePolicyId(SpbmStoragePolicyCategoryType.Unknown);
+                var allPolicyIds = _client.SpbmProfileService.GetStoragePolicyId(null);
                 foreach (var storagePolicy in policy)
                 {
                     var isPolicyValid = false;
@@ -350,21 +350,21 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                     if (entity is VirtualMachine)
                     {
                         yield return new SpbmVMConfigurationImpl(_client, checkNow, null,
-                            SpbmComplianceStatusType.NotApplicable, entity as VirtualMachine, p);
+                            SpbmComplianceStatusType.unknown, entity as VirtualMachine, p);
                         continue;
                     }
 
                     if (entity is HardDisk)
                     {
                         yield return new SpbmHardDiskConfigurationImpl(_client, checkNow, null,
-                            SpbmComplianceStatusType.NotApplicable, entity as HardDisk, p);
+                            SpbmComplianceStatusType.unknown, entity as HardDisk, p);
                         continue;
                     }
 
                     if (entity is Template)
                     {
                         yield return new SpbmTemplateConfigurationImpl(_client, checkNow, null,
-                            SpbmComplianceStatusType.NotApplicable, entity as Template, p);
+                            SpbmComplianceStatusType.unknown, entity as Template, p);
                         continue;
                     }
                 }

@@ -434,13 +434,13 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                Datastore = (datastore.ExtensionData as vimCommon.Datastore).MoRef,
                ProvisioningType = "lazyZeroedThick"
             };
-         // Only the three known formats are accepted. Unset or any other value is rejected before
-         // the server call, and lazyZeroedThick keeps the default set above.
+         // Only the known formats are accepted. Unset or any other value is rejected before
+         // the server call, and Thick (New-VDisk's default) or LazyZeroedThick keeps the default set above.
          if (storageFormat == VIVDiskTypes.VDiskStorageFormat.Thin)
             backingspec.ProvisioningType = "thin";
          else if (storageFormat == VIVDiskTypes.VDiskStorageFormat.EagerZeroedThick)
             backingspec.ProvisioningType = "eagerZeroedThick";
-         else if (storageFormat != VIVDiskTypes.VDiskStorageFormat.LazyZeroedThick)
+         else if (storageFormat != VIVDiskTypes.VDiskStorageFormat.LazyZeroedThick && storageFormat != VIVDiskTypes.VDiskStorageFormat.Thick)
          {
             throw new VimException("VDisk_CreateVDisk_CreationFailed", ErrorCategory.InvalidArgument, Strings.StorageImpl_VDisk_NewVDisk_CreationFailed,
                   VimExceptionSeverity.Error, null, null, null, null);
@@ -641,7 +641,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                if (newCapacity < vStorageObj.Config.CapacityInMB)
                {
                   throw new VimException("VDisk_SetVDisk_ShrinkUnsupported", ErrorCategory.InvalidOperation,
-                     string.Format(Strings.StorageImpl_VDisk_SetVDisk_ShrinkUnsupported, vDisk.Name),
+                     string.Format(Strings.StorageImpl_VDisk_SetVDisk_ShrinkUnsupported, capacityGB, (decimal)vStorageObj.Config.CapacityInMB / 1024),
                      VimExceptionSeverity.Error, null, null, null, null);
                }
 

@@ -313,6 +313,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          VsanIscsiTargetInterop[] iscsiTargets,
          VsanIscsiInitiatorGroupInterop[] initiatorGroups)
       {
+         // No targets or groups given means all of them.
+         iscsiTargets = iscsiTargets ?? GetVsanIscsiTarget(null, null, null).ToArray();
+         initiatorGroups = initiatorGroups ?? GetVsanIscsiInitiatorGroup(null, null).ToArray();
          var iscsiTargetInteropList = iscsiTargets.ToList();
          var initiatorGroupList = initiatorGroups.ToList();
          var associationList = GetVsanIscsiInitiatorGroupTargetAssociationByTarget(iscsiTargets);

@@ -128,7 +128,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       public IEnumerable<VsanDiskInterop> GetVsanDisk(string[] canonicalName, VsanDiskGroup[] vsanDiskGroup)
       {
-         List<VsanDiskGroup> vsanDiskGroups = vsanDiskGroup.ToList();
+         List<VsanDiskGroup> vsanDiskGroups = vsanDiskGroup?.Length > 0 ? vsanDiskGroup.ToList() : GetVsanDiskGroup(null, null).Cast<VsanDiskGroup>().ToList();
          foreach (VsanDiskGroup diskGroup in vsanDiskGroups)
          {
             // Get the disk groups on this host
@@ -144,8 +144,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                {
                   yield return disk;
                }
-               // Disks weren't filtered by name, so don't filter by direction
-               yield break;
+               // Disks weren't filtered by name, so go on with the next disk group
+               continue;
             }
 
             // Else filter to display cache disks by name

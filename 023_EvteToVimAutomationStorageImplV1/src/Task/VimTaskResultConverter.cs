@@ -43,7 +43,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task
             // The storage client is looked up by the task's connection id, so the result is
             // converted by the service bound to the same server session that ran the task.
             var storageClient = StorageServiceFactory.StorageCoreService.ClientManager
-                .GetClientByConnectionId(((VIObjectCoreInterop)task).GetClient().ConnectionId);
+                .GetClientByConnectionId(task.GetClient().ConnectionId);
 
             // VsanTaskInfo is tested before CnsTaskInfo, so a type that is both takes the vSAN
             // path.

@@ -11,7 +11,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.VDisk
    /// <summary>
    /// File-backed virtual disk; its disk type is always Flat.
    /// </summary>
-   class FlatVDiskImpl: VDiskImpl, FlatVDiskInterop
+   class FlatVDiskImpl: VDiskImpl, FlatVDiskInterop, FlatVDisk
    {
       private VDiskStorageFormat _storageFormat;
 

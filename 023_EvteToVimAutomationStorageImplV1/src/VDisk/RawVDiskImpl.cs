@@ -12,7 +12,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.VDisk
    /// Virtual disk backed by a device; the caller chooses the disk type and it is passed to the
    /// base.
    /// </summary>
-   class RawVDiskImpl: VDiskImpl, RawVDiskInterop
+   class RawVDiskImpl: VDiskImpl, RawVDiskInterop, RawVDisk
    {
       private string _deviceName;
 

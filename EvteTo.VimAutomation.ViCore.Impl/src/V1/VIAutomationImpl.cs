@@ -62,6 +62,10 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
 
       public override VirtualDeviceService VirtualDeviceService => _virtualDeviceService;
 
+      public override CisService CisService => _cisService ??= new CisServiceImpl(this);
+
+      private CisServiceImpl _cisService;
+
       public override ProgressReporter ProgressReporter { get; } = new ProgressReporterImpl();
    }
 

@@ -119,7 +119,7 @@ namespace EvteTo.Vim
       private Datastore Hub(PbmPlacementHub hub) => State(Mo(hub.HubType, hub.HubId)) as Datastore
          ?? throw Fault("The placement hub " + hub.HubType + " " + hub.HubId + " is not a datastore.", new InvalidArgument { InvalidProperty = "hub" });
 
-      private IEnumerable<PbmPlacementHub> Hubs(PbmPlacementHub[] hubs) => hubs ?? All<Datastore>().Select(d => new PbmPlacementHub { HubType = "Datastore", HubId = d.MoRef.Value }).ToArray();
+      private IEnumerable<PbmPlacementHub> Hubs(PbmPlacementHub[] hubs) => hubs?.Length > 0 ? hubs : All<Datastore>().Select(d => new PbmPlacementHub { HubType = "Datastore", HubId = d.MoRef.Value }).ToArray();
 
       /// <summary>The datastores that hold a VM (its home) or a disk ("vm id:device key").</summary>
       private IEnumerable<Datastore> Placement(PbmServerObjectRef o)
@@ -229,7 +229,7 @@ namespace EvteTo.Vim
          profile.GenerationId++;
       }
 
-      /// <summary>Deletes each policy that exists and that no object uses; the others get a fault in their outcome.</summary>
+      /// <summary>Deletes each policy that exists and that no object uses; the outcomes list only the others, with their fault.</summary>
       private PbmProfileOperationOutcome[] PbmDelete(ViewBase manager, PbmProfileId[] profileId) => profileId.Select(i =>
       {
          var fault = !_profiles.TryGetValue(i.UniqueId ?? "", out var p) ? new LocalizedMethodFault { Fault = new NotFound(), LocalizedMessage = "The storage policy " + i.UniqueId + " does not exist." }
@@ -237,7 +237,7 @@ namespace EvteTo.Vim
             : null;
          if (fault == null) _profiles.Remove(i.UniqueId);
          return new PbmProfileOperationOutcome { ProfileId = i, Fault = fault };
-      }).ToArray();
+      }).Where(o => o.Fault != null).ToArray();
 
       private PbmServerObjectRef[] PbmQueryAssociatedEntity(ViewBase manager, PbmProfileId profile, string entityType)
       {

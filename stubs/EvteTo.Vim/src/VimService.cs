@@ -116,7 +116,8 @@ namespace EvteTo.Vim
                         Ssd = k.GetProperty("ssd").GetBoolean(),
                         Capacity = new HostDiskDimensionsLba { BlockSize = 512, Block = k.GetProperty("capacityGB").GetInt64() * 1024 * 1024 * 2 }
                      }).ToArray()
-                  }
+                  },
+                  AuthenticationManagerInfo = new HostAuthenticationManagerInfo { AuthConfig = new HostAuthenticationStoreInfo[] { new HostActiveDirectoryInfo { Enabled = h.TryGetProperty("domain", out var ad), JoinedDomain = ad.ValueKind == JsonValueKind.String ? ad.GetString() : null } } }
                };
                host.Config.VsanHostConfig = new VsanHostConfigInfo
                {

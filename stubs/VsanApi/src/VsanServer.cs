@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
+using System.Xml.Linq;
 using EvteTo.Binding.Wcf;
 using Vim = EvteTo.Vim;
 
@@ -26,6 +27,12 @@ namespace VsanApi_650
          public string PreferredFaultDomain;
          public VsanObjectInformation StatsObject;
          public DateTime HclDbLastUpdate = DateTime.UtcNow;
+         public bool Rebalancing;
+         public List<VsanClusterCreateVmHealthTestResult> CreateVmTests = new List<VsanClusterCreateVmHealthTestResult>();
+         public List<VsanClusterNetworkLoadTestResult> NetworkTests = new List<VsanClusterNetworkLoadTestResult>();
+         public List<VsanIscsiTarget> Targets = new List<VsanIscsiTarget>();
+         public List<VsanIscsiLUN> Luns = new List<VsanIscsiLUN>();
+         public List<VsanIscsiInitiatorGroup> Groups = new List<VsanIscsiInitiatorGroup>();
       }
 
       private static readonly Dictionary<string, Settings> ClusterSettings = new Dictionary<string, Settings>();
@@ -59,13 +66,15 @@ namespace VsanApi_650
          }
          catch (Exception e) when ((e as TargetInvocationException)?.InnerException is Vim.VimException || e is Vim.VimException)
          {
-            throw new FaultException((e.InnerException ?? e).Message);
+            // The fault carries a vSAN fault detail, its message as the fault message's text, as the server's faults do.
+            var message = (e.InnerException ?? e).Message;
+            throw new FaultException<XElement>(new XElement("VsanFaultFault", new XElement("faultMessage", new XElement("key"), new XElement("message", message))), new FaultReason(message));
          }
       }
 
       private VsanCapability[] VsanGetCapabilities(Vim.VimClient c, VsanGetCapabilitiesRequestType r)
       {
-         var served = typeof(VsanServer).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Where(IsOperation).Select(m => m.Name.ToLowerInvariant()).ToArray();
+         var served = typeof(VsanServer).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Where(IsOperation).Select(m => m.Name.ToLowerInvariant()).Append("iscsitargets").ToArray();
          return (r.targets ?? new ManagedObjectReference[] { null }).Select(t => new VsanCapability { target = t, capabilities = served }).ToArray();
       }
 
@@ -222,6 +231,274 @@ namespace VsanApi_650
          var issues = Cluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>()).Where(d => d.VsanDiskInfo?.FormatVersion > FormatVersion)
             .Select(d => new VsanUpgradeSystemPreflightCheckIssue { msg = $"The disk {d.CanonicalName} has format version {d.VsanDiskInfo.FormatVersion}, newer than {FormatVersion}." }).ToArray();
          return new VsanDiskFormatConversionCheckResult { isSupported = issues.Length == 0, targetVersion = FormatVersion, targetVersionSpecified = true, issues = issues };
+      }
+
+      private VsanIscsiTarget[] VsanVitGetIscsiTargets(Vim.VimClient c, VsanVitGetIscsiTargetsRequestType r) => Of(c, r.cluster).Targets.ToArray();
+
+      private VsanIscsiTarget VsanVitGetIscsiTarget(Vim.VimClient c, VsanVitGetIscsiTargetRequestType r) => Target(Of(c, r.cluster), r.targetAlias);
+
+      /// <summary>Adds a target of a new alias, its IQN given or made from the alias, owned by the cluster's first host, as a task of the cluster.</summary>
+      private ManagedObjectReference VsanVitAddIscsiTarget(Vim.VimClient c, VsanVitAddIscsiTargetRequestType r) => ChangeTask(c, r.cluster, "VsanVitAddIscsiTarget", s =>
+      {
+         var spec = r.targetSpec;
+         if (s.Targets.Any(t => t.alias == spec.alias || spec.iqn != null && t.iqn == spec.iqn))
+            throw new Vim.VimException($"An iSCSI target with the alias '{spec.alias}' or IQN '{spec.iqn}' already exists.");
+         s.Targets.Add(new VsanIscsiTarget
+         {
+            alias = spec.alias, iqn = spec.iqn ?? "iqn.1998-01.com.evteto:" + spec.alias, authSpec = spec.authSpec ?? new VsanIscsiTargetAuthSpec { authType = "NoAuth" },
+            port = spec.portSpecified ? spec.port : 3260, portSpecified = true, networkInterface = spec.networkInterface ?? "vmk0",
+            lunCountSpecified = true, ioOwnerHost = Host(c, Cluster(c, r.cluster).Host[0]).Name, objectInformation = IscsiObject(spec.storagePolicy), initiators = new string[0], initiatorGroups = new string[0]
+         });
+         return spec.alias;
+      });
+
+      /// <summary>Changes the target's alias (newAlias) and the other settings the spec gives.</summary>
+      private ManagedObjectReference VsanVitEditIscsiTarget(Vim.VimClient c, VsanVitEditIscsiTargetRequestType r) => ChangeTask(c, r.cluster, "VsanVitEditIscsiTarget", s =>
+      {
+         var (spec, target) = (r.targetSpec, Target(s, r.targetSpec.alias));
+         if (spec.newAlias != null && spec.newAlias != target.alias && s.Targets.Any(t => t.alias == spec.newAlias))
+            throw new Vim.VimException($"An iSCSI target with the alias '{spec.newAlias}' already exists.");
+         foreach (var l in s.Luns.Where(l => l.targetAlias == target.alias))
+            l.targetAlias = spec.newAlias ?? target.alias;
+         foreach (var t in s.Groups.SelectMany(g => g.targets).Where(t => t.alias == target.alias))
+            t.alias = spec.newAlias ?? target.alias;
+         (target.alias, target.authSpec, target.networkInterface) = (spec.newAlias ?? target.alias, spec.authSpec ?? target.authSpec, spec.networkInterface ?? target.networkInterface);
+         target.port = spec.portSpecified ? spec.port : target.port;
+         target.objectInformation = spec.storagePolicy != null ? IscsiObject(spec.storagePolicy) : target.objectInformation;
+         return target.alias;
+      });
+
+      /// <summary>Removes a target that no LUN is on and no initiator group holds.</summary>
+      private ManagedObjectReference VsanVitRemoveIscsiTarget(Vim.VimClient c, VsanVitRemoveIscsiTargetRequestType r) => ChangeTask(c, r.cluster, "VsanVitRemoveIscsiTarget", s =>
+      {
+         var target = Target(s, r.targetAlias);
+         if (target.lunCount > 0 || target.initiatorGroups.Length > 0)
+            throw new Vim.VimException($"The iSCSI target '{target.alias}' still has LUNs or initiator groups.");
+         return s.Targets.Remove(target);
+      });
+
+      private void VsanVitAddIscsiInitiatorsToTarget(Vim.VimClient c, VsanVitAddIscsiInitiatorsToTargetRequestType r) { var t = Target(Of(c, r.cluster), r.targetAlias); t.initiators = t.initiators.Union(r.initiatorNames).ToArray(); }
+
+      private void VsanVitRemoveIscsiInitiatorsFromTarget(Vim.VimClient c, VsanVitRemoveIscsiInitiatorsFromTargetRequestType r) { var t = Target(Of(c, r.cluster), r.targetAlias); t.initiators = t.initiators.Except(r.initiatorNames).ToArray(); }
+
+      private VsanIscsiLUN[] VsanVitGetIscsiLUNs(Vim.VimClient c, VsanVitGetIscsiLUNsRequestType r) =>
+         Of(c, r.cluster).Luns.Where(l => r.targetAliases == null || r.targetAliases.Contains(l.targetAlias)).ToArray();
+
+      private VsanIscsiLUN VsanVitGetIscsiLUN(Vim.VimClient c, VsanVitGetIscsiLUNRequestType r) => Lun(Of(c, r.cluster), r.targetAlias, r.lunId);
+
+      /// <summary>Adds a LUN to the target, its id given or the target's lowest free one.</summary>
+      private ManagedObjectReference VsanVitAddIscsiLUN(Vim.VimClient c, VsanVitAddIscsiLUNRequestType r) => ChangeTask(c, r.cluster, "VsanVitAddIscsiLUN", s =>
+      {
+         var target = Target(s, r.targetAlias);
+         var ids = s.Luns.Where(l => l.targetAlias == target.alias).Select(l => l.lunId).ToList();
+         var id = r.lunSpec.lunIdSpecified ? r.lunSpec.lunId : Enumerable.Range(0, 256).First(i => !ids.Contains(i));
+         if (ids.Contains(id))
+            throw new Vim.VimException($"The iSCSI target '{target.alias}' already has a LUN with the id {id}.");
+         s.Luns.Add(new VsanIscsiLUN { targetAlias = target.alias, lunId = id, lunIdSpecified = true, alias = r.lunSpec.alias, lunSize = r.lunSpec.lunSize, status = "Online", uuid = Guid.NewGuid().ToString(), objectInformation = IscsiObject(r.lunSpec.storagePolicy) });
+         target.lunCount = ids.Count + 1;
+         return id;
+      });
+
+      /// <summary>Changes the LUN's id (newLunId), alias, size (never down), status and policy as the spec gives.</summary>
+      private ManagedObjectReference VsanVitEditIscsiLUN(Vim.VimClient c, VsanVitEditIscsiLUNRequestType r) => ChangeTask(c, r.cluster, "VsanVitEditIscsiLUN", s =>
+      {
+         var (spec, lun) = (r.lunSpec, Lun(s, r.targetAlias, r.lunSpec.lunId));
+         if (spec.newLunIdSpecified && spec.newLunId != lun.lunId && s.Luns.Any(l => l.targetAlias == lun.targetAlias && l.lunId == spec.newLunId))
+            throw new Vim.VimException($"The iSCSI target '{lun.targetAlias}' already has a LUN with the id {spec.newLunId}.");
+         if (spec.lunSize != 0 && spec.lunSize < lun.lunSize)
+            throw new Vim.VimException($"The LUN {lun.lunId} cannot shrink from {lun.lunSize} to {spec.lunSize} bytes.");
+         (lun.lunId, lun.alias, lun.lunSize, lun.status) = (spec.newLunIdSpecified ? spec.newLunId : lun.lunId, spec.alias ?? lun.alias, spec.lunSize != 0 ? spec.lunSize : lun.lunSize, spec.status ?? lun.status);
+         lun.objectInformation = spec.storagePolicy != null ? IscsiObject(spec.storagePolicy) : lun.objectInformation;
+         return lun.lunId;
+      });
+
+      private ManagedObjectReference VsanVitRemoveIscsiLUN(Vim.VimClient c, VsanVitRemoveIscsiLUNRequestType r) => ChangeTask(c, r.cluster, "VsanVitRemoveIscsiLUN", s =>
+      {
+         var lun = Lun(s, r.targetAlias, r.lunId);
+         Target(s, r.targetAlias).lunCount--;
+         return s.Luns.Remove(lun);
+      });
+
+      private VsanIscsiInitiatorGroup[] VsanVitGetIscsiInitiatorGroups(Vim.VimClient c, VsanVitGetIscsiInitiatorGroupsRequestType r) => Of(c, r.cluster).Groups.ToArray();
+
+      private VsanIscsiInitiatorGroup VsanVitGetIscsiInitiatorGroup(Vim.VimClient c, VsanVitGetIscsiInitiatorGroupRequestType r) => Group(Of(c, r.cluster), r.initiatorGroupName);
+
+      private void VsanVitAddIscsiInitiatorGroup(Vim.VimClient c, VsanVitAddIscsiInitiatorGroupRequestType r)
+      {
+         var s = Of(c, r.cluster);
+         if (s.Groups.Any(g => g.name == r.initiatorGroupName))
+            throw new Vim.VimException($"The initiator group '{r.initiatorGroupName}' already exists.");
+         s.Groups.Add(new VsanIscsiInitiatorGroup { name = r.initiatorGroupName, initiators = new string[0], targets = new VsanIscsiTargetBasicInfo[0] });
+      }
+
+      /// <summary>Removes a group that no target is associated with.</summary>
+      private void VsanVitRemoveIscsiInitiatorGroup(Vim.VimClient c, VsanVitRemoveIscsiInitiatorGroupRequestType r)
+      {
+         var s = Of(c, r.cluster);
+         var group = Group(s, r.initiatorGroupName);
+         if (group.targets.Length > 0)
+            throw new Vim.VimException($"The initiator group '{group.name}' is still associated with iSCSI targets.");
+         s.Groups.Remove(group);
+      }
+
+      private void VsanVitAddIscsiInitiatorsToGroup(Vim.VimClient c, VsanVitAddIscsiInitiatorsToGroupRequestType r) { var g = Group(Of(c, r.cluster), r.initiatorGroupName); g.initiators = g.initiators.Union(r.initiatorNames).ToArray(); }
+
+      private void VsanVitRemoveIscsiInitiatorsFromGroup(Vim.VimClient c, VsanVitRemoveIscsiInitiatorsFromGroupRequestType r) { var g = Group(Of(c, r.cluster), r.initiatorGroupName); g.initiators = g.initiators.Except(r.initiatorNames).ToArray(); }
+
+      private void VsanVitAddIscsiTargetToGroup(Vim.VimClient c, VsanVitAddIscsiTargetToGroupRequestType r)
+      {
+         var s = Of(c, r.cluster);
+         var (group, target) = (Group(s, r.initiatorGroupName), Target(s, r.targetAlias));
+         if (group.targets.Any(t => t.alias == target.alias))
+            throw new Vim.VimException($"The iSCSI target '{target.alias}' is already associated with the initiator group '{group.name}'.");
+         group.targets = group.targets.Append(new VsanIscsiTargetBasicInfo { alias = target.alias, iqn = target.iqn }).ToArray();
+         target.initiatorGroups = target.initiatorGroups.Append(group.name).ToArray();
+      }
+
+      private void VsanVitRemoveIscsiTargetFromGroup(Vim.VimClient c, VsanVitRemoveIscsiTargetFromGroupRequestType r)
+      {
+         var s = Of(c, r.cluster);
+         var (group, target) = (Group(s, r.initiatorGroupName), Target(s, r.targetAlias));
+         if (!group.targets.Any(t => t.alias == target.alias))
+            throw new Vim.VimException($"The iSCSI target '{target.alias}' is not associated with the initiator group '{group.name}'.");
+         group.targets = group.targets.Where(t => t.alias != target.alias).ToArray();
+         target.initiatorGroups = target.initiatorGroups.Where(n => n != group.name).ToArray();
+      }
+
+      /// <summary>Makes a change of the cluster's iSCSI state (a refused one is a fault of the call) and answers it as a finished task of the cluster.</summary>
+      private ManagedObjectReference ChangeTask(Vim.VimClient c, ManagedObjectReference cluster, string name, Func<Settings, object> work)
+      {
+         var result = work(Of(c, cluster));
+         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
+         return (ManagedObjectReference)Bind(server.RunTask(Ref(cluster), name, () => result), typeof(ManagedObjectReference));
+      }
+
+      private static VsanObjectInformation IscsiObject(VirtualMachineProfileSpec policy) => new VsanObjectInformation
+      {
+         vsanObjectUuid = Guid.NewGuid().ToString(), vsanHealth = "healthy", spbmProfileUuid = (policy as VirtualMachineDefinedProfileSpec)?.profileId,
+         spbmComplianceResult = new VsanStorageComplianceResult { complianceStatus = "compliant" }
+      };
+
+      private static VsanIscsiTarget Target(Settings s, string alias) =>
+         s.Targets.FirstOrDefault(t => t.alias == alias) ?? throw new Vim.VimException($"The iSCSI target '{alias}' does not exist.");
+
+      private static VsanIscsiLUN Lun(Settings s, string alias, int id) =>
+         s.Luns.FirstOrDefault(l => l.targetAlias == alias && l.lunId == id) ?? throw new Vim.VimException($"The iSCSI target '{alias}' has no LUN with the id {id}.");
+
+      private static VsanIscsiInitiatorGroup Group(Settings s, string name) =>
+         s.Groups.FirstOrDefault(g => g.name == name) ?? throw new Vim.VimException($"The initiator group '{name}' does not exist.");
+
+      /// <summary>Each host of the cluster is red when not connected, yellow in maintenance mode, else green; the cluster takes its worst host's status.</summary>
+      private VsanClusterHealthSummary VsanQueryVcClusterHealthSummary(Vim.VimClient c, VsanQueryVcClusterHealthSummaryRequestType r)
+      {
+         var hosts = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).Select(h => new VsanHostHealthSystemStatusResult
+         {
+            hostname = h.Name,
+            status = h.Runtime.ConnectionState != Vim.HostSystemConnectionState.connected ? "red" : h.Runtime.InMaintenanceMode ? "yellow" : "green",
+            issues = h.Runtime.InMaintenanceMode ? new[] { "The host is in maintenance mode." } : new string[0]
+         }).ToArray();
+         var overall = new[] { "red", "yellow", "green" }.First(s => s == "green" || hosts.Any(h => h.status == s));
+         return new VsanClusterHealthSummary
+         {
+            overallHealth = overall, overallHealthDescription = $"{hosts.Count(h => h.status != "green")} of {hosts.Length} hosts have issues.", timestamp = DateTime.UtcNow, timestampSpecified = true,
+            clusterStatus = new VsanClusterHealthSystemStatusResult { status = overall, goalState = "installed", untrackedHosts = new string[0], trackedHostsStatus = hosts }
+         };
+      }
+
+      private ManagedObjectReference VsanRebalanceCluster(Vim.VimClient c, VsanRebalanceClusterRequestType r) => Rebalance(c, r.cluster, true);
+
+      private ManagedObjectReference VsanStopRebalanceCluster(Vim.VimClient c, VsanStopRebalanceClusterRequestType r) => Rebalance(c, r.cluster, false);
+
+      /// <summary>Starts or stops the cluster's rebalance as a task of the cluster.</summary>
+      private ManagedObjectReference Rebalance(Vim.VimClient c, ManagedObjectReference cluster, bool start)
+      {
+         var settings = Of(c, cluster);
+         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
+         return (ManagedObjectReference)Bind(server.RunTask(Ref(cluster), start ? "VsanRebalanceCluster" : "VsanStopRebalanceCluster", () => settings.Rebalancing = start), typeof(ManagedObjectReference));
+      }
+
+      private bool VsanVcUpdateHclDbFromWeb(Vim.VimClient c, VsanVcUpdateHclDbFromWebRequestType r) => UpdateHclDb(c);
+
+      /// <summary>Takes an uploaded HCL database: base64 of gzip data.</summary>
+      private bool VsanVcUploadHclDb(Vim.VimClient c, VsanVcUploadHclDbRequestType r)
+      {
+         try
+         {
+            new System.IO.Compression.GZipStream(new System.IO.MemoryStream(Convert.FromBase64String(r.db)), System.IO.Compression.CompressionMode.Decompress).CopyTo(System.IO.Stream.Null);
+         }
+         catch (Exception e) when (e is FormatException || e is System.IO.InvalidDataException)
+         {
+            throw new Vim.VimException("The HCL database is not base64 of gzip data.");
+         }
+         return UpdateHclDb(c);
+      }
+
+      /// <summary>The HCL database is one for the server: every cluster of it gets the new update time.</summary>
+      private bool UpdateHclDb(Vim.VimClient c)
+      {
+         var prefix = new Uri(_factory.Url).Host + "/";
+         foreach (var s in ClusterSettings.Where(s => s.Key.StartsWith(prefix)))
+            s.Value.HclDbLastUpdate = DateTime.UtcNow;
+         return true;
+      }
+
+      /// <summary>As a task of the cluster: brings the claimed disks of its hosts to the supported format and takes the spec's data efficiency and encryption settings.</summary>
+      private ManagedObjectReference PerformVsanUpgradeEx(Vim.VimClient c, PerformVsanUpgradeExRequestType r)
+      {
+         var disks = Cluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>()).Where(d => d.VsanDiskInfo != null).ToArray();
+         var config = Of(c, r.cluster).Config;
+         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
+         return (ManagedObjectReference)Bind(server.RunTask(Ref(r.cluster), "PerformVsanUpgradeEx", () =>
+         {
+            foreach (var d in disks) d.VsanDiskInfo.FormatVersion = FormatVersion;
+            config.dataEfficiencyConfig = r.spec?.dataEfficiencyConfig ?? config.dataEfficiencyConfig;
+            config.dataEncryptionConfig = r.spec?.dataEncryptionConfig ?? config.dataEncryptionConfig;
+            return null;
+         }), typeof(ManagedObjectReference));
+      }
+
+      /// <summary>A test VM can be created on each connected host out of maintenance mode; the result joins the cluster's history, newest first.</summary>
+      private VsanClusterCreateVmHealthTestResult VsanQueryVcClusterCreateVmHealthTest(Vim.VimClient c, VsanQueryVcClusterCreateVmHealthTestRequestType r)
+      {
+         var hosts = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).Select(h => new VsanHostCreateVmHealthTestResult
+         {
+            hostname = h.Name, state = Usable(h) ? "success" : "failure",
+            fault = Usable(h) ? null : new LocalizedMethodFault { fault = new MethodFault { faultMessage = new[] { new LocalizableMessage { message = "The host is not connected or is in maintenance mode." } } } }
+         }).ToArray();
+         var result = new VsanClusterCreateVmHealthTestResult { hostResults = hosts, clusterResult = TestResult(hosts.Count(h => h.state != "success"), hosts.Length) };
+         Of(c, r.cluster).CreateVmTests.Insert(0, result);
+         return result;
+      }
+
+      private VsanClusterCreateVmHealthTestResult[] VsanQueryVcClusterCreateVmHealthHistoryTest(Vim.VimClient c, VsanQueryVcClusterCreateVmHealthHistoryTestRequestType r) => Of(c, r.cluster).CreateVmTests.ToArray();
+
+      /// <summary>The usable hosts share a 10 Gb/s link to each other; the others carry nothing. The result joins the cluster's history, newest first.</summary>
+      private VsanClusterNetworkLoadTestResult VsanQueryVcClusterNetworkPerfTest(Vim.VimClient c, VsanQueryVcClusterNetworkPerfTestRequestType r)
+      {
+         var hosts = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).ToArray();
+         var peers = Math.Max(1, hosts.Count(Usable) - 1);
+         var results = hosts.Select((h, i) => new VsanNetworkLoadTestResult { hostname = h.Name, status = Usable(h) ? "green" : "red", client = i == 0, bandwidthBps = Usable(h) ? 10_000_000_000 / peers : 0 }).ToArray();
+         var result = new VsanClusterNetworkLoadTestResult { hostResults = results, clusterResult = TestResult(results.Count(h => h.status != "green"), results.Length) };
+         Of(c, r.cluster).NetworkTests.Insert(0, result);
+         return result;
+      }
+
+      private VsanClusterNetworkLoadTestResult[] VsanQueryVcClusterNetworkPerfHistoryTest(Vim.VimClient c, VsanQueryVcClusterNetworkPerfHistoryTestRequestType r) => Of(c, r.cluster).NetworkTests.ToArray();
+
+      private static bool Usable(Vim.HostSystem h) => h.Runtime.ConnectionState == Vim.HostSystemConnectionState.connected && !h.Runtime.InMaintenanceMode;
+
+      private static VsanClusterProactiveTestResult TestResult(int failed, int hosts) => new VsanClusterProactiveTestResult
+      {
+         overallStatus = failed == 0 ? "green" : "red", overallStatusDescription = $"{failed} of {hosts} hosts failed the test.", timestamp = DateTime.UtcNow
+      };
+
+      /// <summary>Queues the cluster's objects for repair as a task of the cluster; the task fails where vSAN is off. The stand-in stores no objects, so none needs repair.</summary>
+      private ManagedObjectReference VsanHealthRepairClusterObjectsImmediate(Vim.VimClient c, VsanHealthRepairClusterObjectsImmediateRequestType r)
+      {
+         var cluster = Cluster(c, r.cluster);
+         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
+         return (ManagedObjectReference)Bind(server.RunTask(Ref(r.cluster), "VsanHealthRepairClusterObjectsImmediate", () =>
+            ((Vim.ClusterConfigInfoEx)cluster.ConfigurationEx).VsanConfigInfo.Enabled == true ? r.uuids ?? new string[0] : throw new Vim.VimException($"vSAN is not enabled on the cluster {cluster.Name}.")), typeof(ManagedObjectReference));
       }
 
       /// <summary>The operations served: methods taking the client and a request body.</summary>

@@ -52,7 +52,15 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       {
          Open(protocol, server, port, certificateValidationCallback);
          Opened(_vimClient.Login(username, password));
+         Credential = new System.Net.NetworkCredential(username, password);
       }
+
+      /// <summary>
+      /// The account of the login, for the CIS client of the same server.
+      /// </summary>
+      internal System.Net.NetworkCredential Credential { get; private set; }
+
+      internal IServerCertificateValidationHandler ValidationHandler => _validationHandler;
 
       public override void LoadSession(string protocol, string server, int port, string sessionId,
          IServerCertificateValidationHandler certificateValidationCallback)

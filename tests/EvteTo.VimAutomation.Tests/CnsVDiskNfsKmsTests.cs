@@ -1,0 +1,312 @@
+using System.Linq;
+using Xunit;
+
+namespace EvteTo.VimAutomation.Tests
+{
+   /// <summary>NFS users, first-class disks, key servers and providers, and CNS volumes of the Storage module, against the VI stand-in of 'vc-kms.local'.</summary>
+   public class CnsVDiskNfsKmsTests
+   {
+      private static string[] Kms(string body) => PowerShellHost.Run(@"
+         $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
+         $null = $vc.ClientManager.ConnectViServer([string[]]'vc-kms.local', 443, 'https', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+         $client = $vc.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id)
+         function Hosts([string[]]$n) { $client.InventoryService.GetVMHost($null, $n, $null, $true, $null, $null, $null, $null, $null) }
+         function Datastores([string[]]$n) { $client.StorageService.GetDatastore($null, $n, $null, $false) }
+         function Err([scriptblock]$s) { try { & $s; 'no error' } catch { $_.Exception.Message } }
+         " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
+
+      [Fact]
+      public void NewNfsUser_SetsTheUserOfDomainHostsOnly()
+      {
+         var result = Kms(@"
+            Hosts 'esx-01.local','esx-02.local' | New-NfsUser -Name 'nfs-new' -Password 'Secret1!' -Force | % { ""$($_.Username)@$($_.VMHost.Name)"" }
+            Err { New-NfsUser -VMHost (Hosts 'esx-04.local') -Name 'nfs-new' -Password 'Secret1!' -ErrorAction Stop }");
+         Assert.Equal(new[] { "nfs-new@esx-01.local", "nfs-new@esx-02.local" }, result.Take(2));
+         Assert.Contains("not in a domain: esx-04.local", result[2]);
+      }
+
+      [Fact]
+      public void GetNfsUser_FiltersByHostAndName()
+      {
+         var result = Kms(@"
+            $h = Hosts 'esx-01.local','esx-02.local'
+            $null = New-NfsUser -VMHost $h[0] -Name 'nfs-a' -Password 'Secret1!' -Force
+            $null = New-NfsUser -VMHost $h[1] -Name 'nfs-b' -Password 'Secret1!' -Force
+            (Get-NfsUser -VMHost $h | % { ""$($_.Username)@$($_.VMHost.Name)"" }) -join ','
+            (Get-NfsUser -Name 'nfs-b').VMHost.Name
+            Err { Get-NfsUser -Name 'nfs-none' -ErrorAction Stop }");
+         Assert.Equal("nfs-a@esx-01.local,nfs-b@esx-02.local", result[0]);
+         Assert.Equal("esx-02.local", result[1]);
+         Assert.Contains("was not found", result[2]);
+      }
+
+      [Fact]
+      public void NewVDisk_CreatesFlatDisksAndRefusesARawOnlyFormat()
+      {
+         var result = Kms(@"
+            $ds = Datastores 'datastore-shared'
+            New-VDisk -Name 'vd-new-1' -CapacityGB 2 -Datastore $ds | % { ""$($_.Name) $($_.StorageFormat) $($_.CapacityGB) $($_.Datastore.Name)"" }
+            New-VDisk -Name 'vd-new-2' -CapacityGB 1 -Datastore $ds -StorageFormat Thin | % { ""$($_.Name) $($_.StorageFormat) $($_.CapacityGB) $($_.Datastore.Name)"" }
+            Err { New-VDisk -Name 'vd-new-3' -CapacityGB 1 -Datastore $ds -StorageFormat LazyZeroedThick -ErrorAction Stop }");
+         Assert.Equal(new[] { "vd-new-1 Thick 2 datastore-shared", "vd-new-2 Thin 1 datastore-shared" }, result.Take(2));
+         Assert.Contains("StorageFormat value is not valid", result[2]);
+      }
+
+      [Fact]
+      public void GetVDisk_FiltersByNameAndDatastore()
+      {
+         var result = Kms(@"
+            $nfs = Datastores 'nfs-iso'
+            $null = New-VDisk -Name 'vd-get-1' -CapacityGB 1 -Datastore (Datastores 'datastore-shared') -StorageFormat Thin
+            $null = New-VDisk -Name 'vd-get-2' -CapacityGB 1 -Datastore $nfs -StorageFormat Thin
+            (Get-VDisk -Name 'vd-get-*' | % Name | Sort-Object) -join ','
+            (Get-VDisk -Datastore $nfs -Name 'vd-get-*').Name
+            Err { Get-VDisk -Name 'vd-none' -ErrorAction Stop }");
+         Assert.Equal(new[] { "vd-get-1,vd-get-2", "vd-get-2" }, result.Take(2));
+         Assert.Contains("was not found", result[2]);
+      }
+
+      [Fact]
+      public void SetVDisk_RenamesAndExtendsButDoesNotShrink()
+      {
+         var result = Kms(@"
+            $d = New-VDisk -Name 'vd-set' -CapacityGB 2 -Datastore (Datastores 'datastore-shared') -StorageFormat Thin
+            $d | Set-VDisk -Name 'vd-set-b' -CapacityGB 3 | % { ""$($_.Name) $($_.CapacityGB)"" }
+            Err { Get-VDisk -Name 'vd-set-b' | Set-VDisk -CapacityGB 1 -ErrorAction Stop }");
+         Assert.Equal("vd-set-b 3", result[0]);
+         Assert.Contains("'1'(Gb) is smaller than the existing size '3'(Gb)", result[1]);
+      }
+
+      [Fact]
+      public void CopyVDisk_CopiesToADatastoreOfTheSameHostsOnly()
+      {
+         var result = Kms(@"
+            $shared = Datastores 'datastore-shared'
+            $null = New-VDisk -Name 'vd-copy' -CapacityGB 1 -Datastore $shared -StorageFormat Thin
+            Get-VDisk -Name 'vd-copy' | Copy-VDisk -Datastore (Datastores 'nfs-iso') | % { ""$($_.Name) $($_.StorageFormat) $($_.Datastore.Name)"" }
+            (Get-VDisk -Name 'vd-copy' | % { $_.Datastore.Name } | Sort-Object) -join ','
+            Err { Get-VDisk -Name 'vd-copy' -Datastore $shared | Copy-VDisk -Datastore (Datastores 'datastore-local') -ErrorAction Stop }");
+         Assert.Equal(new[] { "vd-copy Thin nfs-iso", "datastore-shared,nfs-iso" }, result.Take(2));
+         Assert.Contains("error occurred while moving or copying", result[2]);
+      }
+
+      [Fact]
+      public void MoveVDisk_RelocatesTheDisk()
+      {
+         var result = Kms(@"
+            $null = New-VDisk -Name 'vd-move' -CapacityGB 1 -Datastore (Datastores 'datastore-shared') -StorageFormat Thin
+            Get-VDisk -Name 'vd-move' | Move-VDisk -Datastore (Datastores 'nfs-iso') -Confirm:$false | % { ""$($_.Name) $($_.Datastore.Name)"" }
+            (Get-VDisk -Name 'vd-move').Datastore.Name");
+         Assert.Equal(new[] { "vd-move nfs-iso", "nfs-iso" }, result);
+      }
+
+      [Fact]
+      public void RemoveVDisk_DeletesEachDisk()
+      {
+         var result = Kms(@"
+            $ds = Datastores 'datastore-shared'
+            'vd-rm-1','vd-rm-2' | % { $null = New-VDisk -Name $_ -CapacityGB 1 -Datastore $ds -StorageFormat Thin }
+            Get-VDisk -Name 'vd-rm-*' | Remove-VDisk -Confirm:$false
+            @(Get-VDisk -Name 'vd-rm-*').Count");
+         Assert.Equal(new[] { "0" }, result);
+      }
+
+      [Fact]
+      public void AddKeyManagementServer_AddsServersToANewProviderAndRefusesADuplicate()
+      {
+         var result = Kms(@"
+            'kms-add-a','kms-add-b' | % { Add-KeyManagementServer -Name $_ -KeyProvider 'kp-add' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $true } | % { ""$($_.KeyProvider) $($_.Name) $($_.Address) $($_.TrustKeyManagementServer)"" }
+            Err { Add-KeyManagementServer -Name 'kms-add-a' -KeyProvider 'kp-add' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false -ErrorAction Stop }");
+         Assert.Equal(new[] { "kp-add kms-add-a localhost True", "kp-add kms-add-b localhost True" }, result.Take(2));
+         Assert.Contains("already exists", result[2]);
+      }
+
+      [Fact]
+      public void GetKeyManagementServer_FiltersByNameAddressAndProvider()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-get-a' -KeyProvider 'kp-get' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            $null = Add-KeyManagementServer -Name 'kms-get-b' -KeyProvider 'kp-get' -Address '127.0.0.1' -Port 5697 -TrustKeyManagementServer $false
+            (Get-KeyManagementServer -KeyProvider (Get-KeyProvider -Name 'kp-get') | % Id) -join ','
+            (Get-KeyManagementServer -Name 'kms-get-b').Port
+            (Get-KeyManagementServer -Address '127.0.0.1' | ? KeyProvider -like 'kp-get').Name
+            Err { Get-KeyManagementServer -Name 'kms-none' -ErrorAction Stop }");
+         Assert.Equal(new[] { "kp-get:kms-get-a,kp-get:kms-get-b", "5697", "kms-get-b" }, result.Take(3));
+         Assert.Contains("was not found", result[3]);
+      }
+
+      [Fact]
+      public void SetKeyManagementServer_ChangesPortAndTrustsTheServer()
+      {
+         var result = Kms(@"
+            'kms-set-a','kms-set-b' | % { $null = Add-KeyManagementServer -Name $_ -KeyProvider 'kp-set' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false }
+            Get-KeyManagementServer -KeyProvider (Get-KeyProvider -Name 'kp-set') | Set-KeyManagementServer -Port 5698 -TrustKeyManagementServer $true -Confirm:$false | % { ""$($_.Name) $($_.Port) $($_.TrustKeyManagementServer)"" }
+            Err { Get-KeyManagementServer -Name 'kms-set-a' | Set-KeyManagementServer -TrustKeyManagementServer $false -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal(new[] { "kms-set-a 5698 True", "kms-set-b 5698 True" }, result.Take(2));
+         Assert.Contains("trust of a key management server is not supported", result[2]);
+      }
+
+      [Fact]
+      public void RemoveKeyManagementServer_RemovesServersAndTheEmptyProvider()
+      {
+         var result = Kms(@"
+            'kms-rm-a','kms-rm-b' | % { $null = Add-KeyManagementServer -Name $_ -KeyProvider 'kp-rm' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false }
+            Get-KeyManagementServer -Name 'kms-rm-a' | Remove-KeyManagementServer -Confirm:$false
+            (Get-KeyManagementServer -KeyProvider (Get-KeyProvider -Name 'kp-rm')).Name
+            Get-KeyManagementServer -Name 'kms-rm-b' | Remove-KeyManagementServer -Confirm:$false
+            @(Get-KeyProvider | ? Name -eq 'kp-rm').Count");
+         Assert.Equal(new[] { "kms-rm-b", "0" }, result);
+      }
+
+      [Fact]
+      public void GetKmsCluster_ListsTheProvidersAndFindsOneByName()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-cl' -KeyProvider 'kp-cl' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            (Get-KmsCluster | % Name) -contains 'kms-1'
+            (Get-KmsCluster -Name 'kp-cl').Name
+            Err { Get-KmsCluster -Name 'kp-none' -ErrorAction Stop }");
+         Assert.Equal(new[] { "True", "kp-cl" }, result.Take(2));
+         Assert.Contains("was not found", result[2]);
+      }
+
+      [Fact]
+      public void SetKmsCluster_MakesTheClusterTheDefault()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-scl' -KeyProvider 'kp-scl' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            (Get-KmsCluster -Name 'kp-scl' | Set-KmsCluster -UseAsDefaultKeyProvider -Confirm:$false).UseAsDefaultKeyProvider
+            (Get-KmsCluster | ? UseAsDefaultKeyProvider | % Name) -join ','
+            Err { Get-KmsCluster -Name 'kp-scl' | Set-KmsCluster -KmsProvidedClientCertificate 'b' -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal(new[] { "True", "kp-scl" }, result.Take(2));
+         Assert.Contains("must be specified together", result[2]);
+      }
+
+      [Fact]
+      public void GetKeyProvider_FindsProvidersByName()
+      {
+         var result = Kms(@"
+            'kp-gkp-a','kp-gkp-b' | % { $null = Add-KeyManagementServer -Name 'kms-gkp' -KeyProvider $_ -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false }
+            (Get-KeyProvider -Name 'kp-gkp-*' | % Name | Sort-Object) -join ','
+            Err { Get-KeyProvider -Name 'kp-none' -ErrorAction Stop }");
+         Assert.Equal("kp-gkp-a,kp-gkp-b", result[0]);
+         Assert.Contains("was not found", result[1]);
+      }
+
+      [Fact]
+      public void SetKeyProvider_UploadsTheClientCertificateAndMarksTheDefault()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-skp' -KeyProvider 'kp-skp' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            $kp = Get-KeyProvider -Name 'kp-skp'
+            $cert = New-KmipClientCertificate -KeyProvider $kp -Confirm:$false
+            $kp = Set-KeyProvider -KeyProvider $kp -SelfSignedClientCertificate $cert -DefaultForSystem -Confirm:$false
+            ""$($kp.DefaultForSystem) $($kp.ClientCertificate -eq $cert)""
+            Err { Set-KeyProvider -KeyProvider $kp -KmsProvidedClientCertificate $cert -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("True True", result[0]);
+         Assert.Contains("must be specified together", result[1]);
+      }
+
+      [Fact]
+      public void KeyProvider_ReadsAndRotatesTheKeyOfANativeProviderThroughTheCisServer()
+      {
+         var result = Kms(@"
+            $out = Split-Path ([EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory].Assembly.Location)
+            Add-Type -Path ""$out/evteto.vapi.dll"", ""$out/evteto.vcenter.dll""
+            $null = [EvteTo.Cis.Server.CisServer]::Register('vc-kms.local', 'administrator@local', 'Passw0rd!')
+            $key = [EvteTo.Vcenter.Server.KeyProviderServer]::AddNative('vc-kms.local', 'kp-native')
+            $kp = Get-KeyProvider -Name 'kp-native'
+            ""$($kp.Type) $($kp.KeyId -eq $key)""
+            $id = [guid]::NewGuid()
+            (Set-KeyProvider -KeyProvider $kp -KeyId $id -Confirm:$false -WarningAction SilentlyContinue).KeyId -eq $id");
+         Assert.Equal(new[] { "Native True", "True" }, result);
+      }
+
+      [Fact]
+      public void AddEntityDefaultKeyProvider_SetsTheDefaultOfEachCluster()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-ent' -KeyProvider 'kp-ent' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            $clusters = $client.InventoryService.GetCluster($null, [string[]]('Cluster-01','Cluster-02'), $null, $true, $null, $null)
+            (Add-EntityDefaultKeyProvider -KeyProvider (Get-KeyProvider -Name 'kp-ent') -Entity $clusters).ExtensionData.UseAsEntityDefault.Count");
+         Assert.Equal(new[] { "2" }, result);
+      }
+
+      [Fact]
+      public void RemoveEntityDefaultKeyProvider_ClearsTheDefaultOfEachCluster()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-rent' -KeyProvider 'kp-rent' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            $clusters = $client.InventoryService.GetCluster($null, [string[]]('Cluster-01','Cluster-02'), $null, $true, $null, $null)
+            $null = Add-EntityDefaultKeyProvider -KeyProvider (Get-KeyProvider -Name 'kp-rent') -Entity $clusters
+            Remove-EntityDefaultKeyProvider -Entity $clusters -Confirm:$false
+            @((Get-KeyProvider -Name 'kp-rent').ExtensionData.UseAsEntityDefault).Count");
+         Assert.Equal(new[] { "0" }, result);
+      }
+
+      [Fact]
+      public void NewKmipClientCertificate_MakesASelfSignedCertificateOrARequest()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-nkc' -KeyProvider 'kp-nkc' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            $kp = Get-KeyProvider -Name 'kp-nkc'
+            (New-KmipClientCertificate -KeyProvider $kp -Confirm:$false).Split([char]10)[0].Trim()
+            (New-KmipClientCertificate -KeyProvider $kp -CertificateSigningRequest -Confirm:$false).Split([char]10)[0].Trim()");
+         Assert.Equal(new[] { "-----BEGIN CERTIFICATE-----", "-----BEGIN CERTIFICATE REQUEST-----" }, result);
+      }
+
+      [Fact]
+      public void GetKmipClientCertificate_ReadsWhatWasGenerated()
+      {
+         var result = Kms(@"
+            $null = Add-KeyManagementServer -Name 'kms-gkc' -KeyProvider 'kp-gkc' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
+            $kp = Get-KeyProvider -Name 'kp-gkc'
+            $cert = New-KmipClientCertificate -KeyProvider $kp -Confirm:$false
+            $csr = New-KmipClientCertificate -KeyProvider $kp -CertificateSigningRequest -Confirm:$false
+            (Get-KmipClientCertificate -KeyProvider $kp) -eq $cert
+            (Get-KmipClientCertificate -KeyProvider $kp -CertificateSigningRequest) -eq $csr");
+         Assert.Equal(new[] { "True", "True" }, result);
+      }
+
+      [Fact]
+      public void NewCnsContainerCluster_DescribesTheKubernetesCluster()
+      {
+         var result = Kms(@"
+            New-CnsContainerCluster -KubernetesClusterId 'k8s-1' -ClusterType Kubernetes -ClusterFlavor Vanilla -VSphereUser 'administrator@local' | % { ""$($_.KubernetesClusterId) $($_.ClusterType) $($_.ClusterFlavor) $($_.VSphereUser)"" }");
+         Assert.Equal(new[] { "k8s-1 Kubernetes Vanilla administrator@local" }, result);
+      }
+
+      [Fact]
+      public void NewCnsKubernetesEntityReference_NamesTheEntity()
+      {
+         var result = Kms(@"
+            New-CnsKubernetesEntityReference -EntityName 'pod-1' -EntityType Pod -Namespace 'ns1' -KubernetesClusterId 'k8s-1' | % { ""$($_.EntityType) $($_.Namespace)/$($_.EntityName) $($_.KubernetesClusterId)"" }");
+         Assert.Equal(new[] { "Pod ns1/pod-1 k8s-1" }, result);
+      }
+
+      [Fact]
+      public void NewCnsKubernetesEntityMetadata_KeepsLabelsAndReferencesAndRefusesPodLabels()
+      {
+         var result = Kms(@"
+            $refs = 'pod-1','pod-2' | % { New-CnsKubernetesEntityReference -EntityName $_ -EntityType Pod -Namespace 'ns1' -KubernetesClusterId 'k8s-1' }
+            $md = New-CnsKubernetesEntityMetadata -EntityType PersistentVolumeClaim -EntityName 'pvc-1' -Namespace 'ns1' -KubernetesClusterId 'k8s-1' -Label @{ app = 'web' } -CnsKubernetesEntityReference $refs
+            ""$($md.EntityName) $($md.Label['app']) $(($md.ReferredEntity | % EntityName) -join ',')""
+            Err { New-CnsKubernetesEntityMetadata -EntityType Pod -EntityName 'pod-1' -Namespace 'ns1' -KubernetesClusterId 'k8s-1' -Label @{ app = 'web' } -ErrorAction Stop }
+            Err { New-CnsKubernetesEntityMetadata -EntityType PersistentVolume -EntityName 'pv-1' -Namespace 'ns1' -KubernetesClusterId 'k8s-1' -ErrorAction Stop }");
+         Assert.Equal("pvc-1 web pod-1,pod-2", result[0]);
+         Assert.Contains("cannot have labels", result[1]);
+         Assert.Contains("cannot have a namespace", result[2]);
+      }
+
+      [Fact]
+      public void NewCnsVolumeMetadata_JoinsClustersAndEntities()
+      {
+         var result = Kms(@"
+            $cc = 'k8s-1','k8s-2' | % { New-CnsContainerCluster -KubernetesClusterId $_ -ClusterType Kubernetes -VSphereUser 'administrator@local' }
+            $md = New-CnsKubernetesEntityMetadata -EntityType PersistentVolume -EntityName 'pv-1' -KubernetesClusterId 'k8s-1'
+            $vm = New-CnsVolumeMetadata -ContainerCluster $cc -CnsEntityMetadata $md
+            ""$(($vm.ContainerCluster | % KubernetesClusterId) -join ',') $($vm.CnsEntityMetadata.EntityName)""");
+         Assert.Equal(new[] { "k8s-1,k8s-2 pv-1" }, result);
+      }
+   }
+}

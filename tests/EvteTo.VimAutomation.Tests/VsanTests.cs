@@ -1,0 +1,174 @@
+using System.Linq;
+using Xunit;
+
+namespace EvteTo.VimAutomation.Tests
+{
+   /// <summary>The vSAN cmdlets of the Storage module (cluster configuration, disk groups, fault domains, space, health and performance tests) against the VI and vSAN stand-ins.</summary>
+   public class VsanTests
+   {
+      // Each test has a server of its own; VMHost stands in for Get-VMHost and EnableVsan for Set-Cluster -VsanEnabled of the ViCore module.
+      private static string[] Vsan(string server, string body) => PowerShellHost.Run(@"
+         $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
+         $s = $vc.ClientManager.ConnectViServer([string[]]'" + server + @"', 443, 'https', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+         $cl = $vc.ClientManager.GetClientByConnectionId($s[0].Id)
+         function VMHost($n) { $cl.InventoryService.GetVMHost($null, [string[]]$n, $null, $true, $null, $null, $null, $null, $null) }
+         function EnableVsan($c) { $id = (Get-VsanClusterConfiguration $c).Cluster.Id -split '-', 2; $null = $cl.ConnectivityService.ViNetClient.GetView([EvteTo.Vim.ManagedObjectReference]@{ Type = $id[0]; Value = $id[1] }, $null).ReconfigureComputeResource_Task([EvteTo.Vim.ClusterConfigSpecEx]@{ VsanConfig = @{ Enabled = $true } }, $true) }
+         function Err($b) { try { & $b } catch { $_.Exception.Message } }
+         " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
+
+      [Fact]
+      public void GetSetVsanClusterConfiguration_ChangesEnabledClustersOnly()
+      {
+         var result = Vsan("vc-vsan.local", @"
+            (Get-VsanClusterConfiguration | % { $_.Name + ':' + $_.VsanEnabled }) -join ','
+            EnableVsan Cluster-01
+            $c = Get-VsanClusterConfiguration Cluster-01 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 30 -SpaceEfficiencyEnabled $true -Confirm:$false
+            '' + $c.HealthCheckIntervalMinutes + ',' + (Get-VsanClusterConfiguration Cluster-01).SpaceEfficiencyEnabled
+            Err { Get-VsanClusterConfiguration Cluster-01 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 5 -Confirm:$false -ErrorAction Stop }
+            Err { Get-VsanClusterConfiguration Cluster-02 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("Cluster-01:False,Cluster-02:False", result[0]);
+         Assert.Equal("30,True", result[1]);
+         Assert.Contains("must be 0 or between 15 and 1440", result[2]);
+         Assert.Contains("not enabled", result[3]);
+      }
+
+      [Fact]
+      public void NewVsanDiskGroup_ClaimsDisksThatGetVsanDiskGroupAndGetVsanDiskList()
+      {
+         var result = Vsan("vc-vsan-disk.local", @"
+            EnableVsan Cluster-01
+            (New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false).DiskGroupType
+            $null = New-VsanDiskGroup -VMHost (VMHost esx-02.local) -SsdCanonicalName naa.5000c500a1b2c401 -DataDiskCanonicalName naa.5000c500a1b2c402 -Confirm:$false
+            (Get-VsanDiskGroup | % { $_.VMHost.Name + '=' + $_.Name }) -join ','
+            (Get-VsanDisk -VMHost (VMHost esx-01.local) | % { $_.CanonicalName + ':' + $_.IsCacheDisk }) -join ','
+            (Get-VsanDisk).Count
+            Err { New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("Hybrid", result[0]);
+         Assert.Equal("esx-01.local=Disk group (naa.5000c500a1b2c301),esx-02.local=Disk group (naa.5000c500a1b2c401)", result[1]);
+         Assert.Equal("naa.5000c500a1b2c301:True,naa.5000c500a1b2c302:False", result[2]);
+         Assert.Equal("4", result[3]);
+         Assert.Contains("already in use", result[4]);
+      }
+
+      [Fact]
+      public void VsanFaultDomain_NewSetRemoveOverTheClusterHosts()
+      {
+         var result = Vsan("vc-vsan-fd.local", @"
+            EnableVsan Cluster-01
+            (New-VsanFaultDomain -Name fd-a -VMHost (VMHost esx-01.local, esx-02.local) -Confirm:$false).Cluster.Name
+            $null = New-VsanFaultDomain -Name fd-b -VMHost (VMHost esx-03.local) -Confirm:$false
+            Err { New-VsanFaultDomain -Name fd-b -VMHost (VMHost esx-03.local) -Confirm:$false -ErrorAction Stop }
+            (Get-VsanFaultDomain -Name fd-b | Set-VsanFaultDomain -Name fd-c -Confirm:$false).Name
+            Get-VsanFaultDomain -Name fd-a | Remove-VsanFaultDomain -Confirm:$false
+            (Get-VsanFaultDomain).Name -join ','");
+         Assert.Equal("Cluster-01", result[0]);
+         Assert.Contains("already exits in cluster", result[1]);
+         Assert.Equal("fd-c", result[2]);
+         Assert.Equal("fd-c", result[3]);
+      }
+
+      [Fact]
+      public void GetVsanSpaceUsage_SumsTheClaimedCapacityDisks()
+      {
+         var result = Vsan("vc-vsan-space.local", @"
+            Err { Get-VsanSpaceUsage -Cluster Cluster-01 -ErrorAction Stop }
+            EnableVsan Cluster-01
+            $null = New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false
+            $u = Get-VsanSpaceUsage -Cluster Cluster-01
+            '' + $u.CapacityGB + ',' + $u.FreeSpaceGB");
+         Assert.Contains("VSAN is not enabled", result[0]);
+         Assert.Equal("1200,1200", result[1]);
+      }
+      [Fact]
+      public void TestVsanClusterHealth_RatesEachHostOfTheCluster()
+      {
+         var result = Vsan("vc-vsan-health.local", @"
+            EnableVsan Cluster-01
+            $h = Test-VsanClusterHealth -Cluster Cluster-01
+            $h.OverallHealthStatus + ',' + $h.OverallHealthDescription
+            ($h.HealthSystemStatus.TrackedHostStatus | % { $_.Host.Name + '=' + $_.Status }) -join ','");
+         Assert.Equal("Warning,1 of 3 hosts have issues.", result[0]);
+         Assert.Equal("esx-01.local=green,esx-02.local=green,esx-03.local=yellow", result[1]);
+      }
+
+      [Fact]
+      public void StartStopVsanClusterRebalance_RunAsTasksOfTheCluster()
+      {
+         var result = Vsan("vc-vsan-rebalance.local", @"
+            EnableVsan Cluster-01
+            $t = Start-VsanClusterRebalance -Cluster Cluster-01 -Confirm:$false
+            $t.Name + ',' + $t.State + ',' + $t.ObjectId
+            (Stop-VsanClusterRebalance -Cluster Cluster-01 -Confirm:$false).Name");
+         Assert.Equal("VsanRebalanceCluster,Success,ClusterComputeResource-domain-c7", result[0]);
+         Assert.Equal("VsanStopRebalanceCluster", result[1]);
+      }
+
+      [Fact]
+      public void UpdateVsanHclDatabase_UploadsAFileAndRefusesAMissingOne()
+      {
+         var result = Vsan("vc-vsan-hcl.local", @"
+            EnableVsan Cluster-01
+            $before = (Get-VsanClusterConfiguration Cluster-01).TimeOfHclUpdate
+            $f = New-TemporaryFile; '{ ""data"": {} }' | Set-Content $f
+            Start-Sleep -Milliseconds 20
+            Update-VsanHclDatabase -FilePath $f.FullName -Confirm:$false
+            (Get-VsanClusterConfiguration Cluster-01).TimeOfHclUpdate -gt $before
+            Err { Update-VsanHclDatabase -FilePath ($f.FullName + '.none') -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("True", result[0]);
+         Assert.Contains("Could not find file", result[1]);
+      }
+      [Fact]
+      public void StartVsanClusterDiskUpdate_TurnsOnSpaceEfficiency()
+      {
+         var result = Vsan("vc-vsan-update.local", @"
+            EnableVsan Cluster-01
+            $t = Start-VsanClusterDiskUpdate -Cluster Cluster-01 -SpaceEfficiencyEnabled $true -Confirm:$false
+            $c = Get-VsanClusterConfiguration Cluster-01
+            $t.Name + ',' + $t.State + ',' + $c.SpaceEfficiencyEnabled + ',' + $c.SpaceCompressionEnabled");
+         Assert.Equal("PerformVsanUpgradeEx,Success,True,True", result[0]);
+      }
+      [Fact]
+      public void TestVsanVMCreation_FailsOnTheHostInMaintenanceAndKeepsTheResult()
+      {
+         var result = Vsan("vc-vsan-vmtest.local", @"
+            EnableVsan Cluster-01
+            Err { Test-VsanVMCreation -Cluster Cluster-01 -UseCache -ErrorAction Stop }
+            $r = Test-VsanVMCreation -Cluster Cluster-01
+            $r.Status + ',' + $r.CauseOfFailure + ',' + (($r.HostResult | % { $_.State }) -join '/')
+            (Test-VsanVMCreation -Cluster Cluster-01 -UseCache).TimeOfTest -eq $r.TimeOfTest");
+         Assert.Contains("result not found", result[0]);
+         Assert.Equal("Failed,esx-03.local : The host is not connected or is in maintenance mode.,success/success/failure", result[1]);
+         Assert.Equal("True", result[2]);
+      }
+
+      [Fact]
+      public void TestVsanNetworkPerformance_SharesTheLinkAmongTheUsableHosts()
+      {
+         var result = Vsan("vc-vsan-nettest.local", @"
+            EnableVsan Cluster-01
+            $r = Test-VsanNetworkPerformance -Cluster Cluster-01
+            $r.Status + ',' + (($r.HostResult | % { $_.Host.Name + '=' + $_.Status + ':' + $_.BandwidthBytesPerSecond }) -join '/')");
+         Assert.Equal("Failed,esx-01.local=green:10000000000/esx-02.local=green:10000000000/esx-03.local=red:0", result[0]);
+      }
+      [Fact]
+      public void NewVsanHealthCheckThreshold_RefusesYellowAboveRed()
+      {
+         var result = Vsan("vc-vsan.local", @"
+            $t = New-VsanHealthCheckThreshold -Enabled $true -Target VsanDatastore -YellowValue 70 -RedValue 90
+            '' + $t.Target + ',' + $t.YellowValue + ',' + $t.RedValue + ',' + $t.Enabled
+            Err { New-VsanHealthCheckThreshold -Enabled $true -Target VsanDatastore -YellowValue 95 -RedValue 90 -ErrorAction Stop }");
+         Assert.Equal("VsanDatastore,70,90,True", result[0]);
+         Assert.Contains("must not be greater than the RedValue", result[1]);
+      }
+      [Fact]
+      public void AddVsanObjectToRepairQueue_FailsWhereVsanIsOff()
+      {
+         var result = Vsan("vc-vsan-repair.local", @"
+            EnableVsan Cluster-01
+            Add-VsanObjectToRepairQueue -Cluster Cluster-01 -Confirm:$false -ErrorAction Stop; 'queued'
+            Err { Add-VsanObjectToRepairQueue -Cluster Cluster-02 -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("queued", result[0]);
+         Assert.Contains("vSAN is not enabled on the cluster Cluster-02", result[1]);
+      }
+   }
+}

@@ -74,7 +74,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1
            get { return base.IsConnected; }
        }
 
-       string VIObjectCore.Id
+       string VIObject.Id
        {
            get { return base.Id; }
        }

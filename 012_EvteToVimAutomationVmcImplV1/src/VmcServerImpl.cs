@@ -119,7 +119,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1
 
         bool VIConnection.IsConnected => base.IsConnected;
 
-        string VIObjectCore.Id => base.Id;
+        string VIObject.Id => base.Id;
 
         PSObject CisExtensionData.CisResource => base.CisResource;
 

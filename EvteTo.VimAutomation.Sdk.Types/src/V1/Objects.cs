@@ -19,6 +19,8 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1
 
    public interface VIObject : VIObjectCore, NamedObject
    {
+      new string Id { get; }
+
       new string Name { get; }
    }
 

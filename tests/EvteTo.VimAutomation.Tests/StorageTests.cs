@@ -40,5 +40,12 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("PbmProfileProfileManager", result[1]);
          Assert.Contains("was not found", result[2]);
       }
+
+      [Fact]
+      public void VirtualMachineName_BindsToTheVMOfTheServer()
+      {
+         var result = Storage(@"(Get-SpbmEntityConfiguration -VM web-01 | % { $_.Entity.Name }) -join ','");
+         Assert.Equal(new[] { "web-01" }, result);
+      }
    }
 }

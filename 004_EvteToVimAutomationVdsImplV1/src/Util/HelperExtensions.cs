@@ -1,4 +1,3 @@
-using System.Collections;
 using EvteTo.Vim;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Types.V1;
@@ -15,7 +14,5 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1
       public static string ConvertToStringId(this ManagedObjectReference moRef) => ViCore.Util10.MoHelper.ConvertToStringId(moRef);
 
       public static T ConvertToVersion<T>(this VIObjectCore obj) where T : VIObjectCoreInterop => Sdk.Util10.MoHelper.ConvertToVersion<T>(obj);
-
-      public static bool IsEmpty(this IEnumerable collection) => Sdk.Util10.CommonUtil.IsEmpty(collection);
    }
 }

@@ -13,7 +13,5 @@ namespace EvteTo.VimAutomation.Storage.Commands
       public static T ConvertToVersion<T>(this VIObjectCore obj) where T : VIObjectCoreInterop => Sdk.Util10.MoHelper.ConvertToVersion<T>(obj);
 
       public static List<T> ConvertToVersion<T>(this IEnumerable collection) where T : VIObjectCore => Sdk.Util10.MoHelper.ConvertToVersion<T>(collection);
-
-      public static bool IsEmpty(this IEnumerable collection) => Sdk.Util10.CommonUtil.IsEmpty(collection);
    }
 }

@@ -57,7 +57,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          this._obnCache = null;
       }
 
-      public List<NamedObjectInterop> GetObn(IList<string> connectionIdList, IList<string> objectNameList,
+      public virtual List<NamedObjectInterop> GetObn(IList<string> connectionIdList, IList<string> objectNameList,
                                              IList<Type> objectInterfaceTypeList, IList<object> contextList)
       {
          return this.GetObn(connectionIdList, objectNameList, objectInterfaceTypeList, contextList, null);

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace EvteTo.VimAutomation.Tests
 {
-   /// <summary>NFS users, first-class disks, key servers and providers, and CNS volumes of the Storage module, against the VI stand-in of 'vc-kms.local'.</summary>
+   /// <summary>NFS users, first-class disks, key servers and providers, and CNS volumes of the Storage module, against the VI stand-in of 'vc-kms.local' (CNS volumes against a served VI server and its vSAN service).</summary>
    public class CnsVDiskNfsKmsTests
    {
       private static string[] Kms(string body) => PowerShellHost.Run(@"
@@ -12,6 +12,17 @@ namespace EvteTo.VimAutomation.Tests
          $client = $vc.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id)
          function Hosts([string[]]$n) { $client.InventoryService.GetVMHost($null, $n, $null, $true, $null, $null, $null, $null, $null) }
          function Datastores([string[]]$n) { $client.StorageService.GetDatastore($null, $n, $null, $false) }
+         function Err([scriptblock]$s) { try { & $s; 'no error' } catch { $_.Exception.Message } }
+         " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
+
+      // The CNS calls go through the vSAN service, found through the versions file of a served VI server: each test has a server of its own.
+      private static string[] Cns(string body) => PowerShellHost.Run(@"
+         $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
+         $s = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+         $client = $vc.ClientManager.GetClientByConnectionId($s[0].Id)
+         function Datastores([string[]]$n) { $client.StorageService.GetDatastore($null, $n, $null, $false) }
+         function VM([string]$n) { $client.InventoryService.GetVM($null, $null, [string[]]$n, $null, $true, $null, $null) }
+         function Meta($pv) { New-CnsVolumeMetadata -ContainerCluster (New-CnsContainerCluster -KubernetesClusterId 'k8s-1' -ClusterType Kubernetes -VSphereUser 'administrator@local') -CnsEntityMetadata (New-CnsKubernetesEntityMetadata -EntityType PersistentVolume -EntityName $pv -KubernetesClusterId 'k8s-1') }
          function Err([scriptblock]$s) { try { & $s; 'no error' } catch { $_.Exception.Message } }
          " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
 
@@ -38,6 +49,19 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("nfs-a@esx-01.local,nfs-b@esx-02.local", result[0]);
          Assert.Equal("esx-02.local", result[1]);
          Assert.Contains("was not found", result[2]);
+      }
+
+      [Fact]
+      public void SetRemoveNfsUser_ChangeAndClearTheUserOfEachHost()
+      {
+         var result = Kms(@"
+            $u = Hosts 'esx-01.local','esx-02.local' | New-NfsUser -Name 'nfs-set' -Password 'Secret1!' -Force
+            ($u | Set-NfsUser -Password 'Secret2!' -Confirm:$false | % { ""$($_.Username)@$($_.VMHost.Name)"" }) -join ','
+            $u[0] | Remove-NfsUser -Confirm:$false
+            (Get-NfsUser -VMHost (Hosts 'esx-01.local','esx-02.local') | % { ""$($_.Username)@$($_.VMHost.Name)"" }) -join ','
+            Err { $u[0] | Set-NfsUser -Password 'Secret3!' -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal(new[] { "nfs-set@esx-01.local,nfs-set@esx-02.local", "nfs-set@esx-02.local" }, result.Take(2));
+         Assert.Contains("NFSUser nfs-set does not exist in esx-01.local", result[2]);
       }
 
       [Fact]
@@ -271,7 +295,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void NewCnsContainerCluster_DescribesTheKubernetesCluster()
       {
-         var result = Kms(@"
+         var result = Cns(@"
             New-CnsContainerCluster -KubernetesClusterId 'k8s-1' -ClusterType Kubernetes -ClusterFlavor Vanilla -VSphereUser 'administrator@local' | % { ""$($_.KubernetesClusterId) $($_.ClusterType) $($_.ClusterFlavor) $($_.VSphereUser)"" }");
          Assert.Equal(new[] { "k8s-1 Kubernetes Vanilla administrator@local" }, result);
       }
@@ -279,7 +303,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void NewCnsKubernetesEntityReference_NamesTheEntity()
       {
-         var result = Kms(@"
+         var result = Cns(@"
             New-CnsKubernetesEntityReference -EntityName 'pod-1' -EntityType Pod -Namespace 'ns1' -KubernetesClusterId 'k8s-1' | % { ""$($_.EntityType) $($_.Namespace)/$($_.EntityName) $($_.KubernetesClusterId)"" }");
          Assert.Equal(new[] { "Pod ns1/pod-1 k8s-1" }, result);
       }
@@ -287,7 +311,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void NewCnsKubernetesEntityMetadata_KeepsLabelsAndReferencesAndRefusesPodLabels()
       {
-         var result = Kms(@"
+         var result = Cns(@"
             $refs = 'pod-1','pod-2' | % { New-CnsKubernetesEntityReference -EntityName $_ -EntityType Pod -Namespace 'ns1' -KubernetesClusterId 'k8s-1' }
             $md = New-CnsKubernetesEntityMetadata -EntityType PersistentVolumeClaim -EntityName 'pvc-1' -Namespace 'ns1' -KubernetesClusterId 'k8s-1' -Label @{ app = 'web' } -CnsKubernetesEntityReference $refs
             ""$($md.EntityName) $($md.Label['app']) $(($md.ReferredEntity | % EntityName) -join ',')""
@@ -301,12 +325,70 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void NewCnsVolumeMetadata_JoinsClustersAndEntities()
       {
-         var result = Kms(@"
+         var result = Cns(@"
             $cc = 'k8s-1','k8s-2' | % { New-CnsContainerCluster -KubernetesClusterId $_ -ClusterType Kubernetes -VSphereUser 'administrator@local' }
             $md = New-CnsKubernetesEntityMetadata -EntityType PersistentVolume -EntityName 'pv-1' -KubernetesClusterId 'k8s-1'
             $vm = New-CnsVolumeMetadata -ContainerCluster $cc -CnsEntityMetadata $md
             ""$(($vm.ContainerCluster | % KubernetesClusterId) -join ',') $($vm.CnsEntityMetadata.EntityName)""");
          Assert.Equal(new[] { "k8s-1,k8s-2 pv-1" }, result);
+      }
+
+      [Fact]
+      public void CnsVolume_NewGetSetRemoveOverFirstClassDisks()
+      {
+         var result = Cns(@"
+            $d = New-VDisk -Name 'vd-cns' -CapacityGB 1 -Datastore (Datastores 'datastore-shared') -StorageFormat Thin
+            (New-CnsVolume -Name 'vol-1' -VDisk $d -StaticBlock -CnsVolumeMetadata (Meta 'pv-1')).BackingDisk.Name
+            New-CnsVolume -Name 'vol-2' -Datastore (Datastores 'datastore-local','nfs-iso') -CapacityMB 512 -DynamicBlock -CnsVolumeMetadata (Meta 'pv-2') | % { ""$($_.Datastore.Name) $($_.CapacityMB)"" }
+            Err { New-CnsVolume -Name 'vol-3' -VDisk $d -StaticBlock -CnsVolumeMetadata (Meta 'pv-3') -ErrorAction Stop }
+            (Get-CnsVolume -Datastore (Datastores 'nfs-iso')).Name
+            (Get-CnsVolume -Id (Get-CnsVolume -Name 'vol-1').Id).Name
+            (Get-CnsVolume | Set-CnsVolume -CnsVolumeMetadata (Meta 'pv-new') -Confirm:$false | % { $_.Metadata.CnsEntityMetadata.EntityName }) -join ','
+            $v1 = Get-CnsVolume -Name 'vol-1'
+            Get-CnsVolume | Remove-CnsVolume -Confirm:$false
+            @(Get-CnsVolume).Count
+            Err { Set-CnsVolume $v1 -CnsVolumeMetadata (Meta 'pv-x') -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal(new[] { "vd-cns", "nfs-iso 512" }, result.Take(2));
+         Assert.Contains("already backs a CNS volume", result[2]);
+         Assert.Equal(new[] { "vol-2", "vol-1", "pv-new,pv-new", "0" }, result.Skip(3).Take(4));
+         Assert.Contains("was not found", result[7]);
+      }
+
+      [Fact]
+      public void CnsVolumeAttachment_AddsAndRemovesTheDiskOfTheVM()
+      {
+         var result = Cns(@"
+            function Disks($n) { ((VM $n).ExtensionData.Config.Hardware.Device | % { $_.Backing.FileName } | ? { $_ -like '*fcd/*' }) -join ',' }
+            $vols = 'vol-a','vol-b' | % { New-CnsVolume -Name $_ -Datastore (Datastores 'datastore-shared') -CapacityMB 256 -DynamicBlock -CnsVolumeMetadata (Meta $_) }
+            $vols | New-CnsVolumeAttachment -VM (VM 'web-01') -Confirm:$false
+            Disks 'web-01'
+            Err { New-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'web-01') -Confirm:$false -ErrorAction Stop }
+            Remove-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'web-01') -Confirm:$false
+            Disks 'web-01'
+            Err { Remove-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'db-01') -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("[datastore-shared] fcd/vol-a.vmdk,[datastore-shared] fcd/vol-b.vmdk", result[0]);
+         Assert.Contains("Task not completed successfully", result[1]);
+         Assert.Equal("[datastore-shared] fcd/vol-b.vmdk", result[2]);
+         Assert.Contains("Task not completed successfully", result[3]);
+      }
+
+      [Fact]
+      public void NewCnsVolume_MakesFileVolumesOfVsanFileShares()
+      {
+         var result = Cns(@"
+            $spec = [EvteTo.Vsan.Views.VimVsanReconfigSpec]@{ Modify = $true; VsanClusterConfig = [EvteTo.Vim.VsanClusterConfigInfo]@{ Enabled = $true } }
+            $null = (Get-VsanView -Id 'VsanVcClusterConfigSystem-vsan-cluster-config-system').VsanClusterReconfig([EvteTo.Vim.ManagedObjectReference]@{ Type = 'ClusterComputeResource'; Value = 'domain-c7' }, $spec)
+            $ip = New-VsanFileServerIpConfig -Gateway 10.0.0.1 -IpAddress 10.0.0.10 -SubnetMask 255.255.255.0 -Fqdn fs10.corp.local -IsPrimary
+            $fs = New-VsanFileShare -FileServiceDomain (New-VsanFileServiceDomain -Cluster Cluster-01 -Name fsd -VsanFileServerIpConfig $ip -DnsSuffix corp.local -DnsServerAddress 10.0.0.2) -Name s1
+            (New-CnsVolume -Name 'vol-f' -FileShare $fs -StaticFileShare -CnsVolumeMetadata (Meta 'pv-f')).VsanFileShare.Name
+            $perm = New-VsanFileShareNetworkPermission -IPSetOrSubnet '10.0.0.0/24' -VsanFileShareAccessPermission ReadWrite
+            $null = New-CnsVolume -Name 'vol-g' -Datastore (Datastores 'datastore-shared') -CapacityMB 2048 -SoftQuotaGB 1 -FileShareNetworkPermission $perm -DynamicFileShare -CnsVolumeMetadata (Meta 'pv-g')
+            (Get-VsanFileShare -Name 'vol-g' | % { ""$($_.HardQuotaGB) $($_.SoftQuotaGB) $($_.FileShareNetworkPermission.IPSetOrSubnet)"" })
+            Err { New-CnsVolume -Name 'vol-h' -FileShare $fs -StaticFileShare -CnsVolumeMetadata (Meta 'pv-h') -ErrorAction Stop }
+            (Get-CnsVolume -CnsVolumeType File | % Name) -join ','");
+         Assert.Equal(new[] { "s1", "2 1 10.0.0.0/24" }, result.Take(2));
+         Assert.Contains("already backs a CNS volume", result[2]);
+         Assert.Equal("vol-f,vol-g", result[3]);
       }
    }
 }

@@ -34,6 +34,16 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
+      public void NewSpbmRule_TagRulesOfOneCategoryMakeAPolicyThatGetSpbmStoragePolicyFindsByTag()
+      {
+         var result = Spbm(@"
+            $null = New-SpbmStoragePolicy -Name Tiered -AnyOfRuleSets (New-SpbmRuleSet -AllOfRules (New-SpbmRule -AnyOfTags tier-gold, tier-silver))
+            Get-SpbmStoragePolicy -Tag tier-silver | % { $_.Name + ':' + ($_.AnyOfRuleSets -join ';') }
+            Fails { New-SpbmRule -AnyOfTags tier-gold, team-web -ErrorAction Stop }", "vc-spbm-tag.local");
+         Assert.Equal(new[] { "Tiered:(tier-gold OR tier-silver)", "All of the tags in the rule should belong to the same VC tag category." }, result);
+      }
+
+      [Fact]
       public void GetSpbmStoragePolicy_ListsThePoliciesAndFindsThemByName()
       {
          var result = Spbm(@"
@@ -168,15 +178,19 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
-      public void GetVasaProviderStorageArrayAndVvolContainer_ReadTheRegisteredProviders()
+      public void GetVasaProviderStorageArrayAndVvolContainer_ReadTheRegisteredProvidersAndFindArraysByLunName()
       {
          var result = Spbm(@"
             (Get-VasaProvider).Name -join ','
             (Get-VasaStorageArray -VasaProvider vasa-site-b, vasa-site-a).Name -join ','
+            (Get-VasaStorageArray -Lun 'Local disk (naa.5000c500a1b2c301)', 'Local disk (naa.5000c500a1b2c601)').Name -join ','
             (Get-VvolStorageContainer -Name vvol-container-a, vvol-container-b).MaxVvolSizeGB -join ','
             Fails { Get-VasaProvider -Name nothing -ErrorAction Stop }");
-         Assert.Equal(new[] { "vasa-site-a,vasa-site-b", "Array Site B,Array Site A", "61440,30720" }, result.Take(3));
-         Assert.Contains("was not found", result[3]);
+         Assert.Equal(new[]
+         {
+            "vasa-site-a,vasa-site-b", "Array Site B,Array Site A", "Array Site A,Array Site B", "61440,30720",
+            "VasaProvider \"nothing\" was not found using the specified filter(s)."
+         }, result);
       }
 
       [Fact]

@@ -8,7 +8,7 @@ namespace EvteTo.VimAutomation.Tests
    {
       private static string[] Storage(string body) => PowerShellHost.Run(@"
          $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
-         $null = $vc.ClientManager.ConnectViServer([string[]]'vc.local', 443, 'https', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+         $null = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
          " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
 
       [Fact]
@@ -46,6 +46,17 @@ namespace EvteTo.VimAutomation.Tests
       {
          var result = Storage(@"(Get-SpbmEntityConfiguration -VM web-01 | % { $_.Entity.Name }) -join ','");
          Assert.Equal(new[] { "web-01" }, result);
+      }
+
+      [Fact]
+      public void ServerName_SelectsTheConnectedServersOfThatName()
+      {
+         var result = Storage(@"
+            $null = $vc.ClientManager.ConnectViServer([string[]]'localhost', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+            foreach ($name in 'localhost', '127.0.0.1') { (Get-SpbmStoragePolicy -Server $name -Name 'Default*' | % { $_.Uid.Split('@')[2].Split(':')[0] } | Sort-Object -Unique) -join ',' }
+            try { Get-SpbmStoragePolicy -Server nosuch.local -ErrorAction SilentlyContinue } catch { $_.Exception.Message }");
+         Assert.Equal(new[] { "localhost", "127.0.0.1" }, result.Take(2));
+         Assert.Equal("Server(s) \"nosuch.local\" specified, but VIServer \"nosuch.local\" not found on it (them)", result[2]);
       }
    }
 }

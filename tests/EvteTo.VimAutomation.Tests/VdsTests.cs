@@ -10,14 +10,13 @@ namespace EvteTo.VimAutomation.Tests
    /// </summary>
    public class VdsTests
    {
-      // The component's registration stays in its process: each test runs in a dotnet pwsh of its own.
-      private static string[] Vds(string body)
+      private static string[] Vds(string body, params string[] modules)
       {
          var script = $$"""
             Add-Type -Path '{{PowerShellHost.OutDir}}/EvteTo.VimAutomation.Sdk.Interop.dll', '{{PowerShellHost.OutDir}}/EvteTo.VimAutomation.ViCore.Interop.dll', '{{PowerShellHost.OutDir}}/EvteTo.VimAutomation.Vds.Interop.dll'
             [EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.OnImportModule('EvteTo.VimAutomation.Vds.Impl.V1.VDComponentImpl', '{{PowerShellHost.OutDir}}/EvteTo.VimAutomation.Vds.Impl.dll')
             $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
-            $null = $vc.ClientManager.ConnectViServer([string[]]'vc.local', 443, 'https', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+            $null = $vc.ClientManager.ConnectViServer([string[]]'vc-vds.local', 443, 'https', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
             $vi = $vc.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id)
             $vds = [EvteTo.VimAutomation.Vds.Interop.V1.Service.VDServiceFactory]::VDCoreService.ClientManager.GetClientByConnectionId($global:DefaultVIServer.Id)
             $dc = @($vi.InventoryService.GetDatacenterStream($null, $null, $null, $true, $null, $null, $null))[0]
@@ -28,7 +27,31 @@ namespace EvteTo.VimAutomation.Tests
                @($vds.VDSwitchService.GetVDSwitch([string[]]$name, $null, $null, $null))[0]
             }
             """ + "\n" + body;
-         return PowerShellHost.RunInPwsh(script);
+         return PowerShellHost.Run(script, modules).Select(o => o?.ToString()).ToArray();
+      }
+
+      [Fact]
+      public void StorageCmdlet_FindsItsVMByNameWithVdsRegistered()
+      {
+         var result = Vds("(Get-SpbmEntityConfiguration -VM web-01 | % { $_.Entity.Name }) -join ','", "EvteTo.VimAutomation.Storage.Commands.psd1");
+         Assert.Equal(new[] { "web-01" }, result);
+      }
+
+      // A VI task that fails (a CNS volume attached again) ends with its error when the converter throws it, under Continue too.
+      [Fact(Timeout = 60000)]
+      public async System.Threading.Tasks.Task FailedTask_EndsWithItsError()
+      {
+         var result = await System.Threading.Tasks.Task.Run(() => PowerShellHost.Run(@"
+            $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
+            $s = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+            $client = $vc.ClientManager.GetClientByConnectionId($s[0].Id)
+            $vm = @($client.InventoryService.GetVM($null, $null, [string[]]'web-01', $null, $true, $null, $null))[0]
+            $meta = New-CnsVolumeMetadata -ContainerCluster (New-CnsContainerCluster -KubernetesClusterId 'k8s-1' -ClusterType Kubernetes -VSphereUser 'administrator@local') -CnsEntityMetadata (New-CnsKubernetesEntityMetadata -EntityType PersistentVolume -EntityName 'pv-f' -KubernetesClusterId 'k8s-1')
+            $vol = New-CnsVolume -Name 'vol-f' -Datastore $client.StorageService.GetDatastore($null, [string[]]'datastore-shared', $null, $false) -CapacityMB 256 -DynamicBlock -CnsVolumeMetadata $meta
+            $null = New-CnsVolumeAttachment -CnsVolume $vol -VM $vm -Confirm:$false
+            New-CnsVolumeAttachment -CnsVolume $vol -VM $vm -Confirm:$false -ErrorAction SilentlyContinue -ErrorVariable failed
+            ""$failed""", "EvteTo.VimAutomation.Storage.Commands.psd1"));
+         Assert.Contains("Task not completed successfully", result.Single().ToString());
       }
 
       [Fact]

@@ -6,20 +6,20 @@ namespace EvteTo.VimAutomation.Tests
    /// <summary>The vSAN cmdlets of the Storage module (cluster configuration, disk groups, fault domains, space, health and performance tests) against the VI and vSAN stand-ins.</summary>
    public class VsanTests
    {
-      // Each test has a server of its own; VMHost stands in for Get-VMHost and EnableVsan for Set-Cluster -VsanEnabled of the ViCore module.
-      private static string[] Vsan(string server, string body) => PowerShellHost.Run(@"
+      // Each test has a server of its own, served on a port of its own; VMHost stands in for Get-VMHost and EnableVsan for Set-Cluster -VsanEnabled (-VsanEsaEnabled) of the ViCore module.
+      internal static string[] Vsan(string body) => PowerShellHost.Run(@"
          $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
-         $s = $vc.ClientManager.ConnectViServer([string[]]'" + server + @"', 443, 'https', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+         $s = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
          $cl = $vc.ClientManager.GetClientByConnectionId($s[0].Id)
          function VMHost($n) { $cl.InventoryService.GetVMHost($null, [string[]]$n, $null, $true, $null, $null, $null, $null, $null) }
-         function EnableVsan($c) { $id = (Get-VsanClusterConfiguration $c).Cluster.Id -split '-', 2; $null = $cl.ConnectivityService.ViNetClient.GetView([EvteTo.Vim.ManagedObjectReference]@{ Type = $id[0]; Value = $id[1] }, $null).ReconfigureComputeResource_Task([EvteTo.Vim.ClusterConfigSpecEx]@{ VsanConfig = @{ Enabled = $true } }, $true) }
+         function EnableVsan($c, $esa) { $id = (Get-VsanClusterConfiguration $c).Cluster.Id -split '-', 2; $null = $cl.ConnectivityService.ViNetClient.GetView([EvteTo.Vim.ManagedObjectReference]@{ Type = $id[0]; Value = $id[1] }, $null).ReconfigureComputeResource_Task([EvteTo.Vim.ClusterConfigSpecEx]@{ VsanConfig = @{ Enabled = $true; VsanEsaEnabled = $esa } }, $true) }
          function Err($b) { try { & $b } catch { $_.Exception.Message } }
          " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
 
       [Fact]
       public void GetSetVsanClusterConfiguration_ChangesEnabledClustersOnly()
       {
-         var result = Vsan("vc-vsan.local", @"
+         var result = Vsan(@"
             (Get-VsanClusterConfiguration | % { $_.Name + ':' + $_.VsanEnabled }) -join ','
             EnableVsan Cluster-01
             $c = Get-VsanClusterConfiguration Cluster-01 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 30 -SpaceEfficiencyEnabled $true -Confirm:$false
@@ -35,7 +35,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void NewVsanDiskGroup_ClaimsDisksThatGetVsanDiskGroupAndGetVsanDiskList()
       {
-         var result = Vsan("vc-vsan-disk.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             (New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false).DiskGroupType
             $null = New-VsanDiskGroup -VMHost (VMHost esx-02.local) -SsdCanonicalName naa.5000c500a1b2c401 -DataDiskCanonicalName naa.5000c500a1b2c402 -Confirm:$false
@@ -53,7 +53,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void VsanFaultDomain_NewSetRemoveOverTheClusterHosts()
       {
-         var result = Vsan("vc-vsan-fd.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             (New-VsanFaultDomain -Name fd-a -VMHost (VMHost esx-01.local, esx-02.local) -Confirm:$false).Cluster.Name
             $null = New-VsanFaultDomain -Name fd-b -VMHost (VMHost esx-03.local) -Confirm:$false
@@ -70,7 +70,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void GetVsanSpaceUsage_SumsTheClaimedCapacityDisks()
       {
-         var result = Vsan("vc-vsan-space.local", @"
+         var result = Vsan(@"
             Err { Get-VsanSpaceUsage -Cluster Cluster-01 -ErrorAction Stop }
             EnableVsan Cluster-01
             $null = New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false
@@ -82,7 +82,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void TestVsanClusterHealth_RatesEachHostOfTheCluster()
       {
-         var result = Vsan("vc-vsan-health.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             $h = Test-VsanClusterHealth -Cluster Cluster-01
             $h.OverallHealthStatus + ',' + $h.OverallHealthDescription
@@ -94,7 +94,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void StartStopVsanClusterRebalance_RunAsTasksOfTheCluster()
       {
-         var result = Vsan("vc-vsan-rebalance.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             $t = Start-VsanClusterRebalance -Cluster Cluster-01 -Confirm:$false
             $t.Name + ',' + $t.State + ',' + $t.ObjectId
@@ -106,7 +106,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void UpdateVsanHclDatabase_UploadsAFileAndRefusesAMissingOne()
       {
-         var result = Vsan("vc-vsan-hcl.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             $before = (Get-VsanClusterConfiguration Cluster-01).TimeOfHclUpdate
             $f = New-TemporaryFile; '{ ""data"": {} }' | Set-Content $f
@@ -120,7 +120,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void StartVsanClusterDiskUpdate_TurnsOnSpaceEfficiency()
       {
-         var result = Vsan("vc-vsan-update.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             $t = Start-VsanClusterDiskUpdate -Cluster Cluster-01 -SpaceEfficiencyEnabled $true -Confirm:$false
             $c = Get-VsanClusterConfiguration Cluster-01
@@ -130,7 +130,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void TestVsanVMCreation_FailsOnTheHostInMaintenanceAndKeepsTheResult()
       {
-         var result = Vsan("vc-vsan-vmtest.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             Err { Test-VsanVMCreation -Cluster Cluster-01 -UseCache -ErrorAction Stop }
             $r = Test-VsanVMCreation -Cluster Cluster-01
@@ -144,7 +144,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void TestVsanNetworkPerformance_SharesTheLinkAmongTheUsableHosts()
       {
-         var result = Vsan("vc-vsan-nettest.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             $r = Test-VsanNetworkPerformance -Cluster Cluster-01
             $r.Status + ',' + (($r.HostResult | % { $_.Host.Name + '=' + $_.Status + ':' + $_.BandwidthBytesPerSecond }) -join '/')");
@@ -153,7 +153,7 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void NewVsanHealthCheckThreshold_RefusesYellowAboveRed()
       {
-         var result = Vsan("vc-vsan.local", @"
+         var result = Vsan(@"
             $t = New-VsanHealthCheckThreshold -Enabled $true -Target VsanDatastore -YellowValue 70 -RedValue 90
             '' + $t.Target + ',' + $t.YellowValue + ',' + $t.RedValue + ',' + $t.Enabled
             Err { New-VsanHealthCheckThreshold -Enabled $true -Target VsanDatastore -YellowValue 95 -RedValue 90 -ErrorAction Stop }");
@@ -163,12 +163,140 @@ namespace EvteTo.VimAutomation.Tests
       [Fact]
       public void AddVsanObjectToRepairQueue_FailsWhereVsanIsOff()
       {
-         var result = Vsan("vc-vsan-repair.local", @"
+         var result = Vsan(@"
             EnableVsan Cluster-01
             Add-VsanObjectToRepairQueue -Cluster Cluster-01 -Confirm:$false -ErrorAction Stop; 'queued'
             Err { Add-VsanObjectToRepairQueue -Cluster Cluster-02 -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("queued", result[0]);
          Assert.Contains("vSAN is not enabled on the cluster Cluster-02", result[1]);
+      }
+
+      [Fact]
+      public void StopStartVsanCluster_ChangeThePowerStatusGetVsanClusterPowerStateGives()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01
+            (Get-VsanClusterPowerState -Cluster Cluster-01, Cluster-02 | % CurrentClusterPowerStatus) -join ','
+            $null = Stop-VsanCluster -Cluster Cluster-01 -PowerOffReason Maintenance -Confirm:$false
+            (Get-VsanClusterPowerState -Cluster Cluster-01).CurrentClusterPowerStatus
+            $null = Start-VsanCluster -Cluster Cluster-01 -Confirm:$false
+            (Get-VsanClusterPowerState -Cluster Cluster-01).CurrentClusterPowerStatus
+            Err { Stop-VsanCluster -Cluster Cluster-01 -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("clusterPoweredOn,clusterPoweredOn", result[0]);
+         Assert.Equal("clusterPoweredOff", result[1]);
+         Assert.Equal("clusterPoweredOn", result[2]);
+         Assert.Contains("mandatory parameter PowerOffReason", result[3]);
+      }
+
+      [Fact]
+      public void NewRemoveVsanDisk_AddAndTakeCapacityDisksOfTheirGroups()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01
+            $g = New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false
+            $null = New-VsanDiskGroup -VMHost (VMHost esx-02.local) -SsdCanonicalName naa.5000c500a1b2c401 -DataDiskCanonicalName naa.5000c500a1b2c402 -Confirm:$false
+            (New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.5000c500a1b2c303 -Confirm:$false).Name
+            Get-VsanDisk -CanonicalName naa.5000c500a1b2c302, naa.5000c500a1b2c402 | Remove-VsanDisk -Confirm:$false
+            (Get-VsanDisk | % Name) -join ','
+            Err { New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.5000c500a1b2c303 -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("naa.5000c500a1b2c303", result[0]);
+         Assert.Equal("naa.5000c500a1b2c301,naa.5000c500a1b2c303,naa.5000c500a1b2c401", result[1]);
+         Assert.Contains("already in use: naa.5000c500a1b2c303", result[2]);
+      }
+
+      [Fact]
+      public void RemoveVsanDiskGroup_FreesItsDisksForANewGroup()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01
+            $null = New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false
+            $null = New-VsanDiskGroup -VMHost (VMHost esx-02.local) -SsdCanonicalName naa.5000c500a1b2c401 -DataDiskCanonicalName naa.5000c500a1b2c402 -Confirm:$false
+            $g = Get-VsanDiskGroup
+            $g | Remove-VsanDiskGroup -Confirm:$false
+            '' + @(Get-VsanDiskGroup).Count + ',' + @(Get-VsanDisk).Count
+            (New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false).Name
+            Err { $g[1] | Remove-VsanDiskGroup -Confirm:$false -ErrorAction Stop }");
+         Assert.Equal("0,0", result[0]);
+         Assert.Equal("Disk group (naa.5000c500a1b2c301)", result[1]);
+         Assert.Contains("Mapping not found: naa.5000c500a1b2c401", result[2]);
+      }
+
+      [Fact]
+      public void VsanDirectDisk_NewGetRemoveOnTheClusterHosts()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01
+            New-VsanDirectDisk -VMHost (VMHost esx-01.local) -DiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false
+            $null = New-VsanDirectDisk -VMHost (VMHost esx-02.local) -DiskCanonicalName naa.5000c500a1b2c402 -Confirm:$false
+            (Get-VsanDirectDisk -Cluster Cluster-01 | % { $_.Host.Name + '=' + $_.DiskCanonicalName }) -join ','
+            Err { New-VsanDirectDisk -VMHost (VMHost esx-01.local) -DiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false -ErrorAction Stop }
+            Get-VsanDirectDisk -Cluster Cluster-01 | Remove-VsanDirectDisk -Cluster Cluster-01 -Confirm:$false
+            @(Get-VsanDirectDisk -Cluster Cluster-01).Count");
+         Assert.Equal("naa.5000c500a1b2c302", result[0]);
+         Assert.Equal("esx-01.local=naa.5000c500a1b2c302,esx-02.local=naa.5000c500a1b2c402", result[1]);
+         Assert.Contains("already in use: naa.5000c500a1b2c302", result[2]);
+         Assert.Equal("0", result[3]);
+      }
+
+      [Fact]
+      public void VsanStoragePoolDisk_AddGetRemoveTakesTheEsaEligibleDisks()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01 $true
+            (Get-VsanEsaEligibleDisk -Cluster Cluster-01 | % CanonicalName) -join ','
+            Add-VsanStoragePoolDisk -VMHost (VMHost esx-01.local) -VsanStoragePoolDiskType singleTier -DiskCanonicalNames naa.5000c500a1b2c301
+            $null = Add-VsanStoragePoolDisk -VMHost (VMHost esx-02.local) -VsanStoragePoolDiskType singleTier -DiskCanonicalNames naa.5000c500a1b2c401
+            (Get-VsanStoragePoolDisk -Cluster Cluster-01 | % { $_.Host.Name + '=' + $_.DiskCanonicalName + ':' + $_.CapacityGB }) -join ','
+            (Get-VsanEsaEligibleDisk -Cluster Cluster-01 | % CanonicalName) -join ','
+            Err { Add-VsanStoragePoolDisk -VMHost (VMHost esx-01.local) -VsanStoragePoolDiskType singleTier -DiskCanonicalNames naa.5000c500a1b2c302 -ErrorAction Stop }
+            Get-VsanStoragePoolDisk -Cluster Cluster-01 -DiskCanonicalName naa.5000c500a1b2c301 | Remove-VsanStoragePoolDisk -Confirm:$false
+            (Get-VsanStoragePoolDisk -Cluster Cluster-01 | % DiskCanonicalName) -join ','");
+         Assert.Equal("naa.5000c500a1b2c301,naa.5000c500a1b2c401,naa.5000c500a1b2c501", result[0]);
+         Assert.Equal("naa.5000c500a1b2c301", result[1]);
+         Assert.Equal("esx-01.local=naa.5000c500a1b2c301:400,esx-02.local=naa.5000c500a1b2c401:400", result[2]);
+         Assert.Equal("naa.5000c500a1b2c501", result[3]);
+         Assert.Contains("The disk naa.5000c500a1b2c302 of host esx-01.local is not a flash disk.", result[4]);
+         Assert.Equal("naa.5000c500a1b2c401", result[5]);
+      }
+
+      [Fact]
+      public void GetVsanEffectiveCapacity_CountsTheStoragePoolOfEsaClustersOnly()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01 $true
+            EnableVsan Cluster-02
+            $null = Add-VsanStoragePoolDisk -VMHost (VMHost esx-01.local) -VsanStoragePoolDiskType singleTier -DiskCanonicalNames naa.5000c500a1b2c301
+            Get-VsanEffectiveCapacity -Cluster Cluster-01, Cluster-02 -ErrorVariable e -ErrorAction SilentlyContinue | % { $_.Cluster.Name + ':' + $_.TotalUsableGB + ',' + $_.UsedGB }
+            $e.Exception.Message");
+         Assert.Equal("Cluster-01:400,0", result[0]);
+         Assert.Contains("VSAN ESA is not enabled", result[1]);
+      }
+
+      [Fact]
+      public void StartVsanEncryptionConfiguration_EnablesThenRekeysEncryption()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01
+            EnableVsan Cluster-02
+            Err { Start-VsanEncryptionConfiguration -Cluster Cluster-01 -ShallowRekey -Confirm:$false -ErrorAction Stop }
+            $null = Start-VsanEncryptionConfiguration -Cluster Cluster-01, Cluster-02 -EncryptionEnabled $true -KeyProvider kms-1 -Confirm:$false
+            (Get-VsanClusterConfiguration | % { $_.Name + ':' + $_.EncryptionEnabled + ':' + $_.KeyProvider.Name }) -join ','
+            $t = Start-VsanEncryptionConfiguration -Cluster Cluster-01 -DeepRekey -Confirm:$false
+            $t.Name + ',' + $t.State");
+         Assert.Contains("Encryption is not enabled", result[0]);
+         Assert.Equal("Cluster-01:True:kms-1,Cluster-02:True:kms-1", result[1]);
+         Assert.Equal("VsanEncryptedClusterRekey_Task,Success", result[2]);
+      }
+
+      [Fact]
+      public void StartVsanRelayoutObjects_RunsAsTaskOfVsanClustersOnly()
+      {
+         var result = Vsan(@"
+            EnableVsan Cluster-01
+            Start-VsanRelayoutObjects -Cluster Cluster-01, Cluster-02 -Confirm:$false -ErrorVariable e -ErrorAction SilentlyContinue | % { $_.Name + ',' + $_.State + ',' + $_.ObjectId }
+            $e.Exception.Message");
+         Assert.Equal("RelayoutObjects,Success,ClusterComputeResource-domain-c7", result[0]);
+         Assert.Contains("vSAN is not enabled on the cluster Cluster-02.", result[1]);
       }
    }
 }

@@ -14,5 +14,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1
       public static string ConvertToStringId(this ManagedObjectReference moRef) => ViCore.Util10.MoHelper.ConvertToStringId(moRef);
 
       public static T ConvertToVersion<T>(this VIObjectCore obj) where T : VIObjectCoreInterop => Sdk.Util10.MoHelper.ConvertToVersion<T>(obj);
+
+      public static System.Collections.ObjectModel.ReadOnlyCollection<T> AsReadOnly<T>(this System.Collections.Generic.IList<T> list) => Sdk.Util10.CommonUtil.AsReadOnly(list);
    }
 }

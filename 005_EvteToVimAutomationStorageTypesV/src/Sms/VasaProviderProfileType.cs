@@ -14,6 +14,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Sms
         // Other names the callers use for the same values.
         PROFILE_BASED_MANAGEMENT_PROFILE = ProfileBasedManagementProfile,
         REPLICATION_PROFILE = ReplicationProfile, ReplicationGroup = ReplicationProfile,
-        OBJECT_STORAGE_PROFILE = ObjectStorageProfile, UNKNOWN = Unknown
+        OBJECT_STORAGE_PROFILE = ObjectStorageProfile
     }
 }

@@ -17,9 +17,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Sms
         /// </summary>
         Persistence,
         DataService,
-        Unknown,
-
-        // Other names the callers use for the same values.
-        PERSISTENCE = Persistence, DATASERVICE = DataService, UNKNOWN = Unknown
+        Unknown
     }
 }

@@ -11,9 +11,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm
         notApplicable,
         unknown,
         outOfDate,
-        none,
-
-        // Other names the callers use for the same values.
-        NonCompliant = nonCompliant, NotApplicable = notApplicable, Unknown = unknown
+        none
     }
 }

@@ -15,7 +15,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
         Unknown = 4,
 
         // Other names the callers use for the same values.
-        DISABLED = Disabled, ENFORCED = Enforced, REPORTED = Reported, UNSUPPORTED = Unsupported,
         STATE_UNKNOWN = Unknown
     }
 }

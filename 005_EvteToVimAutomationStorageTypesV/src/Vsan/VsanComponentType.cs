@@ -8,8 +8,5 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
       Component,
       Witness,
       Unknown,
-
-      // Other names the callers use for the same values.
-      COMPONENT = Component, WITNESS = Witness, UNKNOWN = Unknown
     }
 }

@@ -16,8 +16,7 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan
       Unknown,
 
       // Other names the callers use for the same values.
-      VMSWAP = VmSwap, VDISK = VDisk, VMNAMESPACE = VmNamespace, VMEM = VMem, STATSDB = StatsDb,
-      ISCSI_LUN = IscsiLun, ISCSI_TARGET = IscsiTarget, ISCSI_HOME = IscsiHome, UNKNOWN = Unknown
+      ISCSI_LUN = IscsiLun, ISCSI_TARGET = IscsiTarget, ISCSI_HOME = IscsiHome
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Management.Automation;
 using System.Reflection;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
@@ -784,10 +785,12 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
                 // If the server parameter could not be resolved, the server is invalid.
                 if (IsServerParameter(parameter))
                 {
+                    var value = parameter.GetValue(_cmdlet, null);
+                    var names = string.Join(", ", (value as IEnumerable ?? new[] { value }).Cast<object>().Select(v => (v as StringWrapper)?.String ?? v?.ToString()));
                     TerminateObnProcessingDueToServerObnFailure(
                         "Core_ObnSelector_SetNewParameterValue_ServerSpecifiedButNotFound",
                         ErrorCategory.ObjectNotFound,
-                        parameter, null, null);
+                        parameter, null, null, names, CommonUtil.GetPropertyType(parameter).Name, names);
                 }
 
                 if (IsParameterCritical(parameter))

@@ -288,12 +288,8 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
                 objName = "Object";
             }
 
-            // The property name appears in lower case in the message. For example, "Name" becomes
-            // "name".
-            String propName = propertyName.ToLowerInvariant();
-
-            // The message arguments are the object noun, the property name and the filter value,
-            // in that order. The error is non-terminating, so the cmdlet keeps running.
+            // The message arguments are the object noun and the filter value, in that order. The
+            // error is non-terminating, so the cmdlet keeps running.
             _cmdlet.MessageHelper.WriteNonTerminatingError(ExceptionHelper.CreateClientSideException(
                 "Core_OutputHelper_WriteNotFoundError",     // message id
                 EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.ErrorCategory.ObjectNotFound,  // error category
@@ -302,7 +298,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
                 typeof(VimException),                       // exception type
                 ResourceHelper.ResourceService,             // resource service
                 null,                                       // resource name
-                objName, propName, filterName));
+                objName, filterName));
         }
     }
 }

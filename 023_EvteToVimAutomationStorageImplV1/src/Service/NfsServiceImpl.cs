@@ -145,7 +145,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                if (existingNfsUserInfo == null ||
                   existingNfsUserInfo.User != nfsUser.Username)
                {
-                  string errMsg = string.Format(Strings.Storage_Impl_NfsServiceImpl_NfsUserDoesNotExist, hostView.Name);
+                  string errMsg = string.Format(Strings.Storage_Impl_NfsServiceImpl_NfsUserDoesNotExist, nfsUser.Username, hostView.Name);
 
                   var vmException = new VimException("Storage_Impl_NfsServiceImpl_NfsUserDoesNotExist",
                                                       ErrorCategory.InvalidArgument, errMsg);
@@ -283,7 +283,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                // host holds and would otherwise delete a different user.
                if (existingNfsUserInfo == null || existingNfsUserInfo.User != nfsUser.Username)
                {
-                  string errMsg = string.Format(Strings.Storage_Impl_NfsServiceImpl_NfsUserDoesNotExist, hostView.Name);
+                  string errMsg = string.Format(Strings.Storage_Impl_NfsServiceImpl_NfsUserDoesNotExist, nfsUser.Username, hostView.Name);
                   
                   var vmException = new VimException("Storage_Impl_NfsServiceImpl_NfsUserDoesNotExist",
                                                       ErrorCategory.InvalidArgument, errMsg);

@@ -1141,12 +1141,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
             if (entity is VirtualMachine)
             {
-                return new SpbmVMConfigurationImpl(stClient, false, null, SpbmComplianceStatusType.NotApplicable, entity as VirtualMachine, null);
+                return new SpbmVMConfigurationImpl(stClient, false, null, SpbmComplianceStatusType.notApplicable, entity as VirtualMachine, null);
             }
 
             if (entity is HardDisk)
             {
-                return new SpbmHardDiskConfigurationImpl(stClient, false, null, SpbmComplianceStatusType.NotApplicable, entity as HardDisk, null);
+                return new SpbmHardDiskConfigurationImpl(stClient, false, null, SpbmComplianceStatusType.notApplicable, entity as HardDisk, null);
             }
 
             if (entity is Datastore)

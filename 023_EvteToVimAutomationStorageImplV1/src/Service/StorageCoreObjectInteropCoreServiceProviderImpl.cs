@@ -112,7 +112,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                            var vm = vms[0];
                            // The configuration is built with Unknown compliance status and no
                            // policy, and no server call is made to fill them in.
-                           result = new SpbmVMConfigurationImpl(storageClient, false, null, SpbmComplianceStatusType.Unknown, vm, null);
+                           result = new SpbmVMConfigurationImpl(storageClient, false, null, SpbmComplianceStatusType.unknown, vm, null);
                      }
                      else
                      {
@@ -411,7 +411,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
             foreach (var vm in vms)
             {
-               var newVm = new SpbmVMConfigurationImpl(client, false, null, SpbmComplianceStatusType.Unknown, vm, null);
+               var newVm = new SpbmVMConfigurationImpl(client, false, null, SpbmComplianceStatusType.unknown, vm, null);
                spbmEntityConfigurationInterop.Add(newVm);
                vmUidList.Add(vm.Uid);
             }

@@ -107,7 +107,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                      if (!vms.IsEmpty())
                      {
                         var vm = vms[0];
-                        obj = new SpbmVMConfigurationImpl(client, false, null, SpbmComplianceStatusType.NonCompliant, vm, null);
+                        obj = new SpbmVMConfigurationImpl(client, false, null, SpbmComplianceStatusType.nonCompliant, vm, null);
 
                      }
                      else
@@ -478,7 +478,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             var vmIdsList = new List<string>();
             foreach (var vm in vmStream)
             {
-               var vmConfig = new SpbmVMConfigurationImpl(client, false, null, SpbmComplianceStatusType.NonCompliant, vm, null);
+               var vmConfig = new SpbmVMConfigurationImpl(client, false, null, SpbmComplianceStatusType.nonCompliant, vm, null);
                spbmVMConfigurationEntities.Add(vmConfig);
                vmIdsList.Add(vm.Uid);
             }

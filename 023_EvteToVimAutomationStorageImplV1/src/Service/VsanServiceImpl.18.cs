@@ -299,7 +299,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             var errorMessage = Strings.Storage_Impl_VsanServiceImpl_EntityTypeNotValid;
             throw new VimException("Storage_Impl_VsanServiceImpl_EntityTypeNotValid",
                                    ErrorCategory.InvalidArgument,
-                                   string.Format(errorMessage, vsanObject.Id),
+                                   string.Format(errorMessage, "VMHost, VsanDiskGroup, VsanDisk or VsanStoragePoolDisk", vsanObject.Id),
                                    VimExceptionSeverity.Unrecoverable);
          }
       }

@@ -397,8 +397,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          foreach (var clusterView in clusterViews)
          {
             var mergedVsanObjUuids = GetMergedObjectUuids(clusterView, vms, disks, vsanStoragePooldisks);
-            // When no filter was given, the merged list is empty and the cluster is skipped, so no
-            // objects are listed at all.
+            // With no VM or disk given, every object of the cluster is listed.
+            if (!CommonUtil.HasValue(vms) && !CommonUtil.HasValue(disks) && !CommonUtil.HasValue(vsanStoragePooldisks))
+            {
+               mergedVsanObjUuids = GetVsanObjectIdentities(clusterView.MoRef, null, null)?.Identities?.Select(i => i.Uuid).ToList();
+            }
+            // A cluster with no matching object is skipped.
             if (mergedVsanObjUuids == null || mergedVsanObjUuids.Count == 0)
             {
                continue;
@@ -414,8 +418,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             List<string> objTypeByType = null;
             Dictionary<string, string> objUuidToTypeMap = null;
             Dictionary<string, List<VirtualMachineInterop>> objUuidToVMMap = null;
-            // The UUID-to-type and UUID-to-VM maps are only filled when types are given. Without
-            // types, both maps stay null.
+            // Given types narrow the identity query below.
             if (types != null && types.Length != 0)
             {
                objTypeByType = types.Select(VsanProxyObjectHelper.GetVsanObjectTypeString).ToList();
@@ -424,7 +427,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                {
                   mergedVsanObjTypes.AddRange(objTypeByType);
                }
+            }
 
+            // The types and VMs of the objects are read whether or not types are given.
+            {
                var vsanObjIdentityAndHealth = GetVsanObjectIdentities(clusterView.MoRef,
                   mergedVsanObjUuids.ToArray(), mergedVsanObjTypes.ToArray());
                if (vsanObjIdentityAndHealth != null && vsanObjIdentityAndHealth.Identities != null &&
@@ -438,15 +444,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                      s => s.Uuid, s =>
                      {
                         var vmInterops = new List<VirtualMachineInterop>();
-                        if (s.Type.EqualsIgnoreCase(VsanObjectType.Names.vdisk))
+                        // The identity names the VM the object belongs to.
+                        if (s.Vm != null)
                         {
-                           // The identity's Version is read as a number and used to build a VM id.
-                           // For example, 42 becomes "VirtualMachine-vm-42". A non-numeric value
-                           // makes Convert.ToInt32 throw.
-                           int vmId = Convert.ToInt32(s.Version);
                            EvteTo.Vim.VirtualMachine vmByMoId = ViewUtils.GetVMViewsByMoIds(_client.StorageVimClient,
                                  new[] { "name", "layout" },
-                                 _client.VIClient, new[] { "VirtualMachine-vm-" + vmId }).FirstOrDefault();
+                                 _client.VIClient, new[] { s.Vm.ConvertToStringId() }).FirstOrDefault();
 
                            // If no VM matches that id, the object is reported with an empty VM
                            // list.
@@ -479,7 +482,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             {
                //check to see if the given object uuid and the returned object uuid match
                if (mergedVsanObjUuids.Any(r => info.VsanObjectUuid != null && info.VsanObjectUuid.EqualsIgnoreCase(r))
-                   && info.VsanObjectUuid != null && mergedVsanObjTypes.Contains(objUuidToTypeMap[info.VsanObjectUuid]))
+                   && info.VsanObjectUuid != null && objUuidToTypeMap != null && objUuidToTypeMap.TryGetValue(info.VsanObjectUuid, out var objType) && mergedVsanObjTypes.Contains(objType))
                {
                   yield return GenerateVsanObject(clusterView, objUuidToTypeMap, objUuidToVMMap, info);
                }

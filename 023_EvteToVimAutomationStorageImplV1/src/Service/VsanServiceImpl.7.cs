@@ -464,19 +464,19 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
         /// </summary>
         private VsanIscsiTargetAuthenticationType GetIscsiAuthenticationType(string authType)
         {
-            VsanIscsiTargetAuthenticationType iscsiauthtype = VsanIscsiTargetAuthenticationType.NoAuth;
+            VsanIscsiTargetAuthenticationType iscsiauthtype = VsanIscsiTargetAuthenticationType.None;
             switch (authType)
             {
                 case "NoAuth":
-                    iscsiauthtype = VsanIscsiTargetAuthenticationType.NoAuth;
+                    iscsiauthtype = VsanIscsiTargetAuthenticationType.None;
                     break;
 
                 case "CHAP":
-                    iscsiauthtype = VsanIscsiTargetAuthenticationType.CHAP;
+                    iscsiauthtype = VsanIscsiTargetAuthenticationType.Chap;
                     break;
 
                 case "CHAP_Mutual":
-                    iscsiauthtype = VsanIscsiTargetAuthenticationType.CHAP_Mutual;
+                    iscsiauthtype = VsanIscsiTargetAuthenticationType.MutualChap;
                     break;
             }
 

@@ -278,7 +278,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                      continue;
                   }
 
-                  foreach (VsanDiskInterop vsanDiskInfo in vsanDiskInfos)
+                  // The query gives whole disk groups, so their disks are narrowed to the names asked for.
+                  foreach (VsanDiskInterop vsanDiskInfo in vsanDiskInfos.Where(d => Sdk.Util10Ps.CommonUtil.MatchAny(canonicalName, d.CanonicalName)))
                   {
                      yield return vsanDiskInfo;
                   }

@@ -102,9 +102,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
                 var eligibleDisks = extractCanonicalNames(vsanClusterHclInfo);
 
-                // Names are resolved to LUN objects on this host only. An empty name array from a
-                // host with no eligible disks goes to GetScsiLun as is.
-                allEligibleDisks.AddRange(_client.VIClient.StorageService.GetScsiLun(vmhost, null, eligibleDisks, null));
+                // Names are resolved to LUN objects on this host only. A host with no eligible
+                // disks adds none, since GetScsiLun takes an empty name array as no filter.
+                if (eligibleDisks.Length > 0)
+                    allEligibleDisks.AddRange(_client.VIClient.StorageService.GetScsiLun(vmhost, null, eligibleDisks, null));
             }
 
             return allEligibleDisks;

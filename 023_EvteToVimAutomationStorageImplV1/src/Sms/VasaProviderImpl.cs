@@ -99,7 +99,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
                         resultProfile.Add(VasaProviderProfileType.OBJECT_STORAGE_PROFILE);
                         break;
                     default:
-                        resultProfile.Add(VasaProviderProfileType.UNKNOWN);
+                        resultProfile.Add(VasaProviderProfileType.Unknown);
                         break;
                 }
 
@@ -112,13 +112,13 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
             switch (type)
             {
                 case "PERSISTENCE":
-                    return VasaProviderType.PERSISTENCE;
+                    return VasaProviderType.Persistence;
                 case "DATASERVICE":
-                    return VasaProviderType.DATASERVICE;
+                    return VasaProviderType.DataService;
                 case "UNKNOWN":
-                    return VasaProviderType.UNKNOWN;
+                    return VasaProviderType.Unknown;
             }
-            return VasaProviderType.UNKNOWN;
+            return VasaProviderType.Unknown;
         }
 
         private DateTime? GetDateTimeFromString(string dateTimeString)

@@ -43,7 +43,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Spbm
             _storagePolicy = storagePolicy;
             // Any status other than Unknown counts as already checked, so no service call is made
             // for it.
-            _isComplianceCheckDone = !(_complianceStatus == SpbmComplianceStatusType.Unknown);
+            _isComplianceCheckDone = !(_complianceStatus == SpbmComplianceStatusType.unknown);
             _replicationGroup = null;
             _isReplicationGroupSet = false;
         }

@@ -27,16 +27,16 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             string retStr = null;
             switch (flavor)
             {
-                case CnsClusterFlavor.GUEST:
+                case CnsClusterFlavor.Guest:
                     retStr = "GUEST_CLUSTER";
                     break;
-                case CnsClusterFlavor.VANILLA:
+                case CnsClusterFlavor.Vanilla:
                     retStr = "VANILLA";
                     break;
-                case CnsClusterFlavor.WORKLOAD:
+                case CnsClusterFlavor.Workload:
                     retStr = "WORKLOAD";
                     break;
-                case CnsClusterFlavor.UNKNOWN:
+                case CnsClusterFlavor.Unknown:
                     // This text ends with a tab character, and GetClusterFlavor does not list it,
                     // so it maps back to UNKNOWN only through the default.
                     retStr = "ClusterFlavor_Unknown\t";
@@ -51,17 +51,17 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// </summary>
         internal static CnsClusterFlavor GetClusterFlavor(string flavorString)
         {
-            CnsClusterFlavor flavor = CnsClusterFlavor.UNKNOWN;
+            CnsClusterFlavor flavor = CnsClusterFlavor.Unknown;
             switch (flavorString)
             {
                 case "GUEST_CLUSTER":
-                    flavor = CnsClusterFlavor.GUEST;
+                    flavor = CnsClusterFlavor.Guest;
                     break;
                 case "VANILLA":
-                    flavor = CnsClusterFlavor.VANILLA;
+                    flavor = CnsClusterFlavor.Vanilla;
                     break;
                 case "WORKLOAD":
-                    flavor = CnsClusterFlavor.WORKLOAD;
+                    flavor = CnsClusterFlavor.Workload;
                     break;
             }
             return flavor;
@@ -76,7 +76,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             string retStr = null;
             switch (flavor)
             {
-                case CnsClusterType.KUBERNETES:
+                case CnsClusterType.Kubernetes:
                     retStr = "KUBERNETES";
                     break;
                 case CnsClusterType.CLUSTERTYPE_UNKNOWN:
@@ -95,7 +95,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             CnsClusterType cnsClusterType = CnsClusterType.CLUSTERTYPE_UNKNOWN;
             if (typeStirng == "KUBERNETES")
             {
-                cnsClusterType = CnsClusterType.KUBERNETES;
+                cnsClusterType = CnsClusterType.Kubernetes;
             }
             return cnsClusterType;
         }
@@ -115,10 +115,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                 case CnsKubernetesEntityType.PV:
                     retStr = "PERSISTENT_VOLUME";
                     break;
-                case CnsKubernetesEntityType.POD:
+                case CnsKubernetesEntityType.Pod:
                     retStr = "POD";
                     break;
-                case CnsKubernetesEntityType.UNKNOWN:
+                case CnsKubernetesEntityType.Unknown:
                     retStr = "KubernetesEntityType_Unknown";
                     break;
             }
@@ -131,7 +131,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// </summary>
         internal static CnsKubernetesEntityType GetKubernetesEntityType(string typeString)
         {
-            CnsKubernetesEntityType flavor = CnsKubernetesEntityType.UNKNOWN;
+            CnsKubernetesEntityType flavor = CnsKubernetesEntityType.Unknown;
             switch (typeString)
             {
                 case "PERSISTENT_VOLUME_CLAIM":
@@ -141,25 +141,24 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                     flavor = CnsKubernetesEntityType.PV;
                     break;
                 case "POD":
-                    flavor = CnsKubernetesEntityType.POD;
+                    flavor = CnsKubernetesEntityType.Pod;
                     break;
             }
             return flavor;
         }
 
         /// <summary>
-        /// The returned strings equal the enum member names for BLOCK and FILE, which
-        /// ConvertViewToCnsVolume relies on when it compares with ToString.
+        /// The returned strings are the server's volume type names; GetVolumeType reads them back.
         /// </summary>
         internal static string GetVolumeTypeString(CnsVolumeType cnsVolumeType)
         {
             string retStr = null;
             switch (cnsVolumeType)
             {
-                case CnsVolumeType.BLOCK:
+                case CnsVolumeType.Block:
                     retStr = "BLOCK";
                     break;
-                case CnsVolumeType.FILE:
+                case CnsVolumeType.File:
                     retStr = "FILE";
                     break;
                 case CnsVolumeType.VOLUMETYPE_UNKNOWN:
@@ -175,10 +174,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             switch (typeStirng)
             {
                 case "BLOCK":
-                    cnsVolumeType = CnsVolumeType.BLOCK;
+                    cnsVolumeType = CnsVolumeType.Block;
                     break;
                 case "FILE":
-                    cnsVolumeType = CnsVolumeType.FILE;
+                    cnsVolumeType = CnsVolumeType.File;
                     break;
             }
             return cnsVolumeType;
@@ -355,17 +354,20 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                         typeof(SpbmComplianceStatusType), volume.ComplianceStatus);
             }
 
-            // Block volumes are recognised only by an exact match with the enum member name
-            // "BLOCK"; any other volume type string, including an unrecognised one, takes the
+            // Block volumes are recognised by the type string "BLOCK" (the enum's name for the value
+            // is Block); any other volume type string, including an unrecognised one, takes the
             // file-share branch and its backing details cast.
-            if (volume.VolumeType == CnsVolumeType.BLOCK.ToString())
+            if (GetVolumeType(volume.VolumeType) == CnsVolumeType.Block)
             {
                 var blockBackingDetails = (CnsBlockBackingDetails)volume.BackingObjectDetails;
                 // The datastore is chosen by comparing its Info.Url with the volume's
-                // DatastoreUrl; if none matches, ds stays null and building the disk id below
-                // dereferences it.
+                // DatastoreUrl; a volume on none of the given datastores yields null.
                 var ds = datastores.Where(dsView => (dsView.ExtensionData as EvteTo.Vim.Datastore).Info.Url == volume.DatastoreUrl)
                     .FirstOrDefault();
+                if (ds == null)
+                {
+                    return null;
+                }
 
                 // VDisk id: MoId:DiskUuid
                 string[] id = new string[1];

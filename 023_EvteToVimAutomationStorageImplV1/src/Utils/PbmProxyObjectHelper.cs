@@ -284,7 +284,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
       #region Tags
 
       /// <summary>
-      /// The VI server's tags, keyed "category/tag".
+      /// The tags of the connection's CIS server, keyed "category/tag".
       /// </summary>
       internal static Dictionary<string, Tag> GetTagMap(StorageClientImpl client)
       {

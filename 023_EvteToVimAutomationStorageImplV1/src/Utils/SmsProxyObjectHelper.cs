@@ -89,7 +89,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                // If the target is failed over and the GetAllReplicationGroups operation call returns the replication pair result then we want to consider ONLY such replication pairs,
                // that are in FAILEDOVER state, to determine the failed over replication group.
                if (isFailedOver &&
-                  GetSpbmReplicationState(state) != SpbmReplicationState.FAILEDOVER)
+                  GetSpbmReplicationState(state) != SpbmReplicationState.FailedOver)
                {
                   continue;
                }
@@ -209,17 +209,17 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
          switch (state)
          {
             case "SOURCE":
-               return SpbmReplicationState.SOURCE;
+               return SpbmReplicationState.Source;
             case "TARGET":
-               return SpbmReplicationState.TARGET;
+               return SpbmReplicationState.Target;
             case "FAILEDOVER":
-               return SpbmReplicationState.FAILEDOVER;
+               return SpbmReplicationState.FailedOver;
             case "INTEST":
-               return SpbmReplicationState.INTEST;
+               return SpbmReplicationState.InTest;
             case "REMOTE_FAILEDOVER":
                return SpbmReplicationState.REMOTE_FAILEDOVER;
             default:
-               return SpbmReplicationState.SOURCE;
+               return SpbmReplicationState.Source;
          }
       }
 

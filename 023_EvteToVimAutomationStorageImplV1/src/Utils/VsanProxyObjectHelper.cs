@@ -479,7 +479,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             {
                 case VsanIscsiTargetAuthenticationType.NOAUTH:
                     return "NoAuth";
-                case VsanIscsiTargetAuthenticationType.CHAP:
+                case VsanIscsiTargetAuthenticationType.Chap:
                     return "CHAP";
                 case VsanIscsiTargetAuthenticationType.CHAP_MUTUAL:
                     return "CHAP_Mutual";
@@ -498,7 +498,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                 case "NoAuth":
                     return VsanIscsiTargetAuthenticationType.NOAUTH;
                 case "CHAP":
-                    return VsanIscsiTargetAuthenticationType.CHAP;
+                    return VsanIscsiTargetAuthenticationType.Chap;
                 case "CHAP_Mutual":
                     return VsanIscsiTargetAuthenticationType.CHAP_MUTUAL;
                 default:
@@ -888,14 +888,14 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         {
             switch (value)
             {
-                case (int)VsanDedupScope.DISABLED:
-                        return VsanDedupScope.DISABLED;
+                case (int)VsanDedupScope.Disabled:
+                        return VsanDedupScope.Disabled;
                 case (int)VsanDedupScope.DISK_GROUP:
                         return VsanDedupScope.DISK_GROUP;
                 case (int)VsanDedupScope.HOST:
                         return VsanDedupScope.HOST;
                 default:
-                        return VsanDedupScope.DISABLED;
+                        return VsanDedupScope.Disabled;
             }
         }
 
@@ -1358,19 +1358,19 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                 case VsanObjectType.ISCSI_TARGET:
                     retValue = VsanConstants.VSAN_ISCSI_TARGET_NAME;
                     break;
-                case VsanObjectType.STATSDB:
+                case VsanObjectType.StatsDb:
                     retValue = VsanConstants.STATS_DB_TYPE;
                     break;
-                case VsanObjectType.VDISK:
+                case VsanObjectType.VDisk:
                     retValue = VsanConstants.VDISK_TYPE;
                     break;
-                case VsanObjectType.VMEM:
+                case VsanObjectType.VMem:
                     retValue = VsanConstants.VMEM_TYPE;
                     break;
-                case VsanObjectType.VMNAMESPACE:
+                case VsanObjectType.VmNamespace:
                     retValue = VsanConstants.NAMESPACE_TYPE;
                     break;
-                case VsanObjectType.VMSWAP:
+                case VsanObjectType.VmSwap:
                     retValue = VsanConstants.VMSWAP_TYPE;
                     break;
                 default:
@@ -1386,7 +1386,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// </summary>
         internal static VsanObjectType GetVsanObjectTypeFromString(string type)
         {
-            VsanObjectType retValue = VsanObjectType.UNKNOWN;
+            VsanObjectType retValue = VsanObjectType.Unknown;
                 switch (type)
             {
                 case VsanConstants.VSAN_ISCSI_TARGET_HOME_SPACE_NAME:
@@ -1399,22 +1399,22 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                     retValue = VsanObjectType.ISCSI_TARGET;
                     break;
                 case VsanConstants.STATS_DB_TYPE:
-                    retValue = VsanObjectType.STATSDB;
+                    retValue = VsanObjectType.StatsDb;
                     break;
                 case VsanConstants.VDISK_TYPE:
-                    retValue = VsanObjectType.VDISK;
+                    retValue = VsanObjectType.VDisk;
                     break;
                 case VsanConstants.VMEM_TYPE:
-                    retValue = VsanObjectType.VMEM;
+                    retValue = VsanObjectType.VMem;
                     break;
                 case VsanConstants.NAMESPACE_TYPE:
-                    retValue = VsanObjectType.VMNAMESPACE;
+                    retValue = VsanObjectType.VmNamespace;
                     break;
                 case VsanConstants.VMSWAP_TYPE:
-                    retValue = VsanObjectType.VMSWAP;
+                    retValue = VsanObjectType.VmSwap;
                     break;
                 default:
-                    retValue = VsanObjectType.UNKNOWN;
+                    retValue = VsanObjectType.Unknown;
                     break;
             }
 
@@ -1427,14 +1427,14 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// </summary>
         internal static VsanComponentType GetVsanComponentTypeByString(string componentType)
         {
-            VsanComponentType retValue = VsanComponentType.UNKNOWN;
+            VsanComponentType retValue = VsanComponentType.Unknown;
             switch (componentType)
             {
                 case VsanConstants.COMPONENT_TYPE_NORMAL:
-                    retValue = VsanComponentType.COMPONENT;
+                    retValue = VsanComponentType.Component;
                     break;
                 case VsanConstants.COMPONENT_TYPE_WITNESS:
-                    retValue = VsanComponentType.WITNESS;
+                    retValue = VsanComponentType.Witness;
                     break;
             }
 
@@ -1442,8 +1442,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         }
 
         /// <summary>
-        /// Turns a WCF FaultException into a ViError by reading its SOAP fault detail. It returns
-        /// null when the fault carries no detail, so the caller must handle that case.
+        /// Turns a WCF FaultException into a ViError by reading its SOAP fault detail; a fault
+        /// with no detail gives an error with the fault's reason.
         /// </summary>
         internal static VimException.ViError ConvertFaultExceptionToViError(
             this FaultException faultException, VIObject targetObject, string errorId, string connectionId)
@@ -1466,7 +1466,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                 viError = GetViErrorFromFaultDetail(faultDetail, targetObject, connectionId, errorId, faultException.Message);
             }
 
-            return viError;
+            return viError ?? new VimException.ViError(errorId, VimException.ErrorCategory.InvalidArgument, faultException.Message, connectionId: connectionId);
         }
 
         /// <summary>
@@ -1671,10 +1671,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                 }
             }
 
-            // Every message, including the special cases, is wrapped with the connection id in the
-            // common server-fault template.
-            errMessage = string.Format(Strings.Storage_Impl_VsanServiceImpl_VsanServerFault, connectionId,
-                errMessage);
+            // Every message, including the special cases, follows the common server-fault text.
+            errMessage = $"{Strings.Storage_Impl_VsanServiceImpl_VsanServerFault} {errMessage}".TrimEnd();
             return new VimException.ViError(errorId, errCategory, errMessage, connectionId: connectionId);
         }
 
@@ -2104,16 +2102,16 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             switch (state)
             {
                 case "Enforced":
-                    capacityReservationState =  VsanCapacityReservationState.ENFORCED;
+                    capacityReservationState =  VsanCapacityReservationState.Enforced;
                     break;
                 case "Reported":
-                    capacityReservationState = VsanCapacityReservationState.REPORTED;
+                    capacityReservationState = VsanCapacityReservationState.Reported;
                     break;
                 case "Disabled":
-                    capacityReservationState = VsanCapacityReservationState.DISABLED;
+                    capacityReservationState = VsanCapacityReservationState.Disabled;
                     break;
                 case "Unsupported":
-                    capacityReservationState = VsanCapacityReservationState.UNSUPPORTED;
+                    capacityReservationState = VsanCapacityReservationState.Unsupported;
                     break;
                 default:
                     capacityReservationState = VsanCapacityReservationState.STATE_UNKNOWN;
@@ -2135,16 +2133,16 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             else
                 switch (state)
                 {
-                    case VsanCapacityReservationState.ENFORCED:
+                    case VsanCapacityReservationState.Enforced:
                         stateString = "Enforced";
                         break;
-                    case VsanCapacityReservationState.REPORTED:
+                    case VsanCapacityReservationState.Reported:
                         stateString = "Reported";
                         break;
-                    case VsanCapacityReservationState.DISABLED:
+                    case VsanCapacityReservationState.Disabled:
                         stateString = "Disabled";
                         break;
-                    case VsanCapacityReservationState.UNSUPPORTED:
+                    case VsanCapacityReservationState.Unsupported:
                         stateString = "Unsupported";
                         break;
                     default:

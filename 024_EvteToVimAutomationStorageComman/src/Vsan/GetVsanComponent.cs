@@ -194,9 +194,8 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                   components = null;
                   break;
             }
-            // The whole sequence is handed to WriteOutput as one object rather than written item
-            // by item.
-            base.WriteOutput(components);
+            // Each component is written as an item of its own.
+            base.WriteOutput(components, true);
             return null;
          }
 

@@ -12,9 +12,12 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1
       public const string LocalRootDn = "/Local=/";
       public const string VmTypeName = "VirtualMachine";
 
+      /// <summary>
+      /// A '/' in the value is kept as "%2F", so the uid still splits into its parts; GetRdnValue gives it back.
+      /// </summary>
       public static string AppendRdn(string dn, string key, string value)
       {
-         return dn + key + "=" + value + "/";
+         return dn + key + "=" + value?.Replace("/", "%2F") + "/";
       }
 
       public static bool IsDistinguishedName(string value)
@@ -41,7 +44,7 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1
       public static string GetRdnValue(string dn)
       {
          string[] parts = Parts(dn);
-         return parts.Length == 0 ? null : parts[parts.Length - 1].Substring(parts[parts.Length - 1].IndexOf('=') + 1);
+         return parts.Length == 0 ? null : parts[parts.Length - 1].Substring(parts[parts.Length - 1].IndexOf('=') + 1).Replace("%2F", "/");
       }
 
       /// <summary>
@@ -50,7 +53,7 @@ namespace EvteTo.VimAutomation.Sdk.Types.V1
       public static string GetRdnValue(string dn, string key)
       {
          string part = Array.Find(Parts(dn), p => p.StartsWith(key + "="));
-         return part?.Substring(key.Length + 1);
+         return part?.Substring(key.Length + 1).Replace("%2F", "/");
       }
 
       /// <summary>

@@ -6,7 +6,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
    /// <summary>
    /// A connected VI server as the user sees it; its Id and Uid are the connection id.
    /// </summary>
-   public class VIServerImpl : VIServerInteropBase, VersionedObjectInterop
+   public class VIServerImpl : VIServerInteropBase, Sdk.Interop.V1.NamedObjectInterop
    {
       private readonly VIAutomationImpl _client;
 

@@ -36,11 +36,11 @@ namespace EvteTo.Vim
 
       public ServiceContent Connect() => Connect(ServiceUrl);
 
-      /// <summary>Any host name reaches a stand-in server of that name, seeded from inventory.json.</summary>
+      /// <summary>Any host name (and port) reaches a stand-in server of that name, seeded from inventory.json.</summary>
       public ServiceContent Connect(string serviceUrl)
       {
          ServiceUrl = serviceUrl;
-         Server = global::EvteTo.Vim.VimService.Get(new Uri(serviceUrl).Host);
+         Server = global::EvteTo.Vim.VimService.Get(new Uri(serviceUrl).Authority);
          return ServiceContent = Server.Content;
       }
 

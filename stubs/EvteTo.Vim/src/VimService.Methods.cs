@@ -26,6 +26,22 @@ namespace EvteTo.Vim
          lock (this) return RunTask(State(entity), name, work);
       }
 
+      /// <summary>Mounts the given vSAN datastores of other clusters on the cluster's hosts (as vSAN's remote datastore service does) and unmounts the others.</summary>
+      public void MountRemoteVsan(ManagedObjectReference cluster, ManagedObjectReference[] remotes)
+      {
+         lock (this)
+         {
+            var c = (ClusterComputeResource)State(cluster);
+            var others = All<Datastore>().Where(s => s.Summary.Type == "vsan" && !s.Summary.Url.Contains(((ClusterConfigInfoEx)c.ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid)).ToArray();
+            var wrong = remotes.FirstOrDefault(r => !others.Any(s => s.MoRef.Equals(r)));
+            if (wrong != null)
+               throw Fault($"The datastore {wrong.Value} is not a vSAN datastore of another cluster.", new InvalidArgument());
+            foreach (var s in others)
+               s.Host = s.Host.Where(m => !c.Host.Contains(m.Key)).Concat(remotes.Contains(s.MoRef) ? c.Host.Select(h => new DatastoreHostMount { Key = h }) : new DatastoreHostMount[0]).ToArray();
+            Refresh();
+         }
+      }
+
       /// <summary>Runs the work as a task of the entity; tasks of the stand-in finish before this returns.</summary>
       private ManagedObjectReference RunTask(ViewBase entity, string name, Func<object> work)
       {
@@ -196,6 +212,7 @@ namespace EvteTo.Vim
                   config.Enabled = vsan.Enabled;
                   config.ClusterInfo = vsan.Enabled == true ? new VsanHostClusterStatus { Uuid = vsan.DefaultConfig.Uuid, NodeUuid = h.Value, Health = "healthy" } : null;
                }
+               if (vsan.Enabled == true) EnableVsan(cluster);
             }
             foreach (var h in (spec as ClusterConfigSpecEx)?.VsanHostConfigSpec ?? new VsanHostConfigInfo[0])
             {
@@ -331,17 +348,68 @@ namespace EvteTo.Vim
          return System.Text.Json.JsonSerializer.Serialize(disks);
       }
 
-      /// <summary>The vSAN objects with components on the given disks: the stand-in stores no vSAN objects, so none.</summary>
+      /// <summary>The vSAN objects with components on the given disks (vSAN disks of any host: the cluster directory is shared).</summary>
       private string QueryObjectsOnPhysicalVsanDisk(HostVsanInternalSystem system, string[] disks)
       {
-         var known = HostOf(system).Config.StorageDevice.ScsiLun.OfType<HostScsiDisk>().Select(d => d.VsanDiskInfo?.VsanUuid).ToList();
+         var known = All<HostSystem>().SelectMany(h => h.Config.StorageDevice.ScsiLun.OfType<HostScsiDisk>()).Select(d => d.VsanDiskInfo?.VsanUuid).ToList();
          var unknown = disks?.FirstOrDefault(d => !known.Contains(d));
          if (unknown != null) throw Fault("The disk " + unknown + " is not a vSAN disk of the host.", new InvalidArgument { InvalidProperty = "disks" });
-         return "{\"dom_objects\": {}}";
+         return DomObjects(All<ClusterComputeResource>().SelectMany(c => VsanObjects(c.MoRef)).Where(o => o.Components.Any(c => disks.Contains(c.Disk.VsanDiskInfo.VsanUuid))));
       }
 
-      /// <summary>The given vSAN objects: the stand-in stores none, so none is found.</summary>
-      private string QueryVsanObjects(HostVsanInternalSystem system, string[] uuids) => "{\"dom_objects\": {}}";
+      /// <summary>The given vSAN objects.</summary>
+      private string QueryVsanObjects(HostVsanInternalSystem system, string[] uuids) => DomObjects(All<ClusterComputeResource>().SelectMany(c => VsanObjects(c.MoRef)).Where(o => uuids.Contains(o.Uuid)));
+
+      /// <summary>A vSAN object: the home (namespace) or a disk of a VM, mirrored (RAID_1) as one component on the first capacity disk of each host of its cluster that has a disk group.</summary>
+      public record VsanDomObject(string Uuid, string Type, VirtualMachine Vm, string Name, long Size, (string Uuid, HostScsiDisk Disk, HostSystem Host)[] Components);
+
+      /// <summary>The vSAN objects of the cluster: the files of its hosts' VMs that are backed by vSAN objects (see EnableVsan).</summary>
+      public VsanDomObject[] VsanObjects(ManagedObjectReference cluster)
+      {
+         var hosts = ((ComputeResource)State(cluster)).Host.Select(h => (HostSystem)State(h)).ToArray();
+         var disks = hosts.Select(h => (Host: h, Disk: h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).FirstOrDefault())).Where(d => d.Disk != null).ToArray();
+         return All<VirtualMachine>().Where(v => v.LayoutEx != null && hosts.Any(h => h.MoRef.Equals(v.Runtime.Host))).SelectMany(v => v.LayoutEx.File.Where(f => f.BackingObjectId != null)
+            .Select(f => new VsanDomObject(f.BackingObjectId, f.Type == "config" ? "namespace" : "vdisk", v, f.Name, f.Size ?? 0,
+               disks.Select(d => (new Guid(MD5.HashData(System.Text.Encoding.UTF8.GetBytes(f.BackingObjectId + d.Disk.VsanDiskInfo.VsanUuid))).ToString(), d.Disk, d.Host)).ToArray()))).ToArray();
+      }
+
+      /// <summary>The objects as the host's vSAN internal system writes them: each a RAID_1 of its components.</summary>
+      private static string DomObjects(IEnumerable<VsanDomObject> objects) => System.Text.Json.JsonSerializer.Serialize(new
+      {
+         dom_objects = objects.ToDictionary(o => o.Uuid, o => new
+         {
+            config = new
+            {
+               uuid = o.Uuid,
+               content = o.Components.Select((c, i) => ("child-" + (i + 1), (object)new { type = "Component", componentUuid = c.Uuid, diskUuid = c.Disk.VsanDiskInfo.VsanUuid, attributes = new { componentState = 5 } }))
+                  .Append(("type", "RAID_1")).ToDictionary(p => p.Item1, p => p.Item2)
+            }
+         })
+      });
+
+      /// <summary>Turning vSAN on gives the cluster a vSAN datastore on its hosts (its capacity their claimed capacity disks, see Refresh; its default policy the default one), and backs the home and disks of the VMs on its hosts by vSAN objects.</summary>
+      private void EnableVsan(ComputeResource cluster)
+      {
+         if (!All<Datastore>().Any(s => s.Summary.Type == "vsan" && s.Host.Any(m => cluster.Host.Contains(m.Key))))
+         {
+            var count = All<Datastore>().Count(s => s.Summary.Type == "vsan");
+            var ds = Add(new Datastore(null, Ref("Datastore", "datastore-")) { Name = "vsanDatastore" + (count > 0 ? $" ({count})" : ""), Parent = All<Datacenter>().First(d => Under(cluster, d.MoRef)).DatastoreFolder });
+            var url = "ds:///vmfs/volumes/vsan:" + ((ClusterConfigInfoEx)((ClusterComputeResource)cluster).ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid + "/";
+            ds.Summary = new DatastoreSummary { Datastore = ds.MoRef, Name = ds.Name, Type = "vsan", Accessible = true, Url = url };
+            ds.Info = new DatastoreInfo { Name = ds.Name, Url = url, ContainerId = Guid.NewGuid().ToString() };
+            ds.Host = cluster.Host.Select(h => new DatastoreHostMount { Key = h }).ToArray();
+            _defaultProfiles[ds.MoRef.Value] = _profiles.Values.First(p => p.Name == "Default Storage Policy").ProfileId.UniqueId;
+         }
+         foreach (var vm in All<VirtualMachine>().Where(v => v.LayoutEx == null && cluster.Host.Contains(v.Runtime.Host)))
+         {
+            var home = new VirtualMachineFileLayoutExFileInfo { Key = 0, Name = $"[{((Datastore)State(vm.Datastore[0])).Name}] {vm.Name}/{vm.Name}.vmx", Type = "config", Size = (long)vm.Config.Hardware.MemoryMB << 20 };
+            vm.LayoutEx = new VirtualMachineFileLayoutEx
+            {
+               File = vm.Config.Hardware.Device.OfType<VirtualDisk>().Select((d, i) => new VirtualMachineFileLayoutExFileInfo { Key = i + 1, Name = ((VirtualDeviceFileBackingInfo)d.Backing).FileName, Type = "diskDescriptor", Size = d.CapacityInBytes })
+                  .Prepend(home).Select(f => { f.BackingObjectId = Guid.NewGuid().ToString(); return f; }).ToArray()
+            };
+         }
+      }
 
       /// <summary>The vSAN objects being resynchronized: the stand-in stores none.</summary>
       private string QuerySyncingVsanObjects(HostVsanInternalSystem system, string[] uuids) => "{\"dom_objects\": {}}";

@@ -5,10 +5,13 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Xml;
+using EvteTo.Cis.Server;
 
 namespace EvteTo.Vim
 {
@@ -24,8 +27,49 @@ namespace EvteTo.Vim
 
       public ServiceContent Content { get; }
 
-      /// <summary>The server of that host name; created and seeded on first use.</summary>
-      public static VimService Get(string host) => Servers.GetOrAdd(host, h => new VimService());
+      /// <summary>
+      /// The server of that host name (with its port, when not the scheme's default); created and seeded on first use,
+      /// with the CIS server of the same host (for the seed's first account) unless one is registered.
+      /// </summary>
+      public static VimService Get(string host) => Servers.GetOrAdd(host, h =>
+      {
+         var server = new VimService();
+         if (CisServer.Find(h) == null) CisServer.Register(h, server._users.Keys.First(), server._users.Values.First());
+         return server;
+      });
+
+      /// <summary>
+      /// Serves the files a VI server has beside its API (vsanServiceVersions.xml under /sdk) on
+      /// http://127.0.0.1:port/ (and localhost); port 0 takes a free one. Returns the port: connect to 127.0.0.1 on it
+      /// with the http protocol, and that server answers the API in memory as any other.
+      /// </summary>
+      public static int Serve(int port = 0)
+      {
+         if (port == 0)
+         {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+         }
+         var listener = new HttpListener();
+         listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+         listener.Prefixes.Add($"http://localhost:{port}/");
+         listener.Start();
+         System.Threading.Tasks.Task.Run(async () =>
+         {
+            while (listener.IsListening)
+            {
+               var context = await listener.GetContextAsync();
+               using var file = context.Request.Url.AbsolutePath == "/sdk/vsanServiceVersions.xml" ? typeof(VimService).Assembly.GetManifestResourceStream("EvteTo.Vim.vsanServiceVersions.xml") : null;
+               context.Response.StatusCode = file == null ? 404 : 200;
+               context.Response.ContentType = "text/xml";
+               file?.CopyTo(context.Response.OutputStream);
+               context.Response.Close();
+            }
+         });
+         return port;
+      }
 
       /// <summary>The server behind a logged-in client; a client without a session is refused.</summary>
       public static VimService Of(VimClient client)
@@ -200,6 +244,7 @@ namespace EvteTo.Vim
          foreach (var s in All<Datastore>())
          {
             s.Vm = All<VirtualMachine>().Where(v => v.Datastore.Contains(s.MoRef)).Select(v => v.MoRef).ToArray();
+            if (s.Summary.Type == "vsan") s.Summary.Capacity = s.Host.SelectMany(m => ((HostSystem)_objects[m.Key]).Config.VsanHostConfig.StorageInfo.DiskMapping).SelectMany(g => g.NonSsd).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
             var vmDisks = All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>()).Select(k => (VirtualDeviceFileBackingInfo)k.Backing).ToList();
             s.Summary.FreeSpace = s.Summary.Capacity - All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>())
                .Where(k => s.MoRef.Equals(((VirtualDeviceFileBackingInfo)k.Backing).Datastore)).Sum(k => k.CapacityInKB * 1024)

@@ -26,7 +26,7 @@ namespace SmsApi
       internal static void Register() => ClientFactory.RegisterInProcess<SmsPortType>(factory =>
       {
          var port = Create<SmsPortType, SmsPort>();
-         ((SmsPort)(object)port)._server = SmsServer.Get(new Uri(factory.Url).Host);
+         ((SmsPort)(object)port)._server = SmsServer.Get(new Uri(factory.Url).Authority);
          return port;
       });
 

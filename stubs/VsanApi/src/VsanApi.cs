@@ -30,6 +30,11 @@ namespace VsanApi
       public bool capacityInMbSpecified { get; set; }
    }
    public class CnsBaseCreateSpec : DynamicData { }
+   public class CnsBlockBackingDetails : CnsBackingObjectDetails
+   {
+      public string backingDiskId { get; set; }
+      public string backingDiskPath { get; set; }
+   }
    public class CnsContainerCluster : DynamicData
    {
       public string clusterType { get; set; }
@@ -53,6 +58,24 @@ namespace VsanApi
       public KeyValue[] labels { get; set; }
       public System.Boolean delete { get; set; }
       public bool deleteSpecified { get; set; }
+      public string clusterId { get; set; }
+   }
+   public class CnsFileBackingDetails : CnsBackingObjectDetails
+   {
+      public string backingFileId { get; set; }
+   }
+   public class CnsFileCreateSpec : CnsBaseCreateSpec { }
+   public class CnsKubernetesEntityMetadata : CnsEntityMetadata
+   {
+      public string entityType { get; set; }
+      public string @namespace { get; set; }
+      public CnsKubernetesEntityReference[] referredEntity { get; set; }
+   }
+   public class CnsKubernetesEntityReference : DynamicData
+   {
+      public string entityType { get; set; }
+      public string entityName { get; set; }
+      public string @namespace { get; set; }
       public string clusterId { get; set; }
    }
    public class CnsQueryFilter : DynamicData
@@ -102,6 +125,12 @@ namespace VsanApi
    {
       public CnsVolumeId volumeId { get; set; }
       public string targetVolumeType { get; set; }
+   }
+   public class CnsVSANFileCreateSpec : CnsFileCreateSpec
+   {
+      public long softQuotaInMb { get; set; }
+      public bool softQuotaInMbSpecified { get; set; }
+      public VsanFileShareNetPermission[] permission { get; set; }
    }
    public class CnsVolume : DynamicData
    {
@@ -184,6 +213,11 @@ namespace VsanApi
       public CnsVolumeId volumeId { get; set; }
       public ManagedObjectReference datastore { get; set; }
       public VirtualMachineProfileSpec[] profile { get; set; }
+   }
+   public class CnsVsanFileShareBackingDetails : CnsFileBackingDetails
+   {
+      public string name { get; set; }
+      public KeyValue[] accessPoints { get; set; }
    }
    public class CnsVolumeSource : DynamicData { }
    public class CryptoSpec : DynamicData { }
@@ -815,11 +849,25 @@ namespace VsanApi
    }
    public class VirtualDeviceBackingInfo : DynamicData { }
    public class VirtualDiskSpec : DynamicData { }
+   public class VirtualMachineDefinedProfileSpec : VirtualMachineProfileSpec
+   {
+      public string profileId { get; set; }
+      public VirtualMachineProfileRawData profileData { get; set; }
+   }
+   public class VirtualMachineProfileRawData : DynamicData
+   {
+      public string extensionKey { get; set; }
+      public string objectData { get; set; }
+   }
    public class VirtualMachineProfileSpec : DynamicData { }
    public class VsanAddStoragePoolDiskSpec : DynamicData
    {
       public ManagedObjectReference host { get; set; }
       public VsanStoragePoolDisk[] disks { get; set; }
+   }
+   public class VsanAdvancedDatastoreConfig : VsanDatastoreConfig
+   {
+      public ManagedObjectReference[] remoteDatastores { get; set; }
    }
    public class VsanAttachToSrOperation : DynamicData
    {
@@ -3275,6 +3323,12 @@ namespace VsanApi
    {
       public string linkType { get; set; }
       public string vcHost { get; set; }
+   }
+   public class VsanRemoteVcInfoStandalone : VsanRemoteVcInfo
+   {
+      public string user { get; set; }
+      public string password { get; set; }
+      public string cert { get; set; }
    }
    public class VsanRepairObjectsResult : DynamicData
    {

@@ -1,5 +1,5 @@
 // Stand-in for the vSAN health service of the VI server: served in process behind the WCF binding
-// (ClientFactory.RegisterInProcess) for the VsanApi_650 port type. Each call checks the session against
+// (ClientFactory.RegisterInProcess) for the VsanApi port type (the urn:vsan namespace the versions file names). Each call checks the session against
 // the VI server stand-in of the URL's host, reads clusters, hosts and disks from that server's state,
 // keeps the vSAN service's own settings per cluster, and runs its changes as tasks of that server.
 using System;
@@ -12,9 +12,9 @@ using System.Xml.Linq;
 using EvteTo.Binding.Wcf;
 using Vim = EvteTo.Vim;
 
-namespace VsanApi_650
+namespace VsanApi
 {
-   internal class VsanServer : DispatchProxy
+   internal partial class VsanServer : DispatchProxy
    {
       /// <summary>Disk format version of the disks the VI stand-in claims.</summary>
       private const int FormatVersion = 15;
@@ -33,6 +33,7 @@ namespace VsanApi_650
          public List<VsanIscsiTarget> Targets = new List<VsanIscsiTarget>();
          public List<VsanIscsiLUN> Luns = new List<VsanIscsiLUN>();
          public List<VsanIscsiInitiatorGroup> Groups = new List<VsanIscsiInitiatorGroup>();
+         public List<string> SilentChecks = new List<string>();
       }
 
       private static readonly Dictionary<string, Settings> ClusterSettings = new Dictionary<string, Settings>();
@@ -92,6 +93,7 @@ namespace VsanApi_650
       {
          var cluster = Cluster(c, r.cluster);
          var config = Of(c, r.cluster).Config;
+         Reconfigure(c, cluster, r.vsanReconfigSpec);
          foreach (var p in typeof(VimVsanReconfigSpec).GetProperties().Where(p => !p.PropertyType.IsValueType && p.GetValue(r.vsanReconfigSpec) != null))
             typeof(VsanConfigInfoEx).GetProperty(p.Name)?.SetValue(config, p.GetValue(r.vsanReconfigSpec));
          var enable = r.vsanReconfigSpec.vsanClusterConfig;
@@ -125,6 +127,8 @@ namespace VsanApi_650
       private ManagedObjectReference InitializeDiskMappings(Vim.VimClient c, InitializeDiskMappingsRequestType r)
       {
          var host = Host(c, Ref(r.spec?.host));
+         if (r.spec.creationType == DirectDiskType)
+            return DiskTask(c, host.MoRef, "InitializeDiskMappings", () => r.spec.capacityDisks.Select(d => Claim(host, d.canonicalName, DirectDiskType)).ToArray());
          var allFlash = r.spec.creationType == "allFlash";
          if (r.spec.creationType != "hybrid" && !allFlash)
             throw new Vim.VimException($"The disk claim type {r.spec.creationType} is not supported.");
@@ -140,12 +144,16 @@ namespace VsanApi_650
          return Bind(vsanSystem.InitializeDisks_Task(new[] { mapping }), typeof(ManagedObjectReference)) as ManagedObjectReference;
       }
 
-      /// <summary>Capacity of the cluster: the capacity disks of its hosts' disk groups.</summary>
+      /// <summary>Capacity of the cluster: the capacity disks of its hosts' disk groups and storage pools.</summary>
       private VsanSpaceUsage VsanQuerySpaceUsage(Vim.VimClient c, VsanQuerySpaceUsageRequestType r)
       {
-         var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping).SelectMany(m => m.NonSsd)
+         var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(m => m.NonSsd).Concat(PoolDisks(h)))
             .Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
-         return new VsanSpaceUsage { totalCapacityB = total, freeCapacityB = total, freeCapacityBSpecified = true, spaceOverview = new VsanObjectSpaceSummary() };
+         return new VsanSpaceUsage
+         {
+            totalCapacityB = total, freeCapacityB = total, freeCapacityBSpecified = true, spaceOverview = new VsanObjectSpaceSummary(),
+            effectiveSpaceUsage = new VsanEffectiveSpaceUsage { totalUsableB = total, freeUsableB = total }
+         };
       }
 
       private VsanClusterHclInfo VsanVcClusterGetHclInfo(Vim.VimClient c, VsanVcClusterGetHclInfoRequestType r)
@@ -436,7 +444,7 @@ namespace VsanApi_650
       /// <summary>The HCL database is one for the server: every cluster of it gets the new update time.</summary>
       private bool UpdateHclDb(Vim.VimClient c)
       {
-         var prefix = new Uri(_factory.Url).Host + "/";
+         var prefix = new Uri(_factory.Url).Authority + "/";
          foreach (var s in ClusterSettings.Where(s => s.Key.StartsWith(prefix)))
             s.Value.HclDbLastUpdate = DateTime.UtcNow;
          return true;
@@ -508,7 +516,7 @@ namespace VsanApi_650
 
       private Settings Of(Vim.ClusterComputeResource cluster)
       {
-         var key = new Uri(_factory.Url).Host + "/" + cluster.MoRef.Value;
+         var key = new Uri(_factory.Url).Authority + "/" + cluster.MoRef.Value;
          return ClusterSettings.TryGetValue(key, out var settings) ? settings : ClusterSettings[key] = new Settings();
       }
 
@@ -528,7 +536,7 @@ namespace VsanApi_650
       /// <summary>Puts the answer into the response message type, down through its single member of each wrapper.</summary>
       private static object Wrap(Type type, object value)
       {
-         if (!type.Name.EndsWith("Response") && !type.Name.EndsWith("Response1"))
+         if (!type.Name.EndsWith("Response") && !type.Name.EndsWith("Response1") && !type.Name.EndsWith("ResponseType"))
             return value;
          var message = Activator.CreateInstance(type);
          var field = type.GetFields().FirstOrDefault();
@@ -551,7 +559,7 @@ namespace VsanApi_650
          }
          if (type == typeof(string) || type.IsPrimitive || type.IsEnum)
             return type == typeof(string) ? value.ToString() : type.IsEnum ? Enum.Parse(type, value.ToString()) : Convert.ChangeType(value, type);
-         var named = typeof(VsanServer).Assembly.GetType("VsanApi_650." + value.GetType().Name);
+         var named = typeof(VsanServer).Assembly.GetType("VsanApi." + value.GetType().Name);
          var target = Activator.CreateInstance(named != null && type.IsAssignableFrom(named) ? named : type);
          foreach (var p in target.GetType().GetProperties().Where(p => p.CanWrite))
          {

@@ -65,7 +65,7 @@ namespace evteto.vapi.protocol.client.rpc
 
 namespace evteto.vapi.core.connector
 {
-   /// <summary>Hands each invocation to the CIS server stand-in registered for the host.</summary>
+   /// <summary>Hands each invocation to the CIS server stand-in registered for the host (with its port, when not the scheme's default).</summary>
    public class LocalApiProvider : IApiProvider
    {
       private readonly Uri _uri;
@@ -73,7 +73,7 @@ namespace evteto.vapi.core.connector
 
       public Task<MethodResult> InvokeAsync(string serviceId, string operationId, IDataValue input, ExecutionContext ctx, object asyncContext = null)
       {
-         var server = CisServer.Find(_uri.Host);
+         var server = CisServer.Find(_uri.Authority);
          return server == null
             ? Task.FromException<MethodResult>(new WebException("Unable to connect to the remote server " + _uri.Host, WebExceptionStatus.ConnectFailure))
             : Task.FromResult(server.Invoke(serviceId, operationId, input as StructValue, ctx));

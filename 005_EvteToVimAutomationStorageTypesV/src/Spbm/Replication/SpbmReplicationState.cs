@@ -13,7 +13,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication
         RemoteFailedOver,
 
         // Other names the callers use for the same values.
-        SOURCE = Source, TARGET = Target, FAILEDOVER = FailedOver, INTEST = InTest,
         REMOTE_FAILEDOVER = RemoteFailedOver
     }
 }

@@ -9,8 +9,5 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
       Guest,
       Vanilla,
       Workload,
-
-      // Other names the callers use for the same values.
-      UNKNOWN = Unknown, GUEST = Guest, VANILLA = Vanilla, WORKLOAD = Workload
     }
 }

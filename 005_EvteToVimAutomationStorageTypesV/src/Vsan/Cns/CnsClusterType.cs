@@ -9,6 +9,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
       Unknown,
 
       // Other names the callers use for the same values.
-      KUBERNETES = Kubernetes, CLUSTERTYPE_UNKNOWN = Unknown
+      CLUSTERTYPE_UNKNOWN = Unknown
     }
 }

@@ -11,6 +11,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
       Pod,
 
       // Other names the callers use for the same values.
-      UNKNOWN = Unknown, PV = PersistentVolume, PVC = PersistentVolumeClaim, POD = Pod
+      PV = PersistentVolume, PVC = PersistentVolumeClaim
     }
 }

@@ -10,7 +10,7 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns
       Unknown,
 
       // Other names the callers use for the same values.
-      BLOCK = Block, FILE = File, VOLUMETYPE_UNKNOWN = Unknown, CNS_VOLUME_TYPE_BLOCK = Block,
+      VOLUMETYPE_UNKNOWN = Unknown, CNS_VOLUME_TYPE_BLOCK = Block,
       CNS_VOLUME_TYPE_FILE_SHARE = File, BLOCK_VOLUME = Block, FILE_SHARE_VOLUME = File
     }
 }

@@ -10,6 +10,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Health
       DiskGroupWide,
 
       // Other names the callers use for the same values.
-      DISABLED = Disabled, HOST = DiskWide, DISK_GROUP = DiskGroupWide
+      HOST = DiskWide, DISK_GROUP = DiskGroupWide
     }
 }

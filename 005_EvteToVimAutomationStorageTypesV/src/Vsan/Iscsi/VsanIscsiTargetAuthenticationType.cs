@@ -10,7 +10,6 @@ namespace EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi
       MutualChap,
 
       // Other names the callers use for the same values.
-      NOAUTH = None, NoAuth = None, CHAP = Chap, CHAP_MUTUAL = MutualChap,
-      CHAP_Mutual = MutualChap
+      NOAUTH = None, CHAP_MUTUAL = MutualChap
    }
 }

@@ -27,11 +27,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    public class InventoryServiceImpl : InventoryServiceBase
    {
       private readonly VIAutomationImpl _client;
-      private readonly TaggingServiceImpl _taggingService = new TaggingServiceImpl();
+      private readonly TaggingServiceImpl _taggingService;
 
       public InventoryServiceImpl(VIAutomationImpl client)
       {
          _client = client;
+         _taggingService = new TaggingServiceImpl(client);
       }
 
       public override TaggingService TaggingService => _taggingService;

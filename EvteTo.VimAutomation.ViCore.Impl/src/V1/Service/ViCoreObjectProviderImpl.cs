@@ -5,7 +5,9 @@ using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
 using EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
+using EvteTo.VimAutomation.ViCore.Types.V1.Host.Storage.Scsi;
 using EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
+using EvteTo.VimAutomation.ViCore.Types.V1.Tagging;
 using EvteTo.VimAutomation.ViCore.Util10;
 
 namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
@@ -18,7 +20,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    {
       private static readonly Type[] AllTypes =
       {
-         typeof(Cluster), typeof(VMHost), typeof(Datastore), typeof(VirtualMachine), typeof(Folder), typeof(Datacenter), typeof(ResourcePool)
+         typeof(Cluster), typeof(VMHost), typeof(Datastore), typeof(VirtualMachine), typeof(Folder), typeof(Datacenter), typeof(ResourcePool), typeof(ScsiLun), typeof(Tag)
       };
 
       private static readonly string[] DnKeys = { "Cluster", "VMHost", "Datastore", "VirtualMachine", "Folder", "Datacenter", "ResourcePool" };
@@ -40,6 +42,21 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          lock (_disabled) _disabled.Clear();
       }
 
+      /// <summary>
+      /// A -Server name matches the connected servers of that name: it has no connection yet to search on.
+      /// </summary>
+      public override List<Sdk.Interop.V1.NamedObjectInterop> GetObn(IList<string> connectionIdList, IList<string> objectNameList,
+                                                                     IList<Type> objectInterfaceTypeList, IList<object> contextList)
+      {
+         var found = base.GetObn(connectionIdList, objectNameList, objectInterfaceTypeList, contextList);
+         if (objectInterfaceTypeList.Contains(typeof(Types.V1.VIServer)))
+         {
+            found.AddRange(ViCoreServiceFactory.ViCoreService.ClientManager.ConnectedServerList
+               .Where(s => Sdk.Util10Ps.CommonUtil.MatchAny(objectNameList, s.Name)).Cast<Sdk.Interop.V1.NamedObjectInterop>());
+         }
+         return found;
+      }
+
       protected override VIObjectCore GetObjectById(string id, string dnType, VIAutomation client)
       {
          if (dnType == "Task")
@@ -54,12 +71,25 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       /// </summary>
       protected override List<NamedObjectInterop> GetObjectListFromServer(VIAutomation client, Type type, object contextEntity)
       {
+         // A parameter may take types of other providers too (e.g. VsanIscsiTarget): those are theirs to find.
+         if (!SupportedTypes.Contains(type))
+         {
+            return new List<NamedObjectInterop>();
+         }
          var containers = contextEntity is VIContainerInterop container ? new[] { container } : null;
          var inventory = ((VIAutomationImpl)client).Inventory;
          IEnumerable<object> found;
          if (type == typeof(Datastore))
          {
             found = client.StorageService.GetDatastoreStream(containers, null, null, false);
+         }
+         else if (type == typeof(Tag))
+         {
+            found = client.InventoryService.TaggingService.GetTag(null, null);
+         }
+         else if (type == typeof(ScsiLun))
+         {
+            found = inventory.Find<EvteTo.Vim.HostSystem, VMHostInterop>(null, null, containers, true).SelectMany(h => client.StorageService.GetScsiLun(h, null, null));
          }
          else
          {

@@ -61,22 +61,20 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Task
          ProgressCallback progressCallback)
       {
          completedTaskList = new List<TaskInterop>();
-         foreach (TaskImpl task in remainingTaskList)
+         foreach (TaskImpl task in remainingTaskList.ToList())
          {
             var current = task.Client.Tasks.Read(task.Uid, task.CmdletTaskInfo);
             if (current.State == TaskState.Success || current.State == TaskState.Error)
             {
+               // Off the list before its result is converted: a failed task whose conversion throws ends with that error.
                completedTaskList.Add(task);
+               remainingTaskList.Remove(task);
                progressCallback(current, ConvertResult(current, current.Info), true);
             }
             else
             {
                progressCallback(current, null, false);
             }
-         }
-         foreach (var task in completedTaskList)
-         {
-            remainingTaskList.Remove(task);
          }
       }
 

@@ -204,7 +204,7 @@ namespace EvteTo.VimAutomation.Tests
             (Get-VasaProvider).Name -join ','
             Remove-VasaProvider -Provider archive, vasa-site-b -Confirm:$false
             (Get-VasaProvider).Name -join ','", "vc-spbm-vasa.local");
-         Assert.Equal(new[] { "There was a problem with the Storage Management Service.", "online", "vasa-site-a,vasa-site-b,archive", "vasa-site-a" }, result);
+         Assert.Equal(new[] { "There was a problem with the Storage Management Service. Could not login to VASA providerhttps://vasa-c.local:8443/vasa/version.xml. Username and password did not match.", "online", "vasa-site-a,vasa-site-b,archive", "vasa-site-a" }, result);
       }
 
       [Fact]

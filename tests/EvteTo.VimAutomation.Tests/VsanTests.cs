@@ -22,14 +22,16 @@ namespace EvteTo.VimAutomation.Tests
          var result = Vsan(@"
             (Get-VsanClusterConfiguration | % { $_.Name + ':' + $_.VsanEnabled }) -join ','
             EnableVsan Cluster-01
-            $c = Get-VsanClusterConfiguration Cluster-01 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 30 -SpaceEfficiencyEnabled $true -Confirm:$false
+            $c = Set-VsanClusterConfiguration Cluster-01 -HealthCheckIntervalMinutes 30 -SpaceEfficiencyEnabled $true -Confirm:$false
             '' + $c.HealthCheckIntervalMinutes + ',' + (Get-VsanClusterConfiguration Cluster-01).SpaceEfficiencyEnabled
             Err { Get-VsanClusterConfiguration Cluster-01 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 5 -Confirm:$false -ErrorAction Stop }
-            Err { Get-VsanClusterConfiguration Cluster-02 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }");
+            Err { Get-VsanClusterConfiguration Cluster-02 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }
+            Err { Set-VsanClusterConfiguration Cluster-09 -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("Cluster-01:False,Cluster-02:False", result[0]);
          Assert.Equal("30,True", result[1]);
          Assert.Contains("must be 0 or between 15 and 1440", result[2]);
          Assert.Contains("not enabled", result[3]);
+         Assert.Contains("VsanClusterConfiguration Cluster-09 was not found", result[4]);
       }
 
       [Fact]
@@ -59,12 +61,17 @@ namespace EvteTo.VimAutomation.Tests
             $null = New-VsanFaultDomain -Name fd-b -VMHost (VMHost esx-03.local) -Confirm:$false
             Err { New-VsanFaultDomain -Name fd-b -VMHost (VMHost esx-03.local) -Confirm:$false -ErrorAction Stop }
             (Get-VsanFaultDomain -Name fd-b | Set-VsanFaultDomain -Name fd-c -Confirm:$false).Name
+            (Set-VsanFaultDomain fd-a, fd-c -AddVMHost (VMHost esx-02.local) -Confirm:$false | % { $_.Name + '=' + ($_.ToVMHost().Name -join '+') }) -join ','
             Get-VsanFaultDomain -Name fd-a | Remove-VsanFaultDomain -Confirm:$false
-            (Get-VsanFaultDomain).Name -join ','");
+            (Get-VsanFaultDomain).Name -join ','
+            Remove-VsanFaultDomain fd-* -Confirm:$false
+            Err { Remove-VsanFaultDomain fd-c -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("Cluster-01", result[0]);
          Assert.Contains("already exits in cluster", result[1]);
          Assert.Equal("fd-c", result[2]);
-         Assert.Equal("fd-c", result[3]);
+         Assert.Equal("fd-a=esx-01.local,fd-c=esx-02.local+esx-03.local", result[3]);
+         Assert.Equal("fd-c", result[4]);
+         Assert.Contains("VsanFaultDomain fd-c was not found", result[5]);
       }
 
       [Fact]

@@ -294,8 +294,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 
       /// <summary>
       /// A localized message from the provider is used as it is. Only when it is missing is a
-      /// message built from the fault type and wrapped with the connection id. Unlisted fault types
-      /// end with a null inner message.
+      /// message built from the fault type and put after the server-fault text. Unlisted fault
+      /// types end with the server-fault text alone.
       /// </summary>
       internal static MethodFault GetFaultFromProxy(
          SmsApi.LocalizedMethodFault fault,
@@ -315,8 +315,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             }
             else if (fault.fault is SmsApi.InvalidArgument)
             {
-               message = string.Format(Strings.Storage_Impl_SmsStorageServiceImpl_InvalidArgumentFault,
-                  ((SmsApi.InvalidArgument) fault.fault).invalidProperty);
+               message = $"{Strings.Storage_Impl_SmsStorageServiceImpl_InvalidArgumentFault} {((SmsApi.InvalidArgument) fault.fault).invalidProperty}";
             }
             else if (fault.fault is SmsApi.CertificateNotTrusted)
             {
@@ -345,7 +344,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                   provider.Name);
             }
 
-            message = string.Format(Strings.Storage_Impl_SmsStorageServiceImpl_SmsServerFault, connectionId, message);
+            message = $"{Strings.Storage_Impl_SmsStorageServiceImpl_SmsServerFault} {message}".TrimEnd();
          }
 
          return new MethodFault(errorId, ErrorCategory.ResourceExists, message, VimExceptionSeverity.Critical,
@@ -384,14 +383,14 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
          switch (faultName)
          {
             case "NotFound":
-               errMsg = string.Format(Strings.Storage_Impl_SmsStorageServiceImpl_ArrayNotFoundFault);
+               errMsg = msgFault.Reason.GetMatchingTranslation().Text;
                errorCategory = ErrorCategory.ObjectNotFound;
                break;
 
             case "NoPermission":
                var noPermFault = msgFault.GetDetail<SmsApi.NoPermission>();
                var privilegeId = noPermFault.privilegeId;
-               errMsg = string.Format(Strings.Storage_Impl_SmsStorageServiceImpl_NoPermissionFault, privilegeId);
+               errMsg = $"{Strings.Storage_Impl_SmsStorageServiceImpl_NoPermissionFault} {privilegeId}";
                errorCategory = ErrorCategory.PermissionDenied;
                break;
 
@@ -400,7 +399,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                // This matches the "type-value" id form used elsewhere, for example
                // "Datastore-ds1".
                var objectId = string.Format("{0}-{1}", objNotFoundFault.obj.type, objNotFoundFault.obj.Value);
-               errMsg = string.Format(Strings.Storage_Impl_SmsStorageServiceImpl_ManagedObjectNotFound, objectId);
+               errMsg = $"{Strings.Storage_Impl_SmsStorageServiceImpl_ManagedObjectNotFound} {objectId}";
                errorCategory = ErrorCategory.ObjectNotFound;
                break;
 
@@ -423,7 +422,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                break;
          }
 
-         errMsg = string.Format(Strings.Storage_Impl_SmsStorageServiceImpl_SmsServerFault, connectionId, errMsg);
+         errMsg = $"{Strings.Storage_Impl_SmsStorageServiceImpl_SmsServerFault} {errMsg}".TrimEnd();
          return new ViError(errorId, errorCategory, errMsg, VimExceptionSeverity.Critical, null, null, null,
             connectionId);
       }

@@ -1472,7 +1472,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// <summary>
         /// Builds the ViError for a SOAP fault detail. The message is chosen from the fault
         /// element's name and, for VsanFaultFault, from the faultMessage key. Every result is then
-        /// wrapped with the connection id. The category starts as InvalidArgument and each branch
+        /// put after the common server-fault text. The category starts as InvalidArgument and each branch
         /// below may change it.
         /// </summary>
         internal static VimException.ViError GetViErrorFromFaultDetail(
@@ -1509,7 +1509,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                         break;
                     case "FileNotFoundFault":
                         errMessage = string.Format(Strings.Storage_Impl_VsanServiceImpl_StatsDbNotfound,
-                            targetObject.Name);
+                            targetObject?.Name);
                         errCategory = VimException.ErrorCategory.ResourceUnavailable;
                         break;
                     case "FileAlreadyExistsFault":
@@ -1535,13 +1535,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                         if (faultDetail["invalidProperty"] != null)
                             messageString = faultDetail.InnerText;
 
-                        errMessage = string.Format(Strings.Storage_Impl_VsanServiceImpl_InvalidArgumentFault,
-                            targetObject.Name, messageString);
+                        errMessage = $"{Strings.Storage_Impl_VsanServiceImpl_InvalidArgumentFault} {messageString}";
                         errCategory = VimException.ErrorCategory.InvalidArgument;
                         break;
                     case "NotEnoughLicensesFault":
                         errMessage = string.Format(Strings.Storage_Impl_VsanServiceImpl_NotEnoughLicensesFault,
-                            targetObject.Name, faultDetail.InnerText);
+                            targetObject?.Name, faultDetail.InnerText);
                         errCategory = VimException.ErrorCategory.ResourceUnavailable;
                         break;
                     case "VsanFaultFault":
@@ -1656,7 +1655,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                                     // Any key not handled above goes through the shared lookup,
                                     // which also sets the category.
                                     errMessage = GetVsanFaultMessageFromKey(keyNode.InnerText,
-                                        targetObject.Name, out errCategory);
+                                        targetObject?.Name, out errCategory);
                                 }
                             }
                             
@@ -1664,8 +1663,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 
                         break;
                     default:
-                        errMessage = string.Format(
-                            Strings.StorageImpl_VsanServiceImpl_UnknownServerError, exceptionMessage);
+                        errMessage = $"{Strings.StorageImpl_VsanServiceImpl_UnknownServerError} {exceptionMessage}";
                         errCategory = VimException.ErrorCategory.InvalidArgument;
                         break;
                 }

@@ -38,7 +38,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1
             throw new VimException.VimException(
                 "Storage_Impl_TaskResultConverter_TaskNotSucceeded",
                 VimException.ErrorCategory.LocalizedUserFriendly,
-                string.Format(Resources.Strings.Storage_Impl_TaskResultConverter_TaskNotSucceeded, message));
+                $"{Resources.Strings.Storage_Impl_TaskResultConverter_TaskNotSucceeded} {message}");
          }
          #endregion   
 

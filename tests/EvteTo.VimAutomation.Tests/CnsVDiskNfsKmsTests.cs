@@ -31,9 +31,13 @@ namespace EvteTo.VimAutomation.Tests
       {
          var result = Kms(@"
             Hosts 'esx-01.local','esx-02.local' | New-NfsUser -Name 'nfs-new' -Password 'Secret1!' -Force | % { ""$($_.Username)@$($_.VMHost.Name)"" }
-            Err { New-NfsUser -VMHost (Hosts 'esx-04.local') -Name 'nfs-new' -Password 'Secret1!' -ErrorAction Stop }");
+            Err { New-NfsUser -VMHost (Hosts 'esx-04.local') -Name 'nfs-new' -Password 'Secret1!' -ErrorAction Stop }
+            Err { Hosts 'esx-01.local' | New-NfsUser -Name 'nfs-new' -Password 'Secret1!' -ErrorAction Stop }
+            Err { 'esx-01.local' | New-NfsUser -Name 'nfs-new' -Password 'Secret1!' -ErrorAction Stop }");
          Assert.Equal(new[] { "nfs-new@esx-01.local", "nfs-new@esx-02.local" }, result.Take(2));
          Assert.Contains("not in a domain: esx-04.local", result[2]);
+         Assert.Contains("NFSUser nfs-new already exists on esx-01.local", result[3]);
+         Assert.Contains("An invalid pipeline input was received for the -VMHost parameter: esx-01.local", result[4]);
       }
 
       [Fact]
@@ -140,9 +144,11 @@ namespace EvteTo.VimAutomation.Tests
       {
          var result = Kms(@"
             'kms-add-a','kms-add-b' | % { Add-KeyManagementServer -Name $_ -KeyProvider 'kp-add' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $true } | % { ""$($_.KeyProvider) $($_.Name) $($_.Address) $($_.TrustKeyManagementServer)"" }
-            Err { Add-KeyManagementServer -Name 'kms-add-a' -KeyProvider 'kp-add' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false -ErrorAction Stop }");
+            Err { Add-KeyManagementServer -Name 'kms-add-a' -KeyProvider 'kp-add' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false -ErrorAction Stop }
+            Err { Add-KeyManagementServer -Name 'kms-add-c' -KeyProvider 'kp-add' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false -Username 'kms-user' -ErrorAction Stop }");
          Assert.Equal(new[] { "kp-add kms-add-a localhost True", "kp-add kms-add-b localhost True" }, result.Take(2));
          Assert.Contains("already exists", result[2]);
+         Assert.Contains("Username and Password parameters must be specified together", result[3]);
       }
 
       [Fact]
@@ -199,7 +205,7 @@ namespace EvteTo.VimAutomation.Tests
       {
          var result = Kms(@"
             $null = Add-KeyManagementServer -Name 'kms-scl' -KeyProvider 'kp-scl' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false
-            (Get-KmsCluster -Name 'kp-scl' | Set-KmsCluster -UseAsDefaultKeyProvider -Confirm:$false).UseAsDefaultKeyProvider
+            (Set-KmsCluster -KmsCluster 'kp-scl' -UseAsDefaultKeyProvider -Confirm:$false).UseAsDefaultKeyProvider
             (Get-KmsCluster | ? UseAsDefaultKeyProvider | % Name) -join ','
             Err { Get-KmsCluster -Name 'kp-scl' | Set-KmsCluster -KmsProvidedClientCertificate 'b' -Confirm:$false -ErrorAction Stop }");
          Assert.Equal(new[] { "True", "kp-scl" }, result.Take(2));
@@ -367,9 +373,9 @@ namespace EvteTo.VimAutomation.Tests
             Disks 'web-01'
             Err { Remove-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'db-01') -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("[datastore-shared] fcd/vol-a.vmdk,[datastore-shared] fcd/vol-b.vmdk", result[0]);
-         Assert.Contains("Task not completed successfully", result[1]);
+         Assert.Contains("is already attached to the virtual machine web-01", result[1]);
          Assert.Equal("[datastore-shared] fcd/vol-b.vmdk", result[2]);
-         Assert.Contains("Task not completed successfully", result[3]);
+         Assert.Contains("is not attached to the virtual machine db-01", result[3]);
       }
 
       [Fact]

@@ -149,8 +149,9 @@ namespace EvteTo.VimAutomation.Tests
             $null = Start-SpbmReplicationPrepareFailover -ReplicationGroup rg-web
             Start-SpbmReplicationTestFailover -ReplicationGroup rg-web-target
             (Get-SpbmReplicationGroup -Name rg-web-target).State
-            (Stop-SpbmReplicationTestFailover -ReplicationGroup rg-web-target).State", "vc-spbm-test.local");
-         Assert.Equal(new[] { "Operation PrepareFailover not supported on replication group target.", "vvol-web-01@fd-site-b", "InTest", "Target" }, result);
+            (Stop-SpbmReplicationTestFailover -ReplicationGroup rg-web-target).State
+            Start-SpbmReplicationTestFailover -ReplicationGroup rg-web-target", "vc-spbm-test.local");
+         Assert.Equal(new[] { "Operation PrepareFailover not supported on replication group target.", "vvol-web-01@fd-site-b", "InTest", "Target", "vvol-web-01@fd-site-b" }, result);
       }
 
       [Fact]
@@ -174,7 +175,7 @@ namespace EvteTo.VimAutomation.Tests
             Fails { Start-SpbmReplicationPromote -ReplicationGroup rg-web-target -Confirm:$false -ErrorAction Stop }
             $null = Start-SpbmReplicationTestFailover -ReplicationGroup rg-web-target
             (Start-SpbmReplicationPromote -ReplicationGroup rg-web-target -Confirm:$false).State", "vc-spbm-promote.local");
-         Assert.Equal(new[] { "Error occurred invoking operation PromoteGroup on replication group fd-site-b/rg-web-target.", "FailedOver" }, result);
+         Assert.Equal(new[] { "Error occurred invoking operation PromoteGroup on replication group fd-site-b/rg-web-target.\nError 1: Replication group fd-site-b/rg-web-target is in TARGET state. Operation not supported in this state.", "FailedOver" }, result);
       }
 
       [Fact]

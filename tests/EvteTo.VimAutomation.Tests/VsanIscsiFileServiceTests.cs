@@ -34,7 +34,7 @@ namespace EvteTo.VimAutomation.Tests
       {
          var result = Vsan(@"
             $t = New-VsanIscsiTarget -Cluster Cluster-01 -Name lt -StoragePolicy $p
-            (1..2 | % { New-VsanIscsiLun -Target $t -Name ""lun$_"" -CapacityGB 5 -StoragePolicy $p } | % { ""$($_.Name):$($_.LunId)"" }) -join ','
+            (1..2 | % { New-VsanIscsiLun -Target lt -Name ""lun$_"" -CapacityGB 5 -StoragePolicy $p } | % { ""$($_.Name):$($_.LunId)"" }) -join ','
             try { New-VsanIscsiLun -Target $t -Name dup -LunId 0 -CapacityGB 1 -StoragePolicy $p -ErrorAction Stop } catch { 'refused' }
             (Get-VsanIscsiLun -VsanIscsiTarget $t | Set-VsanIscsiLun -CapacityGB 6 -IsOnline $false | % { ""$($_.LunId):$($_.CapacityGB):$($_.IsOnline)"" }) -join ','
             (Get-VsanIscsiTarget -Name lt).NumLuns
@@ -51,7 +51,7 @@ namespace EvteTo.VimAutomation.Tests
             $t = New-VsanIscsiTarget -Cluster Cluster-01 -Name gt -StoragePolicy $p
             $g = 'g1', 'g2' | % { New-VsanIscsiInitiatorGroup -Cluster Cluster-01 -Name $_ }
             ($g | Set-VsanIscsiInitiatorGroup -AddInitiator iqn.i:1, iqn.i:2 | % { ""$($_.Name):$($_.InitiatorName -join '+')"" }) -join ','
-            (Get-VsanIscsiInitiatorGroup -Name g1 | Set-VsanIscsiInitiatorGroup -RemoveInitiator iqn.i:1).InitiatorName
+            (Set-VsanIscsiInitiatorGroup -InitiatorGroup g1 -RemoveInitiator iqn.i:1).InitiatorName
             $g | % { $null = New-VsanIscsiInitiatorGroupTargetAssociation -InitiatorGroup $_ -Target $t }
             (Get-VsanIscsiInitiatorGroupTargetAssociation -Target $t | % { $_.InitiatorGroup.Name }) -join ','
             try { Get-VsanIscsiInitiatorGroup -Name g1 | Remove-VsanIscsiInitiatorGroup -Confirm:$false -ErrorAction Stop } catch { 'refused' }
@@ -89,7 +89,7 @@ namespace EvteTo.VimAutomation.Tests
             ($s | % { ""$($_.Name):$($_.AccessPoint['NFSv4.1']):$($_.VMHost.Name):$($_.FileShareNetworkPermission.IPSetOrSubnet -join '+')"" }) -join ','
             try { Set-VsanFileShare -FileShare $s -Name s3 -ErrorAction Stop } catch { 'refused' }
             (Get-VsanFileShare -Cluster Cluster-01 -Name s1, s2 | Set-VsanFileShare -HardQuotaGB 20 -SetLabel @{ env = 'x' } -RemoveLabel team | % { ""$($_.Name):$($_.HardQuotaGB):$($_.Label.Keys -join '+')"" }) -join ','
-            Get-VsanFileShare -FileServiceDomain $d | Remove-VsanFileShare -Confirm:$false
+            Get-VsanFileShare -FileServiceDomain fsd | Remove-VsanFileShare -Confirm:$false
             @(Get-VsanFileShare).Count");
          Assert.Equal(new[] { "refused", "s1:fs10.corp.local:/vsanfs/s1:esx-01.local:10.0.0.0/24+10.1.0.5,s2:fs10.corp.local:/vsanfs/s2:esx-01.local:10.0.0.0/24+10.1.0.5", "refused", "s1:20:env,s2:20:env", "0" }, result);
       }
@@ -101,10 +101,10 @@ namespace EvteTo.VimAutomation.Tests
             $ip = New-VsanFileServerIpConfig -Gateway 10.0.0.1 -IpAddress 10.0.0.10 -SubnetMask 255.255.255.0 -Fqdn fs10.corp.local -IsPrimary
             $d = New-VsanFileServiceDomain -Cluster Cluster-01 -Name fsd -VsanFileServerIpConfig $ip -DnsSuffix corp.local -DnsServerAddress 10.0.0.2
             $s = New-VsanFileShare -FileServiceDomain $d -Name s1 -StoragePolicy $p
-            ('a', 'b' | % { New-VsanFileShareSnapshot -FileShare $s -Name $_ } | % { ""$($_.Name):$($_.FileShare.Name)"" }) -join ','
+            ('a', 'b' | % { New-VsanFileShareSnapshot -FileShare s1 -Name $_ } | % { ""$($_.Name):$($_.FileShare.Name)"" }) -join ','
             try { New-VsanFileShareSnapshot -FileShare $s -Name a -ErrorAction Stop } catch { 'refused' }
             (Get-VsanFileShareSnapshot -FileShare $s -StartTime (Get-Date).AddHours(-1) | % Name) -join ','
-            Get-VsanFileShareSnapshot -Name a | Remove-VsanFileShareSnapshot -Confirm:$false
+            Remove-VsanFileShareSnapshot -FileShareSnapshot a -Confirm:$false
             (Get-VsanFileShareSnapshot | % Name) -join ','");
          Assert.Equal(new[] { "a:s1,b:s1", "refused", "a,b", "b" }, result);
       }

@@ -22,13 +22,13 @@ namespace EvteTo.VimAutomation.Tests
          var result = Vsan(@"
             (Get-VsanClusterConfiguration | % { $_.Name + ':' + $_.VsanEnabled }) -join ','
             EnableVsan Cluster-01
-            $c = Set-VsanClusterConfiguration Cluster-01 -HealthCheckIntervalMinutes 30 -SpaceEfficiencyEnabled $true -Confirm:$false
-            '' + $c.HealthCheckIntervalMinutes + ',' + (Get-VsanClusterConfiguration Cluster-01).SpaceEfficiencyEnabled
+            $c = Set-VsanClusterConfiguration Cluster-01 -HealthCheckIntervalMinutes 30 -SpaceEfficiencyEnabled $true -CapacityThreshold (New-VsanHealthCheckThreshold -Enabled $true -Target VsanDatastore -YellowValue 70 -RedValue 90) -Confirm:$false
+            '' + $c.HealthCheckIntervalMinutes + ',' + (Get-VsanClusterConfiguration Cluster-01 | % { '' + $_.SpaceEfficiencyEnabled + ',' + $_.CapacityThreshold.Target + ':' + $_.CapacityThreshold.RedValue })
             Err { Get-VsanClusterConfiguration Cluster-01 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 5 -Confirm:$false -ErrorAction Stop }
             Err { Get-VsanClusterConfiguration Cluster-02 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }
             Err { Set-VsanClusterConfiguration Cluster-09 -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("Cluster-01:False,Cluster-02:False", result[0]);
-         Assert.Equal("30,True", result[1]);
+         Assert.Equal("30,True,VsanDatastore:90", result[1]);
          Assert.Contains("must be 0 or between 15 and 1440", result[2]);
          Assert.Contains("not enabled", result[3]);
          Assert.Contains("VsanClusterConfiguration Cluster-09 was not found", result[4]);
@@ -60,7 +60,9 @@ namespace EvteTo.VimAutomation.Tests
             (New-VsanFaultDomain -Name fd-a -VMHost (VMHost esx-01.local, esx-02.local) -Confirm:$false).Cluster.Name
             $null = New-VsanFaultDomain -Name fd-b -VMHost (VMHost esx-03.local) -Confirm:$false
             Err { New-VsanFaultDomain -Name fd-b -VMHost (VMHost esx-03.local) -Confirm:$false -ErrorAction Stop }
+            Err { New-VsanFaultDomain -Name fd-d -VMHost (VMHost esx-04.local) -Confirm:$false -ErrorAction Stop }
             (Get-VsanFaultDomain -Name fd-b | Set-VsanFaultDomain -Name fd-c -Confirm:$false).Name
+            Err { Set-VsanFaultDomain fd-a -Name fd-c -Confirm:$false -ErrorAction Stop }
             (Set-VsanFaultDomain fd-a, fd-c -AddVMHost (VMHost esx-02.local) -Confirm:$false | % { $_.Name + '=' + ($_.ToVMHost().Name -join '+') }) -join ','
             Get-VsanFaultDomain -Name fd-a | Remove-VsanFaultDomain -Confirm:$false
             (Get-VsanFaultDomain).Name -join ','
@@ -68,10 +70,12 @@ namespace EvteTo.VimAutomation.Tests
             Err { Remove-VsanFaultDomain fd-c -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("Cluster-01", result[0]);
          Assert.Contains("already exits in cluster", result[1]);
-         Assert.Equal("fd-c", result[2]);
-         Assert.Equal("fd-a=esx-01.local,fd-c=esx-02.local+esx-03.local", result[3]);
-         Assert.Equal("fd-c", result[4]);
-         Assert.Contains("VsanFaultDomain fd-c was not found", result[5]);
+         Assert.Contains("Host 'esx-04.local' is not in VSAN cluster", result[2]);
+         Assert.Equal("fd-c", result[3]);
+         Assert.Contains("already exits in cluster; name 'fd-c'", result[4]);
+         Assert.Equal("fd-a=esx-01.local,fd-c=esx-02.local+esx-03.local", result[5]);
+         Assert.Equal("fd-c", result[6]);
+         Assert.Contains("VsanFaultDomain fd-c was not found", result[7]);
       }
 
       [Fact]
@@ -105,9 +109,11 @@ namespace EvteTo.VimAutomation.Tests
             EnableVsan Cluster-01
             $t = Start-VsanClusterRebalance -Cluster Cluster-01 -Confirm:$false
             $t.Name + ',' + $t.State + ',' + $t.ObjectId
-            (Stop-VsanClusterRebalance -Cluster Cluster-01 -Confirm:$false).Name");
+            (Stop-VsanClusterRebalance -Cluster Cluster-01 -Confirm:$false).Name
+            Err { Start-VsanClusterRebalance -Cluster Cluster-02 -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("VsanRebalanceCluster,Success,ClusterComputeResource-domain-c7", result[0]);
          Assert.Equal("VsanStopRebalanceCluster", result[1]);
+         Assert.Contains("vSAN is not enabled on the cluster Cluster-02.", result[2]);
       }
 
       [Fact]
@@ -131,8 +137,10 @@ namespace EvteTo.VimAutomation.Tests
             EnableVsan Cluster-01
             $t = Start-VsanClusterDiskUpdate -Cluster Cluster-01 -SpaceEfficiencyEnabled $true -Confirm:$false
             $c = Get-VsanClusterConfiguration Cluster-01
-            $t.Name + ',' + $t.State + ',' + $c.SpaceEfficiencyEnabled + ',' + $c.SpaceCompressionEnabled");
+            $t.Name + ',' + $t.State + ',' + $c.SpaceEfficiencyEnabled + ',' + $c.SpaceCompressionEnabled
+            Err { Start-VsanClusterDiskUpdate -Cluster Cluster-02 -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("PerformVsanUpgradeEx,Success,True,True", result[0]);
+         Assert.Contains("vSAN is not enabled on the cluster Cluster-02.", result[1]);
       }
       [Fact]
       public void TestVsanVMCreation_FailsOnTheHostInMaintenanceAndKeepsTheResult()
@@ -184,6 +192,7 @@ namespace EvteTo.VimAutomation.Tests
          var result = Vsan(@"
             EnableVsan Cluster-01
             (Get-VsanClusterPowerState -Cluster Cluster-01, Cluster-02 | % CurrentClusterPowerStatus) -join ','
+            Stop-VsanCluster -Cluster Cluster-01 -PowerOffReason Maintenance -WhatIf
             $null = Stop-VsanCluster -Cluster Cluster-01 -PowerOffReason Maintenance -Confirm:$false
             (Get-VsanClusterPowerState -Cluster Cluster-01).CurrentClusterPowerStatus
             $null = Start-VsanCluster -Cluster Cluster-01 -Confirm:$false
@@ -205,10 +214,12 @@ namespace EvteTo.VimAutomation.Tests
             (New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.5000c500a1b2c303 -Confirm:$false).Name
             Get-VsanDisk -CanonicalName naa.5000c500a1b2c302, naa.5000c500a1b2c402 | Remove-VsanDisk -Confirm:$false
             (Get-VsanDisk | % Name) -join ','
-            Err { New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.5000c500a1b2c303 -Confirm:$false -ErrorAction Stop }");
+            Err { New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.5000c500a1b2c303 -Confirm:$false -ErrorAction Stop }
+            Err { New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.none -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("naa.5000c500a1b2c303", result[0]);
          Assert.Equal("naa.5000c500a1b2c301,naa.5000c500a1b2c303,naa.5000c500a1b2c401", result[1]);
          Assert.Contains("already in use: naa.5000c500a1b2c303", result[2]);
+         Assert.Contains("Vsan disk not Found: naa.none.", result[3]);
       }
 
       [Fact]
@@ -284,15 +295,17 @@ namespace EvteTo.VimAutomation.Tests
       {
          var result = Vsan(@"
             EnableVsan Cluster-01
+            Err { Start-VsanEncryptionConfiguration -Cluster Cluster-02 -EncryptionEnabled $true -KeyProvider kms-1 -Confirm:$false -ErrorAction Stop }
             EnableVsan Cluster-02
             Err { Start-VsanEncryptionConfiguration -Cluster Cluster-01 -ShallowRekey -Confirm:$false -ErrorAction Stop }
             $null = Start-VsanEncryptionConfiguration -Cluster Cluster-01, Cluster-02 -EncryptionEnabled $true -KeyProvider kms-1 -Confirm:$false
             (Get-VsanClusterConfiguration | % { $_.Name + ':' + $_.EncryptionEnabled + ':' + $_.KeyProvider.Name }) -join ','
             $t = Start-VsanEncryptionConfiguration -Cluster Cluster-01 -DeepRekey -Confirm:$false
             $t.Name + ',' + $t.State");
-         Assert.Contains("Encryption is not enabled", result[0]);
-         Assert.Equal("Cluster-01:True:kms-1,Cluster-02:True:kms-1", result[1]);
-         Assert.Equal("VsanEncryptedClusterRekey_Task,Success", result[2]);
+         Assert.Contains("Vsan is not enabled on the Cluster.", result[0]);
+         Assert.Contains("Encryption is not enabled", result[1]);
+         Assert.Equal("Cluster-01:True:kms-1,Cluster-02:True:kms-1", result[2]);
+         Assert.Equal("VsanEncryptedClusterRekey_Task,Success", result[3]);
       }
 
       [Fact]

@@ -760,7 +760,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
 	                    // and stops the current record.
 	                    if ((entry.Value is StringWrapper) || ((entry.Value is PSObject) && ((entry.Value as PSObject).BaseObject is StringWrapper)))
 						{
-							CoreServiceFactory.CoreService.ErrorService.ProcessError(new VimException("Core_ObnArgumentTransformationAttribute_Transform_InvalidPipelineArgument", ErrorCategory.InvalidArgument, Strings.Core_ObnArgumentTransformationAttribute_Transform_InvalidPipelineArgument, VimExceptionSeverity.Critical));
+							CoreServiceFactory.CoreService.ErrorService.ProcessError(new VimException("Core_ObnArgumentTransformationAttribute_Transform_InvalidPipelineArgument", ErrorCategory.InvalidArgument, String.Format(Strings.Core_ObnArgumentTransformationAttribute_Transform_InvalidPipelineArgument, entry.Key, (entry.Value as StringWrapper ?? (StringWrapper)((PSObject)entry.Value).BaseObject).String), VimExceptionSeverity.Critical));
 	                        canProcessRecord = false;
 	                        return canProcessRecord;
 	                    }

@@ -69,7 +69,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   throw new VimException("Storage_Impl_NfsServiceImpl_NfsUserWithSameNameExists",
                                               ErrorCategory.InvalidArgument,
                                               string.Format(Strings.Storage_Impl_NfsServiceImpl_NfsUserWithSameNameExists,
-                                                               (hostView.Name)
+                                                               Username, hostView.Name
                                                             )
                                           );
                }

@@ -17,6 +17,7 @@ using EvteTo.VimAutomation.Storage.Interop.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Interop.V1.Spbm.Replication;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Cns;
+using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.FileService;
 using EvteTo.VimAutomation.Storage.Interop.V1.Vsan.Iscsi;
 using EvteTo.VimAutomation.Storage.Types.V1.Encryption;
 using EvteTo.VimAutomation.Storage.Types.V1.IoFilter;
@@ -25,6 +26,7 @@ using EvteTo.VimAutomation.Storage.Types.V1.Spbm;
 using EvteTo.VimAutomation.Storage.Types.V1.Spbm.Replication;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Cns;
+using EvteTo.VimAutomation.Storage.Types.V1.Vsan.FileService;
 using EvteTo.VimAutomation.Storage.Types.V1.Vsan.Iscsi;
 using EvteTo.VimAutomation.ViCore.Interop.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Inventory;
@@ -244,6 +246,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          // server is queried and an empty list is returned.
          if (objectInterfaceTypeList.Contains(typeof(KeyManagementServer)) ||
              objectInterfaceTypeList.Contains(typeof(KeyProvider)) ||
+             objectInterfaceTypeList.Contains(typeof(ViCore.Types.V1.Security.KmsCluster)) ||
              objectInterfaceTypeList.Contains(typeof(SpbmCapability)) ||
              objectInterfaceTypeList.Contains(typeof(SpbmEntityConfiguration)) ||
              objectInterfaceTypeList.Contains(typeof(SpbmFaultDomain)) ||
@@ -257,6 +260,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
              objectInterfaceTypeList.Contains(typeof(VsanFaultDomain)) ||
              objectInterfaceTypeList.Contains(typeof(VsanIscsiInitiatorGroup)) ||
              objectInterfaceTypeList.Contains(typeof(VsanIscsiTarget)) ||
+             objectInterfaceTypeList.Contains(typeof(VsanFileServiceDomain)) ||
+             objectInterfaceTypeList.Contains(typeof(VsanFileShare)) ||
+             objectInterfaceTypeList.Contains(typeof(VsanFileShareSnapshot)) ||
              objectInterfaceTypeList.Contains(typeof(CnsVolume))
             )
          {
@@ -535,6 +541,18 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          {
             objects.AddRange(client.VsanService.GetVsanIscsiInitiatorGroup().UpcastStream<VsanIscsiInitiatorGroupInterop, ViCore.Interop.V1.NamedObjectInterop>());
          }
+         else if (type.IsAssignableFrom(typeof(VsanFileServiceDomain)))
+         {
+            objects.AddRange(client.VsanService.GetVsanFileServiceDomain(null, null).UpcastStream<VsanFileServiceDomainInterop, ViCore.Interop.V1.NamedObjectInterop>());
+         }
+         else if (type.IsAssignableFrom(typeof(VsanFileShare)))
+         {
+            objects.AddRange(client.VsanService.GetVsanFileShare(null, null, null).UpcastStream<VsanFileShareInterop, ViCore.Interop.V1.NamedObjectInterop>());
+         }
+         else if (type.IsAssignableFrom(typeof(VsanFileShareSnapshot)))
+         {
+            objects.AddRange(client.VsanService.GetVsanFileShareSnapshot(null, null, null, null).UpcastStream<VsanFileShareSnapshotInterop, ViCore.Interop.V1.NamedObjectInterop>());
+         }
          else if (type.IsAssignableFrom(typeof(SpbmFaultDomain)))
          {
             objects.AddRange(client.SpbmReplicationService.GetSpbmFaultDomain().UpcastStream<SpbmFaultDomainInterop, ViCore.Interop.V1.NamedObjectInterop>());
@@ -550,6 +568,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          else if (type.IsAssignableFrom(typeof(KeyProvider)))
          {
             objects.AddRange(client.EncryptionService.GetKeyProvider().UpcastStream<KeyProviderInterop, ViCore.Interop.V1.NamedObjectInterop>());
+         }
+         else if (type.IsAssignableFrom(typeof(ViCore.Types.V1.Security.KmsCluster)))
+         {
+            objects.AddRange(client.EncryptionService.GetKmsCluster(null).UpcastStream<KmsClusterInterop, ViCore.Interop.V1.NamedObjectInterop>());
          }
          else if (type.IsAssignableFrom(typeof(CnsVolume)))
          {

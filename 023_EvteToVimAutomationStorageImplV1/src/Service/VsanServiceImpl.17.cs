@@ -371,6 +371,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          // Get the cluster config to get back parameters
          // not specified in the PowerCLI cmdlet
          var clusterConfig = GetUpdatedVsanClusterConfiguration(cluster);
+         if (clusterConfig == null)
+            throw new ViError("Storage_Impl_VsanServiceImpl_VsanNotEnabled", ErrorCategory.InvalidArgument,
+               Strings.Storage_Impl_VsanServiceImpl_ClusterConfigVsanNotEnabled, VimExceptionSeverity.Error, null, null, null, _client.VIClient.ConnectionId);
          
          // If enable is not given, the current state is kept, so an already encrypted cluster
          // stays encrypted.
@@ -492,7 +495,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          // The configuration is read fresh. A null EncryptionEnabled counts as not enabled and is
          // refused like false.
-         if (GetUpdatedVsanClusterConfiguration(cluster).EncryptionEnabled != true)
+         if (GetUpdatedVsanClusterConfiguration(cluster)?.EncryptionEnabled != true)
          {
             var message = string.Format(Strings.StorageImpl_VsanServiceImpl_EncryptionNotEnabled,
                cluster.Name);

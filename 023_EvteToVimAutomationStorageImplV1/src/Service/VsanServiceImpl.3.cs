@@ -382,7 +382,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             if (queryResults.IsEmpty())
             {
                 throw new VimException(nameof(Strings.Storage_Impl_VsanServiceImpl_DiskNotFound), ErrorCategory.ObjectNotFound,
-                                       Strings.Storage_Impl_VsanServiceImpl_DiskNotFound);
+                                       string.Format(Strings.Storage_Impl_VsanServiceImpl_DiskNotFound, string.Join(", ", diskCanonicalNames)));
             }
 
             var isPartial = true;
@@ -426,7 +426,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             if (isPartial == false)
             {
                 throw new VimException(nameof(Strings.Storage_Impl_VsanServiceImpl_DiskNotSuitable_Partially), 
-                    ErrorCategory.InvalidArgument, Strings.Storage_Impl_VsanServiceImpl_DiskNotSuitable);
+                    ErrorCategory.InvalidArgument, Strings.Storage_Impl_VsanServiceImpl_DiskNotSuitable_Partially);
             }
             return queryResults;
         }

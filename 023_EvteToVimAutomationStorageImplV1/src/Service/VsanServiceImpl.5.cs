@@ -71,7 +71,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             // hosts to have that same parent.
             var cluster = vmHosts[0].Parent as Cluster;
 
-            if (cluster == null)
+            if (cluster == null || cluster.VsanEnabled != true)
             {
                 // Error Handling
                 string error = Strings.Storage_Impl_VsanServiceImpl_HostNotInVsanCluster;
@@ -92,7 +92,6 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                     VimExceptionSeverity.Recoverable);
             }
 
-            // Throw an exception if vSAN is not enabled on the cluster
             ValidateClusterAndGetView(cluster);
 
             // Get all the fault domains
@@ -162,9 +161,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 matchNames.Add(name);
             }
 
-            // Only the current name is looked up; matchNames is built but not passed here.
-            var faultdomains = GetVsanFaultDomain(new[] { (cluster as ClusterInterop) }, null, new[] { faultDomain.Name });
-            var fdToUpdate = faultdomains.FirstOrDefault();
+            // The current and the new name are looked up together.
+            var faultdomains = GetVsanFaultDomain(new[] { (cluster as ClusterInterop) }, null, matchNames.ToArray());
+            var fdToUpdate = faultdomains.FirstOrDefault(fd => string.Equals(fd.Name, faultDomain.Name, StringComparison.OrdinalIgnoreCase));
 
             if (fdToUpdate == null)
             {
@@ -239,8 +238,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                     allVmhostsToAdd = allVmhostsToAdd.Concat(addVMHosts).ToArray();
                 }
             
-                // The lookup matched only the old name, so two or more results mean the old name
-                // already matches more than one fault domain, and the rename is refused.
+                // Two or more results mean the new name is already taken, and the rename is refused.
                 if (faultdomains.Count() >= 2)
                 {
                     string error = Strings.Storage_Impl_VsanServiceImpl_DuplicateFaultDomainNameInCluster;

@@ -341,9 +341,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             {
                 spec.VsanHealthConfig = new FD.VsanHealthConfigSpec
                 {
-                    // The server names a target as the lower-case enum name, e.g. "diskspace_vsan_datastore".
                     HealthCheckThresholdSpec = capacityThreshold?.Select(t => new FD.VsanHealthThreshold
-                        { Enabled = t.Enabled, RedValue = t.RedValue, YellowValue = t.YellowValue, Target = t.Target.ToString().ToLower() }).ToArray(),
+                        { Enabled = t.Enabled, RedValue = t.RedValue, YellowValue = t.YellowValue, Target = convertToString(t.Target) }).ToArray(),
                     HistoricalHealthConfig = historicalHealthEnabled == null ? null : new FD.VsanHistoricalHealthConfig { Enabled = historicalHealthEnabled.Value }
                 };
             }

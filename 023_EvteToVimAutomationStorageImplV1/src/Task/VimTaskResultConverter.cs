@@ -60,9 +60,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task
                             taskInfo.Error as LocalizedMethodFault, taskInfo.Entity);
                     throw new Sdk.Types.V1.ErrorHandling.VimException.VimException(
                         "Storage_Impl_TaskResultConverter_TaskNotSucceeded",
-                        ErrorCategory.NotSpecified, string.Format(
-                            Strings.Storage_Impl_TaskResultConverter_TaskNotSucceeded,
-                            errorMessage), VimExceptionSeverity.Terminating, null, null);
+                        ErrorCategory.NotSpecified,
+                            $"{Strings.Storage_Impl_TaskResultConverter_TaskNotSucceeded} {errorMessage}", VimExceptionSeverity.Terminating, null, null);
                 }
 
                 return storageClient.VsanService.VsanTaskResultConverter(task, taskInfo,
@@ -80,9 +79,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task
                             taskInfo.Error as LocalizedMethodFault, taskInfo.Entity);
                     throw new Sdk.Types.V1.ErrorHandling.VimException.VimException(
                         "Storage_Impl_TaskResultConverter_TaskNotSucceeded",
-                        ErrorCategory.NotSpecified, string.Format(
-                            Strings.Storage_Impl_TaskResultConverter_TaskNotSucceeded,
-                            errorMessage), VimExceptionSeverity.Terminating, null, null);
+                        ErrorCategory.NotSpecified,
+                            $"{Strings.Storage_Impl_TaskResultConverter_TaskNotSucceeded} {errorMessage}", VimExceptionSeverity.Terminating, null, null);
                 }
 
                 return storageClient.CnsService.CnsTaskResultConverter(task, taskInfo,

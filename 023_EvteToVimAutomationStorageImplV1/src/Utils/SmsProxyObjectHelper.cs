@@ -155,15 +155,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                else if (fault.fault is SmsApi.InvalidReplicationState)
                {
                   var stateException = (SmsApi.InvalidReplicationState)fault.fault;
-                  string desiredState = null;
-                  if (stateException.desiredState != null)
-                  {
-                     // A null desired-state list leaves the placeholder as null, which
-                     // string.Format writes as empty text.
-                     desiredState = string.Join(", ", stateException.desiredState);
-                  }
                   var errDescription = String.Format(Strings.StorageImpl_ReplicationServiceImpl_InvalidReplicationState,
-                     stateException.currentState, desiredState);
+                     replicationGroupId, stateException.currentState);
                   errorMessage = string.Format("{0}\nError {1}: {2}", errorMessage, ++i, errDescription);
                }
                else if (fault.fault is SmsApi.InvalidFunctionTarget)
@@ -190,7 +183,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 
          var messageText = string.Format(
             Strings.StorageImpl_ReplicationServiceImpl_ErrorInvokingOperationOnReplicationGroup,
-            operationName, replicationGroupId, errorMessage);
+            operationName, replicationGroupId) + errorMessage;
 
          var exception =
             new VimException(

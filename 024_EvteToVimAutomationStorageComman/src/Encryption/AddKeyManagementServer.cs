@@ -148,10 +148,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Encryption
         /// </summary>
         protected override bool TryValidateParameterListEx_OnProcessRecord()
         {
-            // This condition can never be true, because Username cannot be both null and non-null,
-            // so a Username without a Password, or a Password without a Username, is not rejected
-            // here.
-            if ((Username != null && Password == null) && (Username == null && Password != null))
+            if ((Username != null && Password == null) || (Username == null && Password != null))
             {
                 throw new ParameterBindingException(Resources.Strings.Encryption_KeyManagementServer_UsernamePasswordMustBeSpecifiedTogether);
             }

@@ -90,8 +90,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       }
 
       /// <summary>
-      /// Unlike the other start cmdlets, this one never calls ShouldProcess here and handles only
-      /// the first cluster in moList.
+      /// Handles only the first cluster in moList.
       /// </summary>
       protected override List<TaskInterop> DoWork(StorageClient client, List<VIObjectCoreInterop> moList)
       {
@@ -99,6 +98,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          // clusters in moList are ignored.
          var cluster = moList.Find(mo => mo is ViCore.Types.V1.Inventory.Cluster) as ViCore.Types.V1.Inventory.Cluster;
          var taskList = new List<TaskInterop>();
+         if (!ShouldProcess(cluster.Name)) return taskList;
 
          try
          {

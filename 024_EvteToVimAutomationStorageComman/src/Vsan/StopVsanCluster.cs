@@ -100,9 +100,6 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
         }
         #endregion
 
-        /// <summary>
-        /// There is no ShouldProcess call in this method, unlike the other cmdlets in this folder.
-        /// </summary>
         protected override List<TaskInterop> DoWork(EvteTo.VimAutomation.Storage.Interop.V1.StorageClient client,
                                                      List<VIObjectCoreInterop> moList)
         {
@@ -112,6 +109,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             // an array.
             VirtualMachine[] infraVMs = moList.FindAll(mo => mo is VirtualMachine).ConvertAll(mo => mo as VirtualMachine).ToArray();
             var retVal = new List<TaskInterop>();
+            if (!ShouldProcess(clusterMo.Name)) return retVal;
             try
             {
                 // The whole stop is one service call with the reason and the VM array; any

@@ -38,6 +38,11 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
 
       public override string ServerUri => _connectivityService.ViNetClient?.ServiceUrl;
 
+      /// <summary>
+      /// The server's name, as messages that name the client show it.
+      /// </summary>
+      public override string ToString() => _connectivityService.ServerAddress;
+
       public override ErrorService ErrorService => _errorService;
 
       public override ConnectivityService ConnectivityService => _connectivityService;

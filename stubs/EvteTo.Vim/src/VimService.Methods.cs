@@ -416,8 +416,8 @@ namespace EvteTo.Vim
 
       /// <summary>
       /// Points the VM files of a VVol datastore at the failed-over containers (only VVol datastores have containers), and
-      /// the VM config and disk vVols of the mapping at their recovered vVols; a config vVol of the mapping that no VM
-      /// config or disk holds fails.
+      /// the VM config and disk vVols of the mapping at their recovered vVols (one that already holds its recovered vVol, as
+      /// after a test failover, stays); a config vVol of the mapping that no VM config or disk holds fails.
       /// </summary>
       private ManagedObjectReference UpdateVVolVirtualMachineFiles_Task(Datastore datastore, DatastoreVVolContainerFailoverPair[] failoverPair) => RunTask(datastore, "UpdateVVolVirtualMachineFiles_Task", () =>
       {
@@ -435,12 +435,12 @@ namespace EvteTo.Vim
                .Where(b => b.BackingObjectId != null).ToDictionary(b => b.BackingObjectId);
             foreach (var m in p.VvolMapping ?? new KeyValue[0])
             {
-               if (configs.TryGetValue(m.Key, out var vm))
+               if (configs.TryGetValue(m.Key, out var vm) || configs.TryGetValue(m.Value, out vm))
                {
                   vm.Config.VmStorageObjectId = m.Value;
                   result.SucceededVmConfigFile = result.SucceededVmConfigFile.Append(m).ToArray();
                }
-               else if (disks.TryGetValue(m.Key, out var disk)) disk.BackingObjectId = m.Value;
+               else if (disks.TryGetValue(m.Key, out var disk) || disks.TryGetValue(m.Value, out disk)) disk.BackingObjectId = m.Value;
                else
                {
                   var fault = new LocalizedMethodFault { Fault = new NotFound(), LocalizedMessage = "No VM config file or disk is in the vVol " + m.Key + "." };

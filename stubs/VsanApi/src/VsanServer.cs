@@ -413,13 +413,17 @@ namespace VsanApi
          };
       }
 
+      private static Vim.ClusterComputeResource VsanCluster(Vim.VimClient c, ManagedObjectReference cluster) =>
+         Cluster(c, cluster) is var cl && ((Vim.ClusterConfigInfoEx)cl.ConfigurationEx).VsanConfigInfo.Enabled == true ? cl : throw new Vim.VimException($"vSAN is not enabled on the cluster {cl.Name}.");
+
       private ManagedObjectReference VsanRebalanceCluster(Vim.VimClient c, VsanRebalanceClusterRequestType r) => Rebalance(c, r.cluster, true);
 
       private ManagedObjectReference VsanStopRebalanceCluster(Vim.VimClient c, VsanStopRebalanceClusterRequestType r) => Rebalance(c, r.cluster, false);
 
-      /// <summary>Starts or stops the cluster's rebalance as a task of the cluster.</summary>
+      /// <summary>Starts or stops the rebalance of a vSAN cluster as a task of the cluster.</summary>
       private ManagedObjectReference Rebalance(Vim.VimClient c, ManagedObjectReference cluster, bool start)
       {
+         VsanCluster(c, cluster);
          var settings = Of(c, cluster);
          var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
          return (ManagedObjectReference)Bind(server.RunTask(Ref(cluster), start ? "VsanRebalanceCluster" : "VsanStopRebalanceCluster", () => settings.Rebalancing = start), typeof(ManagedObjectReference));
@@ -450,10 +454,10 @@ namespace VsanApi
          return true;
       }
 
-      /// <summary>As a task of the cluster: brings the claimed disks of its hosts to the supported format and takes the spec's data efficiency and encryption settings.</summary>
+      /// <summary>As a task of the vSAN cluster: brings the claimed disks of its hosts to the supported format and takes the spec's data efficiency and encryption settings.</summary>
       private ManagedObjectReference PerformVsanUpgradeEx(Vim.VimClient c, PerformVsanUpgradeExRequestType r)
       {
-         var disks = Cluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>()).Where(d => d.VsanDiskInfo != null).ToArray();
+         var disks = VsanCluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>()).Where(d => d.VsanDiskInfo != null).ToArray();
          var config = Of(c, r.cluster).Config;
          var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
          return (ManagedObjectReference)Bind(server.RunTask(Ref(r.cluster), "PerformVsanUpgradeEx", () =>

@@ -334,8 +334,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
 				var taskEx = new VimException(
 					"StorageImpl_SmsTaskServiceProvider_ConvertTaskResult_Failed",
 					ErrorCategory.InvalidOperation,
-					String.Format(Strings.StorageImpl_SmsTaskServiceProvider_ConvertTaskResult_Failed,
-						task.Uid, task.Name, ex.Message ?? ""),
+					$"{Strings.StorageImpl_SmsTaskServiceProvider_ConvertTaskResult_Failed} {ex.Message}".TrimEnd(),
 					VimExceptionSeverity.Minor,
 					null,
 					ex,

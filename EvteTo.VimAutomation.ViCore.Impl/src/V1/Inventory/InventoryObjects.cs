@@ -71,6 +71,12 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
 
       public override decimal CapacityGB => View.Summary.Capacity / GB;
 
+      public override decimal CapacityMB => View.Summary.Capacity / (1024 * 1024);
+
+      public override decimal FreeSpaceGB => View.Summary.FreeSpace / GB;
+
+      public override decimal FreeSpaceMB => View.Summary.FreeSpace / (1024 * 1024);
+
       public override Types.V1.Inventory.Datacenter Datacenter => Client.Inventory.Parent<DatacenterImpl>(View);
 
       public override string DatastoreBrowserPath =>

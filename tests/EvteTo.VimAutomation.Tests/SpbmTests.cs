@@ -161,10 +161,13 @@ namespace EvteTo.VimAutomation.Tests
             Start-SpbmReplicationFailover -ReplicationGroup rg-web-target -Confirm:$false
             Get-SpbmReplicationGroup | % { $_.Name + ':' + $_.State }
             $null = Start-SpbmReplicationReverse -ReplicationGroup rg-web-target
+            Get-SpbmReplicationGroup | % { $_.Name + ':' + $_.State }
+            Start-SpbmReplicationFailover -ReplicationGroup rg-web -Confirm:$false
             Get-SpbmReplicationGroup | % { $_.Name + ':' + $_.State }", "vc-spbm-failover.local");
          Assert.Equal(new[]
          {
-            "vvol-web-01@fd-site-b", "rg-web:RemoteFailedOver", "rg-web-target:FailedOver", "rg-web:Target", "rg-web-target:Source"
+            "vvol-web-01@fd-site-b", "rg-web:RemoteFailedOver", "rg-web-target:FailedOver", "rg-web:Target", "rg-web-target:Source",
+            "vvol-web-01@fd-site-b@fd-site-a", "rg-web:FailedOver", "rg-web-target:RemoteFailedOver"
          }, result);
       }
 

@@ -365,14 +365,14 @@ namespace SmsApi
             return new GroupOperationResult();
          });
 
-      /// <summary>Makes each failed-over group the source and its old source the target; the devices move with the roles.</summary>
+      /// <summary>Makes each failed-over group the source, of the devices it recovered, and its old source the target.</summary>
       private ManagedObjectReference ReverseReplicateGroup_Task(ReverseReplicateGroupRequestType request) => RunOnGroups(request._this, request.groupId, FailedOver, g =>
       {
          g.State = "SOURCE";
          if (g.Peer != null)
          {
             g.Peer.State = "TARGET";
-            (g.Members, g.Peer.Members) = (g.Peer.Members, g.Members);
+            (g.Members, g.Peer.Members) = (g.Peer.Members.Select(m => m + "@" + g.Id.faultDomainId.id).ToList(), g.Members);
          }
          return new ReverseReplicationSuccessResult { newGroupId = g.Id.deviceGroupId };
       });

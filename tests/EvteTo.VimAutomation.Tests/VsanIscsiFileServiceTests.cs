@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 
 namespace EvteTo.VimAutomation.Tests
@@ -6,15 +5,13 @@ namespace EvteTo.VimAutomation.Tests
    /// <summary>The vSAN iSCSI, file service, HCI mesh and remote datastore cmdlets of the Storage module against the vSAN stand-in, on a cluster with vSAN turned on through the vSAN view.</summary>
    public class VsanIscsiFileServiceTests
    {
-      private static string[] Vsan(string body) => PowerShellHost.Run(@"
-         $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
-         $s = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
-         $cl = $vc.ClientManager.GetClientByConnectionId($s[0].Id)
+      // The preamble of VsanTests, then vSAN turned on for Cluster-01 through the vSAN view.
+      private static string[] Vsan(string body) => VsanTests.Vsan(@"
          $cluster = [EvteTo.Vim.ManagedObjectReference]@{ Type = 'ClusterComputeResource'; Value = 'domain-c7' }
          $spec = [EvteTo.Vsan.Views.VimVsanReconfigSpec]@{ Modify = $true; VsanClusterConfig = [EvteTo.Vim.VsanClusterConfigInfo]@{ Enabled = $true } }
          $null = (Get-VsanView -Id 'VsanVcClusterConfigSystem-vsan-cluster-config-system').VsanClusterReconfig($cluster, $spec)
          $p = Get-SpbmStoragePolicy -Name Silver
-         " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
+         " + body);
 
       [Fact]
       public void IscsiTargets_AreCreatedChangedAndRemoved_AndChapNeedsUserAndSecret()

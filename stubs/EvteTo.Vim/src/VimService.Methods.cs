@@ -363,6 +363,9 @@ namespace EvteTo.Vim
       /// <summary>A vSAN object: the home (namespace) or a disk of a VM, mirrored (RAID_1) as one component on the first capacity disk of each host of its cluster that has a disk group.</summary>
       public record VsanDomObject(string Uuid, string Type, VirtualMachine Vm, string Name, long Size, (string Uuid, HostScsiDisk Disk, HostSystem Host)[] Components);
 
+      /// <summary>The capacity of the disks the host's vSAN disk groups claim for capacity, in bytes.</summary>
+      public static long ClaimedCapacity(HostSystem host) => host.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+
       /// <summary>The vSAN objects of the cluster: the files of its hosts' VMs that are backed by vSAN objects (see EnableVsan).</summary>
       public VsanDomObject[] VsanObjects(ManagedObjectReference cluster)
       {

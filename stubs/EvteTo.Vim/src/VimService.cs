@@ -244,7 +244,7 @@ namespace EvteTo.Vim
          foreach (var s in All<Datastore>())
          {
             s.Vm = All<VirtualMachine>().Where(v => v.Datastore.Contains(s.MoRef)).Select(v => v.MoRef).ToArray();
-            if (s.Summary.Type == "vsan") s.Summary.Capacity = s.Host.SelectMany(m => ((HostSystem)_objects[m.Key]).Config.VsanHostConfig.StorageInfo.DiskMapping).SelectMany(g => g.NonSsd).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+            if (s.Summary.Type == "vsan") s.Summary.Capacity = s.Host.Sum(m => ClaimedCapacity((HostSystem)_objects[m.Key]));
             var vmDisks = All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>()).Select(k => (VirtualDeviceFileBackingInfo)k.Backing).ToList();
             s.Summary.FreeSpace = s.Summary.Capacity - All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>())
                .Where(k => s.MoRef.Equals(((VirtualDeviceFileBackingInfo)k.Backing).Datastore)).Sum(k => k.CapacityInKB * 1024)

@@ -90,10 +90,8 @@ namespace VsanApi
       /// <summary>Brings a vSAN cluster to the target power status as a task of the cluster; a cluster already there is refused.</summary>
       private ManagedObjectReference PerformClusterPowerAction(Vim.VimClient c, PerformClusterPowerActionRequestType r)
       {
-         var cluster = Cluster(c, r.cluster);
+         var cluster = VsanCluster(c, r.cluster);
          var power = PowerOf(cluster);
-         if (((Vim.ClusterConfigInfoEx)cluster.ConfigurationEx).VsanConfigInfo.Enabled != true)
-            throw new Vim.VimException($"vSAN is not enabled on the cluster {cluster.Name}.");
          if (power.currentClusterPowerStatus == r.spec.targetPowerStatus)
             throw new Vim.VimException($"The cluster {cluster.Name} is already in the power status {r.spec.targetPowerStatus}.");
          return power.trackingTask = DiskTask(c, cluster.MoRef, "PerformClusterPowerAction", () => power.currentClusterPowerStatus = r.spec.targetPowerStatus);
@@ -114,9 +112,7 @@ namespace VsanApi
       /// <summary>Relayouts the objects of a vSAN cluster as a task of the cluster; the task's result is their UUIDs.</summary>
       private ManagedObjectReference RelayoutObjects(Vim.VimClient c, RelayoutObjectsRequestType r)
       {
-         var cluster = Cluster(c, r.cluster);
-         if (((Vim.ClusterConfigInfoEx)cluster.ConfigurationEx).VsanConfigInfo.Enabled != true)
-            throw new Vim.VimException($"vSAN is not enabled on the cluster {cluster.Name}.");
+         var cluster = VsanCluster(c, r.cluster);
          return DiskTask(c, cluster.MoRef, "RelayoutObjects", () => ((Vim.VimService)((Vim.VimClientImpl)c).VimService).VsanObjects(cluster.MoRef).Select(o => o.Uuid).ToArray());
       }
 

@@ -144,7 +144,7 @@ namespace VsanApi
                   timestamp = DateTime.UtcNow, status = detail.success ? "green" : "red", dataToMove = detail.bytesToSync, inaccessibleObjects = detail.inaccessibleObjects, nonCompliantObjects = detail.incompliantObjects,
                   faultDomains = hosts.Select(h =>
                   {
-                     var capacity = h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+                     var capacity = Vim.VimService.ClaimedCapacity(h);
                      var held = objects.Where(o => o.Components.Any(k => k.Host.MoRef.Equals(h.MoRef))).ToArray();
                      return Full(new VsanFaultDomainResourceCheckResult
                      {
@@ -222,7 +222,7 @@ namespace VsanApi
       private VsanPerfEntityMetricCSV[] VsanPerfQueryPerf(Vim.VimClient c, VsanPerfQueryPerfRequestType r)
       {
          var settings = Of(c, r.cluster);
-         var capacity = Cluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.VsanHostConfig.StorageInfo.DiskMapping).SelectMany(g => g.NonSsd).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+         var capacity = Cluster(c, r.cluster).Host.Sum(h => Vim.VimService.ClaimedCapacity(Host(c, h)));
          return r.querySpecs.Select(s =>
          {
             var type = s.entityRefId.Split(':')[0];

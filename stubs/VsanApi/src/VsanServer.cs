@@ -507,10 +507,13 @@ namespace VsanApi
       /// <summary>Queues the cluster's objects for repair as a task of the cluster; the task fails where vSAN is off. The stand-in stores no objects, so none needs repair.</summary>
       private ManagedObjectReference VsanHealthRepairClusterObjectsImmediate(Vim.VimClient c, VsanHealthRepairClusterObjectsImmediateRequestType r)
       {
-         var cluster = Cluster(c, r.cluster);
+         Cluster(c, r.cluster);
          var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
          return (ManagedObjectReference)Bind(server.RunTask(Ref(r.cluster), "VsanHealthRepairClusterObjectsImmediate", () =>
-            ((Vim.ClusterConfigInfoEx)cluster.ConfigurationEx).VsanConfigInfo.Enabled == true ? r.uuids ?? new string[0] : throw new Vim.VimException($"vSAN is not enabled on the cluster {cluster.Name}.")), typeof(ManagedObjectReference));
+         {
+            VsanCluster(c, r.cluster);
+            return r.uuids ?? new string[0];
+         }), typeof(ManagedObjectReference));
       }
 
       /// <summary>The operations served: methods taking the client and a request body.</summary>

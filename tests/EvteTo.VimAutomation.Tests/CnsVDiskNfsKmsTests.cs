@@ -75,9 +75,11 @@ namespace EvteTo.VimAutomation.Tests
             $ds = Datastores 'datastore-shared'
             New-VDisk -Name 'vd-new-1' -CapacityGB 2 -Datastore $ds | % { ""$($_.Name) $($_.StorageFormat) $($_.CapacityGB) $($_.Datastore.Name)"" }
             New-VDisk -Name 'vd-new-2' -CapacityGB 1 -Datastore $ds -StorageFormat Thin | % { ""$($_.Name) $($_.StorageFormat) $($_.CapacityGB) $($_.Datastore.Name)"" }
-            Err { New-VDisk -Name 'vd-new-3' -CapacityGB 1 -Datastore $ds -StorageFormat LazyZeroedThick -ErrorAction Stop }");
+            Err { New-VDisk -Name 'vd-new-3' -CapacityGB 1 -Datastore $ds -StorageFormat LazyZeroedThick -ErrorAction Stop }
+            Err { New-VDisk -Name 'vd-new-1' -CapacityGB 1 -Datastore $ds -ErrorAction Stop }");
          Assert.Equal(new[] { "vd-new-1 Thick 2 datastore-shared", "vd-new-2 Thin 1 datastore-shared" }, result.Take(2));
          Assert.Contains("StorageFormat value is not valid", result[2]);
+         Assert.Contains("[datastore-shared] fcd/vd-new-1.vmdk already exists", result[3]);
       }
 
       [Fact]
@@ -122,10 +124,10 @@ namespace EvteTo.VimAutomation.Tests
       public void MoveVDisk_RelocatesTheDisk()
       {
          var result = Kms(@"
-            $null = New-VDisk -Name 'vd-move' -CapacityGB 1 -Datastore (Datastores 'datastore-shared') -StorageFormat Thin
-            Get-VDisk -Name 'vd-move' | Move-VDisk -Datastore (Datastores 'nfs-iso') -Confirm:$false | % { ""$($_.Name) $($_.Datastore.Name)"" }
-            (Get-VDisk -Name 'vd-move').Datastore.Name");
-         Assert.Equal(new[] { "vd-move nfs-iso", "nfs-iso" }, result);
+            $null = New-VDisk -Name 'vd-move' -CapacityGB 1 -Datastore (Datastores 'datastore-shared') -StorageFormat EagerZeroedThick
+            Get-VDisk -Name 'vd-move' | Move-VDisk -Datastore (Datastores 'nfs-iso') -StorageFormat Thin -Confirm:$false | % { ""$($_.Name) $($_.Datastore.Name)"" }
+            Get-VDisk -Name 'vd-move' | % { ""$($_.Datastore.Name) $($_.StorageFormat)"" }");
+         Assert.Equal(new[] { "vd-move nfs-iso", "nfs-iso Thin" }, result);
       }
 
       [Fact]
@@ -247,9 +249,10 @@ namespace EvteTo.VimAutomation.Tests
             $key = [EvteTo.Vcenter.Server.KeyProviderServer]::AddNative('vc-kms.local', 'kp-native')
             $kp = Get-KeyProvider -Name 'kp-native'
             ""$($kp.Type) $($kp.KeyId -eq $key)""
+            (Get-KeyProvider -Type Native).Name
             $id = [guid]::NewGuid()
             (Set-KeyProvider -KeyProvider $kp -KeyId $id -Confirm:$false -WarningAction SilentlyContinue).KeyId -eq $id");
-         Assert.Equal(new[] { "Native True", "True" }, result);
+         Assert.Equal(new[] { "Native True", "kp-native", "True" }, result);
       }
 
       [Fact]
@@ -270,8 +273,9 @@ namespace EvteTo.VimAutomation.Tests
             $clusters = $client.InventoryService.GetCluster($null, [string[]]('Cluster-01','Cluster-02'), $null, $true, $null, $null)
             $null = Add-EntityDefaultKeyProvider -KeyProvider (Get-KeyProvider -Name 'kp-rent') -Entity $clusters
             Remove-EntityDefaultKeyProvider -Entity $clusters -Confirm:$false
-            @((Get-KeyProvider -Name 'kp-rent').ExtensionData.UseAsEntityDefault).Count");
-         Assert.Equal(new[] { "0" }, result);
+            @((Get-KeyProvider -Name 'kp-rent').ExtensionData.UseAsEntityDefault).Count
+            @((Get-KeyProvider -Name 'kp-rent').DefaultForEntity).Count");
+         Assert.Equal(new[] { "0", "0" }, result);
       }
 
       [Fact]
@@ -371,11 +375,13 @@ namespace EvteTo.VimAutomation.Tests
             Err { New-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'web-01') -Confirm:$false -ErrorAction Stop }
             Remove-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'web-01') -Confirm:$false
             Disks 'web-01'
-            Err { Remove-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'db-01') -Confirm:$false -ErrorAction Stop }");
+            Err { Remove-CnsVolumeAttachment -CnsVolume $vols[0] -VM (VM 'db-01') -Confirm:$false -ErrorAction Stop }
+            Err { New-CnsVolumeAttachment -CnsVolume $vols[1] -VM (VM 'db-01') -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("[datastore-shared] fcd/vol-a.vmdk,[datastore-shared] fcd/vol-b.vmdk", result[0]);
          Assert.Contains("is already attached to the virtual machine web-01", result[1]);
          Assert.Equal("[datastore-shared] fcd/vol-b.vmdk", result[2]);
          Assert.Contains("is not attached to the virtual machine db-01", result[3]);
+         Assert.Contains("is already attached to the virtual machine web-01", result[4]);
       }
 
       [Fact]

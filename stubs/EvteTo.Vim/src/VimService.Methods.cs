@@ -10,7 +10,8 @@ namespace EvteTo.Vim
 {
    public partial class VimService
    {
-      private static readonly string[] KmsTypes = { "vCenter", "trustAuthority", "nativeProvider" };
+      // The bits of each management type in a type mask, as the client sends it.
+      private static readonly Dictionary<string, int> KmsTypeBits = new Dictionary<string, int> { ["vCenter"] = 1, ["trustAuthority"] = 6, ["nativeProvider"] = 8 };
       private readonly List<KmipClusterInfo> _kms = new List<KmipClusterInfo>();
       private readonly Dictionary<string, string> _clientCert = new Dictionary<string, string>(), _clientCsr = new Dictionary<string, string>(), _selfSignedCert = new Dictionary<string, string>(), _serverCert = new Dictionary<string, string>();
       private readonly HashSet<string> _trustedServers = new HashSet<string>();
@@ -468,7 +469,7 @@ namespace EvteTo.Vim
 
       private KmipClusterInfo[] ListKmsClusters(CryptoManagerKmip manager, bool? includeKmsServers, int? managementTypeFilter, int? statusFilter)
       {
-         return _kms.Where(k => managementTypeFilter == null || ((1 << Array.IndexOf(KmsTypes, k.ManagementType)) & managementTypeFilter) != 0)
+         return _kms.Where(k => managementTypeFilter == null || (KmsTypeBits[k.ManagementType] & managementTypeFilter) != 0)
             .Select(k => new KmipClusterInfo
             {
                ClusterId = k.ClusterId, ManagementType = k.ManagementType, UseAsDefault = k.UseAsDefault, UseAsEntityDefault = k.UseAsEntityDefault,
@@ -695,6 +696,7 @@ namespace EvteTo.Vim
          var ds = (Datastore)State(backing.Datastore);
          if (ds.Summary.FreeSpace < capacityInMB << 20) throw Fault("The datastore " + ds.Name + " has not enough free space.", new InvalidArgument { InvalidProperty = "capacityInMB" });
          backing.FilePath ??= $"[{ds.Name}] fcd/{name}.vmdk";
+         if (_disks.Values.Any(d => (d.Config.Backing as BaseConfigInfoFileBackingInfo)?.FilePath == backing.FilePath)) throw Fault("The file " + backing.FilePath + " already exists.", new AlreadyExists { Name = backing.FilePath });
          var disk = new VStorageObject { Config = new VStorageObjectConfigInfo { Id = new ID { Id = Guid.NewGuid().ToString() }, Name = name, CreateTime = DateTime.UtcNow, CapacityInMB = capacityInMB, Backing = backing } };
          _disks[disk.Config.Id.Id] = disk;
          return disk;
@@ -779,6 +781,7 @@ namespace EvteTo.Vim
             var backing = (BaseConfigInfoFileBackingInfo)disk.Config.Backing;
             backing.Datastore = target.MoRef;
             backing.FilePath = $"[{target.Name}] fcd/{disk.Config.Name}.vmdk";
+            if (backing is BaseConfigInfoDiskFileBackingInfo flat) flat.ProvisioningType = (spec.BackingSpec as VslmCreateSpecDiskFileBackingSpec)?.ProvisioningType ?? flat.ProvisioningType;
             return disk;
          });
       }

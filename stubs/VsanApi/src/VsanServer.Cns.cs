@@ -111,7 +111,7 @@ namespace VsanApi
 
       private ManagedObjectReference CnsDetachVolume(Vim.VimClient c, CnsDetachVolumeRequestType r) => Attach(c, r.detachSpecs, false);
 
-      /// <summary>As a task of the first VM: adds each volume's disk to its VM, or removes it, through the VM's reconfiguration; a volume already attached to (or not attached to) the VM fails the task.</summary>
+      /// <summary>As a task of the first VM: adds each volume's disk to its VM, or removes it, through the VM's reconfiguration; a block volume already attached to any VM (or, to detach, not attached to the VM) fails the task.</summary>
       private ManagedObjectReference Attach(Vim.VimClient c, CnsVolumeAttachDetachSpec[] specs, bool attach) => CnsTask(c, Ref(specs[0].vm), attach ? "CnsAttachVolume" : "CnsDetachVolume", () =>
       {
          foreach (var s in specs)
@@ -121,6 +121,8 @@ namespace VsanApi
             var disk = vm.Config.Hardware.Device.OfType<Vim.VirtualDisk>().FirstOrDefault(d => (d.Backing as Vim.VirtualDeviceFileBackingInfo)?.FileName == block.backingDiskPath);
             if (attach == (disk != null))
                throw new Vim.VimException($"The CNS volume {s.volumeId.id} is {(attach ? "already" : "not")} attached to the virtual machine {vm.Name}.");
+            var other = attach ? c.FindEntityViews(typeof(Vim.VirtualMachine), null, null, null).Cast<Vim.VirtualMachine>().FirstOrDefault(v => v.Config.Hardware.Device.OfType<Vim.VirtualDisk>().Any(d => (d.Backing as Vim.VirtualDeviceFileBackingInfo)?.FileName == block.backingDiskPath)) : null;
+            if (other != null) throw new Vim.VimException($"The CNS volume {s.volumeId.id} is already attached to the virtual machine {other.Name}.");
             c.WaitForTask(vm.ReconfigVM_Task(new Vim.VirtualMachineConfigSpec
             {
                DeviceChange = new[] { new Vim.VirtualDeviceConfigSpec

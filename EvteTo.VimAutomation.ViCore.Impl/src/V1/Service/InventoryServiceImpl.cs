@@ -81,8 +81,8 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
       }
 
       /// <summary>
-      /// Entities of the view type T that pass the id, name and container filters; without recurse
-      /// a container keeps only its direct children.
+      /// Entities of the view type T that pass the id, name and container filters (a null id list is
+      /// no filter, an empty one finds nothing); without recurse a container keeps only its direct children.
       /// </summary>
       internal IEnumerable<T> Select<T>(IEnumerable<string> ids, IEnumerable<string> names, IEnumerable<object> containers, bool recurse,
          Func<T, bool> filter = null) where T : ManagedEntity
@@ -92,7 +92,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          var nameList = names?.ToArray();
          var containerRefs = Refs(containers);
          return all.Values.OfType<T>()
-            .Where(e => idList == null || idList.Length == 0 || idList.Contains(e.MoRef.ToString()))
+            .Where(e => idList == null || idList.Contains(e.MoRef.ToString()))
             .Where(e => Matches(nameList, _client.Mo.DecodeMoName(e.Name)))
             .Where(e => containerRefs == null || containerRefs.Length == 0 ||
                         containerRefs.Any(c => recurse ? Ancestors(e, all).Contains(c) : c.Equals(e.Parent)))

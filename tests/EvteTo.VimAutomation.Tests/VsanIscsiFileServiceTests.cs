@@ -21,9 +21,10 @@ namespace EvteTo.VimAutomation.Tests
             ($t | Set-VsanIscsiTarget -NetworkInterface vmk1 -TcpPort 3261 -AddInitiator iqn.a:1, iqn.a:2 | % { ""$($_.Name):$($_.TcpPort):$($_.AllowedInitiator -join '+')"" }) -join ','
             try { New-VsanIscsiTarget -Cluster Cluster-01 -Name t3 -AuthenticationType CHAP -ErrorAction Stop } catch { $_.Exception.Message }
             try { New-VsanIscsiTarget -Cluster Cluster-01 -Name t1 -StoragePolicy $p -ErrorAction Stop } catch { 'refused' }
+            (Get-VsanIscsiTarget -Name t1).IoOwnerVMHost.Name
             Get-VsanIscsiTarget -Name t1, t2 | Remove-VsanIscsiTarget -Confirm:$false
             @(Get-VsanIscsiTarget -Cluster Cluster-01).Count");
-         Assert.Equal(new[] { "t1:3261:iqn.a:1+iqn.a:2,t2:3261:iqn.a:1+iqn.a:2", "The incoming CHAP user and secret must be specified.", "refused", "0" }, result);
+         Assert.Equal(new[] { "t1:3261:iqn.a:1+iqn.a:2,t2:3261:iqn.a:1+iqn.a:2", "The incoming CHAP user and secret must be specified.", "refused", "esx-01.local", "0" }, result);
       }
 
       [Fact]
@@ -63,6 +64,7 @@ namespace EvteTo.VimAutomation.Tests
       public void FileServiceDomains_AreCreatedChangedAndRemoved_AndANameOrAnIpConfigOutsideItsSubnetIsRefused()
       {
          var result = Vsan(@"
+            (Set-VsanClusterConfiguration Cluster-01 -FileServiceEnabled $true -FileServiceNetwork 'VM Network' -Confirm:$false).FileServiceNetwork.Name
             $ip = 10, 11 | % { New-VsanFileServerIpConfig -Gateway 10.0.0.1 -IpAddress ""10.0.0.$_"" -SubnetMask 255.255.255.0 -Fqdn ""fs$_.corp.local"" -IsPrimary:($_ -eq 10) }
             try { New-VsanFileServerIpConfig -Gateway 10.1.0.1 -IpAddress 10.0.0.12 -SubnetMask 255.255.255.0 -Fqdn fs12.corp.local -ErrorAction Stop } catch { 'refused' }
             $d = 'd1', 'd2' | % { New-VsanFileServiceDomain -Cluster Cluster-01 -Name $_ -VsanFileServerIpConfig $ip -DnsSuffix corp.local -DnsServerAddress 10.0.0.2 }
@@ -71,7 +73,7 @@ namespace EvteTo.VimAutomation.Tests
             (Get-VsanFileServiceDomain -Name d1 | Set-VsanFileServiceDomain -Name d3).Name
             Get-VsanFileServiceDomain | Remove-VsanFileServiceDomain -Confirm:$false
             @(Get-VsanFileServiceDomain -Cluster Cluster-01).Count");
-         Assert.Equal(new[] { "refused", "refused", "d1:10.0.0.3+10.0.0.4:10.0.0.10+10.0.0.11,d2:10.0.0.3+10.0.0.4:10.0.0.10+10.0.0.11", "d3", "0" }, result);
+         Assert.Equal(new[] { "VM Network", "refused", "refused", "d1:10.0.0.3+10.0.0.4:10.0.0.10+10.0.0.11,d2:10.0.0.3+10.0.0.4:10.0.0.10+10.0.0.11", "d3", "0" }, result);
       }
 
       [Fact]
@@ -115,8 +117,9 @@ namespace EvteTo.VimAutomation.Tests
             Add-VsanFileServiceOvf -Url ('8.0.1', '8.0.2' | % { ""file://$dir/fs-$_.ovf"" }) -Confirm:$false
             try { Add-VsanFileServiceOvf -Url ""file://$dir/none.ovf"" -Confirm:$false -ErrorAction Stop } catch { 'refused' }
             Remove-Item $dir -Recurse
+            Add-VsanFileServiceOvf -Cluster Cluster-01 -Confirm:$false
             (Get-VsanFileServiceOvfInfo | % Version) -join ','");
-         Assert.Equal(new[] { "refused", "8.0.1,8.0.2" }, result);
+         Assert.Equal(new[] { "refused", "8.0.1,8.0.2,8.0.3" }, result);
       }
 
       [Fact]

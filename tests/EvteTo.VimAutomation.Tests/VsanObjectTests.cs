@@ -21,13 +21,15 @@ namespace EvteTo.VimAutomation.Tests
             (Get-VsanObject -Id $web[0].Id).VsanUuid -eq $web[0].VsanUuid
             (Get-VsanComponent -VsanObject $web[0] | % { $_.VsanDisk.CanonicalName + ':' + $_.Status } | Sort-Object) -join ','
             (Get-VsanComponent).Count
-            Err { Get-VsanObject -VsanDisk (Get-VsanDisk -VMHost (VMHost esx-01.local)) -ErrorAction Stop }");
+            Err { Get-VsanObject -VsanDisk (Get-VsanDisk -VMHost (VMHost esx-01.local)) -ErrorAction Stop }
+            (Get-VsanObject -VM web-01 | % { '' + $_.Type + ':' + $_.StoragePolicy.Name + ':' + $_.ComplianceStatus + ':' + ($null -ne $_.TimeOfCheck) } | Sort-Object) -join ','");
          Assert.Equal("db-01:VDisk,db-01:VmNamespace,web-01:VDisk,web-01:VDisk,web-01:VmNamespace", result[0]);
          Assert.Equal("db-01,web-01,web-01", result[1]);
          Assert.Equal("True", result[2]);
          Assert.Equal("naa.5000c500a1b2c302:ACTIVE,naa.5000c500a1b2c402:ACTIVE", result[3]);
          Assert.Equal("10", result[4]);
          Assert.Contains("Cache disks are not accepted", result[5]);
+         Assert.Equal("VDisk:::False,VDisk:Silver:compliant:True,VmNamespace:Silver:compliant:True", result[6]);
       }
 
       [Fact]

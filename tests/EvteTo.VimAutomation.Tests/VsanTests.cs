@@ -44,12 +44,14 @@ namespace EvteTo.VimAutomation.Tests
             (Get-VsanDiskGroup | % { $_.VMHost.Name + '=' + $_.Name }) -join ','
             (Get-VsanDisk -VMHost (VMHost esx-01.local) | % { $_.CanonicalName + ':' + $_.IsCacheDisk }) -join ','
             (Get-VsanDisk).Count
-            Err { New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false -ErrorAction Stop }");
+            Err { New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false -ErrorAction Stop }
+            Err { New-VsanDiskGroup -VMHost (VMHost esx-04.local) -SsdCanonicalName naa.5000c500a1b2c601 -DataDiskCanonicalName naa.5000c500a1b2c601 -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("Hybrid", result[0]);
          Assert.Equal("esx-01.local=Disk group (naa.5000c500a1b2c301),esx-02.local=Disk group (naa.5000c500a1b2c401)", result[1]);
          Assert.Equal("naa.5000c500a1b2c301:True,naa.5000c500a1b2c302:False", result[2]);
          Assert.Equal("4", result[3]);
          Assert.Contains("already in use", result[4]);
+         Assert.Contains("vSAN is not enabled on host esx-04.local", result[5]);
       }
 
       [Fact]
@@ -86,9 +88,9 @@ namespace EvteTo.VimAutomation.Tests
             EnableVsan Cluster-01
             $null = New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false
             $u = Get-VsanSpaceUsage -Cluster Cluster-01
-            '' + $u.CapacityGB + ',' + $u.FreeSpaceGB");
+            '' + $u.CapacityGB + ',' + $u.FreeSpaceGB + ',' + $u.VirtualDiskUsageGB + ',' + $u.VMHomeUsageGB");
          Assert.Contains("VSAN is not enabled", result[0]);
-         Assert.Equal("1200,1200", result[1]);
+         Assert.Equal("1200,980,200,20", result[1]);
       }
       [Fact]
       public void TestVsanClusterHealth_RatesEachHostOfTheCluster()
@@ -197,11 +199,13 @@ namespace EvteTo.VimAutomation.Tests
             (Get-VsanClusterPowerState -Cluster Cluster-01).CurrentClusterPowerStatus
             $null = Start-VsanCluster -Cluster Cluster-01 -Confirm:$false
             (Get-VsanClusterPowerState -Cluster Cluster-01).CurrentClusterPowerStatus
-            Err { Stop-VsanCluster -Cluster Cluster-01 -Confirm:$false -ErrorAction Stop }");
+            Err { Stop-VsanCluster -Cluster Cluster-01 -Confirm:$false -ErrorAction Stop }
+            Err { 'Cluster-01' | Get-VsanClusterPowerState -ErrorAction Stop }");
          Assert.Equal("clusterPoweredOn,clusterPoweredOn", result[0]);
          Assert.Equal("clusterPoweredOff", result[1]);
          Assert.Equal("clusterPoweredOn", result[2]);
          Assert.Contains("mandatory parameter PowerOffReason", result[3]);
+         Assert.Contains("An invalid pipeline input was received", result[4]);
       }
 
       [Fact]
@@ -286,7 +290,7 @@ namespace EvteTo.VimAutomation.Tests
             $null = Add-VsanStoragePoolDisk -VMHost (VMHost esx-01.local) -VsanStoragePoolDiskType singleTier -DiskCanonicalNames naa.5000c500a1b2c301
             Get-VsanEffectiveCapacity -Cluster Cluster-01, Cluster-02 -ErrorVariable e -ErrorAction SilentlyContinue | % { $_.Cluster.Name + ':' + $_.TotalUsableGB + ',' + $_.UsedGB }
             $e.Exception.Message");
-         Assert.Equal("Cluster-01:400,0", result[0]);
+         Assert.Equal("Cluster-01:400,220", result[0]);
          Assert.Contains("VSAN ESA is not enabled", result[1]);
       }
 

@@ -275,6 +275,7 @@ namespace EvteTo.Vim
          var host = HostOf(system);
          return RunTask(host, "InitializeDisks_Task", () =>
          {
+            if (host.Config.VsanHostConfig.Enabled != true) throw Fault("vSAN is not enabled on host " + host.Name + ".", new VimFault());
             var storage = host.Config.VsanHostConfig.StorageInfo;
             return mapping.Select(m =>
             {
@@ -361,7 +362,10 @@ namespace EvteTo.Vim
       /// <summary>The given vSAN objects.</summary>
       private string QueryVsanObjects(HostVsanInternalSystem system, string[] uuids) => DomObjects(All<ClusterComputeResource>().SelectMany(c => VsanObjects(c.MoRef)).Where(o => uuids.Contains(o.Uuid)));
 
-      /// <summary>A vSAN object: the home (namespace) or a disk of a VM, mirrored (RAID_1) as one component on the first capacity disk of each host of its cluster that has a disk group.</summary>
+      /// <summary>Disks the hosts' vSAN claims outside disk groups, kept by the vSAN service: by host, canonical name to type (a vSAN direct disk "vsandirect", else a storage pool disk).</summary>
+      public readonly Dictionary<string, Dictionary<string, string>> VsanManagedDisks = new Dictionary<string, Dictionary<string, string>>();
+
+      /// <summary>A vSAN object: the home (namespace) or a disk of a VM, mirrored (RAID_1) as one component on the first capacity disk of each host of its cluster that has a disk group or storage pool disks (vSAN direct disks hold none).</summary>
       public record VsanDomObject(string Uuid, string Type, VirtualMachine Vm, string Name, long Size, (string Uuid, HostScsiDisk Disk, HostSystem Host)[] Components);
 
       /// <summary>The capacity of the disks the host's vSAN disk groups claim for capacity, in bytes.</summary>
@@ -371,7 +375,8 @@ namespace EvteTo.Vim
       public VsanDomObject[] VsanObjects(ManagedObjectReference cluster)
       {
          var hosts = ((ComputeResource)State(cluster)).Host.Select(h => (HostSystem)State(h)).ToArray();
-         var disks = hosts.Select(h => (Host: h, Disk: h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).FirstOrDefault())).Where(d => d.Disk != null).ToArray();
+         var disks = hosts.Select(h => (Host: h, Disk: h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).FirstOrDefault() ?? VsanManagedDisks.GetValueOrDefault(h.MoRef.Value)?.Where(d => d.Value != "vsandirect")
+            .Select(d => h.Config.StorageDevice.ScsiLun.OfType<HostScsiDisk>().First(l => l.CanonicalName == d.Key)).FirstOrDefault())).Where(d => d.Disk != null).ToArray();
          return All<VirtualMachine>().Where(v => v.LayoutEx != null && hosts.Any(h => h.MoRef.Equals(v.Runtime.Host))).SelectMany(v => v.LayoutEx.File.Where(f => f.BackingObjectId != null)
             .Select(f => new VsanDomObject(f.BackingObjectId, f.Type == "config" ? "namespace" : "vdisk", v, f.Name, f.Size ?? 0,
                disks.Select(d => (new Guid(MD5.HashData(System.Text.Encoding.UTF8.GetBytes(f.BackingObjectId + d.Disk.VsanDiskInfo.VsanUuid))).ToString(), d.Disk, d.Host)).ToArray()))).ToArray();

@@ -187,6 +187,16 @@ namespace EvteTo.Vim
          }
       }
 
+      /// <summary>The policy of a VM (its home) or of its disk on the given file, and its compliance: the result kept, else checked now; null where no policy is associated.</summary>
+      public (string Profile, string Status, DateTime CheckTime)? Compliance(VirtualMachine vm, string diskFile)
+      {
+         var disk = vm.Config.Hardware.Device.OfType<VirtualDisk>().FirstOrDefault(d => diskFile != null && ((VirtualDeviceFileBackingInfo)d.Backing).FileName == diskFile);
+         var key = disk == null ? "virtualMachine:" + vm.MoRef.Value : "virtualDiskId:" + vm.MoRef.Value + ":" + disk.Key;
+         if (!_associations.TryGetValue(key, out var profile)) return null;
+         var result = _complianceResults.GetValueOrDefault(key) ?? PbmCheckCompliance(null, new[] { ServerObject(key) }, null)[0];
+         return (profile, result.ComplianceStatus, result.CheckTime);
+      }
+
       // PbmServiceInstance.
       private PbmServiceInstanceContent PbmRetrieveServiceContent(ViewBase instance) => _pbmContent;
 

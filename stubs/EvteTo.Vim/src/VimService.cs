@@ -39,7 +39,7 @@ namespace EvteTo.Vim
       });
 
       /// <summary>
-      /// Serves the files a VI server has beside its API (vsanServiceVersions.xml under /sdk) on
+      /// Serves the files a VI server has beside its API (vsanServiceVersions.xml under /sdk, the vSAN file service OVF at /ovf/vsanFileService.ovf) on
       /// http://127.0.0.1:port/ (and localhost); port 0 takes a free one. Returns the port: connect to 127.0.0.1 on it
       /// with the http protocol, and that server answers the API in memory as any other.
       /// </summary>
@@ -61,7 +61,8 @@ namespace EvteTo.Vim
             while (listener.IsListening)
             {
                var context = await listener.GetContextAsync();
-               using var file = context.Request.Url.AbsolutePath == "/sdk/vsanServiceVersions.xml" ? typeof(VimService).Assembly.GetManifestResourceStream("EvteTo.Vim.vsanServiceVersions.xml") : null;
+               var path = context.Request.Url.AbsolutePath;
+               using var file = path == "/sdk/vsanServiceVersions.xml" || path == "/ovf/vsanFileService.ovf" ? typeof(VimService).Assembly.GetManifestResourceStream("EvteTo.Vim." + path.Substring(5)) : null;
                context.Response.StatusCode = file == null ? 404 : 200;
                context.Response.ContentType = "text/xml";
                file?.CopyTo(context.Response.OutputStream);

@@ -1,7 +1,8 @@
 // Stand-in for the vSAN health service of the VI server (continued): silent health checks, the disks a host's vSAN
 // claims outside disk groups (vSAN direct disks and the vSAN ESA storage pool), disk eligibility for vSAN ESA,
 // cluster power, encryption rekey and object relayout. Disks are the VI server stand-in's: a claimed disk carries
-// vSAN disk info there, so it is in use and no longer eligible; which kind of claim it is, is kept here.
+// vSAN disk info there, so it is in use and no longer eligible; which kind of claim it is, is kept there too
+// (VimService.VsanManagedDisks), where storage pool disks hold the cluster's vSAN objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,9 +14,6 @@ namespace VsanApi
    {
       /// <summary>Type of a vSAN direct disk; a storage pool disk has its pool disk type (e.g. singleTier).</summary>
       private const string DirectDiskType = "vsandirect";
-
-      /// <summary>Disks claimed outside disk groups, by server host and host: canonical name to type.</summary>
-      private static readonly Dictionary<string, Dictionary<string, string>> ManagedDisks = new Dictionary<string, Dictionary<string, string>>();
 
       /// <summary>Power status of each cluster and the task that last changed it, by server host and cluster.</summary>
       private static readonly Dictionary<string, ClusterPowerContext> PowerContexts = new Dictionary<string, ClusterPowerContext>();
@@ -144,8 +142,8 @@ namespace VsanApi
 
       private Dictionary<string, string> ManagedDisksOf(Vim.HostSystem host)
       {
-         var key = new Uri(_factory.Url).Authority + "/" + host.MoRef.Value;
-         return ManagedDisks.TryGetValue(key, out var disks) ? disks : ManagedDisks[key] = new Dictionary<string, string>();
+         var managed = Vim.VimService.Get(new Uri(_factory.Url).Authority).VsanManagedDisks;
+         return managed.TryGetValue(host.MoRef.Value, out var disks) ? disks : managed[host.MoRef.Value] = new Dictionary<string, string>();
       }
 
       private ClusterPowerContext PowerOf(Vim.ClusterComputeResource cluster)

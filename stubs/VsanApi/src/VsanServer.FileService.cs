@@ -146,6 +146,13 @@ namespace VsanApi
       private VsanFileServiceOvfSpec[] VsanQueryFileServiceOvfs(Vim.VimClient c, VsanQueryFileServiceOvfsRequestType r) =>
          Ovfs.TryGetValue(new Uri(_factory.Url).Authority, out var ovfs) ? ovfs.ToArray() : new VsanFileServiceOvfSpec[0];
 
+      /// <summary>The file service OVF for the cluster: the one the VI server serves beside its API (VimService.Serve), at the address the connection reaches it on.</summary>
+      private string VsanFindOvfDownloadUrl(Vim.VimClient c, VsanFindOvfDownloadUrlRequestType r)
+      {
+         Cluster(c, r.cluster);
+         return new Uri(new Uri(_factory.Url), "/ovf/vsanFileService.ovf").ToString();
+      }
+
       /// <summary>
       /// Downloads the OVF descriptor at the URL (http or a file path) as a task of the root folder and keeps the version it names;
       /// the task fails when the descriptor can't be read or names no version.

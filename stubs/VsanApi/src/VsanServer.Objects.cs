@@ -44,9 +44,17 @@ namespace VsanApi
          };
       }
 
+      /// <summary>Each object with the storage policy of its VM (home) or disk and its compliance, as the VI server's policy service keeps them.</summary>
       private VsanObjectInformation[] VosQueryVsanObjectInformation(Vim.VimClient c, VosQueryVsanObjectInformationRequestType r) =>
-         Objects(c, r.cluster).Where(o => r.vsanObjectQuerySpecs == null || r.vsanObjectQuerySpecs.Any(s => s.uuid == o.Uuid))
-            .Select(o => new VsanObjectInformation { vsanObjectUuid = o.Uuid, directoryName = o.Vm.Name, vsanHealth = Health(o) }).ToArray();
+         Objects(c, r.cluster).Where(o => r.vsanObjectQuerySpecs == null || r.vsanObjectQuerySpecs.Any(s => s.uuid == o.Uuid)).Select(o =>
+         {
+            var policy = Server(c).Compliance(o.Vm, o.Type == "vdisk" ? o.Name : null);
+            return new VsanObjectInformation
+            {
+               vsanObjectUuid = o.Uuid, directoryName = o.Vm.Name, vsanHealth = Health(o), spbmProfileUuid = policy?.Profile,
+               spbmComplianceResult = policy == null ? null : new VsanStorageComplianceResult { objectUUID = o.Uuid, profile = policy.Value.Profile, complianceStatus = policy.Value.Status, checkTime = policy.Value.CheckTime, checkTimeSpecified = true }
+            };
+         }).ToArray();
 
       /// <summary>A mirrored object is healthy; one copy is reduced availability; no copy (no claimed disk) is inaccessible.</summary>
       private static string Health(Vim.VimService.VsanDomObject o) => o.Components.Length switch { 0 => "inaccessible", 1 => "reducedavailabilitywithnorebuild", _ => "healthy" };

@@ -144,17 +144,23 @@ namespace VsanApi
          return Bind(vsanSystem.InitializeDisks_Task(new[] { mapping }), typeof(ManagedObjectReference)) as ManagedObjectReference;
       }
 
-      /// <summary>Capacity of the cluster: the capacity disks of its hosts' disk groups and storage pools.</summary>
+      /// <summary>Capacity of the cluster: the capacity disks of its hosts' disk groups and storage pools; each copy (component) of a vSAN object on them uses the object's size.</summary>
       private VsanSpaceUsage VsanQuerySpaceUsage(Vim.VimClient c, VsanQuerySpaceUsageRequestType r)
       {
          var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(m => m.NonSsd).Concat(PoolDisks(h)))
             .Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+         var types = Objects(c, r.cluster).Where(o => o.Components.Length > 0).GroupBy(o => o.Type).Select(g => Space(g.Key, g.Sum(o => o.Size), g.Sum(o => o.Size * o.Components.Length))).ToArray();
+         var used = types.Sum(t => t.usedB);
          return new VsanSpaceUsage
          {
-            totalCapacityB = total, freeCapacityB = total, freeCapacityBSpecified = true, spaceOverview = new VsanObjectSpaceSummary(),
-            effectiveSpaceUsage = new VsanEffectiveSpaceUsage { totalUsableB = total, freeUsableB = total }
+            totalCapacityB = total, freeCapacityB = total - used, freeCapacityBSpecified = true, spaceOverview = Space(null, types.Sum(t => t.primaryCapacityB), used),
+            spaceDetail = new VsanSpaceUsageDetailResult { spaceUsageByObjectType = types }, effectiveSpaceUsage = new VsanEffectiveSpaceUsage { totalUsableB = total, freeUsableB = total - used }
          };
       }
+
+      /// <summary>Space of objects: one copy of each is primary data, the other copies overhead.</summary>
+      private static VsanObjectSpaceSummary Space(string type, long primary, long used) =>
+         new VsanObjectSpaceSummary { objType = type, primaryCapacityB = primary, primaryCapacityBSpecified = true, usedB = used, usedBSpecified = true, overheadB = used - primary, overheadBSpecified = true };
 
       private VsanClusterHclInfo VsanVcClusterGetHclInfo(Vim.VimClient c, VsanVcClusterGetHclInfoRequestType r)
       {
@@ -245,17 +251,17 @@ namespace VsanApi
 
       private VsanIscsiTarget VsanVitGetIscsiTarget(Vim.VimClient c, VsanVitGetIscsiTargetRequestType r) => Target(Of(c, r.cluster), r.targetAlias);
 
-      /// <summary>Adds a target of a new alias, its IQN given or made from the alias, owned by the cluster's first host, as a task of the cluster.</summary>
+      /// <summary>Adds a target of a new alias, its IQN given or made from the alias, owned by the cluster's first host (named by its reference's type and value), as a task of the cluster.</summary>
       private ManagedObjectReference VsanVitAddIscsiTarget(Vim.VimClient c, VsanVitAddIscsiTargetRequestType r) => ChangeTask(c, r.cluster, "VsanVitAddIscsiTarget", s =>
       {
-         var spec = r.targetSpec;
+         var (spec, owner) = (r.targetSpec, Cluster(c, r.cluster).Host[0]);
          if (s.Targets.Any(t => t.alias == spec.alias || spec.iqn != null && t.iqn == spec.iqn))
             throw new Vim.VimException($"An iSCSI target with the alias '{spec.alias}' or IQN '{spec.iqn}' already exists.");
          s.Targets.Add(new VsanIscsiTarget
          {
             alias = spec.alias, iqn = spec.iqn ?? "iqn.1998-01.com.evteto:" + spec.alias, authSpec = spec.authSpec ?? new VsanIscsiTargetAuthSpec { authType = "NoAuth" },
             port = spec.portSpecified ? spec.port : 3260, portSpecified = true, networkInterface = spec.networkInterface ?? "vmk0",
-            lunCountSpecified = true, ioOwnerHost = Host(c, Cluster(c, r.cluster).Host[0]).Name, objectInformation = IscsiObject(spec.storagePolicy), initiators = new string[0], initiatorGroups = new string[0]
+            lunCountSpecified = true, ioOwnerHost = "ManagedObjectReference:" + owner.Type + ":" + owner.Value, objectInformation = IscsiObject(spec.storagePolicy), initiators = new string[0], initiatorGroups = new string[0]
          });
          return spec.alias;
       });

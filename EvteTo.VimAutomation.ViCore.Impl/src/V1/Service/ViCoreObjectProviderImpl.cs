@@ -20,7 +20,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
    {
       private static readonly Type[] AllTypes =
       {
-         typeof(Cluster), typeof(VMHost), typeof(Datastore), typeof(VirtualMachine), typeof(Folder), typeof(Datacenter), typeof(ResourcePool), typeof(ScsiLun), typeof(Tag)
+         typeof(Cluster), typeof(VMHost), typeof(Datastore), typeof(VirtualMachine), typeof(Folder), typeof(Datacenter), typeof(ResourcePool), typeof(ScsiLun), typeof(Tag), typeof(Types.V1.Network.Network)
       };
 
       private static readonly string[] DnKeys = { "Cluster", "VMHost", "Datastore", "VirtualMachine", "Folder", "Datacenter", "ResourcePool" };

@@ -365,6 +365,13 @@ namespace EvteTo.Vim
       /// <summary>Disks the hosts' vSAN claims outside disk groups, kept by the vSAN service: by host, canonical name to type (a vSAN direct disk "vsandirect", else a storage pool disk).</summary>
       public readonly Dictionary<string, Dictionary<string, string>> VsanManagedDisks = new Dictionary<string, Dictionary<string, string>>();
 
+      /// <summary>Type of a vSAN direct disk in VsanManagedDisks; a storage pool disk has its pool disk type (e.g. singleTier).</summary>
+      public const string VsanDirectDiskType = "vsandirect";
+
+      /// <summary>The storage pool disks of the host, which hold the capacity (and the objects) of a vSAN ESA cluster.</summary>
+      public IEnumerable<HostScsiDisk> VsanPoolDisks(HostSystem host) => (VsanManagedDisks.GetValueOrDefault(host.MoRef.Value) ?? new Dictionary<string, string>())
+         .Where(d => d.Value != VsanDirectDiskType).Select(d => host.Config.StorageDevice.ScsiLun.OfType<HostScsiDisk>().First(l => l.CanonicalName == d.Key));
+
       /// <summary>A vSAN object: the home (namespace) or a disk of a VM, mirrored (RAID_1) as one component on the first capacity disk of each host of its cluster that has a disk group or storage pool disks (vSAN direct disks hold none).</summary>
       public record VsanDomObject(string Uuid, string Type, VirtualMachine Vm, string Name, long Size, (string Uuid, HostScsiDisk Disk, HostSystem Host)[] Components);
 
@@ -375,8 +382,7 @@ namespace EvteTo.Vim
       public VsanDomObject[] VsanObjects(ManagedObjectReference cluster)
       {
          var hosts = ((ComputeResource)State(cluster)).Host.Select(h => (HostSystem)State(h)).ToArray();
-         var disks = hosts.Select(h => (Host: h, Disk: h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).FirstOrDefault() ?? VsanManagedDisks.GetValueOrDefault(h.MoRef.Value)?.Where(d => d.Value != "vsandirect")
-            .Select(d => h.Config.StorageDevice.ScsiLun.OfType<HostScsiDisk>().First(l => l.CanonicalName == d.Key)).FirstOrDefault())).Where(d => d.Disk != null).ToArray();
+         var disks = hosts.Select(h => (Host: h, Disk: h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).FirstOrDefault() ?? VsanPoolDisks(h).FirstOrDefault())).Where(d => d.Disk != null).ToArray();
          return All<VirtualMachine>().Where(v => v.LayoutEx != null && hosts.Any(h => h.MoRef.Equals(v.Runtime.Host))).SelectMany(v => v.LayoutEx.File.Where(f => f.BackingObjectId != null)
             .Select(f => new VsanDomObject(f.BackingObjectId, f.Type == "config" ? "namespace" : "vdisk", v, f.Name, f.Size ?? 0,
                disks.Select(d => (new Guid(MD5.HashData(System.Text.Encoding.UTF8.GetBytes(f.BackingObjectId + d.Disk.VsanDiskInfo.VsanUuid))).ToString(), d.Disk, d.Host)).ToArray()))).ToArray();
@@ -701,7 +707,7 @@ namespace EvteTo.Vim
          var ds = (Datastore)State(backing.Datastore);
          if (ds.Summary.FreeSpace < capacityInMB << 20) throw Fault("The datastore " + ds.Name + " has not enough free space.", new InvalidArgument { InvalidProperty = "capacityInMB" });
          backing.FilePath ??= $"[{ds.Name}] fcd/{name}.vmdk";
-         if (_disks.Values.Any(d => (d.Config.Backing as BaseConfigInfoFileBackingInfo)?.FilePath == backing.FilePath)) throw Fault("The file " + backing.FilePath + " already exists.", new AlreadyExists { Name = backing.FilePath });
+         if (HasDiskFile(backing.FilePath)) throw Fault("The file " + backing.FilePath + " already exists.", new AlreadyExists { Name = backing.FilePath });
          var disk = new VStorageObject { Config = new VStorageObjectConfigInfo { Id = new ID { Id = Guid.NewGuid().ToString() }, Name = name, CreateTime = DateTime.UtcNow, CapacityInMB = capacityInMB, Backing = backing } };
          _disks[disk.Config.Id.Id] = disk;
          return disk;
@@ -721,10 +727,13 @@ namespace EvteTo.Vim
          var disk = All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>()).FirstOrDefault(d => ((VirtualDeviceFileBackingInfo)d.Backing).FileName == path)
             ?? throw Fault("The file " + path + " was not found.", new NotFound());
          var file = (VirtualDeviceFileBackingInfo)disk.Backing;
-         if (_disks.Values.Any(d => (d.Config.Backing as BaseConfigInfoFileBackingInfo)?.FilePath == path)) throw Fault("The disk " + path + " is already registered.", new AlreadyExists { Name = path });
+         if (HasDiskFile(path)) throw Fault("The disk " + path + " is already registered.", new AlreadyExists { Name = path });
          var fcd = new VStorageObject { Config = new VStorageObjectConfigInfo { Id = new ID { Id = Guid.NewGuid().ToString() }, Name = name ?? System.IO.Path.GetFileNameWithoutExtension(path), CreateTime = DateTime.UtcNow, CapacityInMB = disk.CapacityInKB / 1024, Backing = new BaseConfigInfoDiskFileBackingInfo { Datastore = file.Datastore, FilePath = path, ProvisioningType = "thin" } } };
          return _disks[fcd.Config.Id.Id] = fcd;
       }
+
+      /// <summary>Whether a first class disk is on the file.</summary>
+      private bool HasDiskFile(string path) => _disks.Values.Any(d => (d.Config.Backing as BaseConfigInfoFileBackingInfo)?.FilePath == path);
 
       private ID[] ListVStorageObject(VcenterVStorageObjectManager manager, ManagedObjectReference datastore) => _disks.Values.Where(d => d.Config.Backing.Datastore.Equals(State(datastore).MoRef)).Select(d => d.Config.Id).ToArray();
 

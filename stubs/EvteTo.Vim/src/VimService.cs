@@ -62,7 +62,7 @@ namespace EvteTo.Vim
             {
                var context = await listener.GetContextAsync();
                var path = context.Request.Url.AbsolutePath;
-               using var file = path == "/sdk/vsanServiceVersions.xml" || path == "/ovf/vsanFileService.ovf" ? typeof(VimService).Assembly.GetManifestResourceStream("EvteTo.Vim." + path.Substring(5)) : null;
+               using var file = path == "/sdk/vsanServiceVersions.xml" || path == "/ovf/vsanFileService.ovf" ? typeof(VimService).Assembly.GetManifestResourceStream("EvteTo.Vim." + System.IO.Path.GetFileName(path)) : null;
                context.Response.StatusCode = file == null ? 404 : 200;
                context.Response.ContentType = "text/xml";
                file?.CopyTo(context.Response.OutputStream);

@@ -118,11 +118,11 @@ namespace VsanApi
          {
             var block = Volume(s.volumeId).backingObjectDetails as CnsBlockBackingDetails ?? throw new Vim.VimException($"The CNS volume {s.volumeId.id} is not a block volume.");
             var vm = c.GetView(Ref(s.vm), null) as Vim.VirtualMachine ?? throw new Vim.VimException($"'{s.vm.Value}' is not a virtual machine.");
-            var disk = vm.Config.Hardware.Device.OfType<Vim.VirtualDisk>().FirstOrDefault(d => (d.Backing as Vim.VirtualDeviceFileBackingInfo)?.FileName == block.backingDiskPath);
-            if (attach == (disk != null))
-               throw new Vim.VimException($"The CNS volume {s.volumeId.id} is {(attach ? "already" : "not")} attached to the virtual machine {vm.Name}.");
-            var other = attach ? c.FindEntityViews(typeof(Vim.VirtualMachine), null, null, null).Cast<Vim.VirtualMachine>().FirstOrDefault(v => v.Config.Hardware.Device.OfType<Vim.VirtualDisk>().Any(d => (d.Backing as Vim.VirtualDeviceFileBackingInfo)?.FileName == block.backingDiskPath)) : null;
-            if (other != null) throw new Vim.VimException($"The CNS volume {s.volumeId.id} is already attached to the virtual machine {other.Name}.");
+            Vim.VirtualDisk DiskOf(Vim.VirtualMachine v) => v.Config.Hardware.Device.OfType<Vim.VirtualDisk>().FirstOrDefault(d => (d.Backing as Vim.VirtualDeviceFileBackingInfo)?.FileName == block.backingDiskPath);
+            var disk = DiskOf(vm);
+            var holder = attach ? c.FindEntityViews(typeof(Vim.VirtualMachine), null, null, null).Cast<Vim.VirtualMachine>().FirstOrDefault(v => DiskOf(v) != null) : disk == null ? vm : null;
+            if (holder != null)
+               throw new Vim.VimException($"The CNS volume {s.volumeId.id} is {(attach ? "already" : "not")} attached to the virtual machine {holder.Name}.");
             c.WaitForTask(vm.ReconfigVM_Task(new Vim.VirtualMachineConfigSpec
             {
                DeviceChange = new[] { new Vim.VirtualDeviceConfigSpec

@@ -12,8 +12,7 @@ namespace VsanApi
 {
    internal partial class VsanServer
    {
-      /// <summary>Type of a vSAN direct disk; a storage pool disk has its pool disk type (e.g. singleTier).</summary>
-      private const string DirectDiskType = "vsandirect";
+      private const string DirectDiskType = Vim.VimService.VsanDirectDiskType;
 
       /// <summary>Power status of each cluster and the task that last changed it, by server host and cluster.</summary>
       private static readonly Dictionary<string, ClusterPowerContext> PowerContexts = new Dictionary<string, ClusterPowerContext>();
@@ -136,9 +135,6 @@ namespace VsanApi
          ManagedDisksOf(host).Remove(name);
          DiskOf(host, name).VsanDiskInfo = null;
       }
-
-      /// <summary>The storage pool disks of the host, which hold the capacity of a vSAN ESA cluster.</summary>
-      private IEnumerable<Vim.HostScsiDisk> PoolDisks(Vim.HostSystem host) => ManagedDisksOf(host).Where(d => d.Value != DirectDiskType).Select(d => DiskOf(host, d.Key));
 
       private Dictionary<string, string> ManagedDisksOf(Vim.HostSystem host)
       {

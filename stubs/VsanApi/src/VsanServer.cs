@@ -147,7 +147,7 @@ namespace VsanApi
       /// <summary>Capacity of the cluster: the capacity disks of its hosts' disk groups and storage pools; each copy (component) of a vSAN object on them uses the object's size.</summary>
       private VsanSpaceUsage VsanQuerySpaceUsage(Vim.VimClient c, VsanQuerySpaceUsageRequestType r)
       {
-         var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(m => m.NonSsd).Concat(PoolDisks(h)))
+         var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(m => m.NonSsd).Concat(Server(c).VsanPoolDisks(h)))
             .Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
          var types = Objects(c, r.cluster).Where(o => o.Components.Length > 0).GroupBy(o => o.Type).Select(g => Space(g.Key, g.Sum(o => o.Size), g.Sum(o => o.Size * o.Components.Length))).ToArray();
          var used = types.Sum(t => t.usedB);

@@ -75,8 +75,12 @@ namespace EvteTo.VimAutomation.Tests
          var result = Vmc("""
             (Get-VmcService -Name *.sddcs,*.clusters | % Name) -join ','
             @(Get-VmcService).Count -gt 2
+            $org = (Get-VmcService com.evteto.vmc.orgs).list().id; $sddcs = Get-VmcService com.evteto.vmc.orgs.sddcs
+            ($sddcs.list($org) | Where-Object name -eq 'Sddc-West').id -eq $west.Id
+            $sddcs.patch($org, $west.Id, @{ name = 'Sddc-North' }).name
+            $sddcs.create($org, @{ name = 'Sddc-New'; num_hosts = 1; region = 'us-west-2' }).task_type
             """);
-         Assert.Equal(new[] { "com.evteto.vmc.orgs.sddcs,com.evteto.vmc.orgs.sddcs.clusters", "True" }, result);
+         Assert.Equal(new[] { "com.evteto.vmc.orgs.sddcs,com.evteto.vmc.orgs.sddcs.clusters", "True", "True", "Sddc-North", "SDDC-PROVISION" }, result);
       }
 
       [Fact]
@@ -86,8 +90,10 @@ namespace EvteTo.VimAutomation.Tests
             $account = Get-AwsAccount
             "$($account.AccountNumber) $($account.CFStackName) $($account.State)"
             (Get-AwsAccount -Id $account.Id, $account.Id | % AccountNumber | Sort-Object -Unique)
+            try { Get-AwsAccount -Id no-such-account -ErrorAction Stop } catch { $_.Exception.Message }
             """);
-         Assert.Equal(new[] { "123456789012 vmc-linked-account ACTIVE", "123456789012" }, result);
+         Assert.Equal(new[] { "123456789012 vmc-linked-account ACTIVE", "123456789012" }, result[..2]);
+         Assert.Contains("organization: b2f6e0a4-5c1d-4d8e-9a37-1f0c2e6d8a11 with accountNo: no-such-account", result[2]);
       }
 
       [Fact]
@@ -131,11 +137,12 @@ namespace EvteTo.VimAutomation.Tests
             $sddc = New-VmcSddc -Name Sddc-New -Region us-west-2 -HostCount 2 -SkipAccountLinking -Confirm:$false
             "$($sddc.Name) $($sddc.DeploymentState) $($sddc.HostCount) $($sddc.AccountLinkState)"
             $subnets = Get-AwsVpcSubnet -AwsAccount (Get-AwsAccount) -Region us-west-2
-            $sddc = New-VmcSddc -Name Sddc-Linked -Region us-west-2 -HostCount 1 -AwsAccount (Get-AwsAccount) -AwsVpcSubnet $subnets -Outpost Outpost-Seattle -Confirm:$false
+            $sddc = New-VmcSddc -Name Sddc-Linked -Region us-west-2 -HostCount 1 -AwsAccount (Get-AwsAccount) -AwsVpcSubnet $subnets -Outpost Outpost-Seattle -StretchedCluster -Confirm:$false
             "$($sddc.Name) $($sddc.AccountLinkState) $($sddc.Outpost.Name)"
             (Get-VmcSddc | % Name) -join ','
+            "$($sddc.IsStretchedCluster) $((Get-VmcSddc -Name Sddc-Linked).IsStretchedCluster) $($west.IsStretchedCluster)"
             """);
-         Assert.Equal(new[] { "Sddc-New Ready 2 Delayed", "Sddc-Linked Active Outpost-Seattle", "Sddc-West,Sddc-East,Sddc-New,Sddc-Linked" }, result);
+         Assert.Equal(new[] { "Sddc-New Ready 2 Delayed", "Sddc-Linked Active Outpost-Seattle", "Sddc-West,Sddc-East,Sddc-New,Sddc-Linked", "True True False" }, result);
       }
 
       [Fact]
@@ -154,11 +161,14 @@ namespace EvteTo.VimAutomation.Tests
       public void RemoveVmcSddc_DeletesSddcs()
       {
          var result = Vmc("""
-            Remove-VmcSddc -Sddc $west, $east -Confirm:$false
+            $null = Remove-VmcSddc -Sddc Sddc-East -RunAsync -Confirm:$false
+            for ($i = 0; $i -lt 50 -and (Get-VmcSddc | ? Name -eq Sddc-East); $i++) { Start-Sleep -Milliseconds 100 }
+            (Get-VmcSddc | % Name) -join ','
+            Remove-VmcSddc -Sddc $west -Confirm:$false
             @(Get-VmcSddc).Count
             (Get-VmcSddc -IncludeDeleted | % Name) -join ','
             """);
-         Assert.Equal(new[] { "0", "Sddc-West,Sddc-East" }, result);
+         Assert.Equal(new[] { "Sddc-West", "0", "Sddc-West,Sddc-East" }, result);
       }
 
       [Fact]
@@ -293,8 +303,10 @@ namespace EvteTo.VimAutomation.Tests
             $null = Set-VmcSddc -Sddc $west -EnableSiteRecovery -Confirm:$false
             New-VmcSddcSiteRecoveryInstance -Sddc $west, $east -SrmExtensionSuffix second -Confirm:$false | % { "$($_.Sddc.Name):$($_.SrmExtensionKey):$($_.State)" }
             @(Get-VmcSddcSiteRecoveryInstance -Sddc $west, $east).Count
+            (New-VmcSddcSiteRecoveryInstance -Sddc $east -SrmExtensionSuffix third -RunAsync -Confirm:$false).Description
             """);
-         Assert.Equal(new[] { "Sddc-West:com.evteto.vcDr-second:Ready", "Sddc-East:com.evteto.vcDr-second:Ready", "4" }, result);
+         Assert.Equal(new[] { "Sddc-West:com.evteto.vcDr-second:Ready", "Sddc-East:com.evteto.vcDr-second:Ready", "4",
+            "Creating Site Recovery instance for SDDC Sddc-East" }, result);
       }
 
       [Fact]

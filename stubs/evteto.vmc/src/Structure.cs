@@ -12,7 +12,10 @@ namespace evteto.vmc
 {
    public class VmcStructure
    {
-      private const BindingFlags FieldFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+      internal const BindingFlags FieldFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+      /// <summary>The name of a model's structure, on its values and in the service's metadata.</summary>
+      internal static string StructureName(Type type) => type.FullName.ToLowerInvariant();
 
       public virtual StructValue _GetDataValue() => (StructValue)ToData(this);
 
@@ -23,7 +26,7 @@ namespace evteto.vmc
             case null: return new OptionalValue();
             case VmcStructure dynamic when dynamic is DynamicStructure: return dynamic._GetDataValue();
             case VmcStructure structure:
-               var result = new StructValue(structure.GetType().FullName.ToLowerInvariant());
+               var result = new StructValue(StructureName(structure.GetType()));
                foreach (var field in structure.GetType().GetFields(FieldFlags).Where(f => f.GetValue(structure) != null))
                   result.SetField(field.Name, ToData(field.GetValue(structure)));
                return result;

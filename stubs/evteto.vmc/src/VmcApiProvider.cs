@@ -1,33 +1,36 @@
 // Stand-in for the maker's VMC service: its vAPI operations on data values, for the REST calls the
 // VMC module makes through its connection's API provider, and the metadata that maps them to URLs.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using evteto.vapi.core;
 using evteto.vapi.data;
+using evteto.vapi.metadata.metamodel;
 using evteto.vapi.security;
 using evteto.vmc.model;
+using static EvteTo.Cis.Server.Api;
+using Type = evteto.vapi.metadata.metamodel.Type;
 
 namespace evteto.vmc.standin
 {
    public class VmcApiProvider : IApiProvider
    {
-      /// <summary>The operations served, with their REST mapping; Query is "url name:field name".</summary>
-      internal static readonly (string Service, string Operation, string Method, string Path, string Body, string Query)[] Operations =
+      /// <summary>The operations served, with their REST mapping and the models they take and return; Query is "url name:field name".</summary>
+      internal static readonly (string Service, string Operation, string Method, string Path, string Body, string Query, System.Type BodyType, System.Type Result)[] Operations =
       {
-         ("com.evteto.vmc.orgs", "list", "GET", "/vmc/api/orgs", null, null),
-         ("com.evteto.vmc.orgs", "get", "GET", "/vmc/api/orgs/{org}", null, null),
-         ("com.evteto.vmc.orgs.sddcs", "list", "GET", "/vmc/api/orgs/{org}/sddcs", null, "includeDeleted:include_deleted"),
-         ("com.evteto.vmc.orgs.sddcs", "get", "GET", "/vmc/api/orgs/{org}/sddcs/{sddc}", null, null),
-         ("com.evteto.vmc.orgs.sddcs", "create", "POST", "/vmc/api/orgs/{org}/sddcs", "sddc_config", null),
-         ("com.evteto.vmc.orgs.sddcs", "delete", "DELETE", "/vmc/api/orgs/{org}/sddcs/{sddc}", null, null),
-         ("com.evteto.vmc.orgs.sddcs", "patch", "PATCH", "/vmc/api/orgs/{org}/sddcs/{sddc}", "sddc_patch_request", null),
-         ("com.evteto.vmc.orgs.sddcs.clusters", "create", "POST", "/vmc/api/orgs/{org}/sddcs/{sddc}/clusters", "cluster_config", null),
-         ("com.evteto.vmc.orgs.sddcs.clusters", "delete", "DELETE", "/vmc/api/orgs/{org}/sddcs/{sddc}/clusters/{cluster}", null, null),
-         ("com.evteto.vmc.orgs.tasks", "list", "GET", "/vmc/api/orgs/{org}/tasks", null, "$filter:filter"),
+         ("com.evteto.vmc.orgs", "list", "GET", "/vmc/api/orgs", null, null, null, typeof(Organization)),
+         ("com.evteto.vmc.orgs", "get", "GET", "/vmc/api/orgs/{org}", null, null, null, typeof(Organization)),
+         ("com.evteto.vmc.orgs.sddcs", "list", "GET", "/vmc/api/orgs/{org}/sddcs", null, "includeDeleted:include_deleted", null, typeof(Sddc)),
+         ("com.evteto.vmc.orgs.sddcs", "get", "GET", "/vmc/api/orgs/{org}/sddcs/{sddc}", null, null, null, typeof(Sddc)),
+         ("com.evteto.vmc.orgs.sddcs", "create", "POST", "/vmc/api/orgs/{org}/sddcs", "sddc_config", null, typeof(AwsSddcConfig), typeof(model.Task)),
+         ("com.evteto.vmc.orgs.sddcs", "delete", "DELETE", "/vmc/api/orgs/{org}/sddcs/{sddc}", null, null, null, typeof(model.Task)),
+         ("com.evteto.vmc.orgs.sddcs", "patch", "PATCH", "/vmc/api/orgs/{org}/sddcs/{sddc}", "sddc_patch_request", null, typeof(SddcPatchRequest), typeof(Sddc)),
+         ("com.evteto.vmc.orgs.sddcs.clusters", "create", "POST", "/vmc/api/orgs/{org}/sddcs/{sddc}/clusters", "cluster_config", null, typeof(ClusterConfig), typeof(model.Task)),
+         ("com.evteto.vmc.orgs.sddcs.clusters", "delete", "DELETE", "/vmc/api/orgs/{org}/sddcs/{sddc}/clusters/{cluster}", null, null, null, typeof(model.Task)),
+         ("com.evteto.vmc.orgs.tasks", "list", "GET", "/vmc/api/orgs/{org}/tasks", null, "$filter:filter", null, typeof(model.Task)),
       };
 
       public Task<MethodResult> InvokeAsync(string serviceId, string operationId, IDataValue input, ExecutionContext ctx, object asyncContext = null)
@@ -82,28 +85,42 @@ namespace evteto.vmc.standin
          return (error, status);
       }
 
-      /// <summary>The metadata document of the operations above, as the runtime reads it.</summary>
+      /// <summary>The metadata document of the operations above and of the structures they take and return, as the runtime reads it.</summary>
       internal static string MetadataJson()
       {
-         JsonObject Elements(params (string Key, string Value)[] elements) => new JsonObject { ["elements"] = new JsonObject(elements.Select(e =>
-            KeyValuePair.Create(e.Key, (JsonNode)new JsonObject { ["type"] = "STRING", ["string_value"] = e.Value }))) };
-         JsonObject Param(string name, string type, string kind, string value) => new JsonObject { ["name"] = name,
-            ["type"] = new JsonObject { ["category"] = "BUILTIN", ["builtin_type"] = type }, ["metadata"] = new JsonObject { [kind] = Elements(("value", value)) } };
-         var services = new JsonObject();
-         foreach (var op in Operations)
+         FieldInfo Param(string name, string kind, string value, Type type) => Field(name, type, name + ".", new Dictionary<string, ElementMap> { [kind] = Elements(("value", value)) });
+         return Metadata(Component("com.evteto.vmc", Operations.GroupBy(op => op.Service).Select(service =>
          {
-            var service = services[op.Service] ??= new JsonObject { ["name"] = op.Service, ["operations"] = new JsonObject() };
-            var parameters = new JsonArray(Regex.Matches(op.Path, @"\{(\w+)\}").Select(m => (JsonNode)Param(m.Groups[1].Value, "STRING", "PathVariable", m.Groups[1].Value)).ToArray());
-            if (op.Body != null) parameters.Add(Param(op.Body, "DYNAMIC_STRUCTURE", "RequestBody", "true"));
-            if (op.Query != null) parameters.Add(Param(op.Query.Split(':')[1], "STRING", "RequestParam", op.Query.Split(':')[0]));
-            var output = new JsonObject { ["category"] = "BUILTIN", ["builtin_type"] = "DYNAMIC_STRUCTURE" };
-            service["operations"][op.Operation] = new JsonObject { ["name"] = op.Operation, ["params"] = parameters,
-               ["output"] = new JsonObject { ["type"] = op.Operation != "list" ? output : new JsonObject { ["category"] = "GENERIC",
-                  ["generic_instantiation"] = new JsonObject { ["generic_type"] = "LIST", ["element_type"] = output } } },
-               ["metadata"] = new JsonObject { ["RequestMapping"] = Elements(("value", op.Path), ("method", op.Method), ("contentType", "application/json"), ("accept", "application/json")) } };
-         }
-         var component = new JsonObject { ["name"] = "com.evteto.vmc", ["packages"] = new JsonObject { ["com.evteto.vmc"] = new JsonObject { ["name"] = "com.evteto.vmc", ["services"] = services } } };
-         return new JsonObject { ["metadata"] = new JsonObject { ["com.evteto.vmc"] = new JsonObject { ["metamodel"] = component } } }.ToJsonString();
+            var structures = new Dictionary<string, StructureInfo>();
+            var operations = service.Select(op =>
+            {
+               var parameters = Regex.Matches(op.Path, @"\{(\w+)\}").Select(m => Param(m.Groups[1].Value, "PathVariable", m.Groups[1].Value, StringType)).ToList();
+               if (op.Body != null) parameters.Add(Param(op.Body, "RequestBody", "true", TypeOf(op.BodyType, structures)));
+               if (op.Query != null) parameters.Add(Param(op.Query.Split(':')[1], "RequestParam", op.Query.Split(':')[0], StringType));
+               var result = TypeOf(op.Result, structures);
+               return Rest(Operation(op.Operation, op.Method + " " + op.Path + ".", op.Operation == "list" ? ListOf(result) : result, parameters.ToArray()), op.Method, op.Path);
+            }).ToArray();
+            return Service(service.Key, "The VMC service " + service.Key + ".", structures.Values, operations);
+         })));
+      }
+
+      /// <summary>The metamodel type of a model's field type, as VmcStructure writes its values; the structures it names are added to those given.</summary>
+      private static Type TypeOf(System.Type type, Dictionary<string, StructureInfo> structures)
+      {
+         type = Nullable.GetUnderlyingType(type) ?? type;
+         if (type == typeof(string)) return StringType;
+         if (type == typeof(bool)) return Builtin(Type.BuiltinType.Values.BOOLEAN);
+         if (type == typeof(double)) return Builtin(Type.BuiltinType.Values.DOUBLE);
+         if (type == typeof(DateTime)) return Builtin(Type.BuiltinType.Values.DATE_TIME);
+         if (type == typeof(DynamicStructure)) return Builtin(Type.BuiltinType.Values.DYNAMIC_STRUCTURE);
+         if (typeof(IDictionary).IsAssignableFrom(type)) return MapOf(TypeOf(type.GetGenericArguments()[0], structures), TypeOf(type.GetGenericArguments()[1], structures));
+         if (typeof(IList).IsAssignableFrom(type)) return ListOf(TypeOf(type.GetGenericArguments()[0], structures));
+         if (!typeof(VmcStructure).IsAssignableFrom(type)) return LongType;
+         var name = VmcStructure.StructureName(type);
+         if (!structures.ContainsKey(name))
+            structures[name] = Structure(name, "The VMC model " + type.Name + ".",
+               type.GetFields(VmcStructure.FieldFlags).Select(f => Field(f.Name, Optional(TypeOf(f.FieldType, structures)), f.Name + ".")).ToArray());
+         return Structure(name);
       }
    }
 }

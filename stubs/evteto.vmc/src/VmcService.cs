@@ -1,7 +1,7 @@
 // Stand-in for the maker's VMC service: organizations, SDDCs with clusters and hosts, SDDC groups,
 // site recovery, AWS accounts and their subnets, outposts, kept in memory and seeded from vmc-seed.json.
-// A change runs as a task: the call starts it, and the first look-up of the task completes it,
-// applying the change.
+// A change runs as a task: the call starts it, and the task runs to its end by itself a second
+// later, applying the change, or sooner when it is looked up.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -93,7 +93,7 @@ namespace evteto.vmc.standin
          var sddc = new Sddc { id = id, name = name, org_id = org, provider = "AWS", sddc_state = state, sddc_access_state = "ENABLED",
             account_link_state = "DELAYED", sddc_type = "DEFAULT", created = now, updated = now, user_id = user, user_name = user,
             updated_by_user_id = user, updated_by_user_name = user,
-            resource_config = new AwsSddcResourceConfig { region = region, deployment_type = deploymentType ?? "SingleAZ",
+            resource_config = new AwsSddcResourceConfig { region = region, deployment_type = deploymentType ?? "SINGLE_AZ",
                sddc_manifest = new SddcManifest { vmc_version = "1.24" }, sddc_size = new SddcSize { vc_size = size ?? "medium" },
                esx_hosts = new List<AwsEsxHost>(), clusters = new List<Cluster>(), cloud_username = "cloudadmin@vmc.local",
                cloud_password = Guid.NewGuid().ToString("N").Substring(0, 12), vc_url = $"https://vcenter.sddc-{id}.vmc.local/",
@@ -154,14 +154,15 @@ namespace evteto.vmc.standin
          if (Sddcs.Count(s => s.org_id == org && s.sddc_state != "DELETED") >= OrgLimit(org, "sddcLimit", int.MaxValue))
             throw new InvalidOperationException("The organization has reached its SDDC limit.");
          CheckHostCount(org, config.num_hosts);
-         var sddc = NewSddc(org, NewId(), config.name, config.region, user, "DEPLOYING", config.size?.ToLowerInvariant(), config.deployment_type);
+         var multiAz = config.deployment_type == "MultiAZ";
+         var sddc = NewSddc(org, NewId(), config.name, config.region, user, "DEPLOYING", config.size?.ToLowerInvariant(), multiAz ? "MULTI_AZ" : "SINGLE_AZ");
          sddc.provider = config.provider ?? "AWS";
          sddc.sddc_type = config.sddc_type ?? "DEFAULT";
          sddc.account_link_state = config.account_link_sddc_config == null ? "DELAYED" : "ACTIVE";
          if (config.outpost_id != null) sddc.resource_config.outpost_config = new OutpostConfig { outpost_id =
             (string)Outposts.FirstOrDefault(p => p.Org == org && (string)p.Summary["aws_outpost_id"] == config.outpost_id).Summary?["vmc_outpost_id"] ?? throw NotFound("Outpost", config.outpost_id) };
          var cluster = AddCluster(sddc, NewId(), (int)config.num_hosts, "DEPLOYING", null);
-         var type = config.deployment_type == "MultiAZ" ? "MULTI-AZ-SDDC-PROVISION" : "SDDC-PROVISION";
+         var type = multiAz ? "MULTI-AZ-SDDC-PROVISION" : "SDDC-PROVISION";
          return NewTask<Task>(org, TaskKind.Inventory, type, sddc.id, null, user, () =>
          {
             sddc.sddc_state = cluster.cluster_state = "READY";
@@ -373,29 +374,35 @@ namespace evteto.vmc.standin
       {
          var task = new T { id = NewId(), task_type = type, status = "STARTED", progress_percent = 0, created = DateTime.UtcNow,
             start_time = DateTime.UtcNow, resource_id = resourceId, user_id = user, user_name = user, @params = parameters ?? new DynamicStructure() };
-         _tasks.Add((org, kind, task, complete));
+         var entry = (org, kind, (VmcTask)task, complete);
+         _tasks.Add(entry);
+         System.Threading.Tasks.Task.Delay(1000).ContinueWith(_ => { lock (this) Run(entry); });
          return task;
+      }
+
+      /// <summary>Runs a started task to its end, applying its change.</summary>
+      private static void Run((string Org, TaskKind Kind, VmcTask Task, Action Complete) t)
+      {
+         if (t.Task.status != "STARTED") return;
+         try
+         {
+            t.Complete();
+            t.Task.status = "FINISHED";
+            t.Task.progress_percent = 100;
+         }
+         catch (Exception e)
+         {
+            t.Task.status = "FAILED";
+            t.Task.error_message = e.Message;
+         }
+         t.Task.end_time = DateTime.UtcNow;
       }
 
       /// <summary>Looks tasks up and completes each started one it finds.</summary>
       private List<VmcTask> Find(string org, TaskKind kind, Func<VmcTask, bool> match)
       {
          var found = _tasks.Where(t => t.Org == Org(org).id && t.Kind == kind && match(t.Task)).ToList();
-         foreach (var t in found.Where(t => t.Task.status == "STARTED"))
-         {
-            try
-            {
-               t.Complete();
-               t.Task.status = "FINISHED";
-               t.Task.progress_percent = 100;
-            }
-            catch (Exception e)
-            {
-               t.Task.status = "FAILED";
-               t.Task.error_message = e.Message;
-            }
-            t.Task.end_time = DateTime.UtcNow;
-         }
+         found.ForEach(Run);
          return found.Select(t => t.Task).ToList();
       }
 

@@ -58,9 +58,9 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.AwsActions
             // are returned without error.
             if (accounts == null || !accounts.Any())
             {
-                // The ids are joined with commas, for example "a,b", and fill the {0} slot. The
-                // {1} slot in this resource string is left unfilled.
-                throw new KeyNotFoundException(string.Format(Resources.Strings.AwsAccountServiceImpl_GetAwsAccountById_NoResult, string.Join(",", idList.ToArray())));
+                // The organization fills the {0} slot; the ids, joined with commas, for example
+                // "a,b", fill the {1} slot.
+                throw new KeyNotFoundException(string.Format(Resources.Strings.AwsAccountServiceImpl_GetAwsAccountById_NoResult, organization, string.Join(",", idList.ToArray())));
             }
 
             return accounts;

@@ -52,7 +52,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SiteRecoveryActions
 
             // The SDDC name only labels the task; it is never validated, so a null name yields a
             // description ending in a space.
-            string taskDescription = Strings.NewVmcSddcSiteRecoveryInstanceAction_NewVmcSddcSiteRecoveryInstance_ProgressDescription + " " + sddc.Name;
+            string taskDescription = string.Format(Strings.NewVmcSddcSiteRecoveryInstanceAction_NewVmcSddcSiteRecoveryInstance_ProgressDescription, sddc.Name);
 
             //Execute the request
             try

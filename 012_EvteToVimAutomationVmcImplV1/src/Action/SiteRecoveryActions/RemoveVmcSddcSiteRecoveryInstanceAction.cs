@@ -43,7 +43,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SiteRecoveryActions
             Util.ParameterValidator
                 .ValidateNotNullOrEmpty(srmNode?.Sddc?.Id, nameof(srmNode.Sddc.Id));
 
-            string taskDescription = Strings.RemoveVmcSddcSiteRecoveryInstanceAction_RemoveVmcSddcSiteRecoveryInstance_ProgressDescription + " " + srmNode.Sddc.Name;
+            string taskDescription = string.Format(Strings.RemoveVmcSddcSiteRecoveryInstanceAction_RemoveVmcSddcSiteRecoveryInstance_ProgressDescription, srmNode.Sddc.Name);
 
             // Execute the request
             try

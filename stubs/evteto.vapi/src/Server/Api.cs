@@ -1,8 +1,10 @@
-// Stand-in for the maker's CIS and NSX-T servers: helpers that describe the services a stand-in
+// Stand-in for the maker's CIS, NSX-T and VMC servers: helpers that describe the services a stand-in
 // serves in the vAPI metamodel and build the values and errors it answers with.
 using System.Collections.Generic;
 using System.Linq;
+using evteto.vapi.bindings;
 using evteto.vapi.data;
+using evteto.vapi.inner.protocol.common.json;
 using evteto.vapi.metadata.metamodel;
 
 namespace EvteTo.Cis.Server
@@ -34,6 +36,14 @@ namespace EvteTo.Cis.Server
 
       public static Type Optional(Type element) => Generic(GenericInstantiation.GenericType.Values.OPTIONAL, element);
 
+      public static Type MapOf(Type key, Type value)
+      {
+         var map = Generic(GenericInstantiation.GenericType.Values.MAP, null);
+         map.generic_instantiation.map_key_type = key;
+         map.generic_instantiation.map_value_type = value;
+         return map;
+      }
+
       public static ElementMap Elements(params (string Key, string Value)[] elements) => new ElementMap
       {
          elements = elements.ToDictionary(e => e.Key, e => new ElementValue
@@ -61,6 +71,13 @@ namespace EvteTo.Cis.Server
          }
       };
 
+      /// <summary>Maps an operation to its REST call.</summary>
+      public static OperationInfo Rest(OperationInfo operation, string method, string path)
+      {
+         operation.metadata["RequestMapping"] = Elements(("value", path), ("method", method), ("contentType", "application/json"), ("accept", "application/json"));
+         return operation;
+      }
+
       public static ServiceInfo Service(string name, string documentation, IEnumerable<StructureInfo> structures, params OperationInfo[] operations) => new ServiceInfo
       {
          name = name,
@@ -77,6 +94,14 @@ namespace EvteTo.Cis.Server
             p => p.Key,
             p => new PackageInfo { name = p.Key, services = p.ToDictionary(s => s.name) })
       };
+
+      /// <summary>The metadata document of a component, as a REST client reads it.</summary>
+      public static string Metadata(ComponentInfo component)
+      {
+         var metadata = new evteto.vapi.MetadataInfo();
+         metadata.metadata[component.GetName()] = new evteto.vapi.ComponentInfo { metamodel = component };
+         return new JsonDirectSerializer().Serialize(new TypeConverter(true).ConvertToVapi(metadata, null));
+      }
 
       public static ErrorValue Error(string name, string message)
       {

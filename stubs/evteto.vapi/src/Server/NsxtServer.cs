@@ -12,13 +12,9 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
-using evteto.vapi;
-using evteto.vapi.bindings;
-using evteto.vapi.inner.protocol.common.json;
 using evteto.vapi.metadata.metamodel;
 using Newtonsoft.Json.Linq;
 using static EvteTo.Cis.Server.Api;
-using ComponentInfo = evteto.vapi.metadata.metamodel.ComponentInfo;
 using Type = evteto.vapi.metadata.metamodel.Type;
 
 namespace EvteTo.Cis.Server
@@ -154,13 +150,6 @@ namespace EvteTo.Cis.Server
 
       private static string NotFound(string path) => new JObject { ["error_code"] = 404, ["error_message"] = "The path '" + path + "' is not found." }.ToString();
 
-      private static string Metadata(ComponentInfo component)
-      {
-         var metadata = new MetadataInfo();
-         metadata.metadata[component.GetName()] = new evteto.vapi.ComponentInfo { metamodel = component };
-         return new JsonDirectSerializer().Serialize(new TypeConverter(true).ConvertToVapi(metadata, null));
-      }
-
       private IEnumerable<ServiceInfo> Services()
       {
          var userInfo = Structure("com.evteto.nsx.model.user_info", "The signed-in user.", Field("user_name", StringType, "Name of the user."));
@@ -170,12 +159,6 @@ namespace EvteTo.Cis.Server
          {
             yield return collection.Service();
          }
-      }
-
-      private static OperationInfo Rest(OperationInfo operation, string method, string path)
-      {
-         operation.metadata["RequestMapping"] = Elements(("value", path), ("method", method), ("contentType", "application/json"), ("accept", "application/json"));
-         return operation;
       }
 
       /// <summary>A REST collection: objects kept by id under one path, listed, read, written and deleted.</summary>

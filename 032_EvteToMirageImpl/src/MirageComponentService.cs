@@ -290,7 +290,7 @@ namespace EvteTo.Mirage.Impl
          var client = mirageServer.Client;
          var deviceIds = devices.Select(d => d.PendingDeviceId).ToArray();
          return CreateAndQueryRoutine(mirageServer, deviceIds,
-            (ids) => client.PendingDevice_ProvisionWithProvisionTarget(devices, policyId, baseLayer, appLayer, volumeId, ignoreWarnings),
+            (ids) => client.PendingDevice_ProvisionWithProvisionTarget(devices.Where(d => ids.Contains(d.PendingDeviceId)).ToArray(), policyId, baseLayer, appLayer, volumeId, ignoreWarnings),
             Types.Utils.ConstantStrings.FailedToProvision);
       }
 
@@ -305,7 +305,7 @@ namespace EvteTo.Mirage.Impl
          var client = mirageServer.Client;
          var deviceIds = devices.Select(d => d.PendingDeviceId).ToArray();
          return CreateAndQueryRoutine(mirageServer, deviceIds,
-            (ids) => client.PendingDevice_ProvisionWithProvisionTargetDownloadOnly(devices, policyId, baseLayer, appLayer, volumeId, ignoreWarnings),
+            (ids) => client.PendingDevice_ProvisionWithProvisionTargetDownloadOnly(devices.Where(d => ids.Contains(d.PendingDeviceId)).ToArray(), policyId, baseLayer, appLayer, volumeId, ignoreWarnings),
             Types.Utils.ConstantStrings.FailedToProvision);
       }
 
@@ -1099,12 +1099,7 @@ namespace EvteTo.Mirage.Impl
 
                CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
             }
-            else
-            {
-               transformedValidAssignments.Add(assignment);
-            }
-
-            if (assignment.TaskType == TaskType.DownloadOnlyDeviceProvisioning && !provisioningCvdIds.Contains(assignment.CvdId))
+            else if (assignment.TaskType == TaskType.DownloadOnlyDeviceProvisioning && !provisioningCvdIds.Contains(assignment.CvdId))
             {
                //get assignment without base-layer, not acceptable
                var exception = new VimException(

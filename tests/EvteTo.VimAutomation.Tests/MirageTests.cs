@@ -112,8 +112,11 @@ namespace EvteTo.VimAutomation.Tests
             (Get-MirageCvd -Name PC-BOB).AppLayers.Count
             Get-MirageAssignment -CVD $cvd -Status Downloading | Invoke-MirageAssignment -Force | % { $_.AppLayers.Name }
             (Get-MirageAssignment -CVD $cvd -Status Downloading).Count
+            $new = New-MirageCvd -Device (Get-MiragePendingDevice -Name PC-NEW-01) -Policy (Get-MiragePolicy -Name 'Default CVD Policy') -BaseLayer (Get-MirageBaseLayer -Name 'Win10 x64 Base') -AppLayer (Get-MirageAppLayer -Name Office) -WorkGroup WG -Provision -DownloadOnly
+            $null = Get-MirageAssignment -CVD $new | ? Type -eq DeviceProvisioningAppLayerDownloadOnly | Invoke-MirageAssignment -Force -ErrorVariable refused -ErrorAction SilentlyContinue
+            "$($refused.Count) $((Get-MirageCvd -Id $new.Id).AppLayers.Count)"
             """);
-         Assert.Equal(new[] { "0", "Browser", "0" }, result);
+         Assert.Equal(new[] { "0", "Browser", "0", "1 0" }, result);
       }
 
       [Fact]
@@ -152,8 +155,15 @@ namespace EvteTo.VimAutomation.Tests
             New-MirageCvd -Device (Get-MiragePendingDevice -Name PC-NEW-01) -Policy $policy -Volume (Get-MirageVolume -Name Default) | % { "$($_.Id) $($_.Name)" }
             New-MirageCvd -Device (Get-MiragePendingDevice -Name PC-NEW-02) -Policy $policy -BaseLayer (Get-MirageBaseLayer -Name 'Win10 x64 Base') -WorkGroup WG -Provision -MachineNamePrefix NB -MachineNameStartIndex 7 | % { "$($_.Id) $($_.Name) $($_.BaseLayer.Name)" }
             (Get-MiragePendingDevice).Count
+            $seed = [IO.StreamReader]::new([EvteTo.Mirage.Server.MirageStandIn].Assembly.GetManifestResourceStream('seed.json')).ReadToEnd() | ConvertFrom-Json
+            $seed.PendingDevices = 1000..1119 | % { @{ Id = $_; Name = "PC-$_" } }
+            $seed | ConvertTo-Json -Depth 9 | Set-Content ($f = New-TemporaryFile)
+            $u = [Uri][EvteTo.Mirage.Server.MirageStandIn]::Start(0, 'admin', 'pass', $f.FullName)
+            $null = Connect-MirageServer -Server http://127.0.0.1 -Port $u.Port -Username admin -Password pass
+            (New-MirageCvd -Device (Get-MiragePendingDevice | select -First 60) -Policy $policy -BaseLayer (Get-MirageBaseLayer -Name 'Win10 x64 Base') -WorkGroup WG -Provision).Count
+            (New-MirageCvd -Device (Get-MiragePendingDevice) -Policy $policy -BaseLayer (Get-MirageBaseLayer -Name 'Win10 x64 Base') -WorkGroup WG -Provision -DownloadOnly).Count
             """);
-         Assert.Equal(new[] { "cvd-4 PC-NEW-01", "cvd-5 NB7 Win10 x64 Base", "0" }, result);
+         Assert.Equal(new[] { "cvd-4 PC-NEW-01", "cvd-5 NB7 Win10 x64 Base", "0", "60", "60" }, result);
       }
 
       [Fact]

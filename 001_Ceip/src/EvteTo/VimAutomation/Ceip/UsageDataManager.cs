@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -152,7 +151,7 @@ namespace EvteTo.VimAutomation.Ceip
 					dataToSave.Add(this._thumbprintKey, this.GenerateThumbprint(dataToSave));
 				}
 				Stream stream = new MemoryStream();
-				new BinaryFormatter().Serialize(stream, dataToSave);
+				new DataContractSerializer(typeof(Dictionary<Feature, int>), new[] { typeof(CmdletFeature), typeof(ComponentFeature) }).WriteObject(stream, dataToSave);
 				this._saveDataStreamAction(stream);
 			}
 			catch (Exception e)
@@ -205,7 +204,7 @@ namespace EvteTo.VimAutomation.Ceip
 				using (Stream stream = usageDataFile.OpenRead())
 				{
 					Guid sessionId = Guid.Parse(this.GetSessionId(usageDataFile));
-					Dictionary<Feature, int> savedDictionary = (Dictionary<Feature, int>)new BinaryFormatter { Binder = new UsageDataBinder() }.Deserialize(stream);
+					Dictionary<Feature, int> savedDictionary = (Dictionary<Feature, int>)new DataContractSerializer(typeof(Dictionary<Feature, int>), new[] { typeof(CmdletFeature), typeof(ComponentFeature) }).ReadObject(stream);
 					if (this.IsUsageDataValid(savedDictionary))
 					{
 						if (savedDictionary.ContainsKey(this._thumbprintKey))

@@ -19,7 +19,7 @@ namespace EvteTo.VimAutomation.Tests
          var result = Spbm(@"
             (Get-SpbmCapability).Name -join ','
             (Get-SpbmCapability -Name VSAN.stripeWidth, VSAN.hostFailuresToTolerate | % { $_.Name + ':' + $_.ValueType.Name + ':' + $_.DefaultValue }) -join ','");
-         Assert.Equal("vmwarevmcrypt.AllowCleartextFilters,VSAN.forceProvisioning,VSAN.hostFailuresToTolerate,VSAN.proportionalCapacity,VSAN.stripeWidth", result[0]);
+         Assert.Equal("vmcrypt.AllowCleartextFilters,VSAN.forceProvisioning,VSAN.hostFailuresToTolerate,VSAN.proportionalCapacity,VSAN.stripeWidth", result[0]);
          Assert.Equal("VSAN.hostFailuresToTolerate:Int32:1,VSAN.stripeWidth:Int32:1", result[1]);
       }
 

@@ -26,8 +26,9 @@ namespace EvteTo.VimAutomation.Tests
             try { $si.LoginLocale('administrator@vsphere.local', 'wrong', 'en'); 'logged in' } catch { $_.Exception.InnerException.MethodFault.GetType().Name }
             $si.LoginLocale('administrator@vsphere.local', 'SrmPass1!', 'en')
             [bool]$client.SessionSecret
+            $si.LogoutLocale(); try { $si.Protection.ListProtectionGroups(); 'listed' } catch { $_.Exception.InnerException.Message }
             """, login: false);
-         Assert.Equal(new[] { "InvalidLogin", "True" }, result);
+         Assert.Equal(new[] { "InvalidLogin", "True", "The session is not authenticated." }, result);
       }
 
       [Fact]

@@ -16,8 +16,8 @@ namespace EvteTo.vSphere.SsoAdminClient.SsoAdminServiceReference2 {
     [XmlType(Namespace="urn:sso")] public class SsoAdminExternalDomain { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminExternalDomainDetails { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminExternalDomainSchemaDetails { }
-    [XmlType(Namespace="urn:sso")] public class SsoAdminGroup { }
-    [XmlType(Namespace="urn:sso")] public class SsoAdminGroupDetails { }
+    [XmlType(Namespace="urn:sso")] public class SsoAdminGroup { public SsoPrincipalId id; public SsoAdminGroupDetails details; }
+    [XmlType(Namespace="urn:sso")] public class SsoAdminGroupDetails { public string description; }
     [XmlType(Namespace="urn:sso")] public class SsoAdminIDPConfiguration { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminIdentitySourceManagementServiceAuthenticationCredentials { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminIdentitySources { }
@@ -27,9 +27,9 @@ namespace EvteTo.vSphere.SsoAdminClient.SsoAdminServiceReference2 {
     [XmlType(Namespace="urn:sso")] public class SsoAdminMailContent { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminPasswordExpirationConfig { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminPasswordPolicy { }
-    [XmlType(Namespace="urn:sso")] public class SsoAdminPersonDetails { }
-    [XmlType(Namespace="urn:sso")] public class SsoAdminPersonUser { }
-    [XmlType(Namespace="urn:sso")] public class SsoAdminPrincipalDiscoveryServiceSearchCriteria { }
+    [XmlType(Namespace="urn:sso")] public class SsoAdminPersonDetails { public string description; public string emailAddress; public string firstName; public string lastName; }
+    [XmlType(Namespace="urn:sso")] public class SsoAdminPersonUser { public SsoPrincipalId id; public SsoAdminPersonDetails details; }
+    [XmlType(Namespace="urn:sso")] public class SsoAdminPrincipalDiscoveryServiceSearchCriteria { public string searchString; public string domain; }
     [XmlType(Namespace="urn:sso")] public class SsoAdminPrincipalDiscoveryServiceSearchResult { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminServiceContent { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminSmtpConfig { }
@@ -39,5 +39,5 @@ namespace EvteTo.vSphere.SsoAdminClient.SsoAdminServiceReference2 {
     [XmlType(Namespace="urn:sso")] public class SsoAdminTrustedSTSConfig { }
     [XmlType(Namespace="urn:sso")] public class SsoAdminUser { }
     [XmlType(Namespace="urn:sso")] public class SsoGroupcheckServiceContent { }
-    [XmlType(Namespace="urn:sso")] public class SsoPrincipalId { }
+    [XmlType(Namespace="urn:sso")] public class SsoPrincipalId { public string name; public string domain; }
 }

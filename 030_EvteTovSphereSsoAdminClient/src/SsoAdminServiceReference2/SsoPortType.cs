@@ -255,6 +255,7 @@ namespace EvteTo.vSphere.SsoAdminClient.SsoAdminServiceReference2 {
         Task<SsoPrincipalId> LookupAsync(ManagedObjectReference _this, SsoPrincipalId id, bool isGroup);
 
         [OperationContract(ReplyAction="*")]
+        [return: MessageParameter(Name="returnval")]
         Task<SsoAdminPersonUser> FindPersonUserAsync(ManagedObjectReference _this, SsoPrincipalId userId);
 
         [OperationContract(ReplyAction="*")]
@@ -832,7 +833,9 @@ namespace EvteTo.vSphere.SsoAdminClient.SsoAdminServiceReference2 {
     public class FindGroupsInGroupResponse { }
 
     [MessageContract(WrapperName="FindGroupsResponse", WrapperNamespace="urn:sso", IsWrapped=true)]
-    public class FindGroupsResponse { }
+    public class FindGroupsResponse {
+        [System.Xml.Serialization.XmlElement("returnval")] [MessageBodyMember(Namespace="urn:sso", Order=0)] public SsoAdminGroup[] returnval;
+    }
 
     [MessageContract(WrapperName="FindLockedUsersResponse", WrapperNamespace="urn:sso", IsWrapped=true)]
     public class FindLockedUsersResponse { }
@@ -853,7 +856,9 @@ namespace EvteTo.vSphere.SsoAdminClient.SsoAdminServiceReference2 {
     public class FindPersonUsersInGroupResponse { }
 
     [MessageContract(WrapperName="FindPersonUsersResponse", WrapperNamespace="urn:sso", IsWrapped=true)]
-    public class FindPersonUsersResponse { }
+    public class FindPersonUsersResponse {
+        [System.Xml.Serialization.XmlElement("returnval")] [MessageBodyMember(Namespace="urn:sso", Order=0)] public SsoAdminPersonUser[] returnval;
+    }
 
     [MessageContract(WrapperName="FindSolutionUsersInGroupResponse", WrapperNamespace="urn:sso", IsWrapped=true)]
     public class FindSolutionUsersInGroupResponse { }

@@ -170,6 +170,7 @@ namespace EvteTo.Srm.Server
             switch (op)
             {
                 case "SrmLogout":
+                case "SrmLogoutLocale":
                     _sessions.Remove(session);
                     session = null;
                     return null;

@@ -8,15 +8,11 @@ using System.Xml;
 
 namespace EvteTo.Sso.Server
 {
-   public class LookupServiceServer : SoapServer
+   public class LookupServiceServer : SoapServer<LookupServiceServer>
    {
       private const string Ls = "urn:lookup";
-      private static LookupServiceServer _current;
 
       private readonly List<XmlElement> _services = new List<XmlElement>();
-
-      /// <summary>The running lookup service stand-in, or null.</summary>
-      public static LookupServiceServer Current => _current;
 
       /// <summary>
       /// Starts the lookup service stand-in on 127.0.0.1 (port 0 picks a free one) and returns its address. The
@@ -24,7 +20,6 @@ namespace EvteTo.Sso.Server
       /// </summary>
       public static Uri Start( int port = 0, string seedFile = null, Uri stsUri = null )
       {
-         Stop();
          var server = new LookupServiceServer();
          var sts = ( stsUri ?? StsServer.Current?.Uri )?.ToString() ?? "";
          foreach ( XmlElement service in LoadSeed( seedFile ).SelectNodes( "/sso/service" ) )
@@ -35,15 +30,7 @@ namespace EvteTo.Sso.Server
             }
             server._services.Add( service );
          }
-         server.Open( port, "/lookupservice/sdk" );
-         _current = server;
-         return server.Uri;
-      }
-
-      public static void Stop()
-      {
-         _current?.Close();
-         _current = null;
+         return Start( server, port, "/lookupservice/sdk" );
       }
 
       protected override string Answer( XmlDocument request, XmlNamespaceManager ns )

@@ -27,6 +27,9 @@ namespace EvteTo.Sso.Server
       /// <summary>Computes the body of the answer to a SOAP request; throws a SoapFault to refuse it.</summary>
       protected abstract string Answer( XmlDocument request, XmlNamespaceManager ns );
 
+      /// <summary>Answers a request that came with a Cookie header (null if none); a cookie set here is sent back with Set-Cookie.</summary>
+      protected virtual string Answer( XmlDocument request, XmlNamespaceManager ns, ref string cookie ) => Answer( request, ns );
+
       protected void Open( int port, string path )
       {
          _listener = new TcpListener( IPAddress.Loopback, port );
@@ -68,10 +71,13 @@ namespace EvteTo.Sso.Server
                while ( ( head = ReadHead( stream ) ) != null )
                {
                   var length = 0;
+                  string cookie = null;
                   foreach ( var line in head.Split( "\r\n" ) )
                   {
                      if ( line.StartsWith( "Content-Length:", StringComparison.OrdinalIgnoreCase ) ) { length = int.Parse( line.Substring( 15 ).Trim() ); }
+                     if ( line.StartsWith( "Cookie:", StringComparison.OrdinalIgnoreCase ) ) { cookie = line.Substring( 7 ).Trim(); }
                   }
+                  var sentCookie = cookie;
                   var body = new byte[length];
                   stream.ReadExactly( body );
                   var status = "200 OK";
@@ -82,7 +88,7 @@ namespace EvteTo.Sso.Server
                      request.LoadXml( Encoding.UTF8.GetString( body ) );
                      var ns = new XmlNamespaceManager( request.NameTable );
                      ns.AddNamespace( "s", Soap );
-                     answer = Answer( request, ns );
+                     answer = Answer( request, ns, ref cookie );
                   }
                   catch ( Exception e )
                   {
@@ -92,7 +98,8 @@ namespace EvteTo.Sso.Server
                      answer = $"<s:Fault><faultcode{codeNamespace}>{fault.Code}</faultcode><faultstring>{SecurityElement.Escape( fault.Message )}</faultstring>{fault.Detail}</s:Fault>";
                   }
                   var reply = Encoding.UTF8.GetBytes( $"<s:Envelope xmlns:s=\"{Soap}\"><s:Body>{answer}</s:Body></s:Envelope>" );
-                  stream.Write( Encoding.ASCII.GetBytes( $"HTTP/1.1 {status}\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: {reply.Length}\r\n\r\n" ) );
+                  var setCookie = cookie != sentCookie ? $"Set-Cookie: {cookie}; Path=/\r\n" : "";
+                  stream.Write( Encoding.ASCII.GetBytes( $"HTTP/1.1 {status}\r\n{setCookie}Content-Type: text/xml; charset=utf-8\r\nContent-Length: {reply.Length}\r\n\r\n" ) );
                   stream.Write( reply );
                }
             }
@@ -123,6 +130,30 @@ namespace EvteTo.Sso.Server
          request.CertificateExtensions.Add( names.Build() );
          using var certificate = request.CreateSelfSigned( DateTimeOffset.UtcNow.AddDays( -1 ), DateTimeOffset.UtcNow.AddYears( 1 ) );
          return X509CertificateLoader.LoadPkcs12( certificate.Export( X509ContentType.Pfx ), null );
+      }
+   }
+
+   /// <summary>A SOAP server of which one of a kind runs at a time.</summary>
+   public abstract class SoapServer<T> : SoapServer where T : SoapServer<T>
+   {
+      private static T _current;
+
+      /// <summary>The running stand-in of this kind, or null.</summary>
+      public static T Current => _current;
+
+      public static void Stop()
+      {
+         _current?.Close();
+         _current = null;
+      }
+
+      /// <summary>Opens the server on 127.0.0.1 (port 0 picks a free one) in place of the running one, and returns its address.</summary>
+      protected static Uri Start( T server, int port, string path )
+      {
+         Stop();
+         server.Open( port, path );
+         _current = server;
+         return server.Uri;
       }
    }
 

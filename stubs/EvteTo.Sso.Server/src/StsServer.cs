@@ -11,7 +11,7 @@ using System.Xml;
 
 namespace EvteTo.Sso.Server
 {
-   public class StsServer : SoapServer
+   public class StsServer : SoapServer<StsServer>
    {
       private const string Wst = "http://docs.oasis-open.org/ws-sx/ws-trust/200512";
       private const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
@@ -19,34 +19,21 @@ namespace EvteTo.Sso.Server
       private const string Saml = "urn:oasis:names:tc:SAML:2.0:assertion";
       private const string Ds = "http://www.w3.org/2000/09/xmldsig#";
       private static readonly TimeSpan DefaultLifetime = TimeSpan.FromHours( 1 );
-      private static StsServer _current;
 
       private readonly Dictionary<string, string> _users = new Dictionary<string, string>( StringComparer.OrdinalIgnoreCase );
       private readonly ConcurrentDictionary<string, Issued> _issued = new ConcurrentDictionary<string, Issued>();
 
       private record Issued( string User, X509Certificate2 Certificate, DateTime Expires );
 
-      /// <summary>The running STS stand-in, or null.</summary>
-      public static StsServer Current => _current;
-
       /// <summary>Starts the STS stand-in on 127.0.0.1 (port 0 picks a free one) and returns its address.</summary>
       public static Uri Start( int port = 0, string seedFile = null )
       {
-         Stop();
          var server = new StsServer();
          foreach ( XmlElement user in LoadSeed( seedFile ).SelectNodes( "/sso/user" ) )
          {
             server._users[user.GetAttribute( "name" )] = user.GetAttribute( "password" );
          }
-         server.Open( port, "/sts/STSService" );
-         _current = server;
-         return server.Uri;
-      }
-
-      public static void Stop()
-      {
-         _current?.Close();
-         _current = null;
+         return Start( server, port, "/sts/STSService" );
       }
 
       protected override string Answer( XmlDocument request, XmlNamespaceManager ns )
@@ -118,6 +105,14 @@ namespace EvteTo.Sso.Server
          }
          if ( user == null ) { throw FailedAuthentication(); }
          return (user, certificate != null && IsSignedBy( request, ns, certificate ) ? certificate : null);
+      }
+
+      /// <summary>The user of the SAML token in the request's WS-Security header, if it was issued here and has not expired; else null.</summary>
+      internal string UserOf( XmlDocument request, XmlNamespaceManager ns )
+      {
+         ns.AddNamespace( "wsse", Wsse );
+         ns.AddNamespace( "saml2", Saml );
+         return Find( request.SelectSingleNode( "/s:Envelope/s:Header/wsse:Security/saml2:Assertion", ns ), DateTime.UtcNow )?.User;
       }
 
       private Issued Find( XmlNode assertion, DateTime now ) =>

@@ -109,8 +109,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       VsanObjectIdentityAndHealth GetVsanObjectIdentities(ManagedObjectReference clusterMoRef, String[] objectUuids, String[] objectTypes)
       {
-         // The query asks for health as well (the true argument), but the caller here only reads
-         // Uuid, Type and Version of each identity.
+         // The query asks for health as well (the true argument), but the callers only read
+         // Uuid, Type and Vm of each identity.
          try
          {
             VsanObjectIdentityAndHealth vsanObjectIdentityHealth = _vsanObjectSystem.VsanQueryObjectIdentities(clusterMoRef, objectUuids, objectTypes, null, true, null);
@@ -385,109 +385,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       public IEnumerable<VsanObjectInterop> GetVsanObject(ClusterInterop[] clusters, VirtualMachineInterop[] vms,
          VsanDiskInterop[] disks, VsanStoragePoolDiskInterop[] vsanStoragePooldisks, VsanObjectType[] types)
       {
-
-         // Clusters are handled one at a time. Results are yielded lazily, so errors in later
-         // clusters surface only while the caller is enumerating.
-         var clusterViews = GetAllVsanEnableClusterViews(clusters);
-         if (clusterViews == null)
-         {
-            yield break;
-         }
-
-         foreach (var clusterView in clusterViews)
-         {
-            var mergedVsanObjUuids = GetMergedObjectUuids(clusterView, vms, disks, vsanStoragePooldisks);
-            // With no VM or disk given, every object of the cluster is listed.
-            if (!CommonUtil.HasValue(vms) && !CommonUtil.HasValue(disks) && !CommonUtil.HasValue(vsanStoragePooldisks))
-            {
-               mergedVsanObjUuids = GetVsanObjectIdentities(clusterView.MoRef, null, null)?.Identities?.Select(i => i.Uuid).ToList();
-            }
-            // A cluster with no matching object is skipped.
-            if (mergedVsanObjUuids == null || mergedVsanObjUuids.Count == 0)
-            {
-               continue;
-            }
-
-            var objectInfo = GetVsanObjectInformationUtil(clusterView.MoRef, mergedVsanObjUuids.ToArray());
-            if (objectInfo == null || objectInfo.Length == 0)
-            {
-               continue;
-            }
-
-            List<string> mergedVsanObjTypes = new List<string>();
-            List<string> objTypeByType = null;
-            Dictionary<string, string> objUuidToTypeMap = null;
-            Dictionary<string, List<VirtualMachineInterop>> objUuidToVMMap = null;
-            // Given types narrow the identity query below.
-            if (types != null && types.Length != 0)
-            {
-               objTypeByType = types.Select(VsanProxyObjectHelper.GetVsanObjectTypeString).ToList();
-
-               if (objTypeByType != null && objTypeByType.Count > 0)
-               {
-                  mergedVsanObjTypes.AddRange(objTypeByType);
-               }
-            }
-
-            // The types and VMs of the objects are read whether or not types are given.
-            {
-               var vsanObjIdentityAndHealth = GetVsanObjectIdentities(clusterView.MoRef,
-                  mergedVsanObjUuids.ToArray(), mergedVsanObjTypes.ToArray());
-               if (vsanObjIdentityAndHealth != null && vsanObjIdentityAndHealth.Identities != null &&
-                   vsanObjIdentityAndHealth.Identities.Length != 0)
-               {
-                  // ToDictionary throws if the service returns the same UUID twice.
-                  objUuidToTypeMap = vsanObjIdentityAndHealth.Identities.ToDictionary(
-                     s => s.Uuid, s => s.Type);
-
-                  objUuidToVMMap = vsanObjIdentityAndHealth.Identities.ToDictionary(
-                     s => s.Uuid, s =>
-                     {
-                        var vmInterops = new List<VirtualMachineInterop>();
-                        // The identity names the VM the object belongs to.
-                        if (s.Vm != null)
-                        {
-                           EvteTo.Vim.VirtualMachine vmByMoId = ViewUtils.GetVMViewsByMoIds(_client.StorageVimClient,
-                                 new[] { "name", "layout" },
-                                 _client.VIClient, new[] { s.Vm.ConvertToStringId() }).FirstOrDefault();
-
-                           // If no VM matches that id, the object is reported with an empty VM
-                           // list.
-                           if (vmByMoId != null)
-                           {
-                              var vimVm = vmByMoId.MoRef.ConvertToStringId();
-                              var vmConnectionId = DistinguishedName.AppendRdn(_client.VIClient.ConnectionId,
-                                 DistinguishedName.VmTypeName, vimVm);
-
-                              vmInterops.Add(_client.VIClient.InventoryService.CreateLazyVM(vimVm));
-                           }
-                        }
-                        return vmInterops;
-                     });
-               }
-            }
-
-            // Without a type filter, every type in this list is accepted.
-            if (mergedVsanObjTypes.Count == 0)
-            {
-               mergedVsanObjTypes.Add(VsanObjectType.Names.vdisk);
-               mergedVsanObjTypes.Add(VsanObjectType.Names.namespaceObj);
-               mergedVsanObjTypes.Add(VsanObjectType.Names.statsdb);
-               mergedVsanObjTypes.Add(VsanObjectType.Names.core);
-               mergedVsanObjTypes.Add(VsanObjectType.Names.nfsFileShare);
-               mergedVsanObjTypes.Add(VsanObjectType.Names.iscsi);
-            }
-
-            foreach (var info in objectInfo)
-            {
-               //check to see if the given object uuid and the returned object uuid match
-               if (mergedVsanObjUuids.Any(r => info.VsanObjectUuid != null && info.VsanObjectUuid.EqualsIgnoreCase(r))
-                   && info.VsanObjectUuid != null && objUuidToTypeMap != null && objUuidToTypeMap.TryGetValue(info.VsanObjectUuid, out var objType) && mergedVsanObjTypes.Contains(objType))
-               {
-                  yield return GenerateVsanObject(clusterView, objUuidToTypeMap, objUuidToVMMap, info);
-               }
-            }
-         }
+         // The overload in VsanServiceImpl.27 does this work in full: with no VM or disk filter it lists every object.
+         return GetVsanObject(clusters, types, vms, disks, vsanStoragePooldisks);
       }
       #endregion
 

@@ -25,7 +25,7 @@ namespace EvteTo.Sso.Server
       public Uri Uri { get; private set; }
 
       /// <summary>Computes the body of the answer to a SOAP request; throws a SoapFault to refuse it.</summary>
-      protected abstract string Answer( XmlDocument request, XmlNamespaceManager ns );
+      protected virtual string Answer( XmlDocument request, XmlNamespaceManager ns ) => throw new NotSupportedException();
 
       /// <summary>Answers a request that came with a Cookie header (null if none); a cookie set here is sent back with Set-Cookie.</summary>
       protected virtual string Answer( XmlDocument request, XmlNamespaceManager ns, ref string cookie ) => Answer( request, ns );
@@ -40,7 +40,7 @@ namespace EvteTo.Sso.Server
 
       protected void Close() => _listener.Stop();
 
-      /// <summary>Reads the users and services of the seed file (sso-seed.xml beside this assembly by default).</summary>
+      /// <summary>Reads the seed file (sso-seed.xml beside this assembly by default).</summary>
       protected static XmlDocument LoadSeed( string seedFile )
       {
          var seed = new XmlDocument();

@@ -21,12 +21,6 @@ namespace EvteTo.Sso.Server
       public static Uri Start( int port = 0, string seedFile = null ) =>
          Start( new SsoAdminServer { _domain = (XmlElement)LoadSeed( seedFile ).SelectSingleNode( "/sso/domain" ) }, port, "/sso-adminserver/sdk" );
 
-      protected override string Answer( XmlDocument request, XmlNamespaceManager ns )
-      {
-         string cookie = null;
-         return Answer( request, ns, ref cookie );
-      }
-
       protected override string Answer( XmlDocument request, XmlNamespaceManager ns, ref string cookie )
       {
          var call = (XmlElement)request.SelectSingleNode( "/s:Envelope/s:Body/*", ns );

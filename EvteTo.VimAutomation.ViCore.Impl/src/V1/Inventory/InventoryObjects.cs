@@ -57,6 +57,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
    public class DatastoreImpl : DatastoreInteropBase
    {
       private const decimal GB = 1024 * 1024 * 1024;
+      private const decimal MB = 1024 * 1024;
 
       public DatastoreImpl(VIAutomationImpl client, EvteTo.Vim.Datastore view) : base(client, view, "Datastore")
       {
@@ -71,11 +72,11 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Inventory
 
       public override decimal CapacityGB => View.Summary.Capacity / GB;
 
-      public override decimal CapacityMB => View.Summary.Capacity / (1024 * 1024);
+      public override decimal CapacityMB => View.Summary.Capacity / MB;
 
       public override decimal FreeSpaceGB => View.Summary.FreeSpace / GB;
 
-      public override decimal FreeSpaceMB => View.Summary.FreeSpace / (1024 * 1024);
+      public override decimal FreeSpaceMB => View.Summary.FreeSpace / MB;
 
       public override Types.V1.Inventory.Datacenter Datacenter => Client.Inventory.Parent<DatacenterImpl>(View);
 

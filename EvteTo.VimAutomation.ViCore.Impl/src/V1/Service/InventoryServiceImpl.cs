@@ -69,7 +69,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          }
       }
 
-      private static bool Matches(string[] patterns, string name)
+      internal static bool Matches(string[] patterns, string name)
       {
          return patterns == null || patterns.Length == 0 ||
                 patterns.Any(p => new WildcardPattern(p, WildcardOptions.IgnoreCase).IsMatch(name));

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Management.Automation;
 using EvteTo.VimAutomation.Cis.Core.Interop.V1.Service;
 using EvteTo.VimAutomation.Sdk.Types.V1;
 using EvteTo.VimAutomation.ViCore.Interop.V1.Tagging;
@@ -45,7 +44,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1.Service
          return tagService.List().Select(id => tagService.Get(id))
             .Select(t => (TagInterop)new TagImpl(_client, categories[t.GetCategoryId()], t.GetName()))
             .Where(t => category == null || category.Length == 0 || category.Contains(t.Category))
-            .Where(t => name == null || name.Length == 0 || name.Any(p => new WildcardPattern(p, WildcardOptions.IgnoreCase).IsMatch(t.Name)))
+            .Where(t => InventoryServiceImpl.Matches(name, t.Name))
             .ToList();
       }
    }

@@ -1,5 +1,6 @@
 // Stand-in for the maker's CIS (vAPI) server: kept in memory and reached through the runtime stub's
-// protocol connection when the URL's host is registered here (CisServer.Register), with no socket.
+// protocol connection when the URL's host (with its port, when not the scheme's default) is
+// registered here (CisServer.Register), with no socket.
 // It signs users in to sessions, publishes the metamodel of the services it serves, and answers
 // each operation from its state.
 using System;

@@ -328,7 +328,7 @@ namespace EvteTo.Vim
          });
       }
 
-      /// <summary>The vSAN disks of the host as JSON keyed by vSAN UUID, with the requested fields; no vSAN objects are stored, so nothing of a disk is used.</summary>
+      /// <summary>The vSAN disks of the host as JSON keyed by vSAN UUID, with the requested fields; the copies of vSAN objects are not counted here, so nothing of a disk shows as used.</summary>
       // The disk groups of the host that hold any of the named disks (all when no names are given).
       private VsanHostDiskMapping[] QueryDiskMappingsForVsan(HostVsanInternalSystem system, string[] canonicalName) =>
          HostOf(system).Config.VsanHostConfig.StorageInfo.DiskMapping.Where(m => canonicalName == null || m.NonSsd.Append(m.Ssd).Any(d => canonicalName.Contains(d.CanonicalName))).ToArray();
@@ -375,14 +375,20 @@ namespace EvteTo.Vim
       /// <summary>A vSAN object: the home (namespace) or a disk of a VM, mirrored (RAID_1) as one component on the first capacity disk of each host of its cluster that has a disk group or storage pool disks (vSAN direct disks hold none).</summary>
       public record VsanDomObject(string Uuid, string Type, VirtualMachine Vm, string Name, long Size, (string Uuid, HostScsiDisk Disk, HostSystem Host)[] Components);
 
+      /// <summary>The disks the host's vSAN disk groups claim for capacity.</summary>
+      public static IEnumerable<HostScsiDisk> ClaimedCapacityDisks(HostSystem host) => host.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd);
+
+      /// <summary>The host's vSAN capacity disks: those of its disk groups, then its storage pool disks.</summary>
+      public IEnumerable<HostScsiDisk> VsanCapacityDisks(HostSystem host) => ClaimedCapacityDisks(host).Concat(VsanPoolDisks(host));
+
       /// <summary>The capacity of the disks the host's vSAN disk groups claim for capacity, in bytes.</summary>
-      public static long ClaimedCapacity(HostSystem host) => host.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+      public static long ClaimedCapacity(HostSystem host) => ClaimedCapacityDisks(host).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
 
       /// <summary>The vSAN objects of the cluster: the files of its hosts' VMs that are backed by vSAN objects (see EnableVsan).</summary>
       public VsanDomObject[] VsanObjects(ManagedObjectReference cluster)
       {
          var hosts = ((ComputeResource)State(cluster)).Host.Select(h => (HostSystem)State(h)).ToArray();
-         var disks = hosts.Select(h => (Host: h, Disk: h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(g => g.NonSsd).FirstOrDefault() ?? VsanPoolDisks(h).FirstOrDefault())).Where(d => d.Disk != null).ToArray();
+         var disks = hosts.Select(h => (Host: h, Disk: VsanCapacityDisks(h).FirstOrDefault())).Where(d => d.Disk != null).ToArray();
          return All<VirtualMachine>().Where(v => v.LayoutEx != null && hosts.Any(h => h.MoRef.Equals(v.Runtime.Host))).SelectMany(v => v.LayoutEx.File.Where(f => f.BackingObjectId != null)
             .Select(f => new VsanDomObject(f.BackingObjectId, f.Type == "config" ? "namespace" : "vdisk", v, f.Name, f.Size ?? 0,
                disks.Select(d => (new Guid(MD5.HashData(System.Text.Encoding.UTF8.GetBytes(f.BackingObjectId + d.Disk.VsanDiskInfo.VsanUuid))).ToString(), d.Disk, d.Host)).ToArray()))).ToArray();
@@ -426,7 +432,7 @@ namespace EvteTo.Vim
          }
       }
 
-      /// <summary>The vSAN objects being resynchronized: the stand-in stores none.</summary>
+      /// <summary>The vSAN objects being resynchronized: none, as the host's objects are in sync here (the vSAN service stand-in answers the resync of a rebalance itself).</summary>
       private string QuerySyncingVsanObjects(HostVsanInternalSystem system, string[] uuids) => "{\"dom_objects\": {}}";
 
       /// <summary>

@@ -101,6 +101,9 @@ namespace SmsApi
          public string Description => Peer == null ? null : "Replicates " + Key(IsSource ? Id : Peer.Id) + " to " + Key(IsSource ? Peer.Id : Id);
          public bool IsSource => State == "SOURCE" || State == "REMOTE_FAILEDOVER";
 
+         /// <summary>The id of the copy of a source device that this group recovers.</summary>
+         public string Recovered(string device) => device + "@" + Id.faultDomainId.id;
+
          public GroupInfo Info() => IsSource
             ? new SourceGroupInfo
             {
@@ -339,7 +342,7 @@ namespace SmsApi
             {
                recoveredDeviceInfo = (g.Peer?.Members ?? new List<string>()).Select(m => new RecoveredDevice
                {
-                  sourceDeviceId = new VVolId { id = m }, recoveredDeviceId = new VVolId { id = m + "@" + g.Id.faultDomainId.id }, datastore = g.Datastore
+                  sourceDeviceId = new VVolId { id = m }, recoveredDeviceId = new VVolId { id = g.Recovered(m) }, datastore = g.Datastore
                }).ToArray()
             };
          });
@@ -372,7 +375,7 @@ namespace SmsApi
          if (g.Peer != null)
          {
             g.Peer.State = "TARGET";
-            (g.Members, g.Peer.Members) = (g.Peer.Members.Select(m => m + "@" + g.Id.faultDomainId.id).ToList(), g.Members);
+            (g.Members, g.Peer.Members) = (g.Peer.Members.Select(g.Recovered).ToList(), g.Members);
          }
          return new ReverseReplicationSuccessResult { newGroupId = g.Id.deviceGroupId };
       });

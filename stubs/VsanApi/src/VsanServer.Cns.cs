@@ -61,7 +61,7 @@ namespace VsanApi
                backingObjectDetails = new CnsBlockBackingDetails { backingDiskId = disk.Config.Id.Id, backingDiskPath = backing.FilePath, capacityInMb = disk.Config.CapacityInMB, capacityInMbSpecified = true }
             };
          }).ToArray();
-         return CnsTask(c, c.ServiceContent.RootFolder, "CnsCreateVolume", () => { Volumes.AddRange(volumes); return null; });
+         return RunTask(c, c.ServiceContent.RootFolder, "CnsCreateVolume", () => { Volumes.AddRange(volumes); return null; });
       }
 
       /// <summary>A file volume is a vSAN file share of this server: the one given, or a new one in the first file service domain of the cluster of the first datastore's hosts.</summary>
@@ -78,13 +78,13 @@ namespace VsanApi
                cluster = cluster,
                config = new VsanFileShareConfig
                {
-                  name = s.name, domainName = Files(c, cluster).Domains.FirstOrDefault()?.config.name, quota = file.capacityInMb + "MB", storagePolicy = s.profile?.FirstOrDefault(),
+                  name = s.name, domainName = Of(c, cluster).Files.Domains.FirstOrDefault()?.config.name, quota = file.capacityInMb + "MB", storagePolicy = s.profile?.FirstOrDefault(),
                   softQuota = spec?.softQuotaInMbSpecified == true ? spec.softQuotaInMb + "MB" : null, permission = spec?.permission
                }
             });
-            file.backingFileId = Files(c, cluster).Shares.Single(x => x.config.name == s.name).uuid;
+            file.backingFileId = Of(c, cluster).Files.Shares.Single(x => x.config.name == s.name).uuid;
          }
-         var share = FileServices.Where(f => f.Key.StartsWith(new Uri(_factory.Url).Authority + "/")).SelectMany(f => f.Value.Shares).FirstOrDefault(x => x.uuid == file.backingFileId)
+         var share = ServerSettings().SelectMany(f => f.Files.Shares).FirstOrDefault(x => x.uuid == file.backingFileId)
             ?? throw new Vim.VimException($"The file share {file.backingFileId} was not found.");
          if (Volumes.Any(v => v.volumeId.id == share.uuid))
             throw new Vim.VimException($"The file share {share.config.name} already backs a CNS volume.");
@@ -98,13 +98,13 @@ namespace VsanApi
       private ManagedObjectReference CnsUpdateVolumeMetadata(Vim.VimClient c, CnsUpdateVolumeMetadataRequestType r)
       {
          var updates = r.updateSpecs.Select(s => (volume: Volume(s.volumeId), s.metadata)).ToArray();
-         return CnsTask(c, c.ServiceContent.RootFolder, "CnsUpdateVolumeMetadata", () => { foreach (var u in updates) u.volume.metadata = u.metadata; return null; });
+         return RunTask(c, c.ServiceContent.RootFolder, "CnsUpdateVolumeMetadata", () => { foreach (var u in updates) u.volume.metadata = u.metadata; return null; });
       }
 
       private ManagedObjectReference CnsDeleteVolume(Vim.VimClient c, CnsDeleteVolumeRequestType r)
       {
          var volumes = r.volumeIds.Select(Volume).ToArray();
-         return CnsTask(c, c.ServiceContent.RootFolder, "CnsDeleteVolume", () => { Volumes.RemoveAll(volumes.Contains); return null; });
+         return RunTask(c, c.ServiceContent.RootFolder, "CnsDeleteVolume", () => { Volumes.RemoveAll(volumes.Contains); return null; });
       }
 
       private ManagedObjectReference CnsAttachVolume(Vim.VimClient c, CnsAttachVolumeRequestType r) => Attach(c, r.attachSpecs, true);
@@ -112,7 +112,7 @@ namespace VsanApi
       private ManagedObjectReference CnsDetachVolume(Vim.VimClient c, CnsDetachVolumeRequestType r) => Attach(c, r.detachSpecs, false);
 
       /// <summary>As a task of the first VM: adds each volume's disk to its VM, or removes it, through the VM's reconfiguration; a block volume already attached to any VM (or, to detach, not attached to the VM) fails the task.</summary>
-      private ManagedObjectReference Attach(Vim.VimClient c, CnsVolumeAttachDetachSpec[] specs, bool attach) => CnsTask(c, Ref(specs[0].vm), attach ? "CnsAttachVolume" : "CnsDetachVolume", () =>
+      private ManagedObjectReference Attach(Vim.VimClient c, CnsVolumeAttachDetachSpec[] specs, bool attach) => RunTask(c, Ref(specs[0].vm), attach ? "CnsAttachVolume" : "CnsDetachVolume", () =>
       {
          foreach (var s in specs)
          {
@@ -136,8 +136,5 @@ namespace VsanApi
       });
 
       private CnsVolume Volume(CnsVolumeId id) => Volumes.FirstOrDefault(v => v.volumeId.id == id?.id) ?? throw new Vim.VimException($"The CNS volume {id?.id} was not found.");
-
-      private static ManagedObjectReference CnsTask(Vim.VimClient c, Vim.ManagedObjectReference entity, string name, Func<object> work) =>
-         (ManagedObjectReference)Bind(((Vim.VimService)((Vim.VimClientImpl)c).VimService).RunTask(entity, name, work), typeof(ManagedObjectReference));
    }
 }

@@ -14,9 +14,6 @@ namespace VsanApi
    {
       private const string DirectDiskType = Vim.VimService.VsanDirectDiskType;
 
-      /// <summary>Power status of each cluster and the task that last changed it, by server host and cluster.</summary>
-      private static readonly Dictionary<string, ClusterPowerContext> PowerContexts = new Dictionary<string, ClusterPowerContext>();
-
       private string[] VsanHealthGetVsanClusterSilentChecks(Vim.VimClient c, VsanHealthGetVsanClusterSilentChecksRequestType r) => Of(c, r.cluster).SilentChecks.ToArray();
 
       private bool VsanHealthSetVsanClusterSilentChecks(Vim.VimClient c, VsanHealthSetVsanClusterSilentChecksRequestType r)
@@ -53,13 +50,13 @@ namespace VsanApi
 
       /// <summary>Claims flash disks of each host into its storage pool, as a task of the first host.</summary>
       private ManagedObjectReference VsanAddStoragePoolDisk(Vim.VimClient c, VsanAddStoragePoolDiskRequestType r) =>
-         DiskTask(c, Ref(r.specs[0].host), "VsanAddStoragePoolDisk", () => r.specs.SelectMany(s => s.disks.Select(d => Claim(Host(c, Ref(s.host)), d.diskName, d.diskType))).ToArray());
+         ChangeTask(c, Ref(r.specs[0].host), "VsanAddStoragePoolDisk", () => r.specs.SelectMany(s => s.disks.Select(d => Claim(Host(c, Ref(s.host)), d.diskName, d.diskType))).ToArray());
 
       /// <summary>Releases the storage pool disks of the given vSAN UUIDs from the cluster's hosts, as a task of the cluster.</summary>
       private ManagedObjectReference VsanDeleteStoragePoolDisk(Vim.VimClient c, VsanDeleteStoragePoolDiskRequestType r)
       {
          var hosts = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).ToArray();
-         return DiskTask(c, Ref(r.cluster), "VsanDeleteStoragePoolDisk", () => Array.ForEach(r.spec.diskUuids, uuid =>
+         return ChangeTask(c, Ref(r.cluster), "VsanDeleteStoragePoolDisk", () => Array.ForEach(r.spec.diskUuids, uuid =>
             Release(hosts, (h, n) => ManagedDisksOf(h)[n] != DirectDiskType && DiskOf(h, n).VsanDiskInfo.VsanUuid == uuid, $"The cluster has no storage pool disk of the vSAN UUID {uuid}.")));
       }
 
@@ -67,7 +64,7 @@ namespace VsanApi
       private ManagedObjectReference RemoveDiskEx(Vim.VimClient c, RemoveDiskExRequestType r)
       {
          var hosts = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).ToArray();
-         return DiskTask(c, Ref(r.cluster), "RemoveDiskEx", () => Array.ForEach(r.disks, d =>
+         return ChangeTask(c, Ref(r.cluster), "RemoveDiskEx", () => Array.ForEach(r.disks, d =>
             Release(hosts, (h, n) => n == d.canonicalName && ManagedDisksOf(h)[n] == DirectDiskType, $"The disk {d.canonicalName} is not a vSAN direct disk of the cluster.")));
       }
 
@@ -82,16 +79,16 @@ namespace VsanApi
          }).ToArray()
       };
 
-      private ClusterPowerContext QueryClusterPowerContext(Vim.VimClient c, QueryClusterPowerContextRequestType r) => PowerOf(Cluster(c, r.cluster));
+      private ClusterPowerContext QueryClusterPowerContext(Vim.VimClient c, QueryClusterPowerContextRequestType r) => Of(c, r.cluster).Power;
 
       /// <summary>Brings a vSAN cluster to the target power status as a task of the cluster; a cluster already there is refused.</summary>
       private ManagedObjectReference PerformClusterPowerAction(Vim.VimClient c, PerformClusterPowerActionRequestType r)
       {
          var cluster = VsanCluster(c, r.cluster);
-         var power = PowerOf(cluster);
+         var power = Of(cluster).Power;
          if (power.currentClusterPowerStatus == r.spec.targetPowerStatus)
             throw new Vim.VimException($"The cluster {cluster.Name} is already in the power status {r.spec.targetPowerStatus}.");
-         return power.trackingTask = DiskTask(c, cluster.MoRef, "PerformClusterPowerAction", () => power.currentClusterPowerStatus = r.spec.targetPowerStatus);
+         return power.trackingTask = ChangeTask(c, cluster.MoRef, "PerformClusterPowerAction", () => power.currentClusterPowerStatus = r.spec.targetPowerStatus);
       }
 
       /// <summary>A shallow rekey gives the encrypted cluster a new key encryption key; a deep one also a new data encryption key.</summary>
@@ -110,7 +107,7 @@ namespace VsanApi
       private ManagedObjectReference RelayoutObjects(Vim.VimClient c, RelayoutObjectsRequestType r)
       {
          var cluster = VsanCluster(c, r.cluster);
-         return DiskTask(c, cluster.MoRef, "RelayoutObjects", () => ((Vim.VimService)((Vim.VimClientImpl)c).VimService).VsanObjects(cluster.MoRef).Select(o => o.Uuid).ToArray());
+         return ChangeTask(c, cluster.MoRef, "RelayoutObjects", () => Server(c).VsanObjects(cluster.MoRef).Select(o => o.Uuid).ToArray());
       }
 
       /// <summary>Claims a free disk of the host for vSAN outside disk groups; a storage pool takes flash disks only.</summary>
@@ -136,28 +133,13 @@ namespace VsanApi
          DiskOf(host, name).VsanDiskInfo = null;
       }
 
-      private Dictionary<string, string> ManagedDisksOf(Vim.HostSystem host)
+      private static Dictionary<string, string> ManagedDisksOf(Vim.HostSystem host)
       {
-         var managed = Vim.VimService.Get(new Uri(_factory.Url).Authority).VsanManagedDisks;
+         var managed = Server(host.Client).VsanManagedDisks;
          return managed.TryGetValue(host.MoRef.Value, out var disks) ? disks : managed[host.MoRef.Value] = new Dictionary<string, string>();
-      }
-
-      private ClusterPowerContext PowerOf(Vim.ClusterComputeResource cluster)
-      {
-         var key = new Uri(_factory.Url).Authority + "/" + cluster.MoRef.Value;
-         return PowerContexts.TryGetValue(key, out var power) ? power : PowerContexts[key] = new ClusterPowerContext { currentClusterPowerStatus = "clusterPoweredOn" };
       }
 
       private static Vim.HostScsiDisk DiskOf(Vim.HostSystem host, string name) =>
          host.Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>().FirstOrDefault(d => d.CanonicalName == name) ?? throw new Vim.VimException($"The disk {name} is not on host {host.Name}.");
-
-      private static ManagedObjectReference DiskTask(Vim.VimClient c, Vim.ManagedObjectReference entity, string name, Action work) => DiskTask(c, entity, name, () => { work(); return null; });
-
-      /// <summary>Makes a change (a refused one is a fault of the call) and answers it as a finished task of the entity.</summary>
-      private static ManagedObjectReference DiskTask(Vim.VimClient c, Vim.ManagedObjectReference entity, string name, Func<object> work)
-      {
-         var result = work();
-         return (ManagedObjectReference)Bind(((Vim.VimService)((Vim.VimClientImpl)c).VimService).RunTask(entity, name, () => result), typeof(ManagedObjectReference));
-      }
    }
 }

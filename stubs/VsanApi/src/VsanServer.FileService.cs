@@ -19,23 +19,15 @@ namespace VsanApi
          public List<VsanFileShareSnapshot> Snapshots = new List<VsanFileShareSnapshot>();
       }
 
-      private static readonly Dictionary<string, FileService> FileServices = new Dictionary<string, FileService>();
-
       /// <summary>The file service OVFs each server has downloaded, by server.</summary>
       private static readonly Dictionary<string, List<VsanFileServiceOvfSpec>> Ovfs = new Dictionary<string, List<VsanFileServiceOvfSpec>>();
 
-      private FileService Files(Vim.VimClient c, ManagedObjectReference cluster)
-      {
-         var key = new Uri(_factory.Url).Authority + "/" + Cluster(c, cluster).MoRef.Value;
-         return FileServices.TryGetValue(key, out var files) ? files : FileServices[key] = new FileService();
-      }
-
-      private VsanFileServiceDomain[] VsanClusterQueryFsDomains(Vim.VimClient c, VsanClusterQueryFsDomainsRequestType r) => Files(c, r.cluster).Domains
+      private VsanFileServiceDomain[] VsanClusterQueryFsDomains(Vim.VimClient c, VsanClusterQueryFsDomainsRequestType r) => Of(c, r.cluster).Files.Domains
          .Where(d => (r.querySpec?.uuids == null || r.querySpec.uuids.Contains(d.uuid)) && (r.querySpec?.names == null || r.querySpec.names.Contains(d.config.name))).ToArray();
 
-      private ManagedObjectReference VsanClusterCreateFsDomain(Vim.VimClient c, VsanClusterCreateFsDomainRequestType r) => ChangeTask(c, r.cluster, "VsanClusterCreateFsDomain", _ =>
+      private ManagedObjectReference VsanClusterCreateFsDomain(Vim.VimClient c, VsanClusterCreateFsDomainRequestType r) => ChangeTask(c, r.cluster, "VsanClusterCreateFsDomain", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          if (files.Domains.Any(d => d.config.name == r.domainConfig.name))
             throw new Vim.VimException($"The file service domain '{r.domainConfig.name}' already exists.");
          files.Domains.Add(new VsanFileServiceDomain { uuid = Guid.NewGuid().ToString(), config = r.domainConfig });
@@ -43,9 +35,9 @@ namespace VsanApi
       });
 
       /// <summary>Takes the parts of the domain's config that the new one gives; its shares follow a new name.</summary>
-      private ManagedObjectReference VsanClusterReconfigureFsDomain(Vim.VimClient c, VsanClusterReconfigureFsDomainRequestType r) => ChangeTask(c, r.cluster, "VsanClusterReconfigureFsDomain", _ =>
+      private ManagedObjectReference VsanClusterReconfigureFsDomain(Vim.VimClient c, VsanClusterReconfigureFsDomainRequestType r) => ChangeTask(c, r.cluster, "VsanClusterReconfigureFsDomain", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          var domain = Domain(files, r.domainUuid);
          var (old, spec) = (domain.config, r.domainConfig);
          if (spec.name != null && spec.name != old.name && files.Domains.Any(d => d.config.name == spec.name))
@@ -57,9 +49,9 @@ namespace VsanApi
       });
 
       /// <summary>Removes a domain that holds no share.</summary>
-      private ManagedObjectReference VsanClusterRemoveFsDomain(Vim.VimClient c, VsanClusterRemoveFsDomainRequestType r) => ChangeTask(c, r.cluster, "VsanClusterRemoveFsDomain", _ =>
+      private ManagedObjectReference VsanClusterRemoveFsDomain(Vim.VimClient c, VsanClusterRemoveFsDomainRequestType r) => ChangeTask(c, r.cluster, "VsanClusterRemoveFsDomain", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          var domain = Domain(files, r.domainUuid);
          if (files.Shares.Any(s => s.config.domainName == domain.config.name))
             throw new Vim.VimException($"The file service domain '{domain.config.name}' still has file shares.");
@@ -69,14 +61,14 @@ namespace VsanApi
       private FileShareQueryResult VsanClusterQueryFileShares(Vim.VimClient c, VsanClusterQueryFileSharesRequestType r)
       {
          var q = r.querySpec;
-         var shares = Files(c, r.cluster).Shares.Where(s => (q?.domainName == null || s.config.domainName == q.domainName) && (q?.uuids == null || q.uuids.Contains(s.uuid)) && (q?.names == null || q.names.Contains(s.config.name))).ToArray();
+         var shares = Of(c, r.cluster).Files.Shares.Where(s => (q?.domainName == null || s.config.domainName == q.domainName) && (q?.uuids == null || q.uuids.Contains(s.uuid)) && (q?.names == null || q.names.Contains(s.config.name))).ToArray();
          return new FileShareQueryResult { fileShares = shares, totalShareCount = shares.Length, totalShareCountSpecified = true };
       }
 
       /// <summary>Adds a share of a new name to an existing domain, served by the cluster's first host at the domain's primary address.</summary>
-      private ManagedObjectReference VsanCreateFileShare(Vim.VimClient c, VsanCreateFileShareRequestType r) => ChangeTask(c, r.cluster, "VsanCreateFileShare", _ =>
+      private ManagedObjectReference VsanCreateFileShare(Vim.VimClient c, VsanCreateFileShareRequestType r) => ChangeTask(c, r.cluster, "VsanCreateFileShare", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          var domain = files.Domains.FirstOrDefault(d => d.config.name == r.config.domainName) ?? throw new Vim.VimException($"The file service domain '{r.config.domainName}' does not exist.");
          if (files.Shares.Any(s => s.config.name == r.config.name))
             throw new Vim.VimException($"The file share '{r.config.name}' already exists.");
@@ -94,9 +86,9 @@ namespace VsanApi
       });
 
       /// <summary>Takes the name, quotas, permissions and policy the config gives, adds its labels and drops the deleted label keys.</summary>
-      private ManagedObjectReference VsanReconfigureFileShare(Vim.VimClient c, VsanReconfigureFileShareRequestType r) => ChangeTask(c, r.cluster, "VsanReconfigureFileShare", _ =>
+      private ManagedObjectReference VsanReconfigureFileShare(Vim.VimClient c, VsanReconfigureFileShareRequestType r) => ChangeTask(c, r.cluster, "VsanReconfigureFileShare", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          var (share, spec) = (Share(files, r.shareUuid), r.config);
          if (spec.name != null && spec.name != share.config.name && files.Shares.Any(s => s.config.name == spec.name))
             throw new Vim.VimException($"The file share '{spec.name}' already exists.");
@@ -107,9 +99,9 @@ namespace VsanApi
       });
 
       /// <summary>Removes the share; one with snapshots only when forced, and its snapshots with it.</summary>
-      private ManagedObjectReference VsanClusterRemoveShare(Vim.VimClient c, VsanClusterRemoveShareRequestType r) => ChangeTask(c, r.cluster, "VsanClusterRemoveShare", _ =>
+      private ManagedObjectReference VsanClusterRemoveShare(Vim.VimClient c, VsanClusterRemoveShareRequestType r) => ChangeTask(c, r.cluster, "VsanClusterRemoveShare", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          var share = Share(files, r.shareUuid);
          if (!r.force && files.Snapshots.Any(s => s.config.shareUuid == share.uuid))
             throw new Vim.VimException($"The file share '{share.config.name}' has snapshots.");
@@ -117,9 +109,9 @@ namespace VsanApi
          return files.Shares.Remove(share);
       });
 
-      private ManagedObjectReference VsanClusterCreateShareSnapshot(Vim.VimClient c, VsanClusterCreateShareSnapshotRequestType r) => ChangeTask(c, r.cluster, "VsanClusterCreateShareSnapshot", _ =>
+      private ManagedObjectReference VsanClusterCreateShareSnapshot(Vim.VimClient c, VsanClusterCreateShareSnapshotRequestType r) => ChangeTask(c, r.cluster, "VsanClusterCreateShareSnapshot", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          var share = Share(files, r.config.shareUuid);
          if (files.Snapshots.Any(s => s.config.shareUuid == share.uuid && s.config.name == r.config.name))
             throw new Vim.VimException($"The file share '{share.config.name}' already has a snapshot '{r.config.name}'.");
@@ -131,14 +123,14 @@ namespace VsanApi
       private VsanFileShareSnapshotQueryResult VsanClusterQueryShareSnapshots(Vim.VimClient c, VsanClusterQueryShareSnapshotsRequestType r)
       {
          var q = r.querySpec;
-         var snapshots = Files(c, r.cluster).Snapshots.Where(s => s.config.shareUuid == q.shareUuid && (q.snapshotNames == null || q.snapshotNames.Contains(s.config.name))
+         var snapshots = Of(c, r.cluster).Files.Snapshots.Where(s => s.config.shareUuid == q.shareUuid && (q.snapshotNames == null || q.snapshotNames.Contains(s.config.name))
             && (!q.startTimeSpecified || s.creationTime >= q.startTime) && (!q.endTimeSpecified || s.creationTime <= q.endTime)).ToArray();
          return new VsanFileShareSnapshotQueryResult { snapshots = snapshots, totalCount = snapshots.Length, totalCountSpecified = true };
       }
 
-      private ManagedObjectReference VsanClusterRemoveShareSnapshot(Vim.VimClient c, VsanClusterRemoveShareSnapshotRequestType r) => ChangeTask(c, r.cluster, "VsanClusterRemoveShareSnapshot", _ =>
+      private ManagedObjectReference VsanClusterRemoveShareSnapshot(Vim.VimClient c, VsanClusterRemoveShareSnapshotRequestType r) => ChangeTask(c, r.cluster, "VsanClusterRemoveShareSnapshot", settings =>
       {
-         var files = Files(c, r.cluster);
+         var files = settings.Files;
          return files.Snapshots.Remove(files.Snapshots.FirstOrDefault(s => s.config.shareUuid == r.shareUuid && s.config.name == r.snapshotName)
             ?? throw new Vim.VimException($"The file share '{Share(files, r.shareUuid).config.name}' has no snapshot '{r.snapshotName}'."));
       });
@@ -159,9 +151,8 @@ namespace VsanApi
       /// </summary>
       private ManagedObjectReference VsanDownloadFileServiceOvf(Vim.VimClient c, VsanDownloadFileServiceOvfRequestType r)
       {
-         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
          var key = new Uri(_factory.Url).Authority;
-         return (ManagedObjectReference)Bind(server.RunTask(server.Content.RootFolder, "VsanDownloadFileServiceOvf", () =>
+         return RunTask(c, Server(c).Content.RootFolder, "VsanDownloadFileServiceOvf", () =>
          {
             string version;
             try
@@ -178,7 +169,7 @@ namespace VsanApi
             ovfs.RemoveAll(o => o.version == version);
             ovfs.Add(new VsanFileServiceOvfSpec { version = version, updateTime = DateTime.UtcNow, updateTimeSpecified = true });
             return null;
-         }), typeof(ManagedObjectReference));
+         });
       }
 
       /// <summary>The HCI mesh datastore sources (remote vCenters with the credentials they were added with) of each server.</summary>
@@ -203,7 +194,7 @@ namespace VsanApi
             throw new Vim.VimException($"The certificate given for {info.vcHost} is not its certificate.");
          Remote(info.vcHost, info.user, info.password).Logout();
          Sources().Add((new VsanHciMeshDatastoreSource { vcInfo = new VsanRemoteVcInfo { vcHost = info.vcHost, linkType = info.linkType } }, info.user, info.password));
-         return RootTask(c, "VsanCreateDatastoreSource");
+         return RunTask(c, Server(c).Content.RootFolder, "VsanCreateDatastoreSource", () => null);
       }
 
       /// <summary>Removes a source, given its credentials, whose datastores no cluster mounts.</summary>
@@ -214,11 +205,10 @@ namespace VsanApi
          if (source.Source == null)
             throw new Vim.VimException($"The vCenter {info.vcHost} is not a datastore source.");
          Remote(info.vcHost, info.user, info.password).Logout();
-         var prefix = new Uri(_factory.Url).Authority + "/";
-         if (ClusterSettings.Any(s => s.Key.StartsWith(prefix) && s.Value.Config.xvcDatastoreConfig?.xvcDatastores?.Any(d => d.ownerVc == info.vcHost) == true))
+         if (ServerSettings().Any(s => s.Config.xvcDatastoreConfig?.xvcDatastores?.Any(d => d.ownerVc == info.vcHost) == true))
             throw new Vim.VimException($"Datastores of the vCenter {info.vcHost} are still mounted.");
          Sources().Remove(source);
-         return RootTask(c, "VsanDestroyDatastoreSource");
+         return RunTask(c, Server(c).Content.RootFolder, "VsanDestroyDatastoreSource", () => null);
       }
 
       /// <summary>
@@ -240,9 +230,6 @@ namespace VsanApi
             }))).ToArray();
       }
 
-      /// <summary>The iSCSI target service's home object of each cluster, by server and cluster.</summary>
-      private static readonly Dictionary<string, VsanObjectInformation> HomeObjects = new Dictionary<string, VsanObjectInformation>();
-
       /// <summary>
       /// The parts of a reconfiguration served here: the iSCSI target service (its settings, with the server's defaults, and VIP configs
       /// taken into the cluster's config, its home object made when it is turned on); remote vSAN datastores of other clusters, mounted on the cluster's hosts;
@@ -252,7 +239,8 @@ namespace VsanApi
       {
          if (spec.iscsiSpec != null)
          {
-            var (config, iscsi) = (Of(cluster).Config, spec.iscsiSpec);
+            var (settings, iscsi) = (Of(cluster), spec.iscsiSpec);
+            var config = settings.Config;
             var old = config.iscsiConfig as VsanIscsiTargetServiceSpec ?? new VsanIscsiTargetServiceSpec();
             var defaults = iscsi.defaultConfig ?? old.defaultConfig ?? new VsanIscsiTargetServiceDefaultConfigSpec();
             (defaults.networkInterface, defaults.port, defaults.portSpecified) = (defaults.networkInterface ?? "vmk0", defaults.portSpecified ? defaults.port : 3260, true);
@@ -262,12 +250,11 @@ namespace VsanApi
                enabled = iscsi.enabledSpecified ? iscsi.enabled : old.enabled, enabledSpecified = true, defaultConfig = defaults,
                vipConfigs = iscsi.vipConfigs ?? old.vipConfigs, homeObjectStoragePolicy = iscsi.homeObjectStoragePolicy ?? old.homeObjectStoragePolicy
             };
-            var key = new Uri(_factory.Url).Authority + "/" + cluster.MoRef.Value;
-            if (config.iscsiConfig.enabled && (!HomeObjects.ContainsKey(key) || iscsi.homeObjectStoragePolicy != null))
-               HomeObjects[key] = IscsiObject(iscsi.homeObjectStoragePolicy ?? old.homeObjectStoragePolicy);
+            if (config.iscsiConfig.enabled && (settings.HomeObject == null || iscsi.homeObjectStoragePolicy != null))
+               settings.HomeObject = IscsiObject(iscsi.homeObjectStoragePolicy ?? old.homeObjectStoragePolicy);
          }
          if (spec.datastoreConfig is VsanAdvancedDatastoreConfig remote)
-            ((Vim.VimService)((Vim.VimClientImpl)c).VimService).MountRemoteVsan(cluster.MoRef, (remote.remoteDatastores ?? new ManagedObjectReference[0]).Select(Ref).ToArray());
+            Server(c).MountRemoteVsan(cluster.MoRef, (remote.remoteDatastores ?? new ManagedObjectReference[0]).Select(Ref).ToArray());
          foreach (var d in spec.xvcDatastoreConfig?.xvcDatastores ?? new VsanXVCDatastoreInfo[0])
          {
             var source = Sources().FirstOrDefault(s => s.Source.vcInfo.vcHost == d.ownerVc);
@@ -280,7 +267,7 @@ namespace VsanApi
       }
 
       private VsanObjectInformation VsanVitGetHomeObject(Vim.VimClient c, VsanVitGetHomeObjectRequestType r) =>
-         HomeObjects.TryGetValue(new Uri(_factory.Url).Authority + "/" + Cluster(c, r.cluster).MoRef.Value, out var home) ? home : throw new Vim.VimException("The iSCSI target service is not enabled on the cluster.");
+         Of(c, r.cluster).HomeObject ?? throw new Vim.VimException("The iSCSI target service is not enabled on the cluster.");
 
       private static VsanXvcQueryResultSet Xvc(string[] properties, IEnumerable<object[]> items)
       {
@@ -300,12 +287,6 @@ namespace VsanApi
       private static string Cert(string vcHost) => $"CN={vcHost}, OU={RemoteServer(vcHost).Content.About.InstanceUuid}";
 
       private static Vim.VimService RemoteServer(string vcHost) => Vim.VimService.Get(new Uri($"https://{vcHost}/sdk").Authority);
-
-      private ManagedObjectReference RootTask(Vim.VimClient c, string name)
-      {
-         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
-         return (ManagedObjectReference)Bind(server.RunTask(server.Content.RootFolder, name, () => null), typeof(ManagedObjectReference));
-      }
 
       private static VsanFileServiceDomain Domain(FileService files, string uuid) =>
          files.Domains.FirstOrDefault(d => d.uuid == uuid) ?? throw new Vim.VimException($"The file service domain '{uuid}' does not exist.");

@@ -17,9 +17,6 @@ namespace VsanApi
       /// <summary>Resource checks run, by server host, cluster and the check's operation, action and entities.</summary>
       private static readonly Dictionary<string, VsanResourceCheckStatus> ResourceChecks = new Dictionary<string, VsanResourceCheckStatus>();
 
-      /// <summary>Storage performance tests run, by server host and cluster, newest first.</summary>
-      private static readonly Dictionary<string, List<VsanClusterVmdkLoadTestResult>> LoadTests = new Dictionary<string, List<VsanClusterVmdkLoadTestResult>>();
-
       /// <summary>Wipe speed of a disk, bytes a second.</summary>
       private const long WipeRate = 200L << 20;
 
@@ -75,7 +72,7 @@ namespace VsanApi
       {
          var objects = Of(c, (ManagedObjectReference)Bind(cluster, typeof(ManagedObjectReference))).Rebalancing
             ? Server(c).VsanObjects(cluster).Where(o => o.Components.Length > 0 && (uuids == null || uuids.Contains(o.Uuid))).ToArray() : new Vim.VimService.VsanDomObject[0];
-         var bytes = objects.Sum(o => o.Size * o.Components.Length);
+         var bytes = Used(objects);
          return Full(new VsanHostVsanObjectSyncQueryResult
          {
             totalObjectsToSync = objects.Length, totalBytesToSync = bytes, totalRecoveryETA = bytes / (100 << 20),
@@ -97,25 +94,26 @@ namespace VsanApi
          return result;
       }
 
-      private VsanWhatIfEvacResult VsanQueryWhatIfEvacuationResult(Vim.VimClient c, VsanQueryWhatIfEvacuationResultRequestType r) => WhatIf(c, SystemHost(c, r._this).Parent, r.evacEntityUuid);
+      private VsanWhatIfEvacResult VsanQueryWhatIfEvacuationResult(Vim.VimClient c, VsanQueryWhatIfEvacuationResultRequestType r) => WhatIf(c, SystemHost(c, r._this).Parent, r.evacEntityUuid, out _);
 
       /// <summary>
       /// What taking out an entity (a host by its node uuid, a disk group by its cache disk, or a capacity disk) does to the
       /// cluster's objects. Without moving data, objects with no copy left are inaccessible and those with fewer copies incompliant;
       /// keeping them accessible moves the copies of the former; moving all data moves every copy that is taken out. A copy moves to
       /// a host with a claimed capacity disk that keeps and holds no copy of the object; space it cannot find is extra space needed.
+      /// The cluster's objects are handed out too.
       /// </summary>
-      private VsanWhatIfEvacResult WhatIf(Vim.VimClient c, Vim.ManagedObjectReference cluster, string entity)
+      private VsanWhatIfEvacResult WhatIf(Vim.VimClient c, Vim.ManagedObjectReference cluster, string entity, out Vim.VimService.VsanDomObject[] objects)
       {
          var hosts = Cluster(c, (ManagedObjectReference)Bind(cluster, typeof(ManagedObjectReference))).Host.Select(h => Host(c, h)).ToArray();
          var groups = hosts.SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping.Select(g => (Host: h, Group: g))).ToArray();
          var gone = groups.Where(g => g.Host.MoRef.Value == entity || g.Group.Ssd.VsanDiskInfo.VsanUuid == entity).SelectMany(g => g.Group.NonSsd)
-            .Concat(groups.SelectMany(g => g.Group.NonSsd).Where(d => d.VsanDiskInfo.VsanUuid == entity)).Select(d => d.VsanDiskInfo.VsanUuid).ToHashSet();
+            .Concat(hosts.SelectMany(Vim.VimService.ClaimedCapacityDisks).Where(d => d.VsanDiskInfo.VsanUuid == entity)).Select(d => d.VsanDiskInfo.VsanUuid).ToHashSet();
          if (gone.Count == 0 && !hosts.Any(h => h.MoRef.Value == entity))
             throw new Vim.VimException($"No host, disk group or disk of the cluster has the vSAN uuid {entity}.");
-         var affected = Server(c).VsanObjects(cluster).Where(o => o.Components.Any(k => gone.Contains(k.Disk.VsanDiskInfo.VsanUuid))).ToArray();
+         var affected = (objects = Server(c).VsanObjects(cluster)).Where(o => o.Components.Any(k => gone.Contains(k.Disk.VsanDiskInfo.VsanUuid))).ToArray();
          var lost = affected.Where(o => o.Components.All(k => gone.Contains(k.Disk.VsanDiskInfo.VsanUuid))).ToArray();
-         bool Spare(Vim.VimService.VsanDomObject o) => groups.Any(g => g.Group.NonSsd.Any(d => !gone.Contains(d.VsanDiskInfo.VsanUuid)) && o.Components.All(k => !k.Host.MoRef.Equals(g.Host.MoRef)));
+         bool Spare(Vim.VimService.VsanDomObject o) => hosts.Any(h => Vim.VimService.ClaimedCapacityDisks(h).Any(d => !gone.Contains(d.VsanDiskInfo.VsanUuid)) && o.Components.All(k => !k.Host.MoRef.Equals(h.MoRef)));
          VsanWhatIfEvacDetail Detail(Vim.VimService.VsanDomObject[] moved, Vim.VimService.VsanDomObject[] inaccessible, IEnumerable<Vim.VimService.VsanDomObject> incompliant) => Full(new VsanWhatIfEvacDetail
          {
             success = inaccessible.Length == 0 && moved.All(Spare), bytesToSync = moved.Sum(o => o.Size), extraSpaceNeeded = moved.Where(o => !Spare(o)).Sum(o => o.Size),
@@ -137,13 +135,12 @@ namespace VsanApi
          var hosts = cluster.Host.Select(h => Host(c, h)).ToArray();
          var leaving = hosts.Where(h => spec.entities?.Contains(h.MoRef.Value) == true).ToArray();
          var action = spec.maintenanceSpec?.vsanMode?.objectAction;
-         return (ManagedObjectReference)Bind(Server(c).RunTask(cluster.MoRef, "VsanPerformResourceCheck", () =>
+         return RunTask(c, cluster.MoRef, "VsanPerformResourceCheck", () =>
          {
             if (leaving.Length == 0)
                throw new Vim.VimException("The resource check names no host of the cluster.");
-            var whatIf = WhatIf(c, cluster.MoRef, leaving[0].MoRef.Value);
+            var whatIf = WhatIf(c, cluster.MoRef, leaving[0].MoRef.Value, out var objects);
             var detail = action switch { "evacuateAllData" => whatIf.evacAllData, "ensureObjectAccessibility" => whatIf.ensureAccess, "noAction" => whatIf.noAction, _ => throw new Vim.VimException($"The object action '{action}' is not one of evacuateAllData, ensureObjectAccessibility, noAction.") };
-            var objects = Server(c).VsanObjects(cluster.MoRef);
             return ResourceChecks[CheckKey(cluster, spec)] = new VsanResourceCheckStatus
             {
                status = "resourceCheckCompleted",
@@ -162,7 +159,7 @@ namespace VsanApi
                   }).ToArray()
                })
             };
-         }), typeof(ManagedObjectReference));
+         });
       }
 
       private VsanResourceCheckStatus VsanGetResourceCheckStatus(Vim.VimClient c, VsanGetResourceCheckStatusRequestType r) =>
@@ -179,12 +176,12 @@ namespace VsanApi
          var refused = statuses.FirstOrDefault(s => s.eligible != "eligible");
          if (refused != null)
             throw new Vim.VimException($"The disk {refused.disk} cannot be wiped: {refused.ineligibleReason[0].message}");
-         return (ManagedObjectReference)Bind(Server(c).RunTask(host.MoRef, "VsanHostWipeDisk", () =>
+         return RunTask(c, host.MoRef, "VsanHostWipeDisk", () =>
          {
             foreach (var s in statuses)
                Wipes[WipeKey(host, s.disk)] = new VsanHostWipeDiskStatus { disk = s.disk, wipeState = "inProgress", wipeStartTime = DateTime.UtcNow, wipeStartTimeSpecified = true, estimatedTime = s.estimatedTime, estimatedTimeSpecified = true, percentageCompletedSpecified = true };
             return null;
-         }), typeof(ManagedObjectReference));
+         });
       }
 
       private VsanHostWipeDiskStatus[] VsanHostQueryWipeDisk(Vim.VimClient c, VsanHostQueryWipeDiskRequestType r) => WipeStatus(c, SystemHost(c, r._this), r.disks);
@@ -279,12 +276,12 @@ namespace VsanApi
       private ManagedObjectReference VsanVcClusterRunVmdkLoadTest(Vim.VimClient c, VsanVcClusterRunVmdkLoadTestRequestType r)
       {
          var cluster = Cluster(c, r.cluster);
-         var tests = LoadTests.TryGetValue(Key(cluster), out var list) ? list : LoadTests[Key(cluster)] = new List<VsanClusterVmdkLoadTestResult>();
+         var tests = Of(cluster).LoadTests;
          var result = new VsanClusterVmdkLoadTestResult
          {
             hostResults = cluster.Host.Select(h => Host(c, h)).Select(h =>
             {
-               var iops = Usable(h) ? DiskIops * h.Config.VsanHostConfig.StorageInfo.DiskMapping.Sum(g => g.NonSsd.Length) : 0;
+               var iops = Usable(h) ? DiskIops * Vim.VimService.ClaimedCapacityDisks(h).Count() : 0;
                var fault = iops > 0 ? null : "The host is not usable or has no claimed capacity disks.";
                return new VsanHostVmdkLoadTestResult
                {
@@ -298,16 +295,13 @@ namespace VsanApi
          };
          var failed = result.hostResults.Count(h => h.issueFound);
          result.clusterResult = TestResult(failed, result.hostResults.Length);
-         result.task = (ManagedObjectReference)Bind(Server(c).RunTask(cluster.MoRef, "VsanVcClusterRunVmdkLoadTest", () => result), typeof(ManagedObjectReference));
+         result.task = RunTask(c, cluster.MoRef, "VsanVcClusterRunVmdkLoadTest", () => result);
          tests.Insert(0, result);
          return result.task;
       }
 
       private VsanClusterVmdkLoadTestResult[] VsanQueryVcClusterVmdkLoadHistoryTest(Vim.VimClient c, VsanQueryVcClusterVmdkLoadHistoryTestRequestType r) =>
-         (LoadTests.TryGetValue(Key(Cluster(c, r.cluster)), out var list) ? list : new List<VsanClusterVmdkLoadTestResult>())
-            .Where(t => r.taskId == null || t.task.Value == r.taskId).Take(r.count > 0 ? r.count : int.MaxValue).ToArray();
-
-      private string Key(Vim.ClusterComputeResource cluster) => new Uri(_factory.Url).Authority + "/" + cluster.MoRef.Value;
+         Of(c, r.cluster).LoadTests.Where(t => r.taskId == null || t.task.Value == r.taskId).Take(r.count > 0 ? r.count : int.MaxValue).ToArray();
 
       private Vim.VimService.VsanDomObject[] Objects(Vim.VimClient c, ManagedObjectReference cluster) => Server(c).VsanObjects(Cluster(c, cluster).MoRef);
 

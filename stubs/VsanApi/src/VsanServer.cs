@@ -34,6 +34,10 @@ namespace VsanApi
          public List<VsanIscsiLUN> Luns = new List<VsanIscsiLUN>();
          public List<VsanIscsiInitiatorGroup> Groups = new List<VsanIscsiInitiatorGroup>();
          public List<string> SilentChecks = new List<string>();
+         public List<VsanClusterVmdkLoadTestResult> LoadTests = new List<VsanClusterVmdkLoadTestResult>();
+         public ClusterPowerContext Power = new ClusterPowerContext { currentClusterPowerStatus = "clusterPoweredOn" };
+         public VsanObjectInformation HomeObject;
+         public FileService Files = new FileService();
       }
 
       private static readonly Dictionary<string, Settings> ClusterSettings = new Dictionary<string, Settings>();
@@ -128,7 +132,7 @@ namespace VsanApi
       {
          var host = Host(c, Ref(r.spec?.host));
          if (r.spec.creationType == DirectDiskType)
-            return DiskTask(c, host.MoRef, "InitializeDiskMappings", () => r.spec.capacityDisks.Select(d => Claim(host, d.canonicalName, DirectDiskType)).ToArray());
+            return ChangeTask(c, host.MoRef, "InitializeDiskMappings", () => r.spec.capacityDisks.Select(d => Claim(host, d.canonicalName, DirectDiskType)).ToArray());
          var allFlash = r.spec.creationType == "allFlash";
          if (r.spec.creationType != "hybrid" && !allFlash)
             throw new Vim.VimException($"The disk claim type {r.spec.creationType} is not supported.");
@@ -147,9 +151,8 @@ namespace VsanApi
       /// <summary>Capacity of the cluster: the capacity disks of its hosts' disk groups and storage pools; each copy (component) of a vSAN object on them uses the object's size.</summary>
       private VsanSpaceUsage VsanQuerySpaceUsage(Vim.VimClient c, VsanQuerySpaceUsageRequestType r)
       {
-         var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping.SelectMany(m => m.NonSsd).Concat(Server(c).VsanPoolDisks(h)))
-            .Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
-         var types = Objects(c, r.cluster).Where(o => o.Components.Length > 0).GroupBy(o => o.Type).Select(g => Space(g.Key, g.Sum(o => o.Size), g.Sum(o => o.Size * o.Components.Length))).ToArray();
+         var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(Server(c).VsanCapacityDisks).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+         var types = Objects(c, r.cluster).Where(o => o.Components.Length > 0).GroupBy(o => o.Type).Select(g => Space(g.Key, g.Sum(o => o.Size), Used(g))).ToArray();
          var used = types.Sum(t => t.usedB);
          return new VsanSpaceUsage
          {
@@ -161,6 +164,9 @@ namespace VsanApi
       /// <summary>Space of objects: one copy of each is primary data, the other copies overhead.</summary>
       private static VsanObjectSpaceSummary Space(string type, long primary, long used) =>
          new VsanObjectSpaceSummary { objType = type, primaryCapacityB = primary, primaryCapacityBSpecified = true, usedB = used, usedBSpecified = true, overheadB = used - primary, overheadBSpecified = true };
+
+      /// <summary>Space the objects use: their size for each copy (component).</summary>
+      private static long Used(IEnumerable<Vim.VimService.VsanDomObject> objects) => objects.Sum(o => o.Size * o.Components.Length);
 
       private VsanClusterHclInfo VsanVcClusterGetHclInfo(Vim.VimClient c, VsanVcClusterGetHclInfoRequestType r)
       {
@@ -191,13 +197,12 @@ namespace VsanApi
       /// <summary>Sets the preferred fault domain, one the cluster's hosts are given, as a task of the cluster.</summary>
       private ManagedObjectReference VSANVcSetPreferredFaultDomain(Vim.VimClient c, VSANVcSetPreferredFaultDomainRequestType r)
       {
-         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
-         return (ManagedObjectReference)Bind(server.RunTask(Ref(r.cluster), "VSANVcSetPreferredFaultDomain", () =>
+         return RunTask(c, Ref(r.cluster), "VSANVcSetPreferredFaultDomain", () =>
          {
             if (!FaultDomains(c, r.cluster).Contains(r.preferredFd))
                throw new Vim.VimException($"The fault domain '{r.preferredFd}' does not exist in the cluster.");
             return Of(c, r.cluster).PreferredFaultDomain = r.preferredFd;
-         }), typeof(ManagedObjectReference));
+         });
       }
 
       /// <summary>The stand-in's clusters have no witness hosts.</summary>
@@ -379,13 +384,21 @@ namespace VsanApi
          target.initiatorGroups = target.initiatorGroups.Where(n => n != group.name).ToArray();
       }
 
-      /// <summary>Makes a change of the cluster's iSCSI state (a refused one is a fault of the call) and answers it as a finished task of the cluster.</summary>
-      private ManagedObjectReference ChangeTask(Vim.VimClient c, ManagedObjectReference cluster, string name, Func<Settings, object> work)
+      /// <summary>Makes a change of the cluster's settings (a refused one is a fault of the call) and answers it as a finished task of the cluster.</summary>
+      private ManagedObjectReference ChangeTask(Vim.VimClient c, ManagedObjectReference cluster, string name, Func<Settings, object> work) => ChangeTask(c, Ref(cluster), name, () => work(Of(c, cluster)));
+
+      private static ManagedObjectReference ChangeTask(Vim.VimClient c, Vim.ManagedObjectReference entity, string name, Action work) => ChangeTask(c, entity, name, () => { work(); return null; });
+
+      /// <summary>Makes a change (a refused one is a fault of the call) and answers it as a finished task of the entity.</summary>
+      private static ManagedObjectReference ChangeTask(Vim.VimClient c, Vim.ManagedObjectReference entity, string name, Func<object> work)
       {
-         var result = work(Of(c, cluster));
-         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
-         return (ManagedObjectReference)Bind(server.RunTask(Ref(cluster), name, () => result), typeof(ManagedObjectReference));
+         var result = work();
+         return RunTask(c, entity, name, () => result);
       }
+
+      /// <summary>Runs the work as a task of the entity on the VI server (a refused one fails the task) and answers the task.</summary>
+      private static ManagedObjectReference RunTask(Vim.VimClient c, Vim.ManagedObjectReference entity, string name, Func<object> work) =>
+         (ManagedObjectReference)Bind(Server(c).RunTask(entity, name, work), typeof(ManagedObjectReference));
 
       private static VsanObjectInformation IscsiObject(VirtualMachineProfileSpec policy) => new VsanObjectInformation
       {
@@ -431,8 +444,7 @@ namespace VsanApi
       {
          VsanCluster(c, cluster);
          var settings = Of(c, cluster);
-         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
-         return (ManagedObjectReference)Bind(server.RunTask(Ref(cluster), start ? "VsanRebalanceCluster" : "VsanStopRebalanceCluster", () => settings.Rebalancing = start), typeof(ManagedObjectReference));
+         return RunTask(c, Ref(cluster), start ? "VsanRebalanceCluster" : "VsanStopRebalanceCluster", () => settings.Rebalancing = start);
       }
 
       private bool VsanVcUpdateHclDbFromWeb(Vim.VimClient c, VsanVcUpdateHclDbFromWebRequestType r) => UpdateHclDb(c);
@@ -454,9 +466,8 @@ namespace VsanApi
       /// <summary>The HCL database is one for the server: every cluster of it gets the new update time.</summary>
       private bool UpdateHclDb(Vim.VimClient c)
       {
-         var prefix = new Uri(_factory.Url).Authority + "/";
-         foreach (var s in ClusterSettings.Where(s => s.Key.StartsWith(prefix)))
-            s.Value.HclDbLastUpdate = DateTime.UtcNow;
+         foreach (var s in ServerSettings())
+            s.HclDbLastUpdate = DateTime.UtcNow;
          return true;
       }
 
@@ -465,14 +476,13 @@ namespace VsanApi
       {
          var disks = VsanCluster(c, r.cluster).Host.SelectMany(h => Host(c, h).Config.StorageDevice.ScsiLun.OfType<Vim.HostScsiDisk>()).Where(d => d.VsanDiskInfo != null).ToArray();
          var config = Of(c, r.cluster).Config;
-         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
-         return (ManagedObjectReference)Bind(server.RunTask(Ref(r.cluster), "PerformVsanUpgradeEx", () =>
+         return RunTask(c, Ref(r.cluster), "PerformVsanUpgradeEx", () =>
          {
             foreach (var d in disks) d.VsanDiskInfo.FormatVersion = FormatVersion;
             config.dataEfficiencyConfig = r.spec?.dataEfficiencyConfig ?? config.dataEfficiencyConfig;
             config.dataEncryptionConfig = r.spec?.dataEncryptionConfig ?? config.dataEncryptionConfig;
             return null;
-         }), typeof(ManagedObjectReference));
+         });
       }
 
       /// <summary>A test VM can be created on each connected host out of maintenance mode; the result joins the cluster's history, newest first.</summary>
@@ -510,16 +520,18 @@ namespace VsanApi
          overallStatus = failed == 0 ? "green" : "red", overallStatusDescription = $"{failed} of {hosts} hosts failed the test.", timestamp = DateTime.UtcNow
       };
 
-      /// <summary>Queues the cluster's objects for repair as a task of the cluster; the task fails where vSAN is off. The stand-in stores no objects, so none needs repair.</summary>
+      /// <summary>
+      /// Queues the cluster's objects for repair as a task of the cluster, its result the UUIDs given; the task fails where vSAN is off.
+      /// The stand-in places each object's copies by the claimed disks (VimService.VsanObjects), so a repair changes none.
+      /// </summary>
       private ManagedObjectReference VsanHealthRepairClusterObjectsImmediate(Vim.VimClient c, VsanHealthRepairClusterObjectsImmediateRequestType r)
       {
          Cluster(c, r.cluster);
-         var server = (Vim.VimService)((Vim.VimClientImpl)c).VimService;
-         return (ManagedObjectReference)Bind(server.RunTask(Ref(r.cluster), "VsanHealthRepairClusterObjectsImmediate", () =>
+         return RunTask(c, Ref(r.cluster), "VsanHealthRepairClusterObjectsImmediate", () =>
          {
             VsanCluster(c, r.cluster);
             return r.uuids ?? new string[0];
-         }), typeof(ManagedObjectReference));
+         });
       }
 
       /// <summary>The operations served: methods taking the client and a request body.</summary>
@@ -531,6 +543,13 @@ namespace VsanApi
       {
          var key = new Uri(_factory.Url).Authority + "/" + cluster.MoRef.Value;
          return ClusterSettings.TryGetValue(key, out var settings) ? settings : ClusterSettings[key] = new Settings();
+      }
+
+      /// <summary>The settings of this server's clusters.</summary>
+      private IEnumerable<Settings> ServerSettings()
+      {
+         var prefix = new Uri(_factory.Url).Authority + "/";
+         return ClusterSettings.Where(s => s.Key.StartsWith(prefix)).Select(s => s.Value);
       }
 
       /// <summary>Names of the fault domains the cluster's hosts are given.</summary>

@@ -15,16 +15,12 @@ namespace EvteTo.VimAutomation.Tests
          function Err([scriptblock]$s) { try { & $s; 'no error' } catch { $_.Exception.Message } }
          " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
 
-      // The CNS calls go through the vSAN service, found through the versions file of a served VI server: each test has a server of its own.
-      private static string[] Cns(string body) => PowerShellHost.Run(@"
-         $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
-         $s = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
-         $client = $vc.ClientManager.GetClientByConnectionId($s[0].Id)
-         function Datastores([string[]]$n) { $client.StorageService.GetDatastore($null, $n, $null, $false) }
-         function VM([string]$n) { $client.InventoryService.GetVM($null, $null, [string[]]$n, $null, $true, $null, $null) }
+      // The preamble of VsanTests: the CNS calls go through the vSAN service, found through the versions file of a served VI server.
+      private static string[] Cns(string body) => VsanTests.Vsan(@"
+         function Datastores([string[]]$n) { $cl.StorageService.GetDatastore($null, $n, $null, $false) }
+         function VM([string]$n) { $cl.InventoryService.GetVM($null, $null, [string[]]$n, $null, $true, $null, $null) }
          function Meta($pv) { New-CnsVolumeMetadata -ContainerCluster (New-CnsContainerCluster -KubernetesClusterId 'k8s-1' -ClusterType Kubernetes -VSphereUser 'administrator@local') -CnsEntityMetadata (New-CnsKubernetesEntityMetadata -EntityType PersistentVolume -EntityName $pv -KubernetesClusterId 'k8s-1') }
-         function Err([scriptblock]$s) { try { & $s; 'no error' } catch { $_.Exception.Message } }
-         " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
+         " + body);
 
       [Fact]
       public void NewNfsUser_SetsTheUserOfDomainHostsOnly()
@@ -384,12 +380,23 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Contains("is already attached to the virtual machine web-01", result[4]);
       }
 
+      // A VI task that fails (a CNS volume attached again) ends with its error when the converter throws it, under Continue too.
+      [Fact(Timeout = 60000)]
+      public async System.Threading.Tasks.Task FailedTask_EndsWithItsError()
+      {
+         var result = await System.Threading.Tasks.Task.Run(() => Cns(@"
+            $vol = New-CnsVolume -Name 'vol-f' -Datastore (Datastores 'datastore-shared') -CapacityMB 256 -DynamicBlock -CnsVolumeMetadata (Meta 'pv-f')
+            $null = New-CnsVolumeAttachment -CnsVolume $vol -VM (VM 'web-01') -Confirm:$false
+            New-CnsVolumeAttachment -CnsVolume $vol -VM (VM 'web-01') -Confirm:$false -ErrorAction SilentlyContinue -ErrorVariable failed
+            ""$failed"""));
+         Assert.Contains("Task not completed successfully", result.Single());
+      }
+
       [Fact]
       public void NewCnsVolume_MakesFileVolumesOfVsanFileShares()
       {
          var result = Cns(@"
-            $spec = [EvteTo.Vsan.Views.VimVsanReconfigSpec]@{ Modify = $true; VsanClusterConfig = [EvteTo.Vim.VsanClusterConfigInfo]@{ Enabled = $true } }
-            $null = (Get-VsanView -Id 'VsanVcClusterConfigSystem-vsan-cluster-config-system').VsanClusterReconfig([EvteTo.Vim.ManagedObjectReference]@{ Type = 'ClusterComputeResource'; Value = 'domain-c7' }, $spec)
+            EnableVsan Cluster-01
             $ip = New-VsanFileServerIpConfig -Gateway 10.0.0.1 -IpAddress 10.0.0.10 -SubnetMask 255.255.255.0 -Fqdn fs10.corp.local -IsPrimary
             $fs = New-VsanFileShare -FileServiceDomain (New-VsanFileServiceDomain -Cluster Cluster-01 -Name fsd -VsanFileServerIpConfig $ip -DnsSuffix corp.local -DnsServerAddress 10.0.0.2) -Name s1
             (New-CnsVolume -Name 'vol-f' -FileShare $fs -StaticFileShare -CnsVolumeMetadata (Meta 'pv-f')).VsanFileShare.Name

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -39,22 +38,22 @@ public class DemoComponent : ComponentInterop {{
       {
          // Two pwsh sessions: the core service and CEIP are one per process; the usage and settings files go under a HOME of their own.
          var home = Directory.CreateTempSubdirectory("ceip").FullName;
-         string Session(string script)
+         var start = $"$env:HOME = '{home}'; Import-Module '{PowerShellHost.OutDir}/EvteTo.VimAutomation.Storage.Commands.psd1'\n";
+         try
          {
-            using var pwsh = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { "pwsh", "-NoProfile", "-Command", $"$env:HOME = '{home}'; Import-Module '{PowerShellHost.OutDir}/EvteTo.VimAutomation.Storage.Commands.psd1'; {script}" }, WorkingDirectory = PowerShellHost.OutDir, RedirectStandardOutput = true });
-            var output = pwsh.StandardOutput.ReadToEnd();
-            pwsh.WaitForExit();
-            return output;
+            PowerShellHost.RunInPwsh(start + @"[EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.CeipService.JoinCeipProgram()
+               $port = [EvteTo.Vim.VimService]::Serve(0)
+               $null = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.ConnectViServer([string[]]'127.0.0.1', $port, 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
+               $null = Get-VsanView; $null = Get-SpbmStoragePolicy; $null = Get-SpbmStoragePolicy");
+            var sent = PowerShellHost.RunInPwsh(start + @"foreach ($i in 1..100) { $sent = [EvteTo.VimAutomation.Ceip.CeipManager]::TelemetryClient.Sent; if ($sent.Count) { break }; Start-Sleep -Milliseconds 100 }
+               $sent | ForEach-Object { ""$($_.Type) $($_.Name) $($_.UsedCount)"" }");
+            Assert.Equal(new[] { "CmdletFeature EvteTo.VimAutomation.Storage.Commands\\Get-SpbmStoragePolicy 2", "CmdletFeature EvteTo.VimAutomation.Storage.Commands\\Get-VsanView 1", "ComponentFeature EvteTo.VimAutomation.Storage.Commands 3" },
+               sent.OrderBy(l => l, StringComparer.Ordinal).ToArray());
          }
-         Session(@"[EvteTo.VimAutomation.Sdk.Interop.V1.CoreServiceFactory]::CoreService.CeipService.JoinCeipProgram()
-            $port = [EvteTo.Vim.VimService]::Serve(0)
-            $null = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService.ClientManager.ConnectViServer([string[]]'127.0.0.1', $port, 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
-            $null = Get-VsanView; $null = Get-SpbmStoragePolicy; $null = Get-SpbmStoragePolicy");
-         var sent = Session(@"foreach ($i in 1..100) { $sent = [EvteTo.VimAutomation.Ceip.CeipManager]::TelemetryClient.Sent; if ($sent.Count) { break }; Start-Sleep -Milliseconds 100 }
-            $sent | ForEach-Object { ""$($_.Type) $($_.Name) $($_.UsedCount)"" }");
-         Directory.Delete(home, true);
-         Assert.Equal(new[] { "CmdletFeature EvteTo.VimAutomation.Storage.Commands\\Get-SpbmStoragePolicy 2", "CmdletFeature EvteTo.VimAutomation.Storage.Commands\\Get-VsanView 1", "ComponentFeature EvteTo.VimAutomation.Storage.Commands 3" },
-            sent.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).OrderBy(l => l, StringComparer.Ordinal).ToArray());
+         finally
+         {
+            Directory.Delete(home, true);
+         }
       }
    }
 }

@@ -15,6 +15,39 @@ namespace EvteTo.VimAutomation.Tests
    {
       public static readonly string OutDir = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", "..", "..", "..", "out"));
 
+      /// <summary>
+      /// Runs script in a `dotnet pwsh` process of its own, for a library whose registration would
+      /// stay in this process; its output lines are returned.
+      /// </summary>
+      public static string[] RunInPwsh(string script)
+      {
+         string file = Path.Combine(Path.GetTempPath(), "evteto-" + Guid.NewGuid().ToString("N") + ".ps1");
+         File.WriteAllText(file, "$ErrorActionPreference = 'Stop'; $PSStyle.OutputRendering = 'PlainText'\n" + script);
+         try
+         {
+            var start = new System.Diagnostics.ProcessStartInfo("dotnet", $"pwsh -NoProfile -NonInteractive -File \"{file}\"")
+            {
+               WorkingDirectory = Path.GetDirectoryName(OutDir),
+               RedirectStandardOutput = true,
+               RedirectStandardError = true
+            };
+            start.Environment["TERM"] = "dumb";
+            using var process = System.Diagnostics.Process.Start(start);
+            var error = process.StandardError.ReadToEndAsync();
+            var output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            if (process.ExitCode != 0 || error.Result.Length > 0)
+            {
+               throw new InvalidOperationException(error.Result + output);
+            }
+            return output.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r')).ToArray();
+         }
+         finally
+         {
+            File.Delete(file);
+         }
+      }
+
       public static Collection<PSObject> Run(string script, params string[] modules)
       {
          var state = InitialSessionState.CreateDefault2();

@@ -37,23 +37,6 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal(new[] { "web-01" }, result);
       }
 
-      // A VI task that fails (a CNS volume attached again) ends with its error when the converter throws it, under Continue too.
-      [Fact(Timeout = 60000)]
-      public async System.Threading.Tasks.Task FailedTask_EndsWithItsError()
-      {
-         var result = await System.Threading.Tasks.Task.Run(() => PowerShellHost.Run(@"
-            $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
-            $s = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
-            $client = $vc.ClientManager.GetClientByConnectionId($s[0].Id)
-            $vm = @($client.InventoryService.GetVM($null, $null, [string[]]'web-01', $null, $true, $null, $null))[0]
-            $meta = New-CnsVolumeMetadata -ContainerCluster (New-CnsContainerCluster -KubernetesClusterId 'k8s-1' -ClusterType Kubernetes -VSphereUser 'administrator@local') -CnsEntityMetadata (New-CnsKubernetesEntityMetadata -EntityType PersistentVolume -EntityName 'pv-f' -KubernetesClusterId 'k8s-1')
-            $vol = New-CnsVolume -Name 'vol-f' -Datastore $client.StorageService.GetDatastore($null, [string[]]'datastore-shared', $null, $false) -CapacityMB 256 -DynamicBlock -CnsVolumeMetadata $meta
-            $null = New-CnsVolumeAttachment -CnsVolume $vol -VM $vm -Confirm:$false
-            New-CnsVolumeAttachment -CnsVolume $vol -VM $vm -Confirm:$false -ErrorAction SilentlyContinue -ErrorVariable failed
-            ""$failed""", "EvteTo.VimAutomation.Storage.Commands.psd1"));
-         Assert.Contains("Task not completed successfully", result.Single().ToString());
-      }
-
       [Fact]
       public void GetVDSwitch_ListsTheSwitchesOfTheServerByName()
       {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace EvteTo.VimAutomation.Tests
 {
-   /// <summary>The vSAN cmdlets of the Storage module (cluster configuration, disk groups, fault domains, space, health and performance tests) against the VI and vSAN stand-ins.</summary>
+   /// <summary>The vSAN cluster and disk cmdlets of the Storage module (configuration, power, rebalance, disk updates, encryption and relayout; disk groups, direct and storage-pool disks; fault domains; space and effective capacity; health, HCL and performance tests) against the VI and vSAN stand-ins.</summary>
    public class VsanTests
    {
       // Each test has a server of its own, served on a port of its own; VMHost stands in for Get-VMHost and EnableVsan for Set-Cluster -VsanEnabled (-VsanEsaEnabled) of the ViCore module.

@@ -161,14 +161,14 @@ namespace EvteTo.VimAutomation.Tests
       public void RemoveVmcSddc_DeletesSddcs()
       {
          var result = Vmc("""
-            $null = Remove-VmcSddc -Sddc Sddc-East -RunAsync -Confirm:$false
+            (Remove-VmcSddc -Sddc Sddc-East -RunAsync -Confirm:$false).Description
             for ($i = 0; $i -lt 50 -and (Get-VmcSddc | ? Name -eq Sddc-East); $i++) { Start-Sleep -Milliseconds 100 }
             (Get-VmcSddc | % Name) -join ','
             Remove-VmcSddc -Sddc $west -Confirm:$false
             @(Get-VmcSddc).Count
             (Get-VmcSddc -IncludeDeleted | % Name) -join ','
             """);
-         Assert.Equal(new[] { "Sddc-West", "0", "Sddc-West,Sddc-East" }, result);
+         Assert.Equal(new[] { "Deleting SDDC - Sddc-East", "Sddc-West", "0", "Sddc-West,Sddc-East" }, result);
       }
 
       [Fact]

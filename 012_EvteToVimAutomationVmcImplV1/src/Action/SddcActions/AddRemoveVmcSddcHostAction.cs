@@ -62,8 +62,8 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcActions
 
          // This progress text is built from sddc.Name, so a null name leaves only the prefix and a
          // trailing space.
-         var progressDescription = (action == "add") ? Strings.AddRemoveVmcSddcHostAction_AddHost_ProgressDescription + " " + sddc.Name :
-            Strings.AddRemoveVmcSddcHostAction_RemoveHost_ProgressDescription + " " + sddc.Name;
+         var progressDescription = (action == "add") ? string.Format(Strings.AddRemoveVmcSddcHostAction_AddHost_ProgressDescription, sddc.Name) :
+            string.Format(Strings.AddRemoveVmcSddcHostAction_RemoveHost_ProgressDescription, sddc.Name);
 
          try
          {

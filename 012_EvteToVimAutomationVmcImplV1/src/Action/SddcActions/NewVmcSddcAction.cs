@@ -62,7 +62,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcActions
             throw new ArgumentException("Parameter provider is mandatory and should not be 'Unknown'.");
          }
 
-         var progressDescription = Strings.NewVmcSddc_ProgressDescription + " " + name;
+         var progressDescription = string.Format(Strings.NewVmcSddc_ProgressDescription, name);
          // A given outpost id is first resolved through the contract; a null id skips that call
          // and leaves the outpost unset.
          string awsOutpostId = outpostId != null ? _contract.GetAwsOutpostId(outpostId) : null;

@@ -59,7 +59,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcActions
          {
             // The description is built inside the try, so a failure here is also rethrown through
             // ToCisException with the same error id.
-            string progressDescription = Strings.RemoveVmcSddc_ProgressDescription + " " + sddc.Name;
+            string progressDescription = string.Format(Strings.RemoveVmcSddc_ProgressDescription, sddc.Name);
             // The force flag is passed to the contract unchanged; this method adds no meaning to
             // it.
             return _contract.ToVmcTask(_contract.RemoveVmcSddc(organization, sddc.Id, force), progressDescription);

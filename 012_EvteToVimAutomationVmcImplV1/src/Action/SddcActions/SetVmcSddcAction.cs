@@ -69,7 +69,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcActions
                 patchRequest.SetSrmExtensionKeySuffix(srmExtensionSuffix);
             }
 
-            var progressDescription = Strings.SetVmcSddcAction_EnableSiteRecovery_ProgressDescription + " " + sddc.Name;
+            var progressDescription = string.Format(Strings.SetVmcSddcAction_EnableSiteRecovery_ProgressDescription, sddc.Name);
 
             try
             {
@@ -92,7 +92,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcActions
             ParameterValidator.ValidateNotNullOrEmpty(sddc, nameof(sddc));
             ParameterValidator.ValidateNotNullOrEmpty(sddc.Id, nameof(sddc.Id));
 
-            var progressDescription = Strings.SetVmcSddcAction_DisableSiteRecovery_ProgressDescription + " " + sddc.Name;
+            var progressDescription = string.Format(Strings.SetVmcSddcAction_DisableSiteRecovery_ProgressDescription, sddc.Name);
 
             try
             {
@@ -114,8 +114,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcActions
             ParameterValidator.ValidateNotNullOrEmpty(sddc, nameof(sddc));
             ParameterValidator.ValidateNotNullOrEmpty(sddc.Id, nameof(sddc.Id));
 
-            // Unlike the other progress texts, no space is added before the name here.
-            var progressDescription = Strings.SetVmcSddcAction_Upsize_ProgressDescription + sddc.Name;
+            var progressDescription = string.Format(Strings.SetVmcSddcAction_Upsize_ProgressDescription, sddc.Name);
 
             try
             {

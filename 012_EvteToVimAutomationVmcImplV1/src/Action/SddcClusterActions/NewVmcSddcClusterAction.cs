@@ -84,7 +84,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcClusterActions
 
             Task result;
             var clusterConfig = CreateClusterConfig(hostCount, hostCpuCoresCount);
-            var description = $"{Resources.Strings.NewVmcSddcClusterAction_ProgressDescription} {sddc.Name}";
+            var description = string.Format(Resources.Strings.NewVmcSddcClusterAction_ProgressDescription, sddc.Name);
 
             try
             {

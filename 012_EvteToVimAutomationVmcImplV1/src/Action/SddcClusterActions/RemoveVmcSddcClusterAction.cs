@@ -51,7 +51,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcClusterActions
             Task result;
             // The progress description ends with the cluster name, so the task shows which cluster
             // is being removed.
-            var description = $"{Resources.Strings.RemoveVmcSddcClusterAction_ProgressDescription} {cluster.Name}";
+            var description = string.Format(Resources.Strings.RemoveVmcSddcClusterAction_ProgressDescription, cluster.Name);
             
             try
             {

@@ -98,10 +98,14 @@ namespace EvteTo.VimAutomation.Tests
             $r.OverallStatus + ',' + $r.InaccessibleVsanObject.Count + ',' + $r.NoncompliantVsanObject.Count
             $c = Get-VsanEnterMaintenanceModeReport -VMHost (VMHost esx-01.local) -VsanDataMigrationMode evacuateAllData -Capacity
             $c.OverallStatus + ',' + (($c.VsanHostResourceCheckResult | % { $_.VMHost.Name + '=' + $_.PreOperationTotalCapacityGB + '>' + $_.PostOperationTotalCapacityGB }) -join ',')
-            Err { Get-VsanEnterMaintenanceModeReport -VMHost (VMHost esx-04.local) -VsanDataMigrationMode noAction -ErrorAction Stop }");
+            Err { Get-VsanEnterMaintenanceModeReport -VMHost (VMHost esx-04.local) -VsanDataMigrationMode noAction -ErrorAction Stop }
+            EnableVsan Cluster-02 $true; $null = Add-VsanStoragePoolDisk -VMHost (VMHost esx-04.local) -VsanStoragePoolDiskType singleTier -DiskCanonicalNames naa.5000c500a1b2c601
+            $e = Get-VsanEnterMaintenanceModeReport -VMHost (VMHost esx-04.local) -VsanDataMigrationMode evacuateAllData -Capacity
+            $e.OverallStatus + ',' + (($e.VsanHostResourceCheckResult | % { $_.VMHost.Name + '=' + $_.PreOperationTotalCapacityGB + '>' + $_.PostOperationTotalCapacityGB }) -join ',')");
          Assert.Equal("green,0,5", result[0]);
          Assert.Equal("red,esx-01.local=1200>0,esx-02.local=1200>1200,esx-03.local=0>0", result[1]);
          Assert.Contains("not enabled", result[2]);
+         Assert.Equal("red,esx-04.local=800>0", result[3]);
       }
 
       [Fact]

@@ -42,13 +42,13 @@ namespace EvteTo.VimAutomation.Tests
             (New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false).DiskGroupType
             $null = New-VsanDiskGroup -VMHost (VMHost esx-02.local) -SsdCanonicalName naa.5000c500a1b2c401 -DataDiskCanonicalName naa.5000c500a1b2c402 -Confirm:$false
             (Get-VsanDiskGroup | % { $_.VMHost.Name + '=' + $_.Name }) -join ','
-            (Get-VsanDisk -VMHost (VMHost esx-01.local) | % { $_.CanonicalName + ':' + $_.IsCacheDisk }) -join ','
+            (Get-VsanDisk -VMHost (VMHost esx-01.local) | % { $_.CanonicalName + ':' + $_.IsCacheDisk + ':' + $_.NumComponent + ':' + [math]::Round($_.UsedPercent, 2) }) -join ','
             (Get-VsanDisk).Count
             Err { New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false -ErrorAction Stop }
             Err { New-VsanDiskGroup -VMHost (VMHost esx-04.local) -SsdCanonicalName naa.5000c500a1b2c601 -DataDiskCanonicalName naa.5000c500a1b2c601 -Confirm:$false -ErrorAction Stop }");
          Assert.Equal("Hybrid", result[0]);
          Assert.Equal("esx-01.local=Disk group (naa.5000c500a1b2c301),esx-02.local=Disk group (naa.5000c500a1b2c401)", result[1]);
-         Assert.Equal("naa.5000c500a1b2c301:True,naa.5000c500a1b2c302:False", result[2]);
+         Assert.Equal("naa.5000c500a1b2c301:True:0:0,naa.5000c500a1b2c302:False:5:18.33", result[2]);
          Assert.Equal("4", result[3]);
          Assert.Contains("already in use", result[4]);
          Assert.Contains("vSAN is not enabled on host esx-04.local", result[5]);

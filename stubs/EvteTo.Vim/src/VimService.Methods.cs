@@ -328,20 +328,21 @@ namespace EvteTo.Vim
          });
       }
 
-      /// <summary>The vSAN disks of the host as JSON keyed by vSAN UUID, with the requested fields; the copies of vSAN objects are not counted here, so nothing of a disk shows as used.</summary>
       // The disk groups of the host that hold any of the named disks (all when no names are given).
       private VsanHostDiskMapping[] QueryDiskMappingsForVsan(HostVsanInternalSystem system, string[] canonicalName) =>
          HostOf(system).Config.VsanHostConfig.StorageInfo.DiskMapping.Where(m => canonicalName == null || m.NonSsd.Append(m.Ssd).Any(d => canonicalName.Contains(d.CanonicalName))).ToArray();
 
+      /// <summary>The vSAN disks of the host as JSON keyed by vSAN UUID, with the requested fields; a disk's components and used bytes are the copies of the cluster's vSAN objects on it.</summary>
       private string QueryPhysicalVsanDisks(HostVsanInternalSystem system, string[] props)
       {
+         var copies = VsanObjects(HostOf(system).Parent).SelectMany(o => o.Components.Select(c => (c.Disk, o.Size))).ToLookup(c => c.Disk, c => c.Size);
          var disks = HostOf(system).Config.StorageDevice.ScsiLun.OfType<HostScsiDisk>().Where(d => d.VsanDiskInfo != null).ToDictionary(d => d.VsanDiskInfo.VsanUuid, d =>
          {
-            var capacity = d.Capacity.Block * d.Capacity.BlockSize;
+            var (capacity, used) = (d.Capacity.Block * d.Capacity.BlockSize, copies[d].Sum());
             var all = new Dictionary<string, object>
             {
-               ["lsom_objects_count"] = 0, ["uuid"] = d.VsanDiskInfo.VsanUuid, ["isSsd"] = d.Ssd == true, ["capacity"] = capacity, ["capacityUsed"] = 0, ["capacityReserved"] = 0,
-               ["logicalCapacity"] = capacity, ["logicalCapacityUsed"] = 0, ["logicalCapacityReserved"] = 0, ["physDiskCapacity"] = capacity, ["physDiskCapacityUsed"] = 0,
+               ["lsom_objects_count"] = copies[d].Count(), ["uuid"] = d.VsanDiskInfo.VsanUuid, ["isSsd"] = d.Ssd == true, ["capacity"] = capacity, ["capacityUsed"] = used, ["capacityReserved"] = 0,
+               ["logicalCapacity"] = capacity, ["logicalCapacityUsed"] = used, ["logicalCapacityReserved"] = 0, ["physDiskCapacity"] = capacity, ["physDiskCapacityUsed"] = used,
                ["physDiskCapacityReserved"] = 0, ["iops"] = 20000, ["iopsReserved"] = 0, ["disk_health"] = new { healthFlags = 0 }, ["formatVersion"] = d.VsanDiskInfo.FormatVersion,
                ["publicFormatVersion"] = d.VsanDiskInfo.FormatVersion, ["ssdCapacity"] = d.Ssd == true ? capacity : 0
             };
@@ -381,8 +382,8 @@ namespace EvteTo.Vim
       /// <summary>The host's vSAN capacity disks: those of its disk groups, then its storage pool disks.</summary>
       public IEnumerable<HostScsiDisk> VsanCapacityDisks(HostSystem host) => ClaimedCapacityDisks(host).Concat(VsanPoolDisks(host));
 
-      /// <summary>The capacity of the disks the host's vSAN disk groups claim for capacity, in bytes.</summary>
-      public static long ClaimedCapacity(HostSystem host) => ClaimedCapacityDisks(host).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+      /// <summary>The capacity of the host's vSAN capacity disks, in bytes.</summary>
+      public long VsanCapacity(HostSystem host) => VsanCapacityDisks(host).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
 
       /// <summary>The vSAN objects of the cluster: the files of its hosts' VMs that are backed by vSAN objects (see EnableVsan).</summary>
       public VsanDomObject[] VsanObjects(ManagedObjectReference cluster)
@@ -408,14 +409,14 @@ namespace EvteTo.Vim
          })
       });
 
-      /// <summary>Turning vSAN on gives the cluster a vSAN datastore on its hosts (its capacity their claimed capacity disks, see Refresh; its default policy the default one), and backs the home and disks of the VMs on its hosts by vSAN objects.</summary>
+      /// <summary>Turning vSAN on gives the cluster its own vSAN datastore (told by its URL) on its hosts (its capacity their vSAN capacity disks, see Refresh; its default policy the default one), and backs the home and disks of the VMs on its hosts by vSAN objects.</summary>
       private void EnableVsan(ComputeResource cluster)
       {
-         if (!All<Datastore>().Any(s => s.Summary.Type == "vsan" && s.Host.Any(m => cluster.Host.Contains(m.Key))))
+         var url = "ds:///vmfs/volumes/vsan:" + ((ClusterConfigInfoEx)((ClusterComputeResource)cluster).ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid + "/";
+         if (!All<Datastore>().Any(s => s.Summary.Url == url))
          {
             var count = All<Datastore>().Count(s => s.Summary.Type == "vsan");
             var ds = Add(new Datastore(null, Ref("Datastore", "datastore-")) { Name = "vsanDatastore" + (count > 0 ? $" ({count})" : ""), Parent = All<Datacenter>().First(d => Under(cluster, d.MoRef)).DatastoreFolder });
-            var url = "ds:///vmfs/volumes/vsan:" + ((ClusterConfigInfoEx)((ClusterComputeResource)cluster).ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid + "/";
             ds.Summary = new DatastoreSummary { Datastore = ds.MoRef, Name = ds.Name, Type = "vsan", Accessible = true, Url = url };
             ds.Info = new DatastoreInfo { Name = ds.Name, Url = url, ContainerId = Guid.NewGuid().ToString() };
             ds.Host = cluster.Host.Select(h => new DatastoreHostMount { Key = h }).ToArray();
@@ -799,8 +800,10 @@ namespace EvteTo.Vim
             var target = (Datastore)State(spec.BackingSpec.Datastore);
             if (target.Summary.FreeSpace < disk.Config.CapacityInMB << 20) throw Fault("The datastore " + target.Name + " has not enough free space.", new InvalidArgument { InvalidProperty = "spec.backingSpec.datastore" });
             var backing = (BaseConfigInfoFileBackingInfo)disk.Config.Backing;
+            var path = $"[{target.Name}] fcd/{disk.Config.Name}.vmdk";
+            if (HasDiskFile(path)) throw Fault("The file " + path + " already exists.", new AlreadyExists { Name = path });
             backing.Datastore = target.MoRef;
-            backing.FilePath = $"[{target.Name}] fcd/{disk.Config.Name}.vmdk";
+            backing.FilePath = path;
             if (backing is BaseConfigInfoDiskFileBackingInfo flat) flat.ProvisioningType = (spec.BackingSpec as VslmCreateSpecDiskFileBackingSpec)?.ProvisioningType ?? flat.ProvisioningType;
             return disk;
          });

@@ -97,10 +97,10 @@ namespace VsanApi
       private VsanWhatIfEvacResult VsanQueryWhatIfEvacuationResult(Vim.VimClient c, VsanQueryWhatIfEvacuationResultRequestType r) => WhatIf(c, SystemHost(c, r._this).Parent, r.evacEntityUuid, out _);
 
       /// <summary>
-      /// What taking out an entity (a host by its node uuid, a disk group by its cache disk, or a capacity disk) does to the
+      /// What taking out an entity (a host by its node uuid, a disk group by its cache disk, or a capacity or storage pool disk) does to the
       /// cluster's objects. Without moving data, objects with no copy left are inaccessible and those with fewer copies incompliant;
       /// keeping them accessible moves the copies of the former; moving all data moves every copy that is taken out. A copy moves to
-      /// a host with a claimed capacity disk that keeps and holds no copy of the object; space it cannot find is extra space needed.
+      /// a host with a capacity or storage pool disk that keeps and holds no copy of the object; space it cannot find is extra space needed.
       /// The cluster's objects are handed out too.
       /// </summary>
       private VsanWhatIfEvacResult WhatIf(Vim.VimClient c, Vim.ManagedObjectReference cluster, string entity, out Vim.VimService.VsanDomObject[] objects)
@@ -108,12 +108,12 @@ namespace VsanApi
          var hosts = Cluster(c, (ManagedObjectReference)Bind(cluster, typeof(ManagedObjectReference))).Host.Select(h => Host(c, h)).ToArray();
          var groups = hosts.SelectMany(h => h.Config.VsanHostConfig.StorageInfo.DiskMapping.Select(g => (Host: h, Group: g))).ToArray();
          var gone = groups.Where(g => g.Host.MoRef.Value == entity || g.Group.Ssd.VsanDiskInfo.VsanUuid == entity).SelectMany(g => g.Group.NonSsd)
-            .Concat(hosts.SelectMany(Vim.VimService.ClaimedCapacityDisks).Where(d => d.VsanDiskInfo.VsanUuid == entity)).Select(d => d.VsanDiskInfo.VsanUuid).ToHashSet();
+            .Concat(hosts.SelectMany(h => Server(c).VsanCapacityDisks(h).Where(d => h.MoRef.Value == entity || d.VsanDiskInfo.VsanUuid == entity))).Select(d => d.VsanDiskInfo.VsanUuid).ToHashSet();
          if (gone.Count == 0 && !hosts.Any(h => h.MoRef.Value == entity))
             throw new Vim.VimException($"No host, disk group or disk of the cluster has the vSAN uuid {entity}.");
          var affected = (objects = Server(c).VsanObjects(cluster)).Where(o => o.Components.Any(k => gone.Contains(k.Disk.VsanDiskInfo.VsanUuid))).ToArray();
          var lost = affected.Where(o => o.Components.All(k => gone.Contains(k.Disk.VsanDiskInfo.VsanUuid))).ToArray();
-         bool Spare(Vim.VimService.VsanDomObject o) => hosts.Any(h => Vim.VimService.ClaimedCapacityDisks(h).Any(d => !gone.Contains(d.VsanDiskInfo.VsanUuid)) && o.Components.All(k => !k.Host.MoRef.Equals(h.MoRef)));
+         bool Spare(Vim.VimService.VsanDomObject o) => hosts.Any(h => Server(c).VsanCapacityDisks(h).Any(d => !gone.Contains(d.VsanDiskInfo.VsanUuid)) && o.Components.All(k => !k.Host.MoRef.Equals(h.MoRef)));
          VsanWhatIfEvacDetail Detail(Vim.VimService.VsanDomObject[] moved, Vim.VimService.VsanDomObject[] inaccessible, IEnumerable<Vim.VimService.VsanDomObject> incompliant) => Full(new VsanWhatIfEvacDetail
          {
             success = inaccessible.Length == 0 && moved.All(Spare), bytesToSync = moved.Sum(o => o.Size), extraSpaceNeeded = moved.Where(o => !Spare(o)).Sum(o => o.Size),
@@ -149,7 +149,7 @@ namespace VsanApi
                   timestamp = DateTime.UtcNow, status = detail.success ? "green" : "red", dataToMove = detail.bytesToSync, inaccessibleObjects = detail.inaccessibleObjects, nonCompliantObjects = detail.incompliantObjects,
                   faultDomains = hosts.Select(h =>
                   {
-                     var capacity = Vim.VimService.ClaimedCapacity(h);
+                     var capacity = Server(c).VsanCapacity(h);
                      var held = objects.Where(o => o.Components.Any(k => k.Host.MoRef.Equals(h.MoRef))).ToArray();
                      return Full(new VsanFaultDomainResourceCheckResult
                      {
@@ -223,18 +223,19 @@ namespace VsanApi
 
       private VsanPerfEntityType[] VsanPerfGetSupportedEntityTypes(Vim.VimClient c, VsanPerfGetSupportedEntityTypesRequestType r) => PerfEntityTypes.Select(t => new VsanPerfEntityType { name = t, id = t }).ToArray();
 
-      /// <summary>Samples each 5 minutes: the cluster's capacity and its use, and I/O rates (none).</summary>
+      /// <summary>Samples each 5 minutes: the cluster's capacity (its disk groups' capacity disks and storage pool disks) and the space its objects use, and I/O rates (none).</summary>
       private VsanPerfEntityMetricCSV[] VsanPerfQueryPerf(Vim.VimClient c, VsanPerfQueryPerfRequestType r)
       {
          var settings = Of(c, r.cluster);
-         var capacity = Cluster(c, r.cluster).Host.Sum(h => Vim.VimService.ClaimedCapacity(Host(c, h)));
+         var capacity = Cluster(c, r.cluster).Host.Sum(h => Server(c).VsanCapacity(Host(c, h)));
+         var used = Used(Objects(c, r.cluster));
          return r.querySpecs.Select(s =>
          {
             var type = s.entityRefId.Split(':')[0];
             if (!PerfEntityTypes.Contains(type))
                throw new Vim.VimException($"The performance service has no statistics of the entity type '{type}'.");
             var times = Samples(settings, s.startTime, s.endTime);
-            var metrics = type == "vsan-cluster-capacity" ? new[] { ("capacity", capacity), ("capacityUsed", 0L) } : new[] { ("iopsRead", 0L), ("iopsWrite", 0L) };
+            var metrics = type == "vsan-cluster-capacity" ? new[] { ("capacity", capacity), ("capacityUsed", used) } : new[] { ("iopsRead", 0L), ("iopsWrite", 0L) };
             return new VsanPerfEntityMetricCSV
             {
                entityRefId = s.entityRefId, sampleInfo = string.Join(",", times.Select(t => t.ToString("yyyy-MM-dd HH:mm:ss") + "Z")),
@@ -272,7 +273,7 @@ namespace VsanApi
          return Enumerable.Range(0, (int)Math.Max(0, (end.ToUniversalTime() - first).TotalMinutes / 5 + 1)).Select(i => first.AddMinutes(5 * i)).ToArray();
       }
 
-      /// <summary>Runs, as a task of the cluster, the specs' I/O on each host of the cluster: a usable host with claimed capacity disks does 20000 IOPS a disk of 4 KB I/O.</summary>
+      /// <summary>Runs, as a task of the cluster, the specs' I/O on each host of the cluster: a usable host with capacity or storage pool disks does 20000 IOPS a disk of 4 KB I/O.</summary>
       private ManagedObjectReference VsanVcClusterRunVmdkLoadTest(Vim.VimClient c, VsanVcClusterRunVmdkLoadTestRequestType r)
       {
          var cluster = Cluster(c, r.cluster);
@@ -281,8 +282,8 @@ namespace VsanApi
          {
             hostResults = cluster.Host.Select(h => Host(c, h)).Select(h =>
             {
-               var iops = Usable(h) ? DiskIops * Vim.VimService.ClaimedCapacityDisks(h).Count() : 0;
-               var fault = iops > 0 ? null : "The host is not usable or has no claimed capacity disks.";
+               var iops = Usable(h) ? DiskIops * Server(c).VsanCapacityDisks(h).Count() : 0;
+               var fault = iops > 0 ? null : "The host is not usable or has no capacity or storage pool disks.";
                return new VsanHostVmdkLoadTestResult
                {
                   hostname = h.Name, issueFound = fault != null, faultMessage = fault,

@@ -151,7 +151,7 @@ namespace VsanApi
       /// <summary>Capacity of the cluster: the capacity disks of its hosts' disk groups and storage pools; each copy (component) of a vSAN object on them uses the object's size.</summary>
       private VsanSpaceUsage VsanQuerySpaceUsage(Vim.VimClient c, VsanQuerySpaceUsageRequestType r)
       {
-         var total = Cluster(c, r.cluster).Host.Select(h => Host(c, h)).SelectMany(Server(c).VsanCapacityDisks).Sum(d => d.Capacity.Block * d.Capacity.BlockSize);
+         var total = Cluster(c, r.cluster).Host.Sum(h => Server(c).VsanCapacity(Host(c, h)));
          var types = Objects(c, r.cluster).Where(o => o.Components.Length > 0).GroupBy(o => o.Type).Select(g => Space(g.Key, g.Sum(o => o.Size), Used(g))).ToArray();
          var used = types.Sum(t => t.usedB);
          return new VsanSpaceUsage

@@ -33,7 +33,7 @@ namespace EvteTo.Vim
          lock (this)
          {
             var c = (ClusterComputeResource)State(cluster);
-            var others = All<Datastore>().Where(s => s.Summary.Type == "vsan" && !s.Summary.Url.Contains(((ClusterConfigInfoEx)c.ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid)).ToArray();
+            var others = All<Datastore>().Where(s => s.Summary.Type == "vsan" && s.Summary.Url != VsanUrl(c)).ToArray();
             var wrong = remotes.FirstOrDefault(r => !others.Any(s => s.MoRef.Equals(r)));
             if (wrong != null)
                throw Fault($"The datastore {wrong.Value} is not a vSAN datastore of another cluster.", new InvalidArgument());
@@ -409,10 +409,13 @@ namespace EvteTo.Vim
          })
       });
 
+      /// <summary>The URL of the cluster's own vSAN datastore.</summary>
+      private static string VsanUrl(ClusterComputeResource cluster) => "ds:///vmfs/volumes/vsan:" + ((ClusterConfigInfoEx)cluster.ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid + "/";
+
       /// <summary>Turning vSAN on gives the cluster its own vSAN datastore (told by its URL) on its hosts (its capacity their vSAN capacity disks, see Refresh; its default policy the default one), and backs the home and disks of the VMs on its hosts by vSAN objects.</summary>
       private void EnableVsan(ComputeResource cluster)
       {
-         var url = "ds:///vmfs/volumes/vsan:" + ((ClusterConfigInfoEx)((ClusterComputeResource)cluster).ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid + "/";
+         var url = VsanUrl((ClusterComputeResource)cluster);
          if (!All<Datastore>().Any(s => s.Summary.Url == url))
          {
             var count = All<Datastore>().Count(s => s.Summary.Type == "vsan");

@@ -245,7 +245,7 @@ namespace EvteTo.Vim
          foreach (var s in All<Datastore>())
          {
             s.Vm = All<VirtualMachine>().Where(v => v.Datastore.Contains(s.MoRef)).Select(v => v.MoRef).ToArray();
-            if (s.Summary.Type == "vsan") s.Summary.Capacity = All<ClusterComputeResource>().Where(c => s.Summary.Url.Contains(((ClusterConfigInfoEx)c.ConfigurationEx).VsanConfigInfo.DefaultConfig.Uuid))
+            if (s.Summary.Type == "vsan") s.Summary.Capacity = All<ClusterComputeResource>().Where(c => s.Summary.Url == VsanUrl(c))
                .SelectMany(c => c.Host).Sum(h => VsanCapacity((HostSystem)_objects[h]));
             var vmDisks = All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>()).Select(k => (VirtualDeviceFileBackingInfo)k.Backing).ToList();
             s.Summary.FreeSpace = s.Summary.Capacity - All<VirtualMachine>().SelectMany(v => v.Config.Hardware.Device.OfType<VirtualDisk>())

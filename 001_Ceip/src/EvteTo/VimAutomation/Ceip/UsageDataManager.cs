@@ -18,6 +18,9 @@ namespace EvteTo.VimAutomation.Ceip
 	// Token: 0x02000007 RID: 7
 	internal class UsageDataManager : IDisposable
 	{
+		// Writes and reads the usage file: the counts by feature, of the feature types this manager records.
+		private static readonly DataContractSerializer UsageSerializer = new DataContractSerializer(typeof(Dictionary<Feature, int>), new[] { typeof(CmdletFeature), typeof(ComponentFeature) });
+
 		private static readonly string UsageDirectoryFullPath = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.UserSettings), "EvteTo", "PowerCLI", "Usage");
 
 		// Token: 0x0600001D RID: 29 RVA: 0x0000294E File Offset: 0x00000B4E
@@ -151,7 +154,7 @@ namespace EvteTo.VimAutomation.Ceip
 					dataToSave.Add(this._thumbprintKey, this.GenerateThumbprint(dataToSave));
 				}
 				Stream stream = new MemoryStream();
-				new DataContractSerializer(typeof(Dictionary<Feature, int>), new[] { typeof(CmdletFeature), typeof(ComponentFeature) }).WriteObject(stream, dataToSave);
+				UsageSerializer.WriteObject(stream, dataToSave);
 				this._saveDataStreamAction(stream);
 			}
 			catch (Exception e)
@@ -204,7 +207,7 @@ namespace EvteTo.VimAutomation.Ceip
 				using (Stream stream = usageDataFile.OpenRead())
 				{
 					Guid sessionId = Guid.Parse(this.GetSessionId(usageDataFile));
-					Dictionary<Feature, int> savedDictionary = (Dictionary<Feature, int>)new DataContractSerializer(typeof(Dictionary<Feature, int>), new[] { typeof(CmdletFeature), typeof(ComponentFeature) }).ReadObject(stream);
+					Dictionary<Feature, int> savedDictionary = (Dictionary<Feature, int>)UsageSerializer.ReadObject(stream);
 					if (this.IsUsageDataValid(savedDictionary))
 					{
 						if (savedDictionary.ContainsKey(this._thumbprintKey))

@@ -201,7 +201,10 @@ namespace EvteTo.VimAutomation.Common.Util10
          }
          catch (Exception exc)
          {
-            DownloadFileCompleted?.Invoke(this, new AsyncCompletedEventArgs(exc, false, null));
+            var completed = DownloadFileCompleted;
+            if (completed == null)
+               throw;
+            completed.Invoke(this, new AsyncCompletedEventArgs(exc, false, null));
          }
       }
       #endregion

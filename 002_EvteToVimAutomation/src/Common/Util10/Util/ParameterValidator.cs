@@ -37,14 +37,14 @@ namespace EvteTo.VimAutomation.Common.Util10.Util
       }
 
       /// <summary>
-      /// Validates an object for null.
+      /// Validates an object for null, or a list object for null or empty.
       /// </summary>
       /// <typeparam name="T">Object type</typeparam>
       /// <param name="value">Object that will be validated</param>
       /// <param name="parameterName">Name of the parameter for error reporting</param>
       public static void ValidateNotNullOrEmpty<T>(T value, string parameterName)
       {
-         if (value == null)
+         if (value == null || (value as System.Collections.IList)?.Count == 0)
          {
             ThrowException(parameterName);
          }

@@ -111,7 +111,7 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             //pass silently if the user has set the default action to ignore those specific errors.
             sslErrorsHistory[key] = sslPolicyErrors;
 
-            if (sslIgnoreErrorsHistory.TryGetValue(key, out bool ignoreError))
+            if (sslPolicyErrors != SslPolicyErrors.None && sslIgnoreErrorsHistory.TryGetValue(key, out bool ignoreError))
             {
                ret = ignoreError;
             }
@@ -152,11 +152,13 @@ namespace EvteTo.VimAutomation.ViCore.Impl.V1
             if (sslErrorsHistory.ContainsKey(key))
             {
                sslErrorsHistory.Remove(key);
+               sslIgnoreErrorsHistory.Remove(key);
             }
          }
          else
          {
             sslErrorsHistory.Clear();
+            sslIgnoreErrorsHistory.Clear();
          }
       }
 

@@ -25,9 +25,11 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Settings.Common {
       public static string ObjectToString<T>(T obj) {
          string result = null;
 
-         // Strings are returned as-is. Other types go through XmlSerializer with no declaration
+         // Strings, integers, booleans and enums are returned as plain text. Other types go through XmlSerializer with no declaration
          // and no namespaces, which keeps the output short enough to embed.
-         if (typeof(T) == typeof(string)) {
+         var valueType = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+         if (valueType == typeof(string) || valueType == typeof(int) || valueType == typeof(long) ||
+             valueType == typeof(bool) || valueType.IsEnum) {
             result = obj.ToString();
          } else {
             var serializer = new XmlSerializer(typeof(T));
@@ -82,9 +84,13 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Settings.Common {
             } else if (methodType == typeof(long)) {
                result = Convert.ToInt64(serializedObject);
             } else if (methodType == typeof(string)) {
-               // Types outside this list leave result null, which returns null for reference types
-               // and throws on the cast for value types.
+               // Types outside this list are read back with XmlSerializer.
                result = serializedObject;
+            } else {
+               var serializer = new XmlSerializer(typeof(T));
+               using (var stringReader = new StringReader(serializedObject)) {
+                  result = serializer.Deserialize(stringReader);
+               }
             }
          }
 

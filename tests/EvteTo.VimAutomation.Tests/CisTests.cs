@@ -67,9 +67,15 @@ namespace EvteTo.VimAutomation.Tests
             Disconnect-CisServer -Confirm:$false
             $server.IsConnected
             try { Get-CisService -ErrorAction Stop; 'listed' } catch { $_.Exception.Message }
+            # a session another client created, joined by its secret: disconnecting leaves it to its owner
+            $cis = [EvteTo.Cis.Server.CisServer]::Find($name)
+            $secret = $cis.Invoke('com.evteto.cis.session', 'create', $null, [evteto.vapi.core.ExecutionContext]::new($null, [evteto.vapi.security.UserPassSecurityContext]::new('admin', 'secret'.ToCharArray()))).Output.Value
+            Disconnect-CisServer -Server (Connect-CisServer -Server $name -SessionSecret $secret) -Confirm:$false
+            $cis.Invoke('com.evteto.cis.session', 'get', $null, [evteto.vapi.core.ExecutionContext]::new($null, [evteto.vapi.security.SessionSecurityContext]::new($secret))).Success
             """);
          Assert.Equal("False", result[0]);
          Assert.StartsWith("Not connected to any servers.", result[1]);
+         Assert.Equal("True", result[2]);
       }
    }
 }

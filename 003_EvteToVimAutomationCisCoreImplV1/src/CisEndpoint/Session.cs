@@ -30,7 +30,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1.CisEndpoint
         private evteto.cis.Session _cisSession;
 
         /// <summary>
-        /// Returns value whether the session was created or retrieved.
+        /// Returns value whether the session was created by this client.
         /// </summary>
         private bool _isCreated;
 
@@ -149,9 +149,8 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1.CisEndpoint
                 _sessionSecurityContext = sessionSecurityContext;
                 sessionInfo.User = info.GetUser();
                 sessionInfo.SessionSecret = sessionSecurityContext.SessionId.ToCharArray();
-                // A successful Get of an existing session also marks it as owned, so Logout
-                // deletes a session that was joined by id.
-                _isCreated = true;
+                // Get leaves ownership as it is: a session joined by id stays not owned, so Logout
+                // leaves it, and the keep-alive Get does not disown a session that Create made.
             }
             catch (Exception ex)
             {
@@ -167,7 +166,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Impl.V1.CisEndpoint
         /// </summary>
         public void Delete()
         {
-            // Does nothing unless a session was created or retrieved, so calling it twice is
+            // Does nothing unless a session was created by this client, so calling it twice is
             // harmless.
             if (_cisSession != null && _isCreated)
             {

@@ -166,7 +166,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Backup
          {
             try
             {
-               // Only ArgumentOutOfRangeException escapes this loop, so an unknown entity type
+               // Every error escapes this loop, so an unknown entity type or an unreadable entity
                // always aborts the whole backup.
                var entityType = (Types.EntityType)Enum.Parse(typeof(Types.EntityType), entityBackupKv.Key.EntityType, true);
                switch (entityType)
@@ -269,6 +269,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Backup
                {
                   throw;
                }
+               throw;
             }
          }
 

@@ -257,15 +257,15 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                                                                          (teamingPolicy.RollingOrder.Value.Value == false)),
                                                                         teamingPolicy.RollingOrder.Inherited,
                                                                         failoverDetectionPolicy,
-                                                                        teamingPolicy.FailureCriteria.CheckBeacon.Inherited,
+                                                                        (teamingPolicy.FailureCriteria != null && teamingPolicy.FailureCriteria.CheckBeacon != null && teamingPolicy.FailureCriteria.CheckBeacon.Inherited),
                                                                         loadBalancingPolicy,
-                                                                        teamingPolicy.Policy.Inherited,
+                                                                        (teamingPolicy.Policy != null && teamingPolicy.Policy.Inherited),
                                                                         (teamingPolicy.NotifySwitches != null) && (teamingPolicy.NotifySwitches.Value.HasValue &&
                                                                          (teamingPolicy.NotifySwitches.Value.Value == true)),
-                                                                        teamingPolicy.NotifySwitches.Inherited,
+                                                                        (teamingPolicy.NotifySwitches != null && teamingPolicy.NotifySwitches.Inherited),
                                                                         standbyUplink,
                                                                         GetUnusedAdapters(activeUplink, standbyUplink, ((DVSNameArrayUplinkPortPolicy)pSwitch.Config.UplinkPortPolicy).UplinkPortName),
-                                                                        teamingPolicy.UplinkPortOrder.Inherited,
+                                                                        (teamingPolicy.UplinkPortOrder != null && teamingPolicy.UplinkPortOrder.Inherited),
                                                                         port);
                     }
                 }

@@ -145,14 +145,14 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                                 teamingPolicy.RollingOrder.Value != true,
                                 teamingPolicy.RollingOrder.Inherited,
                                 networkFailover,
-                                teamingPolicy.FailureCriteria.CheckBeacon.Inherited,
+                                teamingPolicy.FailureCriteria != null && teamingPolicy.FailureCriteria.CheckBeacon != null && teamingPolicy.FailureCriteria.CheckBeacon.Inherited,
                                 loadBalancing,
-                                teamingPolicy.Policy.Inherited,
+                                teamingPolicy.Policy != null && teamingPolicy.Policy.Inherited,
                                 teamingPolicy.NotifySwitches != null && teamingPolicy.NotifySwitches.Value == true,
-                                teamingPolicy.NotifySwitches.Inherited,
+                                teamingPolicy.NotifySwitches != null && teamingPolicy.NotifySwitches.Inherited,
                                 activePorts,
                                 GetUnusedAdapters(standbyPorts, activePorts, ((EvteTo.Vim.DVSNameArrayUplinkPortPolicy)switchMor.Config.UplinkPortPolicy).UplinkPortName),
-                                teamingPolicy.UplinkPortOrder.Inherited,
+                                teamingPolicy.UplinkPortOrder != null && teamingPolicy.UplinkPortOrder.Inherited,
                                 viNetPortgroupIF);
                         }
                     }

@@ -102,14 +102,14 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                      failBack: !teamingPolicy.RollingOrder.Value.HasValue || !teamingPolicy.RollingOrder.Value.Value,
                      failBackInherited: teamingPolicy.RollingOrder.Inherited,
                      failoverDetectionPolicy: netFailoverDetectionPolicy,
-                     failoverDetectionPolicyInherited: teamingPolicy.FailureCriteria.CheckBeacon.Inherited,
+                     failoverDetectionPolicyInherited: teamingPolicy.FailureCriteria != null && teamingPolicy.FailureCriteria.CheckBeacon != null && teamingPolicy.FailureCriteria.CheckBeacon.Inherited,
                      loadBalancingPolicy: loadBalancingPolicy,
-                     loadBalancingPolicyInherited: teamingPolicy.Policy.Inherited,
+                     loadBalancingPolicyInherited: teamingPolicy.Policy != null && teamingPolicy.Policy.Inherited,
                      notifySwitches: teamingPolicy.NotifySwitches != null ? teamingPolicy.NotifySwitches.Value.Value : false,
-                     notifySwitchesInherited: teamingPolicy.NotifySwitches.Inherited,
+                     notifySwitchesInherited: teamingPolicy.NotifySwitches != null && teamingPolicy.NotifySwitches.Inherited,
                      standbyUplinkPort: allUplinkPorts,
                      unusedUplinkPort: unusedUplinkPorts,
-                     uplinkPortOrderInherited: teamingPolicy.UplinkPortOrder.Inherited,
+                     uplinkPortOrderInherited: teamingPolicy.UplinkPortOrder != null && teamingPolicy.UplinkPortOrder.Inherited,
                      vdSwitch: vdSwitch
                   );
                }

@@ -55,9 +55,9 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
          }
 
          this._client.VIClient.ConnectivityService.TryValidateApiVersionSupported(5, 1);
-         // Each port group is cast to a switch interop so the same implementation check can be
+         // A port group is checked through its owning switch, so the same implementation check can be
          // reused for it.
-         VDSwitchServiceImpl.AssertEvtetoImplementation(Array.ConvertAll(portgroups, input => (VDSwitchInterop)input));
+         VDSwitchServiceImpl.AssertEvtetoImplementation(Array.ConvertAll(portgroups, (VDPortgroupInterop input) => (VDSwitchInterop)input.VDSwitch));
 
          foreach (KeyValuePair<DVPortSetting, VDPortgroupInterop> pair in this.GetPortSettings(portgroups))
          {

@@ -443,14 +443,12 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                   {
                      // Each NIC is checked only against the list matching its own kind: console
                      // NICs against ConsoleVnic, VMkernel NICs against Vnic.
-                     if (!(nic is HostConsoleVirtualNicInterop))
+                     if (!(nic is HostConsoleVirtualNicInterop) || nic.VMHostId != parentHostId)
                      {
                         continue;
                      }
 
-                     // NIC ids are matched against keys on every parent host queried, not only the
-                     // NIC's own host. A NIC missing from another host is reported there as
-                     // missing too.
+                     // NIC ids are matched only against keys on the NIC's own host.
                      HostVirtualNic nicView = Array.Find(hostNetworkView.ConsoleVnic,
                                  item => item.Key == nic.Id);
 
@@ -484,7 +482,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                   foreach (HostVirtualNicInterop nic in
                            hostVirtualNicFilter)
                   {
-                     if (!(nic is HostVMKernelVirtualNicInterop))
+                     if (!(nic is HostVMKernelVirtualNicInterop) || nic.VMHostId != parentHostId)
                      {
                         continue;
                      }
@@ -561,8 +559,11 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                foreach (NetworkAdapterInterop networkAdapter in 
                         networkAdapterFilter)
                {
-                  // Adapters are searched in every listed VM's devices, so an adapter of another
-                  // VM is reported as missing for this VM.
+                  // Only adapters of this VM are searched in its devices.
+                  if (networkAdapter.ParentId != parentVmId)
+                  {
+                     continue;
+                  }
                   VirtualDevice device = Array.Find(
                      virtualMachineView.Config.Hardware.Device,
                      deviceItem => networkAdapter.Id == _client.VIClient.VirtualDeviceService.GetDeviceId(parentVmId, deviceItem.Key.ToString(CultureInfo.InvariantCulture)));

@@ -1086,17 +1086,35 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                {
                   if(vimEx.MethodFault != null && vimEx.MethodFault is DvsOperationBulkFault)
                   {
-                     // Unlike the add path, only FaultMessage entries are reported here. A bulk
-                     // fault with no messages produces no errors.
-                     foreach(var message in vimEx.MethodFault.FaultMessage)
+                     // As in the add path, fault messages are preferred when present. Otherwise
+                     // each host fault's localized message is reported.
+                     if(CommonUtil.HasValue(vimEx.MethodFault.FaultMessage))
                      {
-                        var exception = new InvalidArgument("VdsImpl_ResultConverter_InvalidVMHost",
-                           VimExceptionUtil.ErrorCategory.InvalidArgument,
-                           message.Message,
-                           VimExceptionUtil.VimExceptionSeverity.Error,
-                           serverConnection: _client.VIClient.ConnectionId,
-                           parameterName: "VMHost");
-                        CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+                        foreach(var message in vimEx.MethodFault.FaultMessage)
+                        {
+                           var exception = new InvalidArgument("VdsImpl_ResultConverter_InvalidVMHost",
+                              VimExceptionUtil.ErrorCategory.InvalidArgument,
+                              message.Message,
+                              VimExceptionUtil.VimExceptionSeverity.Error,
+                              serverConnection: _client.VIClient.ConnectionId,
+                              parameterName: "VMHost");
+                           CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+                        }
+                     }
+                     else
+                     {
+                        foreach(var fault in ((DvsOperationBulkFault)vimEx.MethodFault).HostFault)
+                        {
+                           var exception =
+                              new VimException(
+                                 "VDSwitchServiceImpl_RemoveVDSwitchVMHost_ReconfigureDvs_HostFault",
+                                 VimExceptionUtil.ErrorCategory.Fault,
+                                 fault.Fault.LocalizedMessage,
+                                 VimExceptionUtil.VimExceptionSeverity.Error,
+                                 null,
+                                 vimEx);
+                           CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+                        }
                      }
                   }
                   else

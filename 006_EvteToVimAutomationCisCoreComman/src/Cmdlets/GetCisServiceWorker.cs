@@ -42,9 +42,9 @@ namespace EvteTo.VimAutomation.Cis.Core.Commands.Cmdlets
          IEnumerable<PSObject> services =
             CisServiceFactory.CisCoreService.ClientManager.GetClientByConnectionId(ConnectionId).CoreService.GetCisService(_name);
 
-         // sendAsOnlyItem passes the whole result as one output item instead of writing each
-         // service separately.
-         WriteOutput(services, sendAsOnlyItem: true);
+         // sendAsOnlyItem is off so each service is written separately instead of passing the
+         // whole result as one output item.
+         WriteOutput(services, sendAsOnlyItem: false);
             
          // No task objects are produced; the work completes synchronously within this call.
          return null;

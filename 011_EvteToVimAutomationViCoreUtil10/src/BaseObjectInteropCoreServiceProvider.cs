@@ -161,7 +161,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
                // handle has to be signalled before the loop ends.
                switch (Thread.CurrentThread.GetApartmentState())
                {
-                  case ApartmentState.MTA:
+                  case ApartmentState.STA:
                      foreach (var workerHandle in workerHandleLIst)
                      {
                         WaitHandle.WaitAny(new[] { workerHandle });

@@ -73,11 +73,11 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Certificate
             switch (eventName)
             {
                case UiEventRequestType.Prompt:
-                  // The flag is never cleared here, so once a prompt has been seen, later warn
-                  // requests on the same object also carry it as true.
+                  // The flag is set here for prompts and cleared again for warn requests.
                   _uiEventRequest.PromptInvalidCertificateAction = true;
                   return _uiEventRequest;
                case UiEventRequestType.Warn:
+                  _uiEventRequest.PromptInvalidCertificateAction = false;
                   return _uiEventRequest;
             }
          }

@@ -53,6 +53,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Certificate
                return UiEventRequest;
 
             case 1:
+               UiEventRequest.PromptInvalidCertificateAction = false;
                return UiEventRequest;
          }
 

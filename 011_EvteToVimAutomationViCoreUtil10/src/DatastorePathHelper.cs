@@ -88,7 +88,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          relativePath = relativePath.Replace('\\', VimProviderPath.DatastorePathDelimiter);
          // After the replace, trimming strips leading separators so "\\vm\\a.vmx" does not produce
          // "[ds] /vm/a.vmx".
-         relativePath = relativePath.TrimStart(VimProviderPath.AlternatePathDelimiter);
+         relativePath = relativePath.TrimStart(VimProviderPath.DatastorePathDelimiter);
 
          // An empty relative path gives the root form "[name]" with no trailing space.
          if (!String.IsNullOrEmpty(relativePath))

@@ -105,12 +105,20 @@ namespace EvteTo.VimAutomation.ViCore.Util10
             // other provider, the path is returned unchanged.
             if (isPathRelative && sessionPath.CurrentLocation.Provider.Name == "FileSystem")
             {
-                // Leading dots are trimmed first, then leading backslashes, then forward slashes.
+                // A leading current-directory reference is removed first, then leading backslashes,
+                // then forward slashes.
                 // For example, ".\a.txt" becomes "a.txt" under the current location, because
                 // Path.Combine would ignore the location if the second part stayed rooted.
+                string relativePart = path;
+                if (relativePart == "." ||
+                    relativePart.StartsWith("." + Path.DirectorySeparatorChar) ||
+                    relativePart.StartsWith("." + Path.AltDirectorySeparatorChar))
+                {
+                    relativePart = relativePart.Substring(1);
+                }
                 expandedPath = Path.Combine(
                     sessionPath.CurrentFileSystemLocation.Path,
-                    path.TrimStart('.').TrimStart(Path.DirectorySeparatorChar).TrimStart(Path.AltDirectorySeparatorChar));
+                    relativePart.TrimStart(Path.DirectorySeparatorChar).TrimStart(Path.AltDirectorySeparatorChar));
             }
 
             return expandedPath;

@@ -149,9 +149,8 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
 
       public static bool IsDiskExisting(global::EvteTo.Vim.VirtualDisk virtualDisk)
       {
-         // Throws if the backing exists but is not a flat version 2 backing, because the "as"
-         // result is dereferenced.
-         return (virtualDisk.Backing != null
+         // Returns false if the backing is missing or is not a flat version 2 backing.
+         return (virtualDisk.Backing is global::EvteTo.Vim.VirtualDiskFlatVer2BackingInfo
             && (virtualDisk.Backing as global::EvteTo.Vim.VirtualDiskFlatVer2BackingInfo).FileName.Contains(".vmdk"));
       }
 

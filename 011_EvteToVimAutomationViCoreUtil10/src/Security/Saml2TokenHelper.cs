@@ -21,15 +21,15 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
       {
          const string SAML2_NAMESPACE_URI = "urn:oasis:names:tc:SAML:2.0:assertion";
 
-         // The XPath below is absolute, so the assertion must be the document's root Assertion
-         // element.
+         // The XPath below is relative to the given element, so the assertion must be the
+         // Assertion element itself.
          XPathNavigator nav = assertion.CreateNavigator();
          var nsManager = new XmlNamespaceManager(nav.NameTable);
          // The prefix is bound locally so the lookup does not depend on the prefix the token
          // itself uses.
          nsManager.AddNamespace("saml2", SAML2_NAMESPACE_URI);
 
-         XPathNavigator conditions = nav.SelectSingleNode("/saml2:Assertion/saml2:Conditions", nsManager);
+         XPathNavigator conditions = nav.SelectSingleNode("./saml2:Conditions", nsManager);
          if (conditions == null)
          {
             throw new VimException(
@@ -98,7 +98,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Security
          var nsManager = new XmlNamespaceManager(nav.NameTable);
          nsManager.AddNamespace("saml2", SAML2_NAMESPACE_URI);
 
-         // The path is relative to the given element, unlike the absolute path in
+         // The path is relative to the given element, like the path in
          // GetSaml2AssertionValidPeriod, so the token element must be the assertion itself.
          XPathNavigator subjNameIdNav = nav.SelectSingleNode("./saml2:Subject/saml2:NameID", nsManager);
          if (subjNameIdNav == null)

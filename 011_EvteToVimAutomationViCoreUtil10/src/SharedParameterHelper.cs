@@ -1843,9 +1843,10 @@ namespace EvteTo.VimAutomation.ViCore.Util10
       {
           var client = ViCoreServiceFactory.ViCoreService.ClientManager.GetClientByConnectionId(connectionId);
 
-          // A missing client is an error unless the connection id's RDN key is "Local". In that
-          // case null is returned and callers must handle a null client.
-          if (client == null && DistinguishedName.GetRdnKey(connectionId) != "Local")
+          // A missing client is an error unless the connection id is empty or its RDN key is
+          // "Local". In that case null is returned and callers must handle a null client.
+          if (client == null && connectionId != string.Empty &&
+              DistinguishedName.GetRdnKey(connectionId) != "Local")
           {
               throw ExceptionHelper.NewViServerConnectionException(connectionId, DistinguishedName.GetRdnValue(connectionId));
           }

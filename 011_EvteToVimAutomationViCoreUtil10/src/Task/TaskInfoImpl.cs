@@ -84,6 +84,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10.Task
          _error = task.Error;
          _descriptionId = task.Description;
          _completeTime = task.FinishTime;
+         if (_completeTime.HasValue) _completeTime = _completeTime.Value.ToLocalTime();
          // Here cancellation is known only through the Aborted state.
          _cancelled = (task.State == Sdk.Types.V1.TaskState.Aborted);
          _cancelable = task.IsCancelable;

@@ -137,7 +137,7 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Action.SddcActions
          // This overload always uses a Medium appliance size, a single availability zone and no
          // outpost, and wraps the one subnet in an array.
          var sddcConfig = CreateAwsSddcConfig(managementSubnetCidr, sddcType, hostCount, name, provider, region, awsAccount,
-             new AwsVpcSubnet[] { awsVpcSubnet }, VmcSddcSizeEnum.Medium, false, null);
+             awsVpcSubnet != null ? new AwsVpcSubnet[] { awsVpcSubnet } : null, VmcSddcSizeEnum.Medium, false, null);
 
          try
          {

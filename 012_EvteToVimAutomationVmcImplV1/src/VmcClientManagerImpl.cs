@@ -236,9 +236,8 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1
 
         private string BuildServiceUri(string server, int port)
         {
-            // Only port 443 uses https; every other port, including custom TLS ports, builds an
-            // http URI.
-            var uriBuilder = new UriBuilder(port == 443 ? "https" : "http", server, port);
+            // Every port, including custom TLS ports, builds an https URI.
+            var uriBuilder = new UriBuilder("https", server, port);
             return uriBuilder.Uri.ToString();
         }
 

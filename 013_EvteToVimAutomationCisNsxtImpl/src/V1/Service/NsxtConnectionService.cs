@@ -393,9 +393,9 @@ namespace EvteTo.VimAutomation.Cis.Nsxt.Impl.V1.Service
             {
                string username = (string) securityCtx.GetProperty(UserPassSecurityContext.USER_KEY);
                var passwordObj = securityCtx.GetProperty(UserPassSecurityContext.PASSWORD_KEY);
-               // The password property is read through ToString, so any non-null stored value is
-               // accepted, whatever its type.
-               var password = passwordObj == null ? null : passwordObj.ToString().ToCharArray();
+               // A character array is used as stored; any other non-null stored value is read
+               // through ToString, whatever its type.
+               var password = passwordObj == null ? null : (passwordObj as char[] ?? passwordObj.ToString().ToCharArray());
 
                if (username != null && password != null)
                {

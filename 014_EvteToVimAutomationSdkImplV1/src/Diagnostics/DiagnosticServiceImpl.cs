@@ -99,6 +99,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
          _maxDataObjectTraverseDepth = maxDataDepth;
          // The backing field is set directly, which skips the set-once check of
          // IsDiagnosticSession.
+         _isDiagnosticSessionBeforeReport = _isDiagnosticSession;
          _isDiagnosticSession = true;
 
          // A setup failure is only logged; the report still counts as started.
@@ -175,7 +176,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
          _diagnosticListenersObserver = new DiagnosticListenersObserver(this);
          // The observer is subscribed to every DiagnosticListener in the process, including ones
          // created later, and forwards their events to WriteInfo.
-         System.Diagnostics.DiagnosticListener.AllListeners.Subscribe(_diagnosticListenersObserver);
+         _allListenersSubscription = System.Diagnostics.DiagnosticListener.AllListeners.Subscribe(_diagnosticListenersObserver);
 
          // The trace source starts with an empty listener list, so its output goes only to the
          // report log file.
@@ -226,6 +227,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
          // IsWritingInfo is cleared before the listeners are stopped, so later WriteInfo calls do
          // not write to disposed objects.
          IsWritingInfo = false;
+         _isDiagnosticSession = _isDiagnosticSessionBeforeReport;
          StopLogicalOperation();
 
          StopDataCollection();
@@ -254,6 +256,12 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
             {
                _powerCliEventListener.Dispose();
                _powerCliEventListener = null;
+            }
+
+            if (_allListenersSubscription != null)
+            {
+               _allListenersSubscription.Dispose();
+               _allListenersSubscription = null;
             }
 
             if (_diagnosticListenersObserver != null)
@@ -525,6 +533,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
 
       private bool _isDiagnosticSession;
       private bool _isDiagnosticSessionSet = false;
+      private bool _isDiagnosticSessionBeforeReport;
 
       private int _maxDataObjectTraverseDepth;
 
@@ -544,5 +553,6 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
 
       private System.Diagnostics.DiagnosticListener _powerCliDiagnosticListener;
       private DiagnosticListenersObserver _diagnosticListenersObserver;
+      private IDisposable _allListenersSubscription;
    }
 }

@@ -343,9 +343,18 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.Diagnostics
             }
             else
             {
-               // Static getters run with a null target. An exception thrown by a getter is not
-               // caught here and escapes the whole Format call.
-               BaseFormatter.Format(pi.GetValue(null), result, visitedObjects, traverseDepthLeft);
+               // Static getters run with a null target. A getter that throws records the exception
+               // object as the value.
+               object value;
+               try
+               {
+                  value = pi.GetValue(null);
+               }
+               catch (Exception e)
+               {
+                  value = e;
+               }
+               BaseFormatter.Format(value, result, visitedObjects, traverseDepthLeft);
             }
             result.Append(",");
          }

@@ -517,8 +517,8 @@ namespace EvteTo.VimAutomation.Srm.Views
 
         public SrmProtectionGroupPlaceholderVmLocation(WS.SrmProtectionGroupPlaceholderVmLocation wsdlObject)
         {
-            // Loads with a null client. Any non-null reference in the wire object then reaches
-            // client.VimClient during the load.
+            // Loads with a null client. Views built for any non-null reference in the wire object
+            // then carry no VimClient.
             LoadFromWsdl(wsdlObject, null);
         }
         #endregion
@@ -535,10 +535,10 @@ namespace EvteTo.VimAutomation.Srm.Views
         {
             // Each of the four references maps independently; a null one stays null and does not
             // touch the client.
-            this.Folder = wsdlObject.folder == null ? null : new VimTypes.Folder(client.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.folder));
-            this.HostSystem = wsdlObject.hostSystem == null ? null : new VimTypes.HostSystem(client.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.hostSystem));
-            this.ResourcePool = wsdlObject.resourcePool == null ? null : new VimTypes.ResourcePool(client.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.resourcePool));
-            this.PlaceholderDatastore = wsdlObject.placeholderDatastore == null ? null : new VimTypes.Datastore(client.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.placeholderDatastore));
+            this.Folder = wsdlObject.folder == null ? null : new VimTypes.Folder(client?.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.folder));
+            this.HostSystem = wsdlObject.hostSystem == null ? null : new VimTypes.HostSystem(client?.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.hostSystem));
+            this.ResourcePool = wsdlObject.resourcePool == null ? null : new VimTypes.ResourcePool(client?.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.resourcePool));
+            this.PlaceholderDatastore = wsdlObject.placeholderDatastore == null ? null : new VimTypes.Datastore(client?.VimClient, EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.placeholderDatastore));
         }
 
         public WS.SrmProtectionGroupPlaceholderVmLocation ToWsdl()

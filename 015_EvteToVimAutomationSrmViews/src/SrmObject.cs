@@ -143,7 +143,7 @@ set;
 
                vcHost = this.VcHost,
                thumbprints = this.Thumbprints?.Select(thumb => thumb.ToWsdl()).ToArray(),
-               creds = this.Creds.ToWsdl()
+               creds = this.Creds?.ToWsdl()
             };
 
             return siteConnectionSpec;

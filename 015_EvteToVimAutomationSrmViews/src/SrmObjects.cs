@@ -522,7 +522,7 @@ public class SrmStorageDeviceGroup:
    public SrmStorageDeviceGroup() {}
    
    ///<summary>Wrapper class constructor - not to be used by library consumers</summary>
-   public SrmStorageDeviceGroup(VMw.SrmStorageDevice wsdlObject) : base(wsdlObject) { }
+   public SrmStorageDeviceGroup(VMw.SrmStorageDeviceGroup wsdlObject) : base(wsdlObject) { }
    
 
 
@@ -821,7 +821,7 @@ public class SrmPlaceholderDatastoreManagerRemoveDatastoreResult:
    /// </summary>
    public void LoadFromWsdl(VMw.SrmPlaceholderDatastoreManagerRemoveDatastoreResult wsdlObject, SrmClient client)
    {
-      NotConfigured = Utils.Convert.ToView(wsdlObject.notConfigured).ToArray();
+      NotConfigured = Utils.Convert.ToView(wsdlObject.notConfigured)?.ToArray();
    }
 }
 

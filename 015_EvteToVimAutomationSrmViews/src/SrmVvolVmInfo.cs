@@ -45,9 +45,9 @@ namespace EvteTo.VimAutomation.Srm.Views
 		/// <param name="wsdlObject">The WSDL type to convert</param>
 		public void LoadFromWsdl(TWsdl wsdlObject, SrmClient client)
       {
-         // This array has no null check, unlike the other arrays, so Select throws
-         // ArgumentNullException when replicationGroups is null.
-         this.ReplicationGroups = wsdlObject.replicationGroups.Select(s => new SrmVvolReplicationGroupInfo(s)).ToArray();
+         // This array is left null when replicationGroups is null,
+         // like the other arrays.
+         this.ReplicationGroups = wsdlObject.replicationGroups == null ? null : wsdlObject.replicationGroups.Select(s => new SrmVvolReplicationGroupInfo(s)).ToArray();
          this.Name = wsdlObject.name;
          // The key goes through the shared Convert.ToView helper.
          this.Key = global::EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(wsdlObject.key);

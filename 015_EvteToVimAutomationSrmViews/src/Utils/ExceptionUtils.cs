@@ -69,7 +69,7 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
                         EvteTo.Vim.MethodFault faultToThrow;
                         // Only the urn:srm0 and urn:vim25 namespaces produce a typed fault; any
                         // other namespace still yields a VimException, but with a null fault.
-                        switch (xsiType.Namespace)
+                        switch (xsiType != null ? xsiType.Namespace : null)
                         {
                             case SrmNamespace:
                                 // try convert SRM fault
@@ -115,8 +115,8 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
 
         /// <summary>
         /// Returns null when the reader has no name table or the element has no xsi:type attribute;
-        /// the caller reads its Namespace directly, so a fault element without xsi:type reaches
-        /// that member access on null.
+        /// the caller treats a null result like an unknown namespace and builds the exception
+        /// with a null fault.
         /// </summary>
         private static XmlQualifiedName GetXsiType(XmlReader reader)
         {

@@ -159,15 +159,18 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
                 // Resolves xsi:type inside TFault's namespace and assembly. For example,
                 // "NotAuthenticatedFault" becomes TFault's namespace plus
                 // ".NotAuthenticatedFault".
-                string fqMethodFaultTypeMaybe = typeof(TFault).Namespace + "." + attribute.Value;
+                string fqMethodFaultTypeMaybe = attribute == null ? null : typeof(TFault).Namespace + "." + attribute.Value;
                 Type method;
-                method = typeof(TFault).GetTypeInfo().Assembly.GetType(fqMethodFaultTypeMaybe);
+                method = fqMethodFaultTypeMaybe == null ? null : typeof(TFault).GetTypeInfo().Assembly.GetType(fqMethodFaultTypeMaybe);
                 if (method == null)
                 {
                     method = typeof(TFault);
                     // Unknown types fall back to TFault. The xsi:type is dropped because
                     // XmlSerializer rejects an unrecognized derived type.
-                    attribute.Remove();
+                    if (attribute != null)
+                    {
+                        attribute.Remove();
+                    }
                 }
 
                 // once modified, ele's reader can no longer be used so recreate

@@ -107,6 +107,8 @@ namespace EvteTo.VimAutomation.Srm.Views
 	public class SrmFaultNoPermission : EvteTo.Vim.RuntimeFault {
 		public SrmFaultNoPermission(EvteTo.VimAutomation.Srm.WsdlTypes.SrmFaultNoPermission methodFault) {
 			EvteTo.VimAutomation.Srm.Views.Utils.Convert.CopyVimFaultData(this, methodFault);
+			Object = EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(methodFault.@object);
+			PrivilegeId = methodFault.privilegeId;
 		}
 
 		/// <summary>
@@ -459,7 +461,7 @@ namespace EvteTo.VimAutomation.Srm.Views
 			ArrayPair = EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(fault.arrayPair);
 			Id = fault.id;
 			Name = fault.name;
-			PeerId = fault.name;
+			PeerId = fault.peerId;
 			PeerName = fault.peerName;
 		}
 		public EvteTo.Vim.ManagedObjectReference ArrayPair { get; set; }
@@ -479,7 +481,7 @@ namespace EvteTo.VimAutomation.Srm.Views
 			ArrayPair = EvteTo.VimAutomation.Srm.Views.Utils.Convert.ToView(fault.arrayPair);
 			Id = fault.id;
 			Name = fault.name;
-			PeerId = fault.name;
+			PeerId = fault.peerId;
 			PeerName = fault.peerName;
 		}
 		public string Id { get; set; }

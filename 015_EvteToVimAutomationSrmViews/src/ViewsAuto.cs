@@ -980,8 +980,8 @@ public class SrmRecoveryResult : SrmObject , EvteTo.VimAutomation.Srm.Views.Maps
     public SrmRecoveryResult(){}
     public SrmRecoveryResult(EvteTo.VimAutomation.Srm.WsdlTypes.SrmRecoveryResult wsdlObject, SrmClient client)
     {
-        // The client argument is not passed on, so Plan is converted with a null client.
-        LoadFromWsdl(wsdlObject,null);
+        // The client argument is passed on, so Plan is converted with this client.
+        LoadFromWsdl(wsdlObject,client);
     }
 
     /// <summary>
@@ -1562,6 +1562,7 @@ public class SrmRecoverySettings : SrmObject , EvteTo.VimAutomation.Srm.Views.Ma
         res.remoteFaultToleranceState = RemoteFaultToleranceState;
         res.skipGuestShutdown = SkipGuestShutDown;
         res.status = Status;
+        res.dependentVmIds = DependentVmIds;
         return res;
     }
 }
@@ -1667,9 +1668,8 @@ public class SrmVmIpCustomizationIpCustomizationSpecMapping : SrmObject , EvteTo
     internal EvteTo.VimAutomation.Srm.WsdlTypes.SrmVmIpCustomizationIpCustomizationSpecMapping ToWsdl() {
         var res=new EvteTo.VimAutomation.Srm.WsdlTypes.SrmVmIpCustomizationIpCustomizationSpecMapping();
         res.siteUuid = SiteUuid;
-        // IpCustomizationSpec must be set before this is called, because ToWsdl is called on it
-        // directly.
-        res.ipCustomizationSpec = IpCustomizationSpec.ToWsdl();
+        // A null IpCustomizationSpec is sent as a null spec.
+        res.ipCustomizationSpec = IpCustomizationSpec?.ToWsdl();
         return res;
     }
 }

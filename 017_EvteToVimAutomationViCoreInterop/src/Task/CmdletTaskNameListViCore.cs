@@ -73,7 +73,7 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Task {
       public static readonly CmdletTaskName REMOVE_DATACENTER = new CmdletTaskName("Remove.Datacenter");
       public static readonly CmdletTaskName REMOVE_DATASTORE = new CmdletTaskName("Remove.Datastore");
       public static readonly CmdletTaskName REMOVE_DRSRULE = new CmdletTaskName("Remove.DrsRule");
-      public static readonly CmdletTaskName REMOVE_DRS_CLUSTER_GROUP = new CmdletTaskName("Remove.DrsRule");
+      public static readonly CmdletTaskName REMOVE_DRS_CLUSTER_GROUP = new CmdletTaskName("Remove.DrsClusterGroup");
       public static readonly CmdletTaskName REMOVE_FOLDER = new CmdletTaskName("Remove.Folder");
       public static readonly CmdletTaskName REMOVE_OS_CUSTOMIZATION_SPEC = new CmdletTaskName("Remove.OsCustomizationSpec");
       public static readonly CmdletTaskName REMOVE_RESOURCE_POOL = new CmdletTaskName("Remove.ResourcePool");
@@ -144,8 +144,8 @@ namespace EvteTo.VimAutomation.ViCore.Interop.V1.Task {
       public static readonly CmdletTaskName SET_VIRTUAL_PORT_GROUP = new CmdletTaskName("SetVirtualPortGroup");
       public static readonly CmdletTaskName SET_VIRTUAL_SWITCH = new CmdletTaskName("Set.VirtualSwitch");
       public static readonly CmdletTaskName SET_VM_HOST_ADVANCED_CONFIGURATION = new CmdletTaskName("Set.VmHost.AdvancedConfiguration");
-      public static readonly CmdletTaskName SET_VM_HOST_DESIRED_STATE = new CmdletTaskName("Set.VmHost.AdvancedConfiguration");
-      public static readonly CmdletTaskName SET_VM_HOST_AUTHENTICATION_JOINDOMAIN = new CmdletTaskName("Set.VmHost.DesiredState");
+      public static readonly CmdletTaskName SET_VM_HOST_DESIRED_STATE = new CmdletTaskName("Set.VmHost.DesiredState");
+      public static readonly CmdletTaskName SET_VM_HOST_AUTHENTICATION_JOINDOMAIN = new CmdletTaskName("Set.VmHostAuthentication.JoinDomain");
       public static readonly CmdletTaskName SET_VM_HOST_AUTHENTICATION_LEAVEDOMAIN = new CmdletTaskName("Set.VmHostAuthentication.LeaveDomain");
       public static readonly CmdletTaskName SET_VM_HOST_DIAGNOSTIC_PARTITION = new CmdletTaskName("Set.VmHost.DiagnosticPartition");
       public static readonly CmdletTaskName SET_VM_HOST_DISCONNECT = new CmdletTaskName("Set.VmHost.Disconnect");

@@ -78,14 +78,18 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
                {
                   // Files are tried first. Because FileInfo accepts any well-formed path, even a
                   // missing or directory path resolves as a file, so the directory branch runs
-                  // only when that construction throws ArgumentException.
+                  // when that construction throws ArgumentException or the file does not exist.
                   if (_areFilesSupported)
                   {
                      _fileSystem.TryGetFilePathInfo(rawString, out path);
                   }
-                  if ((path == null) && _areDirectoriesSupported)
+                  if ((path == null || !path.Exists) && _areDirectoriesSupported)
                   {
-                     _fileSystem.TryGetDirectoryPathInfo(rawString, out path);
+                     PathInfo directoryPath;
+                     if (_fileSystem.TryGetDirectoryPathInfo(rawString, out directoryPath) && (path == null || directoryPath.Exists))
+                     {
+                        path = directoryPath;
+                     }
                   }
                }
             }

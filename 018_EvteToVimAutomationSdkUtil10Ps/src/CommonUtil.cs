@@ -273,9 +273,9 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps
             if (userName.StartsWith(defaultUsername))
             {
                // Skips the default name plus one separator character; e.g. a 25-character default
-               // followed by "\admin" leaves "admin". A value exactly equal to the default throws,
-               // since Substring starts past the end.
-               userName = userName.Substring(defaultUsername.Length + 1);
+               // followed by "\admin" leaves "admin". A value exactly equal to the default leaves
+               // an empty name.
+               userName = userName.Substring(Math.Min(defaultUsername.Length + 1, userName.Length));
             }
          }
       }

@@ -130,6 +130,11 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Connection {
             Server = new[] { defaultVmcServer };
           }
           break;
+        case "Manual":
+          // The service URLs are read from PowerShell variables; the server comes from the menu.
+          _authenticationUrl = GetPsVariableValue<string>(vmcAuthenticationUrlVariableName, defaultAuthenticationUrl);
+          _apiMetadataUrl = GetPsVariableValue<string>(vmcApiMetadataUrlVariableName, defaultApiMetadataUrl);
+          break;
         case ConnectCisServerCoreBase.DefaultParamSetName:
           // In this mode the server and the service URLs are read from PowerShell variables.
           GetParametersFromPsVariables();

@@ -13,6 +13,7 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Vcs
     /// Cmdlet that builds a security context for the console gateway in one of three ways, chosen
     /// by parameter set: API token, browser login, or app credentials.
     /// </summary>
+    [Cmdlet(VerbsCommon.New, "VcsOAuthSecurityContext")]
     [OutputType(typeof(VcsOAuthSecurityContext))]
     public class NewVcsOAuthSecurityContext : EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet.ErrorCallbackCmdletBase
     {

@@ -216,6 +216,10 @@ namespace EvteTo.Vsan.Views
             using (HttpResponseMessage response = await httpClient.GetAsync(url))
             using (HttpContent content = response.Content)
             {
+               if (!response.IsSuccessStatusCode)
+               {
+                  return null;
+               }
                // ... Read the string.
                return await content.ReadAsStringAsync();
             }
@@ -241,7 +245,7 @@ namespace EvteTo.Vsan.Views
          // This file in 7.0 and above is expected to exist and provides the necessary information for supported versions and
          // current version. In 6.7 and below we use hardcoded values for the pre-7.0 versions.
          var xmlString = ReadVsanServiceVersionsXml().Result;
-         // The body is used whatever the HTTP status code is, so only a null or empty body selects
+         // An error HTTP status yields null, so an error status or a null or empty body selects
          // the fallback.
          if (!String.IsNullOrEmpty(xmlString))
          {

@@ -9,8 +9,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.IoFilter
 using Sdk.Types.V1;
 
     /// <summary>
-    /// The constructors leave different fields set: only the first sets the client, uid and filter
-    /// details; the others leave them null or default, so Uid returns null for those objects.
+    /// The constructors leave different fields set: only the first sets the client and filter
+    /// details, and only the first and the uid form set the uid; the others leave them null or
+    /// default, so Uid returns null for the id-based objects.
     /// </summary>
     internal class VAIOFilterImpl : StorageObjectImpl, VAIOFilterInterop
     {
@@ -46,7 +47,7 @@ using Sdk.Types.V1;
         /// Creates VAIOFilterImpl.
         /// </summary>
         public VAIOFilterImpl(string id, StorageClient client)
-            : base(id, null, "SpbmStoragePolicy", client.VIClient.ConnectionId)
+            : base(id, null, "VAIOFilter", client.VIClient.ConnectionId)
         {
             // Name is not known from the id alone, so it stays uninitialized until Initialize
             // runs.
@@ -58,7 +59,7 @@ using Sdk.Types.V1;
         /// Creates VAIOFilterImpl.
         /// </summary>
         public VAIOFilterImpl(string id, StorageClient client, string name)
-            : base(id, name, "SpbmStoragePolicy", client.VIClient.ConnectionId)
+            : base(id, name, "VAIOFilter", client.VIClient.ConnectionId)
         {
             _isInitialized = false;
             _isNameInitialized = true;
@@ -72,6 +73,7 @@ using Sdk.Types.V1;
         {
             // This form takes a ready uid rather than building one from a client, so it needs no
             // connection.
+            _uid = uid;
             _isInitialized = false;
             _isNameInitialized = true;
         }

@@ -349,6 +349,7 @@ namespace EvteTo.VimAutomation.Tests
             Err { New-CnsVolume -Name 'vol-3' -VDisk $d -StaticBlock -CnsVolumeMetadata (Meta 'pv-3') -ErrorAction Stop }
             (Get-CnsVolume -Datastore (Datastores 'nfs-iso')).Name
             (Get-CnsVolume -Id (Get-CnsVolume -Name 'vol-1').Id).Name
+            (Get-CnsVolume -Name 'vol-*' | % Name) -join ','
             (Get-CnsVolume | Set-CnsVolume -CnsVolumeMetadata (Meta 'pv-new') -Confirm:$false | % { $_.Metadata.CnsEntityMetadata.EntityName }) -join ','
             $v1 = Get-CnsVolume -Name 'vol-1'
             Get-CnsVolume | Remove-CnsVolume -Confirm:$false
@@ -356,8 +357,8 @@ namespace EvteTo.VimAutomation.Tests
             Err { Set-CnsVolume $v1 -CnsVolumeMetadata (Meta 'pv-x') -Confirm:$false -ErrorAction Stop }");
          Assert.Equal(new[] { "vd-cns", "nfs-iso 512" }, result.Take(2));
          Assert.Contains("already backs a CNS volume", result[2]);
-         Assert.Equal(new[] { "vol-2", "vol-1", "pv-new,pv-new", "0" }, result.Skip(3).Take(4));
-         Assert.Contains("was not found", result[7]);
+         Assert.Equal(new[] { "vol-2", "vol-1", "vol-1,vol-2", "pv-new,pv-new", "0" }, result.Skip(3).Take(5));
+         Assert.Contains("was not found", result[8]);
       }
 
       [Fact]

@@ -136,8 +136,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             TotalRecords = 1000
          };
 
-         // The cursor starts at offset 0 with a total of 1000 and a limit of 1000. One page that
-         // succeeds moves the offset to 1000, and the loop then ends.
+         // The cursor starts at offset 0 with a total of 1000 and a limit of 1000. Each page that
+         // succeeds takes the total from the result and moves the offset on, until it reaches the total.
          while (cursor.Offset < cursor.TotalRecords)
          {
             try
@@ -159,6 +159,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   }
 
                }
+               if (_last2 != null && _last2.Cursor != null)
+               {
+                  cursor.TotalRecords = _last2.Cursor.TotalRecords;
+               }
 
                //Remove null items.
                cnsResults.RemoveAll(item => item == null);
@@ -173,18 +177,18 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                ViError error = VsanProxyObjectHelper.ConvertFaultExceptionToViError(fe, null, "Storage_Impl_CnsServiceImpl_ErrorFetchingCnsVolume", _client.VIClient.ConnectionId);
 
                CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
+               break;
             }
          }
 
          IEnumerable<CnsVolumeViewInterop> result = cnsResults;
 
-         // Only the names without wildcard characters count toward the empty check. If every given
-         // name contains a wildcard, the method returns an empty result at once. Otherwise the
+         // An empty names array gives an empty result at once. Otherwise the
          // filter uses the complete names array.
          if (names != null)
          {
             IEnumerable<String> nameExpressions = names.Where(p => (!WildcardPattern.ContainsWildcardCharacters(p)));
-            if (!nameExpressions.Any())
+            if (!names.Any())
             {
                return new List<CnsVolumeViewInterop>().AsEnumerable();
             }
@@ -402,7 +406,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          EvteToVsan.CnsVSANFileCreateSpec fileCreateSpec = new EvteToVsan.CnsVSANFileCreateSpec
          {
 
-            SoftQuotaInMb = softQuotaGB.HasValue ? ((long)softQuotaGB.Value) * 1024 : (long?)null,
+            SoftQuotaInMb = softQuotaGB.HasValue ? (long)(softQuotaGB.Value * 1024) : (long?)null,
             Permission = permissionArray
          };
 

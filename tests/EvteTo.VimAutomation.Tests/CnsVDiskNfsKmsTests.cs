@@ -169,9 +169,12 @@ namespace EvteTo.VimAutomation.Tests
          var result = Kms(@"
             'kms-set-a','kms-set-b' | % { $null = Add-KeyManagementServer -Name $_ -KeyProvider 'kp-set' -Address 'localhost' -Port 5696 -TrustKeyManagementServer $false }
             Get-KeyManagementServer -KeyProvider (Get-KeyProvider -Name 'kp-set') | Set-KeyManagementServer -Port 5698 -TrustKeyManagementServer $true -Confirm:$false | % { ""$($_.Name) $($_.Port) $($_.TrustKeyManagementServer)"" }
-            Err { Get-KeyManagementServer -Name 'kms-set-a' | Set-KeyManagementServer -TrustKeyManagementServer $false -Confirm:$false -ErrorAction Stop }");
+            Err { Get-KeyManagementServer -Name 'kms-set-a' | Set-KeyManagementServer -TrustKeyManagementServer $false -Confirm:$false -ErrorAction Stop }
+            $null = Add-KeyManagementServer -Name 'kms-set-p' -KeyProvider 'kp-set-p' -Address 'localhost' -Port 5696 -ProxyAddress 'proxy.local' -ProxyPort 3128 -TrustKeyManagementServer $false
+            Get-KeyManagementServer -Name 'kms-set-p' | Set-KeyManagementServer -Port 5699 -Confirm:$false | % { ""$($_.Port) $($_.ProxyAddress) $($_.ProxyPort)"" }");
          Assert.Equal(new[] { "kms-set-a 5698 True", "kms-set-b 5698 True" }, result.Take(2));
          Assert.Contains("trust of a key management server is not supported", result[2]);
+         Assert.Equal("5699 proxy.local 3128", result[3]);
       }
 
       [Fact]

@@ -278,8 +278,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                }
 
                // The server is updated only if at least one connection or credential value is
-               // given. Address and port fall back to the current values, but proxy and user name
-               // do not, so leaving them out sends null.
+               // given. Address, port, proxy and user name fall back to the current values.
                if (address != null || port != null || proxyAddress != null || proxyPort != null ||
                    username != null || password != null)
                {
@@ -292,9 +291,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         Name = kmServer.Name,
                         Address = address ?? kmServer.Address,
                         Port = port ?? kmServer.Port,
-                        ProxyAddress = proxyAddress,
-                        ProxyPort = proxyPort,
-                        UserName = username
+                        ProxyAddress = proxyAddress ?? kmServer.ProxyAddress,
+                        ProxyPort = proxyPort ?? kmServer.ProxyPort,
+                        UserName = username ?? kmServer.Username
                      }
                   };
                   _cryptoManagerKmip.UpdateKmipServer(kmServerSpec);
@@ -767,7 +766,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                     kmipServers = _cryptoManagerKmip.ListKmipServers();
                 }
 
-                foreach (var kmipClusterInfo in kmipServers)
+                foreach (var kmipClusterInfo in kmipServers ?? new KmipClusterInfo[0])
                 {
                     string certificate = null;
                     bool? defaultProvider = default(bool?);

@@ -581,7 +581,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       {
          SmsApi.SmsTaskInfo taskInfo;
          // Polls once per second with no timeout or attempt limit: the loop ends only when the
-         // task leaves the "running" state. The one-second sleep also runs after the final query,
+         // task is neither "queued" nor "running". The one-second sleep also runs after the final query,
          // so every call takes at least a second.
          do
          {
@@ -592,7 +592,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             var smsResponse = _client.SmsServiceProxy.QuerySmsTaskInfo(new SmsApi.QuerySmsTaskInfoRequest(request));
             taskInfo = smsResponse.QuerySmsTaskInfoResponse.returnval;
             Thread.Sleep(1000); // poll for 1 second
-         } while (taskInfo.state == "running");
+         } while (taskInfo.state == "running" || taskInfo.state == "queued");
 
          // A CertificateNotTrusted failure is returned to the caller instead of thrown, so
          // RegisterVasaProvider can read the offered certificate and try again. Any other

@@ -811,9 +811,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                     else
                     {
                         var configPolicy = GetPolicyFromEntityConfiguration(config);
-                        replicationSpec = GetAutoReplicationGroupSpec(config, policy, allDatastores);
                         if (configPolicy != null)
                         {
+                            replicationSpec = GetAutoReplicationGroupSpec(config, configPolicy, allDatastores);
                             profileSpec = new Vim.VirtualMachineDefinedProfileSpec
                             {
                                 ProfileId = configPolicy.Id,
@@ -891,7 +891,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                             profileSpec = new Vim.VirtualMachineDefinedProfileSpec
                             {
                                 ProfileId = configPolicy.Id,
-                                ReplicationSpec = GetAutoReplicationGroupSpec(config, policy, allDatastores),
+                                ReplicationSpec = GetAutoReplicationGroupSpec(config, configPolicy, allDatastores),
                             };
                         }
                         else

@@ -1174,11 +1174,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             if (providers != null)
             {
                // Remove all replication groups not belonging to provided providers from provider-group map.
-               foreach (KeyValuePair<VasaProvider, List<SpbmReplicationGroup>> entry in providerToGroupMap)
+               foreach (KeyValuePair<VasaProvider, List<SpbmReplicationGroup>> entry in providerToGroupMap.ToList())
                {
-                  // The map is changed while the foreach walks it, so removing an entry ends the
-                  // enumeration with an InvalidOperationException whenever a group's provider is
-                  // not among the given providers.
+                  // The foreach walks a copy of the map, so entries whose provider is not among
+                  // the given providers can be removed from the map itself.
                   if (providers.All(p => p.Id != entry.Key.Id))
                   {
                      providerToGroupMap.Remove(entry.Key);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using EvteTo.VimAutomation.Sdk.Interop.V1;
 using EvteTo.VimAutomation.Sdk.Interop.V1.ErrorHandling;
@@ -195,6 +196,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
              objectInterfaceTypeList.Contains(typeof(SpbmReplicationGroup)))
          {
             List<VimException> exceptionList = new List<VimException>();
+            List<Exception> otherExceptionList = new List<Exception>();
             List<WaitHandle> waitHandleList = new List<WaitHandle>();
 
             foreach (string connectionId in connectionIdList)
@@ -249,6 +251,13 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                            exceptionList.Add(e);
                         }
                      }
+                     catch (Exception e)
+                     {
+                        lock (otherExceptionList)
+                        {
+                           otherExceptionList.Add(e);
+                        }
+                     }
                      finally
                      {
                         completedEvent.Set();
@@ -288,6 +297,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                {
                   CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
                }
+            }
+
+            if (otherExceptionList.Count > 0)
+            {
+               ExceptionDispatchInfo.Capture(otherExceptionList[0]).Throw();
             }
          }
 

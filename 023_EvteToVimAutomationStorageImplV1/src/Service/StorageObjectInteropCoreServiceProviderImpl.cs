@@ -267,6 +267,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             )
          {
             var exceptionList = new List<Sdk.Types.V1.ErrorHandling.VimException.VimException>();
+            var otherExceptionList = new List<Exception>();
             var completedEvents = new List<WaitHandle>();
 
             foreach (var connectionID in connectionIdList)
@@ -324,6 +325,13 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                               exceptionList.Add(ex);
                            }
                         }
+                        catch (Exception ex)
+                        {
+                           lock (otherExceptionList)
+                           {
+                              otherExceptionList.Add(ex);
+                           }
+                        }
                      }
                      finally
                      {
@@ -368,6 +376,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                {
                   CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
                }
+            }
+
+            if (otherExceptionList.Count > 0)
+            {
+               System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(otherExceptionList[0]).Throw();
             }
          }
 

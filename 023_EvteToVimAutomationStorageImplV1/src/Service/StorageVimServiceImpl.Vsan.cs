@@ -141,7 +141,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          // without stopping, and the rest are still queried.
          var virtualMachines = new List<ClusterInterop>();
          // Check whether the cluster provided is valid or not
-         foreach (var eachCluster in cluster)
+         foreach (var eachCluster in cluster ?? new ClusterInterop[0])
          {
             try
             {
@@ -543,9 +543,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             errorList.Add(string.Format(Strings.Storage_Impl_VsanServiceImpl_DiskGroupMappingFailed,
                vsanHostDiskMapResult.Error.LocalizedMessage));
          }
-         // DiskResult is enumerated without a null check, so a result with no disk entries has to
-         // supply an empty array.
-         foreach (VsanHostDiskResult diskResult in vsanHostDiskMapResult.DiskResult)
+         // A result with no disk entries is treated as an empty array.
+         foreach (VsanHostDiskResult diskResult in vsanHostDiskMapResult.DiskResult ?? new VsanHostDiskResult[0])
          {
             if (diskResult.Error != null)
             {
@@ -660,9 +659,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       public IEnumerable<VsanDiskInterop> GetVsanDisk(string[] canonicalName, VsanDiskGroup[] vsanDiskGroup)
       {
-         // The host ids are built from the disk group argument before its emptiness check, so a
-         // null disk group array fails here.
-         var hostIds = new List<string>(Array.ConvertAll(vsanDiskGroup, input => input.VMHost.Id));
+         // The host ids are built from the disk group argument before its emptiness check; a null
+         // disk group array gives an empty list.
+         var hostIds = new List<string>(Array.ConvertAll(vsanDiskGroup ?? new VsanDiskGroup[0], input => input.VMHost.Id));
          var foundHostViews = !CommonUtil.HasValue(vsanDiskGroup)
             ? ViewUtils.GetAllHostViews(
                _client.StorageVimClient,

@@ -738,7 +738,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
             // The canonical name is looked up through every host's LUN list, so building a raw
             // disk costs one LUN query per connected host.
-            retvalVDisk = new RawVDiskImpl(vSobj.Config.Id.Id, vSobj.Config.Name, GetScsiLun(vsBackingspec.LunUuid).CanonicalName,
+            retvalVDisk = new RawVDiskImpl(vSobj.Config.Id.Id, vSobj.Config.Name, GetScsiLun(vsBackingspec.LunUuid)?.CanonicalName,
                               datastore, ((decimal)vSobj.Config.CapacityInMB / 1024), diskType, vSobj, _client);
          }
          return retvalVDisk;

@@ -728,10 +728,14 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             // Build a map of all VMDisk in the cluster. 
             var uuidToEntityMap = GetIdToEntityMap(connectedHost);
 
-            // First throws when the space usage query yields nothing for this cluster, for example
+            // A cluster is skipped when the space usage query yields nothing for it, for example
             // when it is not enabled or the query faulted.
             var spaceUsage = GetVsanSpaceUsage(new ClusterInterop[]{clusterInterop})
-               .First();
+               .FirstOrDefault();
+            if (spaceUsage == null)
+            {
+               continue;
+            }
 
             foreach (var syncingObject in spaceUsage.SyncingObjectDetails)
             {

@@ -460,7 +460,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service {
             {
                 formatVersion = mapping.Ssd.VsanDiskInfo.FormatVersion;
             }
-            foreach (var nonSsdDisk in mapping.NonSsd)
+            foreach (var nonSsdDisk in mapping.NonSsd ?? Enumerable.Empty<Vim.HostScsiDisk>())
             {
                 if (nonSsdDisk.VsanDiskInfo != null)
                 {

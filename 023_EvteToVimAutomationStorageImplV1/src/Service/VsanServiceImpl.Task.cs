@@ -383,7 +383,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             fileSystemVersion = mapping.Ssd.VsanDiskInfo.FormatVersion;
          }
 
-         foreach (var disk in mapping.NonSsd)
+         foreach (var disk in mapping.NonSsd ?? Enumerable.Empty<HostScsiDisk>())
          {
             if (disk.VsanDiskInfo == null)
                continue;

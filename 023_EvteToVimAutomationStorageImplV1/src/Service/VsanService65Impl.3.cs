@@ -239,7 +239,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service {
                         // Hosts with an empty or null fault domain name belong to no fault domain
                         // and are skipped; the others are grouped by that name, so each distinct
                         // name in a cluster becomes one fault domain listing its hosts.
-                        var faultDomainName = hostView.Config.VsanHostConfig.FaultDomainInfo.Name;
+                        var faultDomainName = hostView.Config != null && hostView.Config.VsanHostConfig != null && hostView.Config.VsanHostConfig.FaultDomainInfo != null ? hostView.Config.VsanHostConfig.FaultDomainInfo.Name : null;
                         if (!string.IsNullOrEmpty(faultDomainName))
                         {
                             List<VM.V1.Inventory.VMHost> tempHosts;

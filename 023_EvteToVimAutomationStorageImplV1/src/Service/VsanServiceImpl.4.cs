@@ -499,9 +499,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
                     foreach (var hostView in hostViews)
                     {
-                        // This assumes every host has vSAN host config and fault domain info. A
-                        // missing one throws and sends the whole cluster to the catch below.
-                        var faultDomainName = hostView.Config.VsanHostConfig.FaultDomainInfo.Name;
+                        // A host without vSAN host config or fault domain info belongs to no
+                        // fault domain.
+                        var faultDomainName = hostView.Config?.VsanHostConfig?.FaultDomainInfo?.Name;
 
                         // Check if the vSAN enabled host has been assigned to fault domain.
                         if (!string.IsNullOrEmpty(faultDomainName))

@@ -205,7 +205,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          var views = GetViews<HostSystem>(new[] { propertyFilterSpec }, "config.vsanHostConfig");
          // The filter runs on the client, after the properties have been fetched, and it is
          // applied lazily as the sequence is enumerated.
-         return filter == null ? views : views.Where(filter);
+         return filter == null ? views : views.Where(view => filter(view));
       }
 
 

@@ -199,7 +199,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 // second map is keyed by each host's NodeUuid. Dictionary.Add throws if two hosts
                 // report the same UUID. Each host costs one extra view refresh before any result
                 // is read.
-                dictionary.Add(hostVsanSystem.Config.ClusterInfo.NodeUuid, vmh as VcsInterop.Inventory.VMHostInterop);
+                if (hostVsanSystem.Config != null && hostVsanSystem.Config.ClusterInfo != null && hostVsanSystem.Config.ClusterInfo.NodeUuid != null)
+                {
+                    dictionary.Add(hostVsanSystem.Config.ClusterInfo.NodeUuid, vmh as VcsInterop.Inventory.VMHostInterop);
+                }
             }
             if (vsanClusterNetworkHealthResult.hostResults != null)
             {

@@ -305,9 +305,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                }
             }
 
-            // Each host result is matched to a cluster host by exact name; First throws if the
+            // Each host result is matched to a cluster host by exact name; the host is null if the
             // reported hostname matches no host returned for this cluster.
-            var hostResultConverted = new VsanHostStoragePerformanceTestResultImpl(hostsInCluster.First(hostInArray => hostInArray.Name.Equals(hostResult.hostname)),
+            var hostResultConverted = new VsanHostStoragePerformanceTestResultImpl(hostsInCluster.FirstOrDefault(hostInArray => hostInArray.Name.Equals(hostResult.hostname)),
                hostResult.faultMessage,
                hostResult.issueFound,
                actualDuration,

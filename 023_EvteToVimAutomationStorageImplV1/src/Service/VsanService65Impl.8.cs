@@ -563,10 +563,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
                 foreach (VsanApi_650.VsanHostCreateVmHealthTestResult hostResult in result.hostResults)
                 {
-                    // First throws InvalidOperationException if no host in the cluster has exactly
-                    // this name. The comparison is case-sensitive, so the service's host name must
-                    // match the inventory name character for character.
-                    VsanHostVMCreationTestResultImpl testResultImpl = new VsanHostVMCreationTestResultImpl(vmHosts.First(hostInArray => hostInArray.Name.Equals(hostResult.hostname)), hostResult.state);
+                    // The host is null if no host in the cluster has exactly this name. The
+                    // comparison is case-sensitive, so the service's host name must match the
+                    // inventory name character for character.
+                    VsanHostVMCreationTestResultImpl testResultImpl = new VsanHostVMCreationTestResultImpl(vmHosts.FirstOrDefault(hostInArray => hostInArray.Name.Equals(hostResult.hostname)), hostResult.state);
 
                     if (hostResult.fault != null && hostResult.fault.fault != null)
                     {

@@ -127,10 +127,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             var hosts = this._client.VIClient.InventoryService.GetVMHost(null, null, containers, true, null, null, null, null, null);
             foreach (var hostResult in result.hostResults)
             {
-               // First throws InvalidOperationException when no host in the cluster has the
-               // reported name, so a result for a host that has since left the cluster or is named
-               // differently fails the whole conversion.
-               var matchedHost = hosts.First(hostInArray => hostInArray.Name.Equals(hostResult.hostname));
+               // FirstOrDefault gives null when no host in the cluster has the reported name, so a
+               // result for a host that has since left the cluster or is named differently is kept
+               // without a matched host.
+               var matchedHost = hosts.FirstOrDefault(hostInArray => hostInArray.Name.Equals(hostResult.hostname));
 
                // Each optional field is passed on only when its Specified flag is set, so an unset
                // value reaches the result as null rather than as the zero the proxy holds.

@@ -46,10 +46,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                null, null, null, null, null);
             foreach (var hostResult in result.HostResults)
             {
-               // First throws if no host in the cluster has a name equal to the reported host
-               // name. The match is case-sensitive, so a result for a host that has since left the
-               // cluster or been renamed ends the whole conversion.
-               var host = hosts.First(hostInArray => hostInArray.Name.Equals(hostResult.Hostname));
+               // The match is case-sensitive; a result for a host that has since left the cluster
+               // or been renamed gets a null host instead of ending the whole conversion.
+               var host = hosts.FirstOrDefault(hostInArray => hostInArray.Name.Equals(hostResult.Hostname));
                // Keeps a missing jitter value as null instead of turning it into 0.
                double? jitter = hostResult.JitterMs == null ? default(double?) : hostResult.JitterMs.GetValueOrDefault();
                var lossPercentage = hostResult.LossPct;

@@ -270,10 +270,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                }
             }
 
-            // The host is matched by exact, case-sensitive name among the cluster's hosts. First
-            // throws when no host has that name.
+            // The host is matched by exact, case-sensitive name among the cluster's hosts, and is
+            // null when no host has that name.
             var hostTestResult = new VsanHostStoragePerformanceTestResultImpl(
-               allHosts.First(hostInArray => hostInArray.Name.Equals(hostResult.Hostname)),
+               allHosts.FirstOrDefault(hostInArray => hostInArray.Name.Equals(hostResult.Hostname)),
                hostResult.FaultMessage, hostResult.IssueFound, actualDurationSec, avgLatencyUs, iops, maxLatencyUs,
                numIoAboveLatencyThreshold, totalBytes, tputBps);
 

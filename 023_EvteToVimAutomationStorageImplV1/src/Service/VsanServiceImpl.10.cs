@@ -79,11 +79,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          // The 6.7 check runs only when hosts are given. With a null or empty host array, no
          // version check is made here.
+         ManagedObjectReference[] hostMoRefs = null;
          if (vmHost.HasValue())
          {
             if (_client.VsanViewService.IsVsanApiVersionSupported(VsanVersionNumber.Major6, VsanVersionNumber.Minor7))
             {
-               Array.ConvertAll(vmHost, (p => p.Id.ConvertToMoRef()));
+               hostMoRefs = Array.ConvertAll(vmHost, (p => p.Id.ConvertToMoRef()));
             }
             else
             {
@@ -135,7 +136,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                                                                                           true,
                                                                                           vsanHealthTestFilter,
                                                                                           useCache,
-                                                                                          perspectiveString);
+                                                                                          perspectiveString,
+                                                                                          hostMoRefs);
             // On 6.6 servers below 6.7, a query with no test filter gets a second call that asks
             // only for "encryptionHealth" and copies it into the first result. The condition is
             // exactly version at least 6.6, below 6.7, and no filter. A filtered query never makes

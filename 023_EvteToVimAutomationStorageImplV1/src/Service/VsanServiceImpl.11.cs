@@ -449,7 +449,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             foreach (var hostResult in result.HostResults)
             {
                VsanHostVMCreationTestResultImpl entry = new VsanHostVMCreationTestResultImpl(
-                  allVmHosts.First(hostInArray => hostInArray.Name.Equals(hostResult.Hostname)), hostResult.State);
+                  allVmHosts.FirstOrDefault(hostInArray => hostInArray.Name.Equals(hostResult.Hostname)), hostResult.State);
 
                if (hostResult.Fault?.Fault != null)
                {

@@ -84,7 +84,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                                                         (diskCapacityhashTable[VsanUuid]["capacity"] == null) ? 0 : (long)diskCapacityhashTable[VsanUuid]["capacity"]);
                             decimal? DiskConsumedPercentage = null;
                             decimal? DiskReservedPercentage = null;
-                            if (DiskCapacityMB != null)
+                            if (DiskCapacityMB != null && DiskCapacityMB != 0)
                             {
                                 decimal? UsedSpace = VsanProxyObjectHelper.GetGBFromBytes(
                                                         (diskCapacityhashTable[VsanUuid]["capacityUsed"] == null) ? 0 : (long)diskCapacityhashTable[VsanUuid]["capacityUsed"]);

@@ -176,8 +176,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
         }
 
         /// <summary>
-        /// Returns null when the JSON has no dom_objects, which callers that index or intersect the
-        /// result do not check for.
+        /// Returns an empty map when the JSON has no dom_objects.
         /// </summary>
         private Dictionary<string, Dictionary<string, List<JToken>>> GetComponentMapFromJson(string jsonResult)
         {
@@ -186,7 +185,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             var rootJson = JObject.Parse(jsonResult);
             if (!rootJson.HasValues || rootJson["dom_objects"] == null)
             {
-                return null;
+                return componentMap;
             }
 
             foreach (var component in (JObject)rootJson["dom_objects"])

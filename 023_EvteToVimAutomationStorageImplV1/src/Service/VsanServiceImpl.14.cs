@@ -224,9 +224,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          }
          catch (Exception exception)
          {
-            // The error service handles the query failure. If execution continues, result stays
-            // null and the method returns null.
-            _client.VIClient.ErrorService.ConvertRawServerException("Error querying resyncing overview", exception);
+            // The query failure is reported through the error service; result stays null and the
+            // method returns null.
+            var error = _client.VIClient.ErrorService.ConvertRawServerException("Error querying resyncing overview", exception);
+            CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
          }
 
          if (result != null)

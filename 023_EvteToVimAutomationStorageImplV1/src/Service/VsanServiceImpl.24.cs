@@ -151,7 +151,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          }
          catch ( Exception e)
          {
-            _client.VIClient.ErrorService.ConvertRawServerException("Error querying resyncing components", e);
+            var error = _client.VIClient.ErrorService.ConvertRawServerException("Error querying resyncing components", e);
+            CoreServiceFactory.CoreService.ErrorService.ProcessError(error);
          }
 
          // A null result, including one left null after a caught exception, ends the sequence with

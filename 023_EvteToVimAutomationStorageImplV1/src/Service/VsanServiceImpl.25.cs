@@ -199,6 +199,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         isWitnessNode = Object.Equals(clusterReference, null);
                     }
 
+                    if (!CommonUtil.HasValue(vsanDiskGroup) && CommonUtil.HasValue(clusters) && !isWitnessNode &&
+                        (Object.Equals(clusterReference, null) || !clusters.Any(c => c.Id == clusterReference.Id)))
+                    {
+                        continue;
+                    }
+
                     foreach (var mapping in mappings)
                     {
                         var diskMapping = mapping.Mapping;
@@ -244,10 +250,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             {
                 foreach (var diskGroup in diskGroupArray)
                 {
-                    // This mode uses exact, case-sensitive Contains instead of the wildcard match
-                    // used for hosts, so patterns do not expand here.
+                    // This mode uses the same wildcard match as for hosts.
                     if (!CommonUtil.IsEmpty(canonicalName) &&
-                        !canonicalName.Contains(diskGroup.CanonicalName))
+                        !EvteTo.VimAutomation.Sdk.Util10Ps.CommonUtil.MatchAny(canonicalName, diskGroup.CanonicalName))
                     {
                         continue;
                     }

@@ -22,7 +22,8 @@ namespace EvteTo.VimAutomation.Tests
             (Get-VsanComponent -VsanObject $web[0] | % { $_.VsanDisk.CanonicalName + ':' + $_.Status } | Sort-Object) -join ','
             (Get-VsanComponent).Count
             Err { Get-VsanObject -VsanDisk (Get-VsanDisk -VMHost (VMHost esx-01.local)) -ErrorAction Stop }
-            (Get-VsanObject -VM web-01 | % { '' + $_.Type + ':' + $_.StoragePolicy.Name + ':' + $_.ComplianceStatus + ':' + ($null -ne $_.TimeOfCheck) } | Sort-Object) -join ','");
+            (Get-VsanObject -VM web-01 | % { '' + $_.Type + ':' + $_.StoragePolicy.Name + ':' + $_.ComplianceStatus + ':' + ($null -ne $_.TimeOfCheck) } | Sort-Object) -join ','
+            EnableVsan Cluster-02; (Get-VsanComponent).Count");
          Assert.Equal("db-01:VDisk,db-01:VmNamespace,web-01:VDisk,web-01:VDisk,web-01:VmNamespace", result[0]);
          Assert.Equal("db-01,web-01,web-01", result[1]);
          Assert.Equal("True", result[2]);
@@ -30,6 +31,7 @@ namespace EvteTo.VimAutomation.Tests
          Assert.Equal("10", result[4]);
          Assert.Contains("Cache disks are not accepted", result[5]);
          Assert.Equal("VDisk:::False,VDisk:Silver:compliant:True,VmNamespace:Silver:compliant:True", result[6]);
+         Assert.Equal("10", result[7]);
       }
 
       [Fact]

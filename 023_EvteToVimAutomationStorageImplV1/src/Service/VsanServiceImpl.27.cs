@@ -171,14 +171,15 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             yield break;
          }
 
-         // ret is declared outside the loop and is only reassigned when allObject is non-empty, so
-         // it can still hold the previous cluster's results.
+         // ret is declared outside the loop and is reset at the start of each cluster, so it never
+         // holds the previous cluster's results.
          VsanObjectInformation[] ret = null;
          var clusters = GetAllVsanEnableClusterViews(null);
          IDictionary<string, string> allObject = null;
          IDictionary<string, List<VirtualMachineInterop>> objectVmMap = null;
          foreach (var cluster in clusters)
          {
+            ret = null;
             try
             {
                var objectIdentities = GetVsanObjectIdentities(cluster.MoRef, uuids.ToArray(), null);

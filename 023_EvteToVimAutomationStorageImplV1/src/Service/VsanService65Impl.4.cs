@@ -466,7 +466,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                 errors.Add(string.Format(Strings.Storage_Impl_VsanServiceImpl_DiskGroupMappingFailed,
                     vsanHostDiskMapResult.Error.LocalizedMessage));
             }
-            foreach (VsanHostDiskResult vsanHostDiskResult in vsanHostDiskMapResult.DiskResult)
+            foreach (VsanHostDiskResult vsanHostDiskResult in vsanHostDiskMapResult.DiskResult ?? new VsanHostDiskResult[0])
             {
                 if (vsanHostDiskResult.Error != null)
                 {
@@ -539,7 +539,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             ManagedObjectReference taskCollectorMoRef = _vimTaskManager.CreateCollectorForTasks(filterSpec);
             TaskHistoryCollector taskCollector = (TaskHistoryCollector)_client.StorageVimClient.GetView(taskCollectorMoRef, null);
 
-            ManagedObjectReference[] childTasks = Array.ConvertAll(taskCollector.LatestPage, (p) => p.Task);
+            ManagedObjectReference[] childTasks = Array.ConvertAll(taskCollector.LatestPage ?? new TaskInfo[0], (p) => p.Task);
             // The child references are copied out before the collector is destroyed. The collector
             // is then released before the possibly long polling below.
             taskCollector.DestroyCollector();

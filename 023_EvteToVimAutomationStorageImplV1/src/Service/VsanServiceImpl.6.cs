@@ -204,7 +204,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             errors.Add(string.Format(Strings.Storage_Impl_VsanServiceImpl_DiskGroupMappingFailed, vsanHostDiskMapResult.Error.LocalizedMessage));
          }
 
-         foreach (VsanHostDiskResult diskResult in vsanHostDiskMapResult.DiskResult)
+         foreach (VsanHostDiskResult diskResult in vsanHostDiskMapResult.DiskResult ?? Enumerable.Empty<VsanHostDiskResult>())
          {
             if (diskResult.Error != null)
             {
@@ -273,8 +273,12 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          var tasksCollector = _vimTaskManager.CreateCollectorForTasks(filterSpec);
          var tasksView = (V1Vim.TaskHistoryCollector)_client.StorageVimClient.GetView(tasksCollector, null);
 
-         var childTasks = Array.ConvertAll(tasksView.LatestPage, (p) => p.Task);
+         var childTasks = tasksView.LatestPage == null ? null : Array.ConvertAll(tasksView.LatestPage, (p) => p.Task);
          tasksView.DestroyCollector();
+         if (childTasks == null)
+         {
+            return;
+         }
 
          foreach (var childTask in childTasks)
          {

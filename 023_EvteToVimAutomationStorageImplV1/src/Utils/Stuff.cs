@@ -134,7 +134,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                     null);
             // The task references are copied out before the collector is destroyed, because only
             // the latest page is read and the collector is not needed while polling.
-            var taskMorefs = Array.ConvertAll(collectorTasks.LatestPage, p => p.Task);
+            var taskMorefs = Array.ConvertAll(collectorTasks.LatestPage ?? new EvteTo.Vim.TaskInfo[0], p => p.Task);
             collectorTasks.DestroyCollector();
             foreach (var task in taskMorefs)
             {

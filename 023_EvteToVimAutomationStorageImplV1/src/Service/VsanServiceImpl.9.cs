@@ -491,7 +491,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          List<VcRemoteVsanServerClusterInfo> remainingClusterInfo = new List<VcRemoteVsanServerClusterInfo>();
          foreach(VcRemoteVsanServerClusterInfo info in _vcRemoteVsanServerClusterConfig.ServerClusters)
          {
-            if (!removeClusterInfo.Contains(info.ClusterUuid))
+            if (!removeClusterInfo.Contains(removeSpecialCharacter(info.ClusterUuid)))
             {
                remainingClusterInfo.Add(info);
             }

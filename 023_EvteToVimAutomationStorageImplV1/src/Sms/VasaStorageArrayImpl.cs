@@ -38,7 +38,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
         /// the whole life of the object.
         /// </summary>
         public VasaStorageArrayImpl(string uuid, string name, StorageClient client)
-            : base(uuid, name, "VasaProvider", client.VIClient.ConnectionId)
+            : base(uuid, name, "VasaStorageArray", client.VIClient.ConnectionId)
         {
             _isInitialized = false;
             _isNameInitialized = false;

@@ -34,7 +34,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
                                         long maxVvolSizeInMB,
                                         VasaStorageArray[] storageArray,
                                         VasaProvider[] provider)
-         : base(uuid, name, "VasaStorageArray", client.VIClient.ConnectionId)
+         : base(uuid, name, "VasaStorageContainer", client.VIClient.ConnectionId)
       {
          // Arrays are stored as passed, so a caller that keeps a reference to them shares them
          // with this object.
@@ -50,7 +50,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Sms
       /// <param name="name">The name.</param>
       /// <param name="client">The client.</param>
       public VasaStorageContainerImpl(string uuid, string name, StorageClient client)
-         : base(uuid, name, "VasaProvider", client.VIClient.ConnectionId)
+         : base(uuid, name, "VasaStorageContainer", client.VIClient.ConnectionId)
       {
          // This constructor leaves both flags false, so the first call to Initialize sets them.
          _isInitialized = false;

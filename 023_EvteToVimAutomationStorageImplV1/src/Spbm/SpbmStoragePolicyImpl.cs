@@ -299,19 +299,19 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Spbm
         }
 
         /// <summary>
-        /// All components must allow clear text, and an empty or null list counts as not allowing
-        /// it.
+        /// Every encryption rule across the components must allow clear text, and an empty or null
+        /// list counts as not allowing it.
         /// </summary>
         private Boolean IsComponentEncryptionServiceAllowClearText(SpbmStoragePolicyComponent[] components)
         {
-            return !CommonUtil.IsEmpty(components) && components.All(component => IsRuleEncryptionServiceAllowClearText(component.AllOfRules));
+            return !CommonUtil.IsEmpty(components) && IsRuleEncryptionServiceAllowClearText(components.Where(component => component.AllOfRules != null).SelectMany(component => component.AllOfRules).ToArray());
         }
 
         private Boolean IsRuleEncryptionServiceAllowClearText(SpbmRule[] rules)
         {
-            // Null rules are skipped here, but a rule with a null Capability would throw, unlike
-            // the other checks that test Capability first.
-            var encryptionRules = rules?.Where(s => s != null && IsEncryptionService(s.Capability.SpbmLineOfServiceType));
+            // Null rules and rules with a null Capability are skipped here, like the other checks
+            // that test Capability first.
+            var encryptionRules = rules?.Where(s => s != null && s.Capability != null && IsEncryptionService(s.Capability.SpbmLineOfServiceType));
             // The value is matched by its text, ignoring case, so a bool true and the string
             // "True" both count. No encryption rules means false.
             return !CommonUtil.IsEmpty(encryptionRules) && encryptionRules.All(s => s != null && s.Value.ToString().ToLowerInvariant() == "true");

@@ -137,8 +137,9 @@ namespace EvteTo.VimAutomation.Tests
             (Sync-SpbmReplicationGroup -ReplicationGroup rg-web-target -PointInTimeReplicaName snap1).Name
             $null = Sync-SpbmReplicationGroup -ReplicationGroup rg-web-target -PointInTimeReplicaName snap2
             (Get-SpbmPointInTimeReplica -ReplicationGroup rg-web-target).Name -join ','
-            Fails { Sync-SpbmReplicationGroup -ReplicationGroup rg-web -PointInTimeReplicaName x -ErrorAction Stop }", "vc-spbm-sync.local");
-         Assert.Equal(new[] { "snap1", "snap2,snap1", "Operation Sync not supported on replication group source." }, result);
+            Fails { Sync-SpbmReplicationGroup -ReplicationGroup rg-web -PointInTimeReplicaName x -ErrorAction Stop }
+            (Sync-SpbmReplicationGroup -ReplicationGroup rg-web-target -PointInTimeReplicaName snap3 -RunAsync).State", "vc-spbm-sync.local");
+         Assert.Equal(new[] { "snap1", "snap2,snap1", "Operation Sync not supported on replication group source.", "Success" }, result);
       }
 
       [Fact]

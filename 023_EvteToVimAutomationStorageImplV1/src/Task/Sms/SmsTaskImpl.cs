@@ -208,6 +208,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
       {
          get
          {
+            Initialize();
             return _state;
          }
       }
@@ -222,7 +223,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
       {
          get
          {
-            // State and the times are not refreshed here, so on a task built from an id they stay
+            // The times are not refreshed here, so on a task built from an id they stay
             // at their defaults until one of these lazy members has been read.
             Initialize();
             return _isCancelable;
@@ -591,17 +592,16 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
          var failoverPairMap = new Dictionary<string, List<vSphere.KeyValue>>();
          foreach (var successResult in successResults)
          {
-            // A success result without recovered device info stops the whole loop, so later
-            // groups' devices are not collected even if they have info.
+            // A success result without recovered device info is skipped; later groups' devices
+            // are still collected.
             if (successResult.recoveredDeviceInfo == null)
-               break;
+               continue;
 
             foreach (var recoveredDevice in successResult.recoveredDeviceInfo)
             {
                // Both device ids are cast to VVolId; any other device id type makes the cast
                // throw.
                var sourceVVolId = ((SmsApi.VVolId)recoveredDevice.sourceDeviceId).id;
-               var targetVVolId = ((SmsApi.VVolId)recoveredDevice.recoveredDeviceId).id;
 
                // A device with an error is reported as a warning and skipped; its mapping is not
                // sent to any datastore update.
@@ -615,6 +615,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
                   continue;
                }
 
+               var targetVVolId = ((SmsApi.VVolId)recoveredDevice.recoveredDeviceId).id;
                var dsMorRef = recoveredDevice.datastore;
                var dsMorVal = Utilities.GetIdByTypeAndValue(dsMorRef.type, dsMorRef.Value);
                var keyValue = new vSphere.KeyValue { Key = sourceVVolId, Value = targetVVolId };

@@ -59,9 +59,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
 			request._this = taskMoRef;
 			SmsApi.SmsTaskInfo taskInfo = client.SmsServiceProxy.QuerySmsTaskInfo(new SmsApi.QuerySmsTaskInfoRequest(request)).QuerySmsTaskInfoResponse.returnval;
 
-			// A missing progress becomes 0, and a missing completion time becomes
-			// DateTime.MaxValue rather than null, so an unfinished task reports a finish time that
-			// never passes.
+			// A missing progress becomes 0, and a missing completion time becomes null, so an
+			// unfinished task reports no finish time.
 			return new SmsTaskImpl(
 				client,
 				id,
@@ -69,7 +68,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
 				false,
 				taskInfo.progressSpecified ? taskInfo.progress : 0,
 				taskInfo.startTime,
-				(DateTime?)(taskInfo.completionTimeSpecified ? taskInfo.completionTime : DateTime.MaxValue),
+				taskInfo.completionTimeSpecified ? (DateTime?)taskInfo.completionTime : null,
 				taskInfo.result,
 				taskInfo);
 		}
@@ -112,6 +111,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Task.Sms
 			// Association must follow setting CmdletTaskInfo so the registered task already
 			// carries its cmdlet information.
 			CoreServiceFactory.CoreService.TaskService.AssociateTaskWithProvider(task, Instance);
+			lock (((ICollection)Instance._smsTaskList).SyncRoot)
+			{
+				Instance._smsTaskList.Add(task);
+			}
 			return task;
 		}
 

@@ -33,8 +33,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1
 		          // failure too.
 		          if (taskInfo.State != EvteTo.VimAutomation.Sdk.Types.V1.TaskState.Success)
          {
-             // When the error is null and is not a localized fault, ToString is called on null.
-             var message = localizedFault != null && localizedFault.LocalizedMessage != null ? localizedFault.LocalizedMessage : taskInfo.Error.ToString();
+             // When there is no error object, the task state is reported instead.
+             var message = localizedFault != null && localizedFault.LocalizedMessage != null ? localizedFault.LocalizedMessage : (taskInfo.Error != null ? taskInfo.Error.ToString() : taskInfo.State.ToString());
             throw new VimException.VimException(
                 "Storage_Impl_TaskResultConverter_TaskNotSucceeded",
                 VimException.ErrorCategory.LocalizedUserFriendly,

@@ -161,10 +161,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                }
                else if (fault.fault is SmsApi.InvalidFunctionTarget)
                {
-                  // This reads the first argument of the first fault message, so it expects both
-                  // lists to be non-empty.
+                  // This reads the first argument of the first fault message, or the localized
+                  // message when there is none.
                   errorMessage = string.Format("{0}\nError {1}: {2}", errorMessage, ++i,
-                     fault.fault.faultMessage[0].arg[0].value);
+                     fault.fault.faultMessage?.FirstOrDefault()?.arg?.FirstOrDefault()?.value ?? fault.localizedMessage);
                }
                else if (fault.fault is SmsApi.SyncOngoing)
                {
@@ -176,7 +176,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
                else
                {
                   errorMessage = string.Format("{0}\nError {1}: {2}", errorMessage, ++i,
-                     fault.fault.faultMessage[0].arg[0].value);
+                     fault.fault.faultMessage?.FirstOrDefault()?.arg?.FirstOrDefault()?.value ?? fault.localizedMessage);
                }
             }
          }

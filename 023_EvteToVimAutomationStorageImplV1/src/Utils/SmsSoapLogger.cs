@@ -9,10 +9,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
 {
    /// <summary>
    /// Appends request and reply text to a file. The file is opened and closed on each message, and
-   /// nothing synchronises concurrent calls.
+   /// concurrent calls are serialised by a lock.
    /// </summary>
    internal class SmsSoapLogger : System.ServiceModel.Dispatcher.IClientMessageInspector
    {
+      private static readonly object LogFileLock = new object();
       private readonly string _logFilePath;
       private readonly bool _logRequest;
       private readonly bool _logResponse;
@@ -30,12 +31,15 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
          {
             // FileMode.Append creates the file when it is missing, and an IO failure here surfaces
             // in the service call.
-            var writer = new StreamWriter(new FileStream(_logFilePath, FileMode.Append, FileAccess.Write));
-            writer.WriteLine("-----SoapRequest at " + DateTime.Now);
-            writer.WriteLine(MaskSessionCookie(request.ToString()));
-            writer.WriteLine();
-            writer.Flush();
-            writer.Close();
+            lock (LogFileLock)
+            {
+               var writer = new StreamWriter(new FileStream(_logFilePath, FileMode.Append, FileAccess.Write));
+               writer.WriteLine("-----SoapRequest at " + DateTime.Now);
+               writer.WriteLine(MaskSessionCookie(request.ToString()));
+               writer.WriteLine();
+               writer.Flush();
+               writer.Close();
+            }
          }
 
          return null;
@@ -45,12 +49,15 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
       {
          if (_logResponse)
          {
-            var writer = new StreamWriter(new FileStream(_logFilePath, FileMode.Append, FileAccess.Write));
-            writer.WriteLine("-----SoapResponse at " + DateTime.Now);
-            writer.WriteLine(MaskSessionCookie(reply.ToString()));
-            writer.WriteLine();
-            writer.Flush();
-            writer.Close();
+            lock (LogFileLock)
+            {
+               var writer = new StreamWriter(new FileStream(_logFilePath, FileMode.Append, FileAccess.Write));
+               writer.WriteLine("-----SoapResponse at " + DateTime.Now);
+               writer.WriteLine(MaskSessionCookie(reply.ToString()));
+               writer.WriteLine();
+               writer.Flush();
+               writer.Close();
+            }
          }
       }
 

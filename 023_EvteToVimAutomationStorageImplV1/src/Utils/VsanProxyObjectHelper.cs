@@ -513,8 +513,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         /// </summary>
         internal static string GetErrorMessageFromVsanError(LocalizedMethodFault error, string targetObjectName)
         {
-            string errorMessage = error.LocalizedMessage;
-            if (error.Fault != null && error.Fault.FaultMessage != null)
+            string errorMessage = error?.LocalizedMessage;
+            if (error?.Fault != null && error.Fault.FaultMessage != null)
             {
                 int reasonCount = 0;
                 foreach (var message in error.Fault.FaultMessage)
@@ -1927,7 +1927,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
             if (!match.Success) return null;
 
             decimal cap = 0;
-            if (!decimal.TryParse(match.Groups[1].Value, out cap)) return null;
+            if (!decimal.TryParse(match.Groups[1].Value, System.Globalization.NumberStyles.Number,
+                System.Globalization.CultureInfo.InvariantCulture, out cap)) return null;
 
             // The unit letter comes after the number, so its index is above 0. The first letter
             // found picks the scale, and the checks run M, then G, then T.

@@ -84,9 +84,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan.Performance
 			}
 			else
 			{
-				// decimal.Parse with no culture argument reads the text under the current thread
-				// culture, so the decimal separator it accepts follows that culture.
-				_value = decimal.Parse(value);
+				// The text is read under the invariant culture, so the dot is the decimal separator
+				// whatever the current thread culture is.
+				_value = decimal.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			
 			_unit = unit;

@@ -26,12 +26,14 @@ namespace EvteTo.VimAutomation.Tests
             '' + $c.HealthCheckIntervalMinutes + ',' + (Get-VsanClusterConfiguration Cluster-01 | % { '' + $_.SpaceEfficiencyEnabled + ',' + $_.CapacityThreshold.Target + ':' + $_.CapacityThreshold.RedValue })
             Err { Get-VsanClusterConfiguration Cluster-01 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 5 -Confirm:$false -ErrorAction Stop }
             Err { Get-VsanClusterConfiguration Cluster-02 | Set-VsanClusterConfiguration -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }
-            Err { Set-VsanClusterConfiguration Cluster-09 -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }");
+            Err { Set-VsanClusterConfiguration Cluster-09 -HealthCheckIntervalMinutes 60 -Confirm:$false -ErrorAction Stop }
+            $null = Set-VsanClusterConfiguration Cluster-01 -PerformanceServiceEnabled $true -Confirm:$false; (Get-VsanClusterConfiguration Cluster-01).StoragePolicy.Name");
          Assert.Equal("Cluster-01:False,Cluster-02:False", result[0]);
          Assert.Equal("30,True,VsanDatastore:90", result[1]);
          Assert.Contains("must be 0 or between 15 and 1440", result[2]);
          Assert.Contains("not enabled", result[3]);
          Assert.Contains("VsanClusterConfiguration Cluster-09 was not found", result[4]);
+         Assert.Equal("Default Storage Policy", result[5]);
       }
 
       [Fact]

@@ -240,8 +240,8 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan
       }
 
       /// <summary>
-      /// Unlike the other getters, this one skips Initialize, so on a lazy instance it returns null
-      /// until some other property has loaded the configuration.
+      /// Like the other getters, this one loads the configuration first and returns the same value
+      /// as PerformanceStatsStoragePolicy.
       /// </summary>
       [Obsolete("Use PerformanceStatsStoragePolicy instead")]
       public SpbmStoragePolicy StoragePolicy
@@ -253,6 +253,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Vsan
                   VsanImpl_VsanClusterConfigurationImpl_StoragePolicy_Obsolete,
                true);
 
+            Initialize();
             return _perfStatsStoragePolicy;
          }
       }

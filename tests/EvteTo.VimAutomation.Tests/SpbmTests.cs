@@ -115,8 +115,9 @@ namespace EvteTo.VimAutomation.Tests
             (Get-SpbmEntityConfiguration -VMsOnly | ? Name -eq db-01 | Set-SpbmEntityConfiguration -StoragePolicy Silver).StoragePolicy.Name
             (Get-SpbmEntityConfiguration -Datastore datastore-local | Set-SpbmEntityConfiguration -StoragePolicy Gold).StoragePolicy.Name
             (Get-SpbmEntityConfiguration -StoragePolicy Silver -VMsOnly).Name -join ','
-            Fails { Get-SpbmEntityConfiguration -VMsOnly | ? Name -eq db-01 | Set-SpbmEntityConfiguration -StoragePolicy Gold -ReplicationGroup (Get-SpbmReplicationGroup -Name rg-web) -AutoReplicationGroup -ErrorAction Stop }", "vc-spbm-entity.local");
-         Assert.Equal(new[] { "Silver", "Gold", "web-01,db-01", "The ReplicationGroup and AutoReplicationGroup parameters cannot be specified together." }, result);
+            Fails { Get-SpbmEntityConfiguration -VMsOnly | ? Name -eq db-01 | Set-SpbmEntityConfiguration -StoragePolicy Gold -ReplicationGroup (Get-SpbmReplicationGroup -Name rg-web) -AutoReplicationGroup -ErrorAction Stop }
+            (Get-SpbmEntityConfiguration -VMsOnly | ? Name -eq db-01 | Set-SpbmEntityConfiguration -AutoReplicationGroup).ReplicationGroup.Name", "vc-spbm-entity.local");
+         Assert.Equal(new[] { "Silver", "Gold", "web-01,db-01", "The ReplicationGroup and AutoReplicationGroup parameters cannot be specified together.", "rg-web" }, result);
       }
 
       [Fact]

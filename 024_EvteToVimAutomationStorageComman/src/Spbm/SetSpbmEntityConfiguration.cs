@@ -216,6 +216,10 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
                         replicationGroupConfigurations.Add(vmConfiguration);
                      }
                   }
+                  else if (ShouldProcess(target, Strings.Spbm_SetSpbmEntityConfiguration_SetConfiguration))
+                  {
+                     replicationGroupConfigurations.Add(vmConfiguration);
+                  }
                }
                else if (mo is SpbmHardDiskConfiguration)
                {
@@ -243,6 +247,10 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Spbm
                         {
                            replicationGroupConfigurations.Add(hardDiskConfiguration);
                         }
+                     }
+                     else if (ShouldProcess(target, Strings.Spbm_SetSpbmEntityConfiguration_SetConfiguration))
+                     {
+                        replicationGroupConfigurations.Add(hardDiskConfiguration);
                      }
                   }
                   else

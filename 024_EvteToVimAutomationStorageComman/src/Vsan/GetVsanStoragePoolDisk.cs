@@ -153,17 +153,18 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
          // reported as not found; a null DiskCanonicalName is passed straight through.
          _outputHelper.ReportErrorIfNotFound(
                                              DiskCanonicalName,
-                                             typeof(VIObject).GetProperty("DiskCanonicalName"));
+                                             typeof(VsanStoragePoolDisk).GetProperty("DiskCanonicalName"));
          base.EndProcessingErrorHandled();
       }
 
       public BaseCmdlet.CmdletWorker CreateWorker(ThreadSafeList outputSink, string connectionId, List<VIObjectCoreInterop> moList)
       {
-         // VsanStoragePoolDiskType is a non-nullable property, so the worker always receives a
-         // value here, its enum default when the parameter is not bound.
+         // VsanStoragePoolDiskType is a non-nullable property, so the worker receives null here
+         // when the parameter is not bound.
          return new GetVsanStoragePoolDiskWorker(outputSink, connectionId,
                 CommonUtil.DowncastList<VIObjectCoreInterop, VIObjectCoreInterop>(moList ?? new List<VIObjectCoreInterop>()), DiskCanonicalName, 
-                VsanStoragePoolDiskType, this.ParameterSetName);
+                MyInvocation.BoundParameters.ContainsKey("VsanStoragePoolDiskType") ? (VsanStoragePoolDiskType?)VsanStoragePoolDiskType : null,
+                this.ParameterSetName);
       }
 
       #endregion

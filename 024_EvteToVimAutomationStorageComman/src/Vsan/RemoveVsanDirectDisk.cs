@@ -80,16 +80,18 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
 
          // Produce a list of disk names for cmdlet processing message
          List<string> diskNameList = new List<string>();
+         List<VsanDirectDisk> diskList = new List<VsanDirectDisk>();
          // Throws InvalidCastException for any item that is not a VsanDirectDisk.
          foreach (VIObjectCoreInterop moInterop in moList)
          {
             var disk = (VsanDirectDisk)moInterop;
             // A disk whose name cannot be read is reported and left out of the confirmation text,
-            // but it is still passed for removal below.
+            // and it is not passed for removal below.
             try
             {
                string diskCanonicalName = disk.DiskCanonicalName;
                diskNameList.Add(diskCanonicalName);
+               diskList.Add(disk);
             }
             catch (EvteTo.VimAutomation.Sdk.Types.V1.ErrorHandling.VimException.VimException ex)
             {
@@ -104,10 +106,10 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             string diskNames = string.Join(", ", diskNameList.ToArray());
             if (ShouldProcess(diskNames, Strings.Vsan_RemoveVsanDirectDisk_OperationName))
             {
-               // Passes the bound VsanDirectDisk parameter, not moList, together with the Cluster,
+               // Passes the disks named in the confirmation text, together with the Cluster,
                // Purpose and migration mode.
                result = vsanService.RemoveVsanDirectDisk(
-                  VsanDirectDisk,
+                  diskList.ToArray(),
                   Cluster as ClusterInterop,
                   Purpose,
                   VsanDataMigrationMode);

@@ -66,6 +66,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
       {
          var vsanStorageSystem = client.VsanService;
          var diskCanonicalNameList = new List<string>();
+         var resolvedDiskList = new List<VsanStoragePoolDisk>();
          foreach (var vsanStoragePoolDisk in moList)
          {
             var moObject = (VsanStoragePoolDisk)vsanStoragePoolDisk;
@@ -75,6 +76,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             {
                var diskCanonicalName = moObject.DiskCanonicalName;
                diskCanonicalNameList.Add(diskCanonicalName);
+               resolvedDiskList.Add(moObject);
             }
             catch (VimException ex)
             {
@@ -90,9 +92,9 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             // declining it skips the removal and returns null.
             if (ShouldProcess(diskDeviceNames, Strings.Vsan_RemoveVsanStoragePoolDisk_OperationName))
             {
-               // The removal is passed the full VsanStoragePoolDisk parameter, not only the disks
-               // whose names were read, so a disk that failed above is still included here.
-               resultTasks = vsanStorageSystem.RemoveVsanStoragePoolDisk(VsanStoragePoolDisk,
+               // The removal is passed only the disks whose names were read, so a disk that
+               // failed above is not included here.
+               resultTasks = vsanStorageSystem.RemoveVsanStoragePoolDisk(resolvedDiskList.ToArray(),
                                                                          Purpose,
                                                                          VsanDataMigrationMode);
             }

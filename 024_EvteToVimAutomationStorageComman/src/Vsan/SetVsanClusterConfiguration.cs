@@ -942,7 +942,7 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
                     {
                         storagePolicyForiscsiTargetService = spbmStoragePolicy;
                     }
-                    else if (StoragePolicy != null && StoragePolicy.Id == spbmStoragePolicy.Id)
+                    if (StoragePolicy != null && StoragePolicy.Id == spbmStoragePolicy.Id)
                     {
                         storagePolicy = spbmStoragePolicy;
                     }

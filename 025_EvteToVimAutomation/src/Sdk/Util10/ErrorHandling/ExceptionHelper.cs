@@ -240,13 +240,13 @@ namespace EvteTo.VimAutomation.Sdk.Util10.ErrorHandling
       #region Sets message in the provided exception
 
       /// <summary>
-      /// Overwrites the private "_message" field that System.Exception declares; GetField without
-      /// FlattenHierarchy does not see private fields of base types, so for derived exception types
-      /// the lookup returns null and nothing changes.
+      /// Overwrites the private "_message" field that System.Exception declares; the field is
+      /// looked up on System.Exception itself, since private fields of base types are not visible
+      /// through derived exception types.
       /// </summary>
       public static void SetMessage(Exception exception, string message)
       {
-         FieldInfo messageFieldInfo = exception.GetType().GetField("_message", BindingFlags.Instance | BindingFlags.NonPublic);
+         FieldInfo messageFieldInfo = typeof(Exception).GetField("_message", BindingFlags.Instance | BindingFlags.NonPublic);
          if (messageFieldInfo != null)
          {
             messageFieldInfo.SetValue(exception, message);

@@ -18,7 +18,7 @@ namespace EvteTo.VimAutomation.Sdk.Util10
          var temporaryFilePath = string.Concat(fileName, TMP_FILE_EXTENSION);
 
          // Create the temporary file and copy the input stream to it
-         using (var file = File.Open(temporaryFilePath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+         using (var file = File.Open(temporaryFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
          {
             // Rewinds first so the whole stream is copied even if it was already read. This
             // requires a seekable stream.

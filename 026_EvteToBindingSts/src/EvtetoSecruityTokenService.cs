@@ -362,6 +362,7 @@ namespace EvteTo.Binding.Sts
 
          var securityTokenRequest = new RequestSecurityTokenType(){
             RequestType = RequestTypeEnum.httpdocsoasisopenorgwssxwstrust200512Validate,
+            TokenTypeSpecified = true,
             TokenType = TokenTypeEnum.httpdocsoasisopenorgwssxwstrust200512RSTRStatus,
             ValidateTarget = rawBearerToken
          };

@@ -517,9 +517,9 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
                         break;
 
                     case AggregationFunction.MAX:
-                        // The first element is the starting value, so an empty collection throws
-                        // here, and a null first element makes the result null.
-                        object max = collection[0];
+                        // The first element is the starting value, so an empty collection gives
+                        // null here, and a null first element makes the result null.
+                        object max = collection.Count > 0 ? collection[0] : null;
                         foreach (object element in collection)
                         {
                             if (element != null && Convert.ToDouble(element) > Convert.ToDouble(max))
@@ -531,7 +531,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps
                         break;
 
                     case AggregationFunction.MIN:
-                        object min = collection[0];
+                        object min = collection.Count > 0 ? collection[0] : null;
                         foreach (object element in collection)
                         {
                             if (element != null && Convert.ToDouble(element) < Convert.ToDouble(min))

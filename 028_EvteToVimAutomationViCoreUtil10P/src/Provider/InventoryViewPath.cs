@@ -127,8 +127,8 @@ namespace EvteTo.VimAutomation.ViCore.Util10Ps.Provider
 		/// </summary>
 		static public Boolean IsParentChild(String parentPath, String childPath, Boolean selfIsParent)
 		{			
-			var parentPathTokenList = Tokenize(parentPath);
-			var childPathTokenList = Tokenize(childPath);
+			var parentPathTokenList = parentPath == Root ? new string[0] : Tokenize(parentPath);
+			var childPathTokenList = childPath == Root ? new string[0] : Tokenize(childPath);
 
 			if (childPathTokenList.Length >= parentPathTokenList.Length)
 			{

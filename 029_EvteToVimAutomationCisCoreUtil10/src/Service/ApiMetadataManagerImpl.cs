@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using EvteTo.VimAutomation.Cis.Core.Interop.V1;
 using EvteTo.VimAutomation.Cis.Core.Interop.V1.Service;
@@ -60,6 +61,11 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10.Service
         private Task _initializationTask;
 
         /// <summary>
+        /// Guards replacement of the dictionaries and the initialization task
+        /// </summary>
+        private readonly object _metadataUpdateLock = new object();
+
+        /// <summary>
         /// Polymorphic structures metadata resolver.
         /// </summary>
         private readonly PolymorphicStructuresMetadataResolver _polymorphicStructureResolver;
@@ -115,14 +121,17 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10.Service
             // metadata already loaded and makes readers wait for a fresh load from the metadata
             // source.
             Diagnostics.Enter(this);
-            _serviceDefinitions = new ConcurrentDictionary<string, vapiMetamodel.ServiceInfo>();
-            _structureDefinitions = new ConcurrentDictionary<string, vapiMetamodel.StructureInfo>();
-            _enumerationDefinitions = new ConcurrentDictionary<string, vapiMetamodel.EnumerationInfo>();
+            lock (_metadataUpdateLock)
+            {
+                _serviceDefinitions = new ConcurrentDictionary<string, vapiMetamodel.ServiceInfo>();
+                _structureDefinitions = new ConcurrentDictionary<string, vapiMetamodel.StructureInfo>();
+                _enumerationDefinitions = new ConcurrentDictionary<string, vapiMetamodel.EnumerationInfo>();
 
-            // The task is created and then started explicitly, so loading runs on the thread pool
-            // and the constructor and this method return before any metadata is read.
-            _initializationTask = new Task(InitServiceAndStructureDefinitions);
-            _initializationTask.Start();
+                // The task is created and then started explicitly, so loading runs on the thread pool
+                // and the constructor and this method return before any metadata is read.
+                _initializationTask = new Task(InitServiceAndStructureDefinitions);
+                _initializationTask.Start();
+            }
         }
 
         /// <summary>
@@ -132,21 +141,30 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10.Service
         {
             // Metadata is loaded lazily: the first lookup that finds no task starts the load
             // itself, so callers need not call StartMetadataUpdate first.
-            if (_initializationTask == null)
+            Task initializationTask;
+            do
             {
-                StartMetadataUpdate();
-            }
+                lock (_metadataUpdateLock)
+                {
+                    if (_initializationTask == null)
+                    {
+                        StartMetadataUpdate();
+                    }
 
-            // Every lookup blocks here until the whole load has finished, so a lookup never sees a
-            // partly filled dictionary from this load.
-            _initializationTask.Wait();
+                    initializationTask = _initializationTask;
+                }
+
+                // Every lookup blocks here until the whole load has finished, so a lookup never sees a
+                // partly filled dictionary from this load.
+                initializationTask.Wait();
+            } while (initializationTask != Volatile.Read(ref _initializationTask));
 
             // A faulted load is not cached as an error: VimException instances are handed to the
             // error service and the method returns, leaving the dictionaries with whatever was
             // added before the fault.
-            if (_initializationTask.Status == TaskStatus.Faulted && _initializationTask.Exception != null)
+            if (initializationTask.Status == TaskStatus.Faulted && initializationTask.Exception != null)
             {
-                foreach (var ex in _initializationTask.Exception.Flatten().InnerExceptions)
+                foreach (var ex in initializationTask.Exception.Flatten().InnerExceptions)
                 {
                     var fvimEx = ex as VimException;
                     if (fvimEx != null)

@@ -41,7 +41,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10.Service
             {
                // The whole source is materialized here, so errors raised during its enumeration
                // are caught below.
-               componentInfos.AddRange(metadataSource);
+               componentInfos.AddRange(metadataSource.ToList());
 
                // Stopping at the first non-empty source means later sources are never read, even
                // if they hold extra components.

@@ -132,8 +132,10 @@ namespace EvteTo.VimAutomation.Tests
          var result = Mirage("""
             $null = New-MirageOsMigration -CVD (Get-MirageCvd -Name PC-BOB) -BaseLayer (Get-MirageBaseLayer -Name 'Win10 x64 Base') -AppLayer (Get-MirageAppLayer -Name Office) -WorkGroup WG -MachineName BOB2 -Force
             Get-MirageCvd -Id cvd-2 | % { "$($_.Name) $($_.State) $($_.BaseLayer.Name) $($_.AppLayers.Name)" }
+            $null = Get-MirageCvd -Name PC-ALICE,PC-CAROL | New-MirageOsMigration -BaseLayer (Get-MirageBaseLayer -Name 'Win10 x64 Base') -WorkGroup WG -MachineNamePrefix PC -MachineNameStartIndex 5 -Force
+            (Get-MirageCvd | % Name) -join ','
             """);
-         Assert.Equal(new[] { "BOB2 Migration Win10 x64 Base Office" }, result);
+         Assert.Equal(new[] { "BOB2 Migration Win10 x64 Base Office", "PC5,BOB2,PC6" }, result);
       }
 
       [Fact]

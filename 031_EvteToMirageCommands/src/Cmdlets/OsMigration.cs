@@ -29,6 +29,10 @@ namespace EvteTo.Mirage.Commands.Cmdlets
         /// while _migrationTargets still holds both entries.
         /// </summary>
         readonly IDictionary<long, CvdInfo> _cvdMap = new Dictionary<long, CvdInfo>();
+        /// <summary>
+        /// Next running index for appended machine names, carried across pipeline records.
+        /// </summary>
+        uint? _nextMachineNameIndex;
 
         #region Parameters
 
@@ -135,20 +139,20 @@ namespace EvteTo.Mirage.Commands.Cmdlets
 
             if (ParameterSetName == MachineNameAppendSet)
             {
-                // The index carries on within one record only; each new pipeline record restarts
-                // at MachineNameStartIndex, e.g. prefix "PC" with start 5 and three CVDs gives
-                // PC5, PC6, PC7.
-                var index = MachineNameStartIndex;
+                // The index starts at MachineNameStartIndex and carries on across pipeline records,
+                // e.g. prefix "PC" with start 5 and three CVDs gives PC5, PC6, PC7.
+                var index = _nextMachineNameIndex ?? MachineNameStartIndex;
                 foreach (var cvd in CVD)
                 {
                     AddMigrationTarget(cvd, string.Format("{0}{1}", MachineNamePrefix, index++));
                 }
+                _nextMachineNameIndex = index;
             }
             else if (MachineName != null)
             {
-                // One explicit machine name cannot be shared, so more than one CVD in the same
-                // record is rejected.
-                if (CVD.Length != 1)
+                // One explicit machine name cannot be shared, so more than one CVD in total is
+                // rejected.
+                if (CVD.Length != 1 || _migrationTargets.Count > 0)
                 {
                     throw new InvalidParameterForMigration(Strings.CvdAndMachineNameMapping);
                 }

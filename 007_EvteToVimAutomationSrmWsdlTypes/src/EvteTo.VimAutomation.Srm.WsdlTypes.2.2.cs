@@ -41,9 +41,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRecoveryPlanGetLocationOperationCompleted(object arg) {
-            if ((this.cg != null)) {
+            if ((this.RecoveryPlanGetLocationCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cg(this, new RecoveryPlanGetLocationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RecoveryPlanGetLocationCompletedEvent(this, new RecoveryPlanGetLocationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -86,9 +86,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnStartOperationCompleted(object arg) {
-            if ((this.ch != null)) {
+            if ((this.StartCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ch(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.StartCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -125,9 +125,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnCancelOperationCompleted(object arg) {
-            if ((this.ci != null)) {
+            if ((this.CancelCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ci(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CancelCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -167,9 +167,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnListPromptsOperationCompleted(object arg) {
-            if ((this.cj != null)) {
+            if ((this.ListPromptsCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cj(this, new ListPromptsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListPromptsCompletedEvent(this, new ListPromptsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -215,9 +215,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnAnswerPromptOperationCompleted(object arg) {
-            if ((this.ck != null)) {
+            if ((this.AnswerPromptCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ck(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AnswerPromptCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -260,9 +260,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnGetRecoverySettingsOperationCompleted(object arg) {
-            if ((this.cl != null)) {
+            if ((this.GetRecoverySettingsCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cl(this, new GetRecoverySettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRecoverySettingsCompletedEvent(this, new GetRecoverySettingsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -305,9 +305,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnSetRecoverySettingsOperationCompleted(object arg) {
-            if ((this.cm != null)) {
+            if ((this.SetRecoverySettingsCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cm(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.SetRecoverySettingsCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -347,9 +347,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnAddProtectionGroupOperationCompleted(object arg) {
-            if ((this.cn != null)) {
+            if ((this.AddProtectionGroupCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cn(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AddProtectionGroupCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -389,9 +389,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRemoveProtectionGroupFromRecoveryPlanOperationCompleted(object arg) {
-            if ((this.co != null)) {
+            if ((this.RemoveProtectionGroupFromRecoveryPlanCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.co(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RemoveProtectionGroupFromRecoveryPlanCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -434,9 +434,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnAddTestNetworkMappingToRecoveryPlanOperationCompleted(object arg) {
-            if ((this.cp != null)) {
+            if ((this.AddTestNetworkMappingToRecoveryPlanCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cp(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.AddTestNetworkMappingToRecoveryPlanCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -476,9 +476,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRemoveTestNetworkMappingFromRecoveryPlanOperationCompleted(object arg) {
-            if ((this.cq != null)) {
+            if ((this.RemoveTestNetworkMappingFromRecoveryPlanCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cq(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RemoveTestNetworkMappingFromRecoveryPlanCompletedEvent(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -518,9 +518,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRecoveryPlanHasRunningTaskOperationCompleted(object arg) {
-            if ((this.cr != null)) {
+            if ((this.RecoveryPlanHasRunningTaskCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cr(this, new RecoveryPlanHasRunningTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RecoveryPlanHasRunningTaskCompletedEvent(this, new RecoveryPlanHasRunningTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -560,9 +560,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnListChildRecoveryPlanFoldersOperationCompleted(object arg) {
-            if ((this.ct != null)) {
+            if ((this.ListChildRecoveryPlanFoldersCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ct(this, new ListChildRecoveryPlanFoldersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListChildRecoveryPlanFoldersCompletedEvent(this, new ListChildRecoveryPlanFoldersCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

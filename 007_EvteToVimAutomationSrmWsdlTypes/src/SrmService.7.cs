@@ -332,9 +332,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnGetRecoveryPlanRootFolderOperationCompleted(object arg) {
-            if ((this.bx != null)) {
+            if ((this.GetRecoveryPlanRootFolderCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bx(this, new GetRecoveryPlanRootFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRecoveryPlanRootFolderCompletedEvent(this, new GetRecoveryPlanRootFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -378,9 +378,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnListPlansOperationCompleted(object arg) {
-            if ((this.bz != null)) {
+            if ((this.ListPlansCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bz(this, new ListPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListPlansCompletedEvent(this, new ListPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -427,9 +427,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnGetHistoryOperationCompleted(object arg) {
-            if ((this.ca != null)) {
+            if ((this.GetHistoryCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ca(this, new GetHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetHistoryCompletedEvent(this, new GetHistoryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -500,9 +500,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// create request goes unnoticed.
         /// </summary>
         private void OnCreateRecoveryPlanOperationCompleted(object arg) {
-            if ((this.cb != null)) {
+            if ((this.CreateRecoveryPlanCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cb(this, new CreateRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.CreateRecoveryPlanCompletedEvent(this, new CreateRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -552,9 +552,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnDeleteRecoveryPlanOperationCompleted(object arg) {
-            if ((this.cc != null)) {
+            if ((this.DeleteRecoveryPlanCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cc(this, new DeleteRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.DeleteRecoveryPlanCompletedEvent(this, new DeleteRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -597,9 +597,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRecoveryPlanGetInfoOperationCompleted(object arg) {
-            if ((this.cd != null)) {
+            if ((this.RecoveryPlanGetInfoCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cd(this, new RecoveryPlanGetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RecoveryPlanGetInfoCompletedEvent(this, new RecoveryPlanGetInfoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -642,9 +642,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
         
         private void OnRecoveryPlanGetParentFolderOperationCompleted(object arg) {
-            if ((this.ce != null)) {
+            if ((this.RecoveryPlanGetParentFolderCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ce(this, new RecoveryPlanGetParentFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RecoveryPlanGetParentFolderCompletedEvent(this, new RecoveryPlanGetParentFolderCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -689,9 +689,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         /// was cancelled.
         /// </summary>
         private void OnRecoveryPlanGetPeerOperationCompleted(object arg) {
-            if ((this.cf != null)) {
+            if ((this.RecoveryPlanGetPeerCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cf(this, new RecoveryPlanGetPeerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RecoveryPlanGetPeerCompletedEvent(this, new RecoveryPlanGetPeerCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

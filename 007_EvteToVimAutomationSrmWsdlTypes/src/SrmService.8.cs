@@ -10,17 +10,17 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
 
         /// <summary>
         /// Completion callbacks run through the SynchronizationContext captured when InvokeAsync
-        /// was called, so a UI caller gets this on its own thread. When cu is null the result is
-        /// dropped without error.
+        /// was called, so a UI caller gets this on its own thread. With no handler the result is dropped
+        /// without error.
         /// </summary>
         private void OnListChildRecoveryPlansOperationCompleted(object arg) {
-            if ((this.cu != null)) {
+            if ((this.ListChildRecoveryPlansCompletedEvent != null)) {
                 // InvokeAsync always passes InvokeCompletedEventArgs here, so this cast only fails
                 // if the callback is wired to a different caller.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState are forwarded unchanged, so a SOAP fault reaches
                 // the handler in Error rather than being thrown on this thread.
-                this.cu(this, new ListChildRecoveryPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ListChildRecoveryPlansCompletedEvent(this, new ListChildRecoveryPlansCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -90,9 +90,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnGetRecoveryPlanOperationCompleted(object arg) {
-            if ((this.cv != null)) {
+            if ((this.GetRecoveryPlanCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cv(this, new GetRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRecoveryPlanCompletedEvent(this, new GetRecoveryPlanCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -133,9 +133,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnGetResultCountOperationCompleted(object arg) {
-            if ((this.cw != null)) {
+            if ((this.GetResultCountCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cw(this, new GetResultCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetResultCountCompletedEvent(this, new GetResultCountCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -182,9 +182,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnGetRecoveryResultOperationCompleted(object arg) {
-            if ((this.cx != null)) {
+            if ((this.GetRecoveryResultCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cx(this, new GetRecoveryResultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetRecoveryResultCompletedEvent(this, new GetRecoveryResultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -226,9 +226,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnGetResultLengthOperationCompleted(object arg) {
-            if ((this.cy != null)) {
+            if ((this.GetResultLengthCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cy(this, new GetResultLengthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetResultLengthCompletedEvent(this, new GetResultLengthCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -281,9 +281,9 @@ namespace EvteTo.VimAutomation.Srm.WsdlTypes {
         }
 
         private void OnRetrieveStatusOperationCompleted(object arg) {
-            if ((this.cz != null)) {
+            if ((this.RetrieveStatusCompletedEvent != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cz(this, new RetrieveStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.RetrieveStatusCompletedEvent(this, new RetrieveStatusCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 

@@ -128,7 +128,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
          List<CnsVolumeViewInterop> cnsResults = new List<CnsVolumeViewInterop>();
 
-         CnsViewTypes.CnsQueryResult _last2 = null;
+         CnsViewTypes.CnsQueryResult queryResult = null;
          CnsViewTypes.CnsCursor cursor = new CnsViewTypes.CnsCursor
          {
             Limit = 1000,
@@ -147,10 +147,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   Cursor = cursor
                };
 
-               _last2 = _cnsVolumeService.CnsQueryVolume(filter);
-               if (_last2 != null && _last2.Volumes != null)
+               queryResult = _cnsVolumeService.CnsQueryVolume(filter);
+               if (queryResult != null && queryResult.Volumes != null)
                {
-                  foreach (var item in _last2.Volumes)
+                  foreach (var item in queryResult.Volumes)
                   {
                      // The full datastore list goes to each conversion, even when no filter was
                      // given, because the filter below compares against the converted volume's
@@ -159,9 +159,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                   }
 
                }
-               if (_last2 != null && _last2.Cursor != null)
+               if (queryResult != null && queryResult.Cursor != null)
                {
-                  cursor.TotalRecords = _last2.Cursor.TotalRecords;
+                  cursor.TotalRecords = queryResult.Cursor.TotalRecords;
                }
 
                //Remove null items.

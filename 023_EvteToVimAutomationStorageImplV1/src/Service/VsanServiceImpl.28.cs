@@ -97,12 +97,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          }
          foreach (ClusterComputeResource clusterComputeResource in clusterViewsById)
          {
-            ClusterComputeResource clusterComputeResource2 = clusterComputeResource;
             // A missing Enabled flag counts as disabled; such clusters are reported as errors and
             // skipped, not thrown.
-            if (!((ClusterConfigInfoEx)clusterComputeResource2.ConfigurationEx).VsanConfigInfo.Enabled.GetValueOrDefault(false))
+            if (!((ClusterConfigInfoEx)clusterComputeResource.ConfigurationEx).VsanConfigInfo.Enabled.GetValueOrDefault(false))
             {
-               VimException.VimException ex = new VimException.VimException("Storage_Impl_VsanServiceImpl_VsanNotEnabled", VimException.ErrorCategory.InvalidData, string.Format(EvteTo.VimAutomation.Storage.Impl.Resources.Strings.Storage_Impl_VsanServiceImpl_SpaceUsageVsanNotEnabled, clusterComputeResource2.Name), VimException.VimExceptionSeverity.Error, null, null, null, null);
+               VimException.VimException ex = new VimException.VimException("Storage_Impl_VsanServiceImpl_VsanNotEnabled", VimException.ErrorCategory.InvalidData, string.Format(EvteTo.VimAutomation.Storage.Impl.Resources.Strings.Storage_Impl_VsanServiceImpl_SpaceUsageVsanNotEnabled, clusterComputeResource.Name), VimException.VimExceptionSeverity.Error, null, null, null, null);
                CoreServiceFactory.CoreService.ErrorService.ProcessError(ex);
             }
             else
@@ -120,7 +119,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                         ProfileId = x.Id
                      });
                   }
-                  vsanSpaceUsage = this._spaceReportSystem.VsanQuerySpaceUsage(clusterComputeResource2.MoRef, profile, new bool?(false));
+                  vsanSpaceUsage = this._spaceReportSystem.VsanQuerySpaceUsage(clusterComputeResource.MoRef, profile, new bool?(false));
                }
                catch (FaultException faultException)
                {
@@ -133,7 +132,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                // A null usage result yields nothing for that cluster and raises no error.
                if (vsanSpaceUsage != null)
                {
-                  yield return VsanProxyObjectHelper.GetVsanSpaceUsageFromProxy(this.GetLazyInitClusterFromView(clusterComputeResource2), vsanSpaceUsage, this._client.VIClient.ConnectionId);
+                  yield return VsanProxyObjectHelper.GetVsanSpaceUsageFromProxy(this.GetLazyInitClusterFromView(clusterComputeResource), vsanSpaceUsage, this._client.VIClient.ConnectionId);
                }
             }
          }

@@ -378,9 +378,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Utils
         {
             if (seconds == null) return null;
 
-            long? secons = seconds;
-            long sec_per_minute = 60;
-            return (secons / sec_per_minute);
+            return seconds / 60;
         }
 
         /// <summary>

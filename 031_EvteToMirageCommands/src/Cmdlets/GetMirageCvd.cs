@@ -215,14 +215,14 @@ namespace EvteTo.Mirage.Commands.Cmdlets
         {
             // A missing parameter counts as length zero, so only the sizes of lists that were
             // supplied are compared against the limit.
-            var idsLength = (Id == null) ? (int)0 : Id.Length;
-            var devicesLength = (Device == null) ? (int)0 : Device.Length;
+            var idsLength = (Id == null) ? 0 : Id.Length;
+            var devicesLength = (Device == null) ? 0 : Device.Length;
             // Collections are never folded into the filter; they are always passed as a separate
             // argument, on every path.
             var collections = CvdCollection == null ? null : CvdCollection.Select(d => IdParser.GetId(d.Id, ConstantStrings.Collection)).ToArray();
             // The limit is 200 items per list. Two lists of 200 each still fit into one combined
             // query.
-            if (idsLength <= 200 && devicesLength <= 200)
+            if (idsLength <= MirageServer.MaxIdQueryNum && devicesLength <= MirageServer.MaxIdQueryNum)
             {
                 // If there are no lengthy filters with device Ids or Cvd Ids there is no point in trying to split them into
                 // multiple smaller queries.

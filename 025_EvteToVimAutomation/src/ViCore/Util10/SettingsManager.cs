@@ -202,7 +202,7 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          {
             // This is never stored and has no default. The getter always returns null and the
             // setter discards the value.
-            return (string)null;
+            return null;
          }
          set
          {

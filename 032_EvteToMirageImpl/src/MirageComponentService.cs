@@ -161,8 +161,8 @@ namespace EvteTo.Mirage.Impl
          var client = mirageServer.Client;
          while (ids.Any())
          {
-            var idsInDevice = ids.Take(200).ToArray();
-            ids = ids.Skip(200).ToArray();
+            var idsInDevice = ids.Take(MirageServer.MaxIdQueryNum).ToArray();
+            ids = ids.Skip(MirageServer.MaxIdQueryNum).ToArray();
 
             var queryFilter = CreateIdQueryFilter(idsInDevice, idFilterField, others);
             var queryResult = Query<evteto.mirage.mit.types.CvdDetails, CvdInfo>(queryFilter, client.Cvd_Query, (cvdDetail) => { return new CvdInfo(cvdDetail); });
@@ -185,8 +185,8 @@ namespace EvteTo.Mirage.Impl
             var remainingIds = ids;
             while (remainingIds.Any())
             {
-               var cvds = remainingIds.Take(200);
-               remainingIds = remainingIds.Skip(200).ToArray();
+               var cvds = remainingIds.Take(MirageServer.MaxIdQueryNum);
+               remainingIds = remainingIds.Skip(MirageServer.MaxIdQueryNum).ToArray();
 
                var queryFilter = CreateIdQueryFilter(cvds, idFilterField, others);
                var cvdIds = Query<evteto.mirage.mit.types.CvdDetails, CvdInfo>(queryFilter,
@@ -648,8 +648,8 @@ namespace EvteTo.Mirage.Impl
 
          while (ids.Any())
          {
-            var cvdId = ids.Take(200).ToArray();
-            ids = ids.Skip(200).ToArray();
+            var cvdId = ids.Take(MirageServer.MaxIdQueryNum).ToArray();
+            ids = ids.Skip(MirageServer.MaxIdQueryNum).ToArray();
 
             var queryFilter = CreateIdQueryFilter(cvdId, evteto.mirage.mit.query.FilterField.CVD_ID, statusFilter);
 

@@ -66,7 +66,7 @@ namespace EvteTo.VimAutomation.Sdk.Impl.V1.PrivateUtil
       /// <summary>
       /// How many "Register" requests until the next cleanup
       /// </summary>
-      private int _cleanupRequestsUntilNextCleanup = 100;
+      private int _cleanupRequestsUntilNextCleanup = MinCleanupPeriod;
 
       #endregion
 

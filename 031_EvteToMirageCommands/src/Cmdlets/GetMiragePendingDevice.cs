@@ -146,7 +146,7 @@ namespace EvteTo.Mirage.Commands.Cmdlets
         {
             // If the number of ids is less than maximum then make a single query to get information for all
             // those ids.
-            if (Id == null || Id.Length <= 200)
+            if (Id == null || Id.Length <= MirageServer.MaxIdQueryNum)
             {
                 // The id filter stays inside this query because at most 200 ids are given.
                 var queryFilter = PreProcessFilter(false);

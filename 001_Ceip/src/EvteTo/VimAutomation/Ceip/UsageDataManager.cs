@@ -24,7 +24,7 @@ namespace EvteTo.VimAutomation.Ceip
 		private static readonly string UsageDirectoryFullPath = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.UserSettings), "EvteTo", "PowerCLI", "Usage");
 
 		// Token: 0x0600001D RID: 29 RVA: 0x0000294E File Offset: 0x00000B4E
-		internal UsageDataManager() : this(10000, 10, null)
+		internal UsageDataManager() : this(DEFAULT_SAVE_INTERVAL_MILLISECONDS, DEFAULT_SAVE_ON_REPORTS_COUNT, null)
 		{
 		}
 

@@ -466,7 +466,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
         /// <returns>TaskInterop objects.</returns>
         public IEnumerable<TaskInterop> RemoveVsanDisk(VsanDisk[] vsanDisk, VsanDataMigrationMode action)
         {
-            // The same job, one RemoveDisk_Task per disk on its host, stands in VsanServiceImpl.29.cs.
+            // The same job, one RemoveDisk_Task per disk on its host, stands in VsanServiceImpl.DiskRemoval.cs.
             return RemoveVsanDisk(action, vsanDisk);
         }
 

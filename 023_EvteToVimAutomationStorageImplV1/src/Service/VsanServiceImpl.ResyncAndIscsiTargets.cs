@@ -249,7 +249,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// <returns>List of resyncing components</returns>
       private IEnumerable<VsanResyncingComponentInterop> GetResyncComponentVmodl(EvteTo.Vim.ClusterComputeResource clusterView, EvteTo.Vim.HostSystem connectedHost, Dictionary<string, EvteTo.VimAutomation.Sdk.Interop.V1.VIObjectInterop> uuidToEntityMap, EvteTo.VimAutomation.ViCore.Interop.V1.Inventory.VMHostInterop[] vmHosts)
       {
-         // The same job, from the host's syncing-object query, stands in VsanServiceImpl.24.cs.
+         // The same job, from the host's syncing-object query, stands in VsanServiceImpl.Resync.cs.
          return GetResyncingComponents(connectedHost, vmHosts, uuidToEntityMap, clusterView);
       }
 

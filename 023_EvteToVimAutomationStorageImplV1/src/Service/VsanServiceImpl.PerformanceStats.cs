@@ -453,7 +453,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          Dictionary<Cluster, List<string>> clusterToEntityRefMap,
          Dictionary<string, VIObjectCore> entityRefToEntityMap, string[] names, DateTime startTime, DateTime endTime)
       {
-         // The same job, in batches of 100 ref ids and 24-hour windows, stands in VsanServiceImpl.28.cs.
+         // The same job, in batches of 100 ref ids and 24-hour windows, stands in VsanServiceImpl.RuntimeInfoAndSpaceUsage.cs.
          return GetPerformanceMetricsResult(clusterToEntityRefMap, entityRefToEntityMap, startTime, endTime, names);
       }
 

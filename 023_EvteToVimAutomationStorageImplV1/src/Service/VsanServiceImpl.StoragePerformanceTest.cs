@@ -597,19 +597,19 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       public IEnumerable<VsanSpaceUsageInterop> GetVsanSpaceUsage(Cluster[] clusters, SpbmStoragePolicy[] storagePolicies)
       {
-         // The same job with the policy-aware query stands in VsanServiceImpl.28.cs.
+         // The same job with the policy-aware query stands in VsanServiceImpl.RuntimeInfoAndSpaceUsage.cs.
          return GetVsanSpaceUsage(storagePolicies, clusters);
       }
 
       public IEnumerable<VsanEffectiveCapacityInterop> GetVsanEffectiveCapacity(Cluster[] clusters)
       {
-         // The same job, with the version and ESA checks, stands in VsanServiceImpl.26.cs.
+         // The same job, with the version and ESA checks, stands in VsanServiceImpl.EffectiveCapacityAndEvacuation.cs.
          return _GetAllClusterEffectiveCapacity(clusters);
       }
 
       public IEnumerable<VsanResyncingOverviewInterop> GetResyncingOverview(ClusterInterop[] clusters)
       {
-         // The same job, with the version check, stands in VsanServiceImpl.24.cs.
+         // The same job, with the version check, stands in VsanServiceImpl.Resync.cs.
          return GetAllResyncingOverview(clusters);
       }
 

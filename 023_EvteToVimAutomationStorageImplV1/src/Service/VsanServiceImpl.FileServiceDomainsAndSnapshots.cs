@@ -84,7 +84,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
         /// </summary>
         public IEnumerable<VsanFileServiceOvfInfoInterop> GetVsanFileServiceOvfInfo()
         {
-            // The same job, with the file service check, stands in VsanServiceImpl.26.cs.
+            // The same job, with the file service check, stands in VsanServiceImpl.EffectiveCapacityAndEvacuation.cs.
             return QueryFileServiceOvfSpec();
         }
 

@@ -244,7 +244,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       public IEnumerable<VsanEvacuationPlanInterop> GetVsanEvacuationPlan(VIObjectCore[] entity, VsanDataMigrationMode[] dataEvacuationMode)
       {
-         // The same job, one what-if query per entity, stands in VsanServiceImpl.26.cs.
+         // The same job, one what-if query per entity, stands in VsanServiceImpl.EffectiveCapacityAndEvacuation.cs.
          return _GetEvacuationPlanForMultipleEntities(entity, dataEvacuationMode);
       }
 

@@ -15,7 +15,6 @@ using EvteTo.VimAutomation.Sdk.Util10;
 
 namespace EvteTo.VimAutomation.Ceip
 {
-	// Token: 0x02000007 RID: 7
 	internal class UsageDataManager : IDisposable
 	{
 		// Writes and reads the usage file: the counts by feature, of the feature types this manager records.
@@ -23,12 +22,10 @@ namespace EvteTo.VimAutomation.Ceip
 
 		private static readonly string UsageDirectoryFullPath = Path.Combine(CoreServiceFactory.CoreService.Environment.Folder.Get(SpecialFolder.UserSettings), "EvteTo", "PowerCLI", "Usage");
 
-		// Token: 0x0600001D RID: 29 RVA: 0x0000294E File Offset: 0x00000B4E
 		internal UsageDataManager() : this(DEFAULT_SAVE_INTERVAL_MILLISECONDS, DEFAULT_SAVE_ON_REPORTS_COUNT, null)
 		{
 		}
 
-		// Token: 0x0600001E RID: 30 RVA: 0x000029D4 File Offset: 0x00000BD4
 		internal UsageDataManager(int saveOnIntervalMilliseconds, int saveOnReportedCount, Action<Stream> saveDataStreamAction = null)
 		{
 			if (saveOnIntervalMilliseconds <= 0 && saveOnReportedCount <= 0)
@@ -43,7 +40,6 @@ namespace EvteTo.VimAutomation.Ceip
 			this._featureCounters = new ConcurrentDictionary<Feature, int>();
 		}
 
-		// Token: 0x0600001F RID: 31 RVA: 0x00002AB8 File Offset: 0x00000CB8
 		public void ReportFeatureUse(Feature feature)
 		{
 			try
@@ -66,7 +62,6 @@ namespace EvteTo.VimAutomation.Ceip
 			}
 		}
 
-		// Token: 0x06000020 RID: 32 RVA: 0x00002B68 File Offset: 0x00000D68
 		private void InitializeUsageReporting()
 		{
 			lock (this._initializationLock)
@@ -90,13 +85,11 @@ namespace EvteTo.VimAutomation.Ceip
 			}
 		}
 
-		// Token: 0x06000021 RID: 33 RVA: 0x0000071F File Offset: 0x000005FF
 		public void Dispose()
 		{
 			this.HandleSessionExit(this, new EventArgs());
 		}
 
-		// Token: 0x06000022 RID: 34 RVA: 0x00002C68 File Offset: 0x00000E68
 		private void HandleSessionExit(object sender, EventArgs eventArgs)
 		{
 			if (!Monitor.TryEnter(this._sessionExitLock))
@@ -139,7 +132,6 @@ namespace EvteTo.VimAutomation.Ceip
 			}
 		}
 
-		// Token: 0x06000023 RID: 35 RVA: 0x00002D2C File Offset: 0x00000F2C
 		private void SaveUsageData()
 		{
 			if (!Monitor.TryEnter(this._saveUsageDataLock))
@@ -170,19 +162,16 @@ namespace EvteTo.VimAutomation.Ceip
 			}
 		}
 
-		// Token: 0x06000024 RID: 36 RVA: 0x0000071F File Offset: 0x0000071F
 		private void SaveDataStreamImpl(Stream stream)
 		{
 			FileUtil.SafeSaveToFile(this.GetSessionFileName("powercli_usage_{0}"), stream);
 		}
 
-		// Token: 0x06000025 RID: 37 RVA: 0x00002E24 File Offset: 0x00001024
 		private string GetSessionFileName(string fileFormat)
 		{
 			return Path.Combine(UsageDataManager.UsageDirectoryFullPath, string.Format(fileFormat, this._currentSessionGuid));
 		}
 
-		// Token: 0x06000026 RID: 38 RVA: 0x00002E44 File Offset: 0x00001044
 		internal ParallelQuery<SessionUsageData> LoadUsageData()
 		{
 			this.ClearDeadSessionFiles();
@@ -191,14 +180,12 @@ namespace EvteTo.VimAutomation.Ceip
 				select this.LoadSessionUsageData(file);
 		}
 
-		// Token: 0x06000027 RID: 39 RVA: 0x00002EF4 File Offset: 0x000010F4
 		private void ClearDeadSessionFiles()
 		{
 			ParallelQuery<FileInfo> source = this._usageDataDirectory.EnumerateFiles(string.Format("powercli_session_{0}", "*")).AsParallel<FileInfo>();
 			source.ForAll(new Action<FileInfo>(this.DeleteSilently));
 		}
 
-		// Token: 0x06000028 RID: 40 RVA: 0x00002F44 File Offset: 0x00001144
 		private SessionUsageData LoadSessionUsageData(FileInfo usageDataFile)
 		{
 			SessionUsageData ret = new SessionUsageData(string.Empty, Guid.Empty, new ConcurrentDictionary<Feature, int>());
@@ -225,7 +212,6 @@ namespace EvteTo.VimAutomation.Ceip
 			return ret;
 		}
 
-		// Token: 0x06000029 RID: 41 RVA: 0x00002FF4 File Offset: 0x000011F4
 		private bool IsUsageDataValid(IDictionary<Feature, int> countersData)
 		{
 			bool ret = false;
@@ -237,7 +223,6 @@ namespace EvteTo.VimAutomation.Ceip
 			return ret;
 		}
 
-		// Token: 0x0600002A RID: 42 RVA: 0x00003028 File Offset: 0x00001228
 		private int GenerateThumbprint(IDictionary<Feature, int> countersData)
 		{
 			StringBuilder concatenatedEntries = new StringBuilder(countersData.Count * 100);
@@ -260,7 +245,6 @@ namespace EvteTo.VimAutomation.Ceip
 			return ret;
 		}
 
-		// Token: 0x0600002B RID: 43 RVA: 0x00003120 File Offset: 0x00001320
 		private string GetSessionId(FileInfo usageFileInfo)
 		{
 			string fileName = usageFileInfo.Name;
@@ -271,7 +255,6 @@ namespace EvteTo.VimAutomation.Ceip
 			return fileName.Substring(fileName.LastIndexOf('_') + 1);
 		}
 
-		// Token: 0x0600002C RID: 44 RVA: 0x00003168 File Offset: 0x00001368
 		private void DeleteSilently(FileInfo file)
 		{
 			try
@@ -288,7 +271,6 @@ namespace EvteTo.VimAutomation.Ceip
 			}
 		}
 
-		// Token: 0x0600002D RID: 45 RVA: 0x000031BC File Offset: 0x000013BC
 		private bool IsSessionActive(string sessionId)
 		{
 			bool ret = Guid.Parse(sessionId) == this._currentSessionGuid;
@@ -354,61 +336,42 @@ namespace EvteTo.VimAutomation.Ceip
 			}
 		}
 
-		// Token: 0x0400000E RID: 14
 		private const string ACTIVE_SESSION_FILE_FORMAT = "powercli_session_{0}";
 
-		// Token: 0x0400000F RID: 15
 		private const string USAGE_FILE_FORMAT = "powercli_usage_{0}";
 
-		// Token: 0x04000010 RID: 16
 		private const int DEFAULT_SAVE_INTERVAL_MILLISECONDS = 10000;
 
-		// Token: 0x04000011 RID: 17
 		private const int DEFAULT_SAVE_ON_REPORTS_COUNT = 10;
 
-		// Token: 0x04000012 RID: 18
 		private readonly int _saveTimerInterval;
 
-		// Token: 0x04000013 RID: 19
 		private readonly int _saveOnReportedCount;
 
-		// Token: 0x04000014 RID: 20
 		private readonly Guid _currentSessionGuid;
 
-		// Token: 0x04000015 RID: 21
 		private readonly Feature _thumbprintKey;
 
-		// Token: 0x04000016 RID: 22
 		private readonly DirectoryInfo _usageDataDirectory = new DirectoryInfo(UsageDataManager.UsageDirectoryFullPath);
 
-		// Token: 0x04000017 RID: 23
 		private readonly ConcurrentDictionary<Feature, int> _featureCounters;
 
-		// Token: 0x04000018 RID: 24
 		private readonly object _initializationLock = new object();
 
-		// Token: 0x04000019 RID: 25
 		private readonly object _saveUsageDataLock = new object();
 
-		// Token: 0x0400001A RID: 26
 		private readonly object _sessionExitLock = new object();
 
-		// Token: 0x0400001B RID: 27
 		private bool _usageReportingInitialized;
 
-		// Token: 0x0400001C RID: 28
 		private int _featuresReportedSinceLastSave;
 
-		// Token: 0x0400001D RID: 29
 		private System.Timers.Timer _serializationTimer;
 
-		// Token: 0x0400001E RID: 30
 		private bool _exitHandled;
 
-		// Token: 0x0400001F RID: 31
 		private FileStream _activeSessionFileStream;
 
-		// Token: 0x04000020 RID: 32
 		private readonly Action<Stream> _saveDataStreamAction;
 	}
 }

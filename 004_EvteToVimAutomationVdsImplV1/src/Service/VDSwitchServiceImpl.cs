@@ -932,36 +932,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                   // clauses do not catch each other's exceptions.
                   if(vimEx.MethodFault != null && vimEx.MethodFault is DvsOperationBulkFault)
                   {
-                     // Fault messages are preferred when present. Otherwise each host fault's
-                     // localized message is reported.
-                     if(CommonUtil.HasValue(vimEx.MethodFault.FaultMessage))
-                     {
-                        foreach(var message in vimEx.MethodFault.FaultMessage)
-                        {
-                           var exception = new InvalidArgument("VdsImpl_ResultConverter_InvalidVMHost",
-                              VimExceptionUtil.ErrorCategory.InvalidArgument,
-                              message.Message,
-                              VimExceptionUtil.VimExceptionSeverity.Error,
-                              serverConnection: _client.VIClient.ConnectionId,
-                              parameterName: "VMHost");
-                           CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
-                        }
-                     }
-                     else
-                     {
-                        foreach(var fault in ((DvsOperationBulkFault)vimEx.MethodFault).HostFault)
-                        {
-                           var exception =
-                              new VimException(
-                                 "VDSwitchServiceImpl_AddVDSwitchVMHost_ReconfigureDvs_HostFault",
-                                 VimExceptionUtil.ErrorCategory.Fault,
-                                 fault.Fault.LocalizedMessage,
-                                 VimExceptionUtil.VimExceptionSeverity.Error,
-                                 null,
-                                 vimEx);
-                           CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
-                        }
-                     }
+                     ReportBulkFault(vimEx, "VDSwitchServiceImpl_AddVDSwitchVMHost_ReconfigureDvs_HostFault");
                   }
                   else
                   {
@@ -1086,36 +1057,7 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
                {
                   if(vimEx.MethodFault != null && vimEx.MethodFault is DvsOperationBulkFault)
                   {
-                     // As in the add path, fault messages are preferred when present. Otherwise
-                     // each host fault's localized message is reported.
-                     if(CommonUtil.HasValue(vimEx.MethodFault.FaultMessage))
-                     {
-                        foreach(var message in vimEx.MethodFault.FaultMessage)
-                        {
-                           var exception = new InvalidArgument("VdsImpl_ResultConverter_InvalidVMHost",
-                              VimExceptionUtil.ErrorCategory.InvalidArgument,
-                              message.Message,
-                              VimExceptionUtil.VimExceptionSeverity.Error,
-                              serverConnection: _client.VIClient.ConnectionId,
-                              parameterName: "VMHost");
-                           CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
-                        }
-                     }
-                     else
-                     {
-                        foreach(var fault in ((DvsOperationBulkFault)vimEx.MethodFault).HostFault)
-                        {
-                           var exception =
-                              new VimException(
-                                 "VDSwitchServiceImpl_RemoveVDSwitchVMHost_ReconfigureDvs_HostFault",
-                                 VimExceptionUtil.ErrorCategory.Fault,
-                                 fault.Fault.LocalizedMessage,
-                                 VimExceptionUtil.VimExceptionSeverity.Error,
-                                 null,
-                                 vimEx);
-                           CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
-                        }
-                     }
+                     ReportBulkFault(vimEx, "VDSwitchServiceImpl_RemoveVDSwitchVMHost_ReconfigureDvs_HostFault");
                   }
                   else
                   {
@@ -1137,6 +1079,42 @@ namespace EvteTo.VimAutomation.Vds.Impl.V1.Service
       /// proxy switch list and name, and the switch gets only its ConfigVersion. The callers tell
       /// the views apart by their type, not by their position.
       /// </summary>
+      /// <summary>
+      /// Reports a bulk fault of a host add or remove as non-terminating errors: its fault messages
+      /// when present, otherwise each host fault's localized message under hostFaultErrorId.
+      /// </summary>
+      private void ReportBulkFault(EvteTo.Vim.VimException vimEx, string hostFaultErrorId)
+      {
+         if(CommonUtil.HasValue(vimEx.MethodFault.FaultMessage))
+         {
+            foreach(var message in vimEx.MethodFault.FaultMessage)
+            {
+               var exception = new InvalidArgument("VdsImpl_ResultConverter_InvalidVMHost",
+                  VimExceptionUtil.ErrorCategory.InvalidArgument,
+                  message.Message,
+                  VimExceptionUtil.VimExceptionSeverity.Error,
+                  serverConnection: _client.VIClient.ConnectionId,
+                  parameterName: "VMHost");
+               CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+            }
+         }
+         else
+         {
+            foreach(var fault in ((DvsOperationBulkFault)vimEx.MethodFault).HostFault)
+            {
+               var exception =
+                  new VimException(
+                     hostFaultErrorId,
+                     VimExceptionUtil.ErrorCategory.Fault,
+                     fault.Fault.LocalizedMessage,
+                     VimExceptionUtil.VimExceptionSeverity.Error,
+                     null,
+                     vimEx);
+               CoreServiceFactory.CoreService.ErrorService.ProcessError(exception);
+            }
+         }
+      }
+
       private List<ViewBase> GetVDSwitchAndVMHostViews(VDSwitchInterop vds, List<VMHostInterop> vmHosts)
       {
          var propertyFilterSpec = new PropertyFilterSpec();

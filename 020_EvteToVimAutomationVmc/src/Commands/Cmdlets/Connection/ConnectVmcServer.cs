@@ -132,8 +132,7 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Connection {
           break;
         case "Manual":
           // The service URLs are read from PowerShell variables; the server comes from the menu.
-          _authenticationUrl = GetPsVariableValue<string>(vmcAuthenticationUrlVariableName, defaultAuthenticationUrl);
-          _apiMetadataUrl = GetPsVariableValue<string>(vmcApiMetadataUrlVariableName, defaultApiMetadataUrl);
+          GetServiceUrlsFromPsVariables();
           break;
         case ConnectCisServerCoreBase.DefaultParamSetName:
           // In this mode the server and the service URLs are read from PowerShell variables.
@@ -146,6 +145,10 @@ namespace EvteTo.VimAutomation.Vmc.Commands.Cmdlets.Connection {
       // Read the server address from the PowerShell variables, falling back to the default.
       Server = new[] { GetPsVariableValue<string>(vmcServerVariableName, defaultVmcServer) };
 
+      GetServiceUrlsFromPsVariables();
+    }
+
+    private void GetServiceUrlsFromPsVariables() {
       _authenticationUrl = GetPsVariableValue<string>(vmcAuthenticationUrlVariableName, defaultAuthenticationUrl);
 
       _apiMetadataUrl = GetPsVariableValue<string>(vmcApiMetadataUrlVariableName, defaultApiMetadataUrl);

@@ -187,15 +187,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          // filter uses the complete names array.
          if (names != null)
          {
-            IEnumerable<String> nameExpressions = names.Where(p => (!WildcardPattern.ContainsWildcardCharacters(p)));
             if (!names.Any())
             {
                return new List<CnsVolumeViewInterop>().AsEnumerable();
             }
-            if (nameExpressions != null)
-            {
-               result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Name", new List<string>(names), true);
-            }
+            result = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil.FilterStream(result, "Name", new List<string>(names), true);
 
          }
 

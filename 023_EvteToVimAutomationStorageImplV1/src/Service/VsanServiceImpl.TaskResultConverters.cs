@@ -265,30 +265,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
       private void WaitForChildTasks(string taskKey)
       {
-         V1Vim.TaskFilterSpec filterSpec = new V1Vim.TaskFilterSpec
-         {
-            RootTaskKey = new string[] { taskKey }
-         };
-
-         var tasksCollector = _vimTaskManager.CreateCollectorForTasks(filterSpec);
-         var tasksView = (V1Vim.TaskHistoryCollector)_client.StorageVimClient.GetView(tasksCollector, null);
-
-         var childTasks = tasksView.LatestPage == null ? null : Array.ConvertAll(tasksView.LatestPage, (p) => p.Task);
-         tasksView.DestroyCollector();
-         if (childTasks == null)
-         {
-            return;
-         }
-
-         foreach (var childTask in childTasks)
-         {
-            V1Vim.Task task;
-            do
-            {
-               task = (V1Vim.Task)_client.StorageVimClient.GetView(childTask, null);
-               System.Threading.Thread.Sleep(500);
-            } while (task.Info.State != V1Vim.TaskInfoState.error && task.Info.State != V1Vim.TaskInfoState.success);
-         }
+         Utilities.WaitForChildTasks(taskKey, _vimTaskManager, _client);
       }
 
       public bool VsanTaskResultConverter(EvteTo.VimAutomation.ViCore.Interop.V1.Task.TaskInterop task, EvteTo.VimAutomation.Sdk.Interop.V1.Task.TaskInfo taskInfo, out object convertedResult)

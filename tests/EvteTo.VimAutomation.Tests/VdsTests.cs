@@ -55,8 +55,10 @@ namespace EvteTo.VimAutomation.Tests
             Wait-Task $vds.VDPortgroupService.NewVDPortgroup($switch, "web-$id", [NullString]::Value, 16, 'Static')
             @($vds.VDPortgroupService.GetVDPortgroup($null, $null, [EvteTo.VimAutomation.Vds.Interop.V1.VDSwitchInterop[]]@($switch), $null)) |
                Where-Object { -not $_.IsUplink } | ForEach-Object { "$($_.Name -eq "web-$id"),$($_.NumPorts),$($_.PortBinding),$($_.VDSwitch.Name -eq "vds-$id")" }
+            # a failed client-side task has its error once its State leaves Running
+            @(1..200 | Where-Object { $t = $vds.VDSwitchService.SetVds($switch, $null, $null, $null, $null, $null, $null, $null, $null, $null, 'bad'); while ($t.State -eq 'Running') { }; $null -eq $t.TerminatingError }).Count
             """);
-         Assert.Equal(new[] { "True,16,Static,True" }, result);
+         Assert.Equal(new[] { "True,16,Static,True", "0" }, result);
       }
 
       [Fact]

@@ -306,8 +306,8 @@ namespace EvteTo.VimAutomation.Sdk.Util10.Task
 
       private void SetTaskCompletion(Exception error)
       {
-         SetTaskCompletion(TaskState.Error);
          _terminatingError = error;
+         SetTaskCompletion(TaskState.Error);
       }
 
       /// <summary>

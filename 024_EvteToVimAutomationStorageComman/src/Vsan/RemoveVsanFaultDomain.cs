@@ -141,14 +141,13 @@ namespace EvteTo.VimAutomation.Storage.Commands.Cmdlets.Vsan
             VsanFaultDomainInterop faultDomain = (VsanFaultDomainInterop)cur;
             try
             {
-               // The domain is added before its names are read. A VimException from Name or
-               // Cluster.Name still leaves the domain in the list to remove, and only its label is
-               // missing from the prompt.
-               vsanFaultDomainInteropList.Add(faultDomain);
                // Each label gives the cluster as well as the domain, for example "'fd1' in cluster
                // 'c1'", so domains with the same name in different clusters can be told apart in
                // the prompt.
                faultDomainsNames.Add($"'{faultDomain.Name}' in cluster '{((VsanFaultDomain)faultDomain).Cluster.Name}'");
+               // The domain is added only after its label, so a VimException from Name or
+               // Cluster.Name leaves it out of the removal as well as the prompt.
+               vsanFaultDomainInteropList.Add(faultDomain);
             }
             catch (VimException vimException)
             {

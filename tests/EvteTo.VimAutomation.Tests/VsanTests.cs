@@ -6,7 +6,7 @@ namespace EvteTo.VimAutomation.Tests
    /// <summary>The vSAN cluster and disk cmdlets of the Storage module (configuration, power, rebalance, disk updates, encryption and relayout; disk groups, direct and storage-pool disks; fault domains; space and effective capacity; health, HCL and performance tests) against the VI and vSAN stand-ins.</summary>
    public class VsanTests
    {
-      // Each test has a server of its own, served on a port of its own; VMHost stands in for Get-VMHost and EnableVsan for Set-Cluster -VsanEnabled (-VsanEsaEnabled) of the ViCore module.
+      // Each test has a server of its own, served on a port of its own; VMHost stands in for Get-VMHost and EnableVsan for Set-Cluster -VsanEnabled (-VsanEsaEnabled) of the ViCore module; Vsan60 connects a server of its own that answers as a 6.0 one below build 3634791 (the vim-based vSAN service), with vSAN on, and hands out it and its stand-in.
       internal static string[] Vsan(string body) => PowerShellHost.Run(@"
          $vc = [EvteTo.VimAutomation.ViCore.Interop.V1.ViCoreServiceFactory]::ViCoreService
          $s = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', [EvteTo.Vim.VimService]::Serve(0), 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null)
@@ -14,6 +14,7 @@ namespace EvteTo.VimAutomation.Tests
          function VMHost($n) { $cl.InventoryService.GetVMHost($null, [string[]]$n, $null, $true, $null, $null, $null, $null, $null) }
          function EnableVsan($c, $esa) { $id = (Get-VsanClusterConfiguration $c).Cluster.Id -split '-', 2; $null = $cl.ConnectivityService.ViNetClient.GetView([EvteTo.Vim.ManagedObjectReference]@{ Type = $id[0]; Value = $id[1] }, $null).ReconfigureComputeResource_Task([EvteTo.Vim.ClusterConfigSpecEx]@{ VsanConfig = @{ Enabled = $true; VsanEsaEnabled = $esa } }, $true) }
          function Err($b) { try { & $b } catch { $_.Exception.Message } }
+         function Vsan60 { $p = [EvteTo.Vim.VimService]::Serve(0); $v = [EvteTo.Vim.VimService]::Get('127.0.0.1:' + $p); $v.Content.About.ApiVersion = '6.0.0'; $v.Content.About.Build = '3000000'; $s6 = $vc.ClientManager.ConnectViServer([string[]]'127.0.0.1', $p, 'http', 'administrator@local', 'Passw0rd!', $null, $null, $null, $null); $null = $vc.ClientManager.GetClientByConnectionId($s6[0].Id).ConnectivityService.ViNetClient.GetView([EvteTo.Vim.ManagedObjectReference]@{ Type = 'ClusterComputeResource'; Value = 'domain-c7' }, $null).ReconfigureComputeResource_Task([EvteTo.Vim.ClusterConfigSpecEx]@{ VsanConfig = @{ Enabled = $true } }, $true); $s6[0], $v }
          " + body, "EvteTo.VimAutomation.Storage.Commands.psd1").Select(o => o?.ToString()).ToArray();
 
       [Fact]
@@ -47,13 +48,19 @@ namespace EvteTo.VimAutomation.Tests
             (Get-VsanDisk -VMHost (VMHost esx-01.local) | % { $_.CanonicalName + ':' + $_.IsCacheDisk + ':' + $_.NumComponent + ':' + [math]::Round($_.UsedPercent, 2) }) -join ','
             (Get-VsanDisk).Count
             Err { New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false -ErrorAction Stop }
-            Err { New-VsanDiskGroup -VMHost (VMHost esx-04.local) -SsdCanonicalName naa.5000c500a1b2c601 -DataDiskCanonicalName naa.5000c500a1b2c601 -Confirm:$false -ErrorAction Stop }");
+            Err { New-VsanDiskGroup -VMHost (VMHost esx-04.local) -SsdCanonicalName naa.5000c500a1b2c601 -DataDiskCanonicalName naa.5000c500a1b2c601 -Confirm:$false -ErrorAction Stop }
+            ((VMHost esx-01.local).ExtensionData.Config.StorageDevice.ScsiLun | ? CanonicalName -eq naa.5000c500a1b2c302).Capacity.Block = 0
+            Err { (Get-VsanDisk -VMHost (VMHost esx-01.local) -ErrorAction Stop | % { $_.CanonicalName + ':' + $_.UsedPercent }) -join ',' }
+            (VMHost esx-02.local).ExtensionData.Config.StorageDevice.ScsiLun = @()
+            Err { (Get-VsanDisk -VMHost (VMHost esx-02.local) -ErrorAction Stop | % { $_.CanonicalName + ':' + $_.CapacityGB }) -join ',' }");
          Assert.Equal("Hybrid", result[0]);
          Assert.Equal("esx-01.local=Disk group (naa.5000c500a1b2c301),esx-02.local=Disk group (naa.5000c500a1b2c401)", result[1]);
          Assert.Equal("naa.5000c500a1b2c301:True:0:0,naa.5000c500a1b2c302:False:5:18.33", result[2]);
          Assert.Equal("4", result[3]);
          Assert.Contains("already in use", result[4]);
          Assert.Contains("vSAN is not enabled on host esx-04.local", result[5]);
+         Assert.Equal("naa.5000c500a1b2c301:0,naa.5000c500a1b2c302:", result[6]);
+         Assert.Equal("naa.5000c500a1b2c401:,naa.5000c500a1b2c402:", result[7]);
       }
 
       [Fact]
@@ -221,11 +228,15 @@ namespace EvteTo.VimAutomation.Tests
             Get-VsanDisk -CanonicalName naa.5000c500a1b2c302, naa.5000c500a1b2c402 | Remove-VsanDisk -Confirm:$false
             (Get-VsanDisk | % Name) -join ','
             Err { New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.5000c500a1b2c303 -Confirm:$false -ErrorAction Stop }
-            Err { New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.none -Confirm:$false -ErrorAction Stop }");
+            Err { New-VsanDisk -VsanDiskGroup $g -CanonicalName naa.none -Confirm:$false -ErrorAction Stop }
+            $s6, $v6 = Vsan60; $null = New-VsanDiskGroup -Server $s6 -VMHost esx-01.local -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302, naa.5000c500a1b2c303 -Confirm:$false
+            Get-VsanDisk -Server $s6 -CanonicalName naa.5000c500a1b2c303 | Remove-VsanDisk -DataMigrationMode Full -Confirm:$false
+            $v6.LastRemovalObjectAction + ':' + ((Get-VsanDisk -Server $s6 | % Name) -join ',')");
          Assert.Equal("naa.5000c500a1b2c303", result[0]);
          Assert.Equal("naa.5000c500a1b2c301,naa.5000c500a1b2c303,naa.5000c500a1b2c401", result[1]);
          Assert.Contains("already in use: naa.5000c500a1b2c303", result[2]);
          Assert.Contains("Vsan disk not Found: naa.none.", result[3]);
+         Assert.Equal("evacuateAllData:naa.5000c500a1b2c301,naa.5000c500a1b2c302", result[4]);
       }
 
       [Fact]
@@ -239,10 +250,14 @@ namespace EvteTo.VimAutomation.Tests
             $g | Remove-VsanDiskGroup -Confirm:$false
             '' + @(Get-VsanDiskGroup).Count + ',' + @(Get-VsanDisk).Count
             (New-VsanDiskGroup -VMHost (VMHost esx-01.local) -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false).Name
-            Err { $g[1] | Remove-VsanDiskGroup -Confirm:$false -ErrorAction Stop }");
+            Err { $g[1] | Remove-VsanDiskGroup -Confirm:$false -ErrorAction Stop }
+            $s6, $v6 = Vsan60; $null = New-VsanDiskGroup -Server $s6 -VMHost esx-01.local -SsdCanonicalName naa.5000c500a1b2c301 -DataDiskCanonicalName naa.5000c500a1b2c302 -Confirm:$false
+            Get-VsanDiskGroup -Server $s6 | Remove-VsanDiskGroup -DataMigrationMode NoDataMigration -Confirm:$false
+            $v6.LastRemovalObjectAction + ':' + @(Get-VsanDiskGroup -Server $s6).Count");
          Assert.Equal("0,0", result[0]);
          Assert.Equal("Disk group (naa.5000c500a1b2c301)", result[1]);
          Assert.Contains("Mapping not found: naa.5000c500a1b2c401", result[2]);
+         Assert.Equal("noAction:0", result[3]);
       }
 
       [Fact]

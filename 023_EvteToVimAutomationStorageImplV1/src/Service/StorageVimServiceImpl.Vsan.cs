@@ -35,6 +35,7 @@ using ViCoreCommonUtil = EvteTo.VimAutomation.ViCore.Util10Ps.CommonUtil;
 using DatastoreManagement = EvteTo.VimAutomation.ViCore.Types.V1.DatastoreManagement;
 using EvteToInventory = EvteTo.VimAutomation.ViCore.Types.V1.Inventory;
 using VsanDataMigrationMode = EvteTo.VimAutomation.ViCore.Types.V1.Vsan.VsanDataMigrationMode;
+using HostMaintenanceSpec = EvteTo.Vim.HostMaintenanceSpec;
 using HostScsiDisk = EvteTo.Vim.HostScsiDisk;
 using HostSystem = EvteTo.Vim.HostSystem;
 using HostVsanSystem = EvteTo.Vim.HostVsanSystem;
@@ -44,6 +45,7 @@ using PropertyFilterSpec = EvteTo.Vim.PropertyFilterSpec;
 using RetrieveOptions = EvteTo.Vim.RetrieveOptions;
 using RetrieveResult = EvteTo.Vim.RetrieveResult;
 using ViewBase = EvteTo.Vim.ViewBase;
+using VsanHostDecommissionMode = EvteTo.Vim.VsanHostDecommissionMode;
 using VsanHostDiskMapping = EvteTo.Vim.VsanHostDiskMapping;
 using VsanHostDiskMapResult = EvteTo.Vim.VsanHostDiskMapResult;
 using VsanHostDiskResult = EvteTo.Vim.VsanHostDiskResult;
@@ -440,6 +442,17 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       }
 
       /// <summary>
+      /// Builds the maintenance spec that carries the data migration mode to a disk or disk group removal.
+      /// </summary>
+      private static HostMaintenanceSpec GetHostMaintenanceSpec(VsanDataMigrationMode action)
+      {
+         return new HostMaintenanceSpec
+         {
+            VsanMode = new VsanHostDecommissionMode { ObjectAction = VsanServiceImpl.GetVsanDecommissionAction(action) }
+         };
+      }
+
+      /// <summary>
       /// Converts the VsanHostDiskMapResult property of a completed "InitializeDisks_Task" 
       /// task to a collection of output objects.
       /// </summary>
@@ -634,11 +647,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                var hostVsanSystem = hostIdToVsanHostSystem[hostId];
                try
                {
-                  // The data migration mode argument is not passed on; the removal is called with
-                  // a null spec and zero.
+                  // The data migration mode goes to the removal as its maintenance spec.
                   var removeMappingTask = hostVsanSystem.RemoveDiskMapping_Task(
                      diskMappings.ToArray(),
-                     null,
+                     GetHostMaintenanceSpec(action),
                      0);
                   removeTasks.Add(removeMappingTask);
                }
@@ -933,11 +945,10 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
                var disksToRemove = Array.ConvertAll(removeDiskResults, input => input.Disk);
                try
                {
-                  // The data migration mode argument is not passed on; the removal is called with
-                  // a null spec and zero.
+                  // The data migration mode goes to the removal as its maintenance spec.
                   removeDiskTask = hostVsanSystem.RemoveDisk_Task(
                            disksToRemove,
-                           null,
+                           GetHostMaintenanceSpec(action),
                            0);
                }
                catch (EvteTo.Vim.VimException ex)

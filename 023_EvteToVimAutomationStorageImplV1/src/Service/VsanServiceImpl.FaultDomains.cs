@@ -228,11 +228,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
             }
             else
             {
-                // On a rename every current member must be re-sent under the new name, so the
-                // existing hosts are put first and the added hosts after them; a host that is both
-                // present and added appears twice.
+                // On a rename every current member that stays must be re-sent under the new name, so
+                // the existing hosts not being removed are put first and the added hosts after them;
+                // a host that is both present and added appears twice.
                 vsanFaultDomainName = name;
-                allVmhostsToAdd = fdToUpdate.ToVMHost().ToArray();
+                allVmhostsToAdd = fdToUpdate.ToVMHost().Where(host => validHostsToRemove.All(removeVMHost => removeVMHost.Id != host.Id)).ToArray();
                 if (addVMHosts != null)
                 {
                     allVmhostsToAdd = allVmhostsToAdd.Concat(addVMHosts).ToArray();

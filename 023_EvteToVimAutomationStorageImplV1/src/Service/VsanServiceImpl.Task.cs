@@ -317,11 +317,11 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
          // this set.
          String result = hostVsanInternalSystem.QueryPhysicalVsanDisks(diskFields);
          JObject diskList = JObject.Parse(result);
-         // An empty JSON object yields null rather than an empty dictionary, so callers receive
-         // null when the host reports no disks.
+         // An empty JSON object yields an empty dictionary, so the host's disks get no capacity
+         // figures.
          if (!diskList.HasValues)
          {
-            return null;
+            return capacityList;
          }
 
          foreach (KeyValuePair<string, JToken> keyValuePair in diskList)
@@ -434,9 +434,9 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
 
             // Used and reserved are percentages of the capacity chosen above, so a cache disk's
             // figures are relative to its adjusted capacity; for example, 50 GB used of 200 GB
-            // gives 25.
-            decimal? capacityUsed = (VsanProxyObjectHelper.GetGBFromBytes((long)(capacityMap[scsiDisk.VsanDiskInfo.VsanUuid]["capacityUsed"])) / capacity) * flashDiskUtilization;
-            decimal? capacityReserved = (VsanProxyObjectHelper.GetGBFromBytes((long)(capacityMap[scsiDisk.VsanDiskInfo.VsanUuid]["capacityReserved"])) / capacity) * flashDiskUtilization;
+            // gives 25. A zero capacity leaves both null.
+            decimal? capacityUsed = capacity == 0 ? null : (VsanProxyObjectHelper.GetGBFromBytes((long)(capacityMap[scsiDisk.VsanDiskInfo.VsanUuid]["capacityUsed"])) / capacity) * flashDiskUtilization;
+            decimal? capacityReserved = capacity == 0 ? null : (VsanProxyObjectHelper.GetGBFromBytes((long)(capacityMap[scsiDisk.VsanDiskInfo.VsanUuid]["capacityReserved"])) / capacity) * flashDiskUtilization;
             decimal? physicalCapacity = VsanProxyObjectHelper.GetGBFromBytes((long)(capacityMap[scsiDisk.VsanDiskInfo.VsanUuid]["physDiskCapacity"]));
             decimal? physicalCapacityUsed = VsanProxyObjectHelper.GetGBFromBytes((long)(capacityMap[scsiDisk.VsanDiskInfo.VsanUuid]["physDiskCapacityUsed"]));
             decimal? physicalCapacityReserved = VsanProxyObjectHelper.GetGBFromBytes((long)(capacityMap[scsiDisk.VsanDiskInfo.VsanUuid]["physDiskCapacityReserved"]));
@@ -471,7 +471,7 @@ namespace EvteTo.VimAutomation.Storage.Impl.V1.Service
       /// </summary>
       /// <param name="mode">Datamigration mode</param>
       /// <returns>Vsan decommission mode</returns>
-      private string GetVsanDecommissionAction(ViCore.Types.V1.Vsan.VsanDataMigrationMode mode)
+      internal static string GetVsanDecommissionAction(ViCore.Types.V1.Vsan.VsanDataMigrationMode mode)
       {
          // A mode outside the three handled values yields a null ObjectAction in the decommission
          // spec.

@@ -293,9 +293,13 @@ namespace EvteTo.Vim
          });
       }
 
+      /// <summary>The object action of the maintenance spec that the last disk or disk group removal was given (null without one).</summary>
+      public string LastRemovalObjectAction { get; private set; }
+
       private ManagedObjectReference RemoveDiskMapping_Task(HostVsanSystem system, VsanHostDiskMapping[] mapping, HostMaintenanceSpec spec, int? timeout)
       {
          var host = HostOf(system);
+         LastRemovalObjectAction = spec?.VsanMode?.ObjectAction;
          return RunTask(host, "RemoveDiskMapping_Task", () =>
          {
             var storage = host.Config.VsanHostConfig.StorageInfo;
@@ -313,6 +317,7 @@ namespace EvteTo.Vim
       private ManagedObjectReference RemoveDisk_Task(HostVsanSystem system, HostScsiDisk[] disk, HostMaintenanceSpec spec, int? timeout)
       {
          var host = HostOf(system);
+         LastRemovalObjectAction = spec?.VsanMode?.ObjectAction;
          return RunTask(host, "RemoveDisk_Task", () =>
          {
             var storage = host.Config.VsanHostConfig.StorageInfo;

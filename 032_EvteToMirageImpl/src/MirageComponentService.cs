@@ -59,7 +59,7 @@ namespace EvteTo.Mirage.Impl
          }
 
          // version and batch operation maximum
-         var v = serverInfo == null ? null : string.Format("{0}.{1}.{2}", serverInfo.Version.Major, serverInfo.Version.Minor, serverInfo.Version.Build);
+         var v = serverInfo == null || serverInfo.Version == null ? null : string.Format("{0}.{1}.{2}", serverInfo.Version.Major, serverInfo.Version.Minor, serverInfo.Version.Build);
          var batchOperationMaximum = serverInfo == null ? -1 : serverInfo.BatchOperationMaximum;
 
          var returnValue = new MirageServer() { Id = string.Format("/server={0}/", serviceUri.Host), ServiceUri = serviceUri, Name = username, Version = v, Client = client };
@@ -1247,7 +1247,7 @@ namespace EvteTo.Mirage.Impl
       #region Utility Methods
       /// <summary>
       /// A remote certificate is trusted if
-      /// 1. .Net verifies it;
+      /// 1. .Net verifies it and the connection reports no SSL policy error (such as a host name mismatch);
       /// 2. the certificate's thumbprint matched one of the stored trusted thumbprints
       /// 3. have been asked, and user agrees that this certificate can be trusted.
       /// </summary>
@@ -1255,7 +1255,7 @@ namespace EvteTo.Mirage.Impl
             System.Security.Cryptography.X509Certificates.X509Chain chain, SslPolicyErrors policyErrors)
       {
          var certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(cert);
-         if (certificate.Verify())
+         if (policyErrors == SslPolicyErrors.None && certificate.Verify())
          {
             return true;
          }

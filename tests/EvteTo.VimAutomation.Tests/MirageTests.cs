@@ -22,6 +22,14 @@ namespace EvteTo.VimAutomation.Tests
       public void ConnectMirageServer_OpensSession()
       {
          Assert.Equal(new[] { "True admin 5.9.0" }, Mirage("\"$($conn.IsConnected) $($conn.User) $($conn.Version)\""));
+         // A server whose login info has no version.
+         Assert.Equal(new[] { "True []" }, Mirage("""
+            $seed = [IO.StreamReader]::new([EvteTo.Mirage.Server.MirageStandIn].Assembly.GetManifestResourceStream('seed.json')).ReadToEnd()
+            $file = [IO.Path]::GetTempFileName(); Set-Content $file ($seed -replace '"Version": \{[^}]*\},', '')
+            $u = [Uri][EvteTo.Mirage.Server.MirageStandIn]::Start(0, 'admin', 'pass', $file); Remove-Item $file
+            $conn = Connect-MirageServer -Server http://127.0.0.1 -Port $u.Port -Username admin -Password pass
+            "$($conn.IsConnected) [$($conn.Version)]"
+            """));
       }
 
       [Fact]

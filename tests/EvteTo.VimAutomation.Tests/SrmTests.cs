@@ -27,8 +27,10 @@ namespace EvteTo.VimAutomation.Tests
             $si.LoginLocale('administrator@vsphere.local', 'SrmPass1!', 'en')
             [bool]$client.SessionSecret
             $si.LogoutLocale(); try { $si.Protection.ListProtectionGroups(); 'listed' } catch { $_.Exception.InnerException.Message }
+            $fault = [EvteTo.VimAutomation.Srm.WsdlTypes.InvalidLocale]@{ faultMessage = @(@{ key = 'locale'; message = 'Locale xx is not supported.' }) }
+            $client.ProcessException([System.ServiceModel.FaultException[EvteTo.VimAutomation.Srm.WsdlTypes.InvalidLocale]]::new($fault), 'LoginLocale').MethodFault.FaultMessage.Message
             """, login: false);
-         Assert.Equal(new[] { "InvalidLogin", "True", "The session is not authenticated." }, result);
+         Assert.Equal(new[] { "InvalidLogin", "True", "The session is not authenticated.", "Locale xx is not supported." }, result);
       }
 
       [Fact]

@@ -85,15 +85,15 @@ namespace EvteTo.VimAutomation.Srm.Views.Utils
             if (srmfault.faultMessage != null)
             {
                 List<EvteTo.Vim.LocalizableMessage> localizableMessages = new List<EvteTo.Vim.LocalizableMessage>();
-                EvteTo.Vim.LocalizableMessage[] faultMessage = vimFault.FaultMessage;
+                EvteTo.VimAutomation.Srm.WsdlTypes.LocalizableMessage[] faultMessage = srmfault.faultMessage;
                 for (int i = 0; i < faultMessage.Length; i++)
                 {
-                    EvteTo.Vim.LocalizableMessage localizableMessage = faultMessage[i];
+                    EvteTo.VimAutomation.Srm.WsdlTypes.LocalizableMessage localizableMessage = faultMessage[i];
                     localizableMessages.Add(new EvteTo.Vim.LocalizableMessage()
                     {
-                        Key = localizableMessage.Key,
-                        Arg = localizableMessage.Arg,
-                        Message = localizableMessage.Message
+                        Key = localizableMessage.key,
+                        Arg = localizableMessage.arg?.Select(arg => new EvteTo.Vim.KeyAnyValue() { Key = arg.key, Value = arg.value }).ToArray(),
+                        Message = localizableMessage.message
                     });
                 }
                 vimFault.FaultMessage = localizableMessages.ToArray();

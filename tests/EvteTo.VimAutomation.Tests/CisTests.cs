@@ -52,11 +52,18 @@ namespace EvteTo.VimAutomation.Tests
             $items.get($two).description
             $null = $items.delete($one)
             ($items.list() | % name) -join ','
+            # a service whose parameter is an optional dynamic structure: its example is an empty structure
+            $api = [EvteTo.Cis.Server.Api]; $cis = [EvteTo.Cis.Server.CisServer]::Find($name)
+            $op = $api::Operation('run', 'Runs.', $api::VoidType, $api::Field('spec', $api::Optional($api::Builtin('DYNAMIC_STRUCTURE')), 'Any structure.'))
+            $svc = $api::Service('com.evteto.dyn.things', 'Takes any structure.', [evteto.vapi.metadata.metamodel.StructureInfo[]]@(), $op)
+            $cis.GetType().GetField('_components', 'NonPublic,Instance').GetValue($cis).Add($api::Component('com.evteto.dyn', [evteto.vapi.metadata.metamodel.ServiceInfo[]]$svc))
+            $null = Connect-CisServer -Server $name -User admin -Password secret
+            (Get-CisService -Name com.evteto.dyn.things).Help.run.spec.CreateExample().psobject.TypeNames[-1]
             """);
          Assert.Equal(new[]
          {
             "com.evteto.cis.session,com.evteto.stub.items,com.evteto.stub.tags",
-            "string create(com.evteto.stub.items.create_spec spec)", "one,two", "second", "two"
+            "string create(com.evteto.stub.items.create_spec spec)", "one,two", "second", "two", "com.evteto.vapi.structure"
          }, result);
       }
 

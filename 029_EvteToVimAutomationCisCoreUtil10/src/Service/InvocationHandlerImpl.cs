@@ -1145,7 +1145,7 @@ namespace EvteTo.VimAutomation.Cis.Core.Util10.Service
                break;
 
             case Type.BuiltinType.Values.DYNAMIC_STRUCTURE:
-               result = GetDefaultStructureBindingValue(apiType);
+               result = GetDefaultDynamicStructureBindingValue();
                break;
 
             case Type.BuiltinType.Values.BLOB:

@@ -115,6 +115,20 @@ namespace EvteTo.VimAutomation.Tests
       }
 
       [Fact]
+      public void PasswordValidation_RefusesAWeakPasswordWithoutShowingIt()
+      {
+         var result = Run($$"""
+            Add-Type -Path '{{PowerShellHost.OutDir}}/EvteTo.VimAutomation.Sdk.Util10Ps.dll'
+            function Set-Pw { param([EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet.PasswordValidation(8, $true, $true, $true, $false)][string]$Password) 'accepted' }
+            try { Set-Pw -Password 'weakpass' } catch { $_.Exception.Message }
+            Set-Pw -Password 'Strong1pass'
+            """);
+         Assert.StartsWith("Cannot validate argument on parameter 'Password'. Password's value does not match the pattern: contain", result[0]);
+         Assert.DoesNotContain("weakpass", result[0]);
+         Assert.Equal("accepted", result[1]);
+      }
+
+      [Fact]
       public void ObnTransformation_WrapsTextAndNumbers_PassesOthers_FailsForUnregisteredType()
       {
          var result = Run($$"""

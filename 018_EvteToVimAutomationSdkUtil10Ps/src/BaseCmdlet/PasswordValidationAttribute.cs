@@ -73,10 +73,10 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
 
       private void ValidateValue(object rawValue, string value)
       {
-         // The message shows the raw element, which can be a PSObject, not the unwrapped string.
+         // The message names the password, not its value, so the value stays out of errors and logs.
          if (!Regex.IsMatch(value, _validationPattern))
          {
-            throw new ValidationMetadataException(string.Format(Strings.Core_PasswordValidationAttribute_ValueDoesNotMatch, rawValue, _errorMessage));
+            throw new ValidationMetadataException(string.Format(Strings.Core_PasswordValidationAttribute_ValueDoesNotMatch, "Password", _errorMessage));
          }
       }
 

@@ -89,9 +89,10 @@ namespace EvteTo.VimAutomation.ViCore.Util10
             {
 
             }
-         }
 
-         SetAccessRights(LockFilePath);
+            // Set once, by the file's creator: other users may not change its permissions.
+            SetAccessRights(LockFilePath);
+         }
       }
       
 
@@ -194,7 +195,6 @@ namespace EvteTo.VimAutomation.ViCore.Util10
       {
          InitializeSettingsFile(); // To prevent exception if the setting file is manually deleted while the Powercli is still running
 
-         SetAccessRights(XmlDocumentFilePath);
          _document.Save(XmlDocumentFilePath);
       }
 
@@ -209,17 +209,18 @@ namespace EvteTo.VimAutomation.ViCore.Util10
          if (!File.Exists(XmlDocumentFilePath))
          {
             using (File.CreateText(XmlDocumentFilePath)) { }            
+            SetAccessRights(XmlDocumentFilePath);
          }
       }
 
       private static void SetAccessRights(string filePath)
       {
-         // Grant everyone full control over the settings file.
+         // Grant everyone read and write access to the settings file.
          var fileInfo = new FileInfo(filePath);
          FileSecurity accessControl = fileInfo.GetAccessControl();
          FileSystemAccessRule everyone = null;
 
-         // Check if the file already contains an access rule granting everyone full control - if it does then remove that rule.
+         // Check if the file already contains an access rule granting everyone access - if it does then remove that rule.
          foreach (FileSystemAccessRule accessRule in accessControl.GetAccessRules(true, true, typeof(NTAccount)))
          {
             if (accessRule.IdentityReference.Value.ToLower() == "everyone")
@@ -233,9 +234,9 @@ namespace EvteTo.VimAutomation.ViCore.Util10
             accessControl.RemoveAccessRule(everyone);
          }
 
-         // Create a new access rule granting everyone full control and assign it to the File.
+         // Create a new access rule granting everyone read and write access and assign it to the File.
          SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-         accessControl.AddAccessRule(new FileSystemAccessRule(sid, FileSystemRights.FullControl, AccessControlType.Allow));
+         accessControl.AddAccessRule(new FileSystemAccessRule(sid, FileSystemRights.Read | FileSystemRights.Write, AccessControlType.Allow));
          fileInfo.SetAccessControl(accessControl);
       }
 

@@ -17,9 +17,9 @@ namespace EvteTo.VimAutomation.Vmc.Impl.V1.Csp.Authentication
 
         public static VcsOAuthSecurityContextInterop Create(string hostname, string username, string password)
         {
-            // CSP Internal is on HTTP to 8000.
+            // CSP Internal is on port 8000; the password goes over HTTPS.
             UriBuilder uriBuilder = new UriBuilder(
-                "http",
+                "https",
                 hostname,
                 8000,
                 "csp/gateway/am/api/login");

@@ -67,11 +67,11 @@ namespace EvteTo.VimAutomation.Sdk.Util10Ps.BaseCmdlet
             var value = elementToValidate is PSObject
                            ? ((PSObject)elementToValidate).BaseObject.ToString()
                            : elementToValidate.ToString();
-            ValidateValue(elementToValidate, value);
+            ValidateValue(value);
          }
       }
 
-      private void ValidateValue(object rawValue, string value)
+      private void ValidateValue(string value)
       {
          // The message names the password, not its value, so the value stays out of errors and logs.
          if (!Regex.IsMatch(value, _validationPattern))
